@@ -1,0 +1,17 @@
+using BrivaRix.Common.Utils;
+using BrivaRix.Common.Utils.Experimental;
+using Slots.Common.Utils;
+using Evtero;
+
+namespace BrivaRix.Common.Screens.Popups.Contests
+{
+    /// <summary>
+    /// Result of a finished-contest popup; the two flags are independent and both may be set.
+    /// </summary>
+    public class ContestFinishedWinPopupResult
+    {
+        public bool Share { get; set; }
+
+        public bool PlayNewContest { get; set; }
+    }
+}

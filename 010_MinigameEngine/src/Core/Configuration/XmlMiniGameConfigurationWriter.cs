@@ -1,0 +1,79 @@
+using System;
+using System.IO;
+using System.Xml.Linq;
+using MinigameEngine.Infrastructure.Configuration;
+
+namespace MinigameEngine.Core.Configuration
+{
+    /// <summary>
+    /// Serialises a configuration as XML in the layout that XmlMiniGameConfigurationReader reads.
+    /// </summary>
+    public class XmlMiniGameConfigurationWriter : IMiniGameConfigurationWriter
+    {
+        private readonly Stream stream;
+
+        public XmlMiniGameConfigurationWriter(Stream stream)
+        {
+            if (stream == null) throw new ArgumentNullException("stream");
+            this.stream = stream;
+        }
+
+        public void Write(MiniGameConfiguration configuration)
+        {
+            // XAttribute throws ArgumentNullException on a null value, so the game name must be
+            // set; the same holds for each round's Name, Type, Scene and SceneAlign.
+            var miniGame = new XElement(MiniGameConfigurationConstrants.MiniGameNodeName,
+                                         new XAttribute(MiniGameConfigurationConstrants.CommonNameAttributeKey, configuration.Name));
+            var rounds = new XElement(MiniGameConfigurationConstrants.RoundsNodeName);
+            foreach (var roundConfiguration in configuration.Rounds)
+            {
+                var xRound = new XElement(MiniGameConfigurationConstrants.RoundNodeName,
+                                          new XAttribute(MiniGameConfigurationConstrants.CommonNameAttributeKey, roundConfiguration.Name),
+                                          new XAttribute(MiniGameConfigurationConstrants.RoundType, roundConfiguration.Type),
+                                          new XAttribute(MiniGameConfigurationConstrants.RoundScene, roundConfiguration.Scene),
+                                          new XAttribute(MiniGameConfigurationConstrants.RoundSceneAlign, roundConfiguration.SceneAlign));
+                var xComponents = new XElement(MiniGameConfigurationConstrants.RoundComponents);
+
+                foreach (var component in roundConfiguration.Components)
+                {
+                    // PlaceHolder is optional, but when it is present all three of its values must
+                    // be non-null.
+                    var xPlaceHolder = component.PlaceHolder != null
+                                        ? new XElement(MiniGameConfigurationConstrants.ComponentPlaceholder,
+                                             new XAttribute(MiniGameConfigurationConstrants.ComponentTemplateValue, component.PlaceHolder.Value),
+                                             new XAttribute(MiniGameConfigurationConstrants.ComponentTemplateCount, component.PlaceHolder.Count),
+                                             new XAttribute(MiniGameConfigurationConstrants.ComponentTemplateSourceScene, component.PlaceHolder.SourceScene))
+                                        : null;
+                    // Template must be set on every component. Its SourceScene is left out when
+                    // null, because null content is ignored by XElement.
+                    var xTemplate = new XElement(MiniGameConfigurationConstrants.ComponentTemplate,
+                                                            new XAttribute(MiniGameConfigurationConstrants.ComponentTemplateValue, component.Template.Value),
+                                                            new XAttribute(MiniGameConfigurationConstrants.ComponentTemplateCount, component.Template.Count),
+                                                            component.Template.SourceScene != null ?
+                                                                new XAttribute(MiniGameConfigurationConstrants.ComponentTemplateSourceScene, component.Template.SourceScene) : null);
+
+                    var xComponent = new XElement(MiniGameConfigurationConstrants.RoundComponent,
+                                             new XAttribute(MiniGameConfigurationConstrants.ComponentType, component.Type),
+                                             new XAttribute(MiniGameConfigurationConstrants.ComoponentBehaviour, component.Behaviour),
+                                             new XAttribute(MiniGameConfigurationConstrants.SendValue, component.SendValue),
+                                             component.Interval > 0 ? new XAttribute(MiniGameConfigurationConstrants.ComponentInterval, component.Interval) : null);
+
+                    xComponent.Add(xTemplate);
+                    if (xPlaceHolder != null)
+                        xComponent.Add(xPlaceHolder);
+
+                    xComponents.Add(xComponent);
+                }
+
+                xRound.Add(xComponents);
+                // A null ExecuteSection adds nothing. An element that already has a parent is
+                // copied rather than moved.
+                xRound.Add(roundConfiguration.ExecuteSection);
+                rounds.Add(xRound);
+            }
+            miniGame.Add(rounds);
+
+            miniGame.Save(stream);
+        }
+    }
+}

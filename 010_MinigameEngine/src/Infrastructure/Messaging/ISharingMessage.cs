@@ -1,0 +1,7 @@
+namespace MinigameEngine.Infrastructure.Messaging
+{
+    public interface ISharingMessage
+    {
+        bool IsShare { get; set; }
+    }
+}

@@ -1,0 +1,11 @@
+namespace Evtero.Graphics
+{
+    /// <summary>
+    /// Text direction.
+    /// </summary>
+    public enum Direction
+    {
+        LeftToRight,
+        RightToLeft
+    }
+}

@@ -1,0 +1,10 @@
+namespace Evtero.Graphics
+{
+    /// <summary>
+    /// Shader input for brightness.
+    /// </summary>
+    public interface IBrightnessProgram : IProgram
+    {
+        float Brightness { set; }
+    }
+}

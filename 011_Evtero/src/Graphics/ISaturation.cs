@@ -1,0 +1,10 @@
+namespace Evtero.Graphics
+{
+    /// <summary>
+    /// Saturation setting on a drawable.
+    /// </summary>
+    public interface ISaturation
+    {
+        float SaturationScale { get; set; }
+    }
+}

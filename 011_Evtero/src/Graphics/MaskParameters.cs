@@ -1,0 +1,14 @@
+namespace Evtero.Graphics
+{
+	/// <summary>
+	/// Mask values passed to the shader to place the mask over the drawn sprite.
+	/// </summary>
+	public struct MaskParameters
+	{
+		public Vector2D MaskTexCoord;
+		public Vector2D MaskTexCoordScale;
+		public Vector2D MaskPosition;
+		public Vector2D MaskOrigin;
+		public Matrix2D MaskMatrix;		
+	}
+}

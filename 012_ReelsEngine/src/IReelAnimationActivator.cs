@@ -1,0 +1,15 @@
+namespace ReelsEngine
+{
+	/// <summary>
+	/// Engine is assigned after construction. AnimationDuration takes the same four arguments as
+	/// Start and Stop.
+	/// </summary>
+	public interface IReelAnimationActivator
+	{
+		ReelEngine Engine { get; set; }
+		void Deinitialize();
+		void Start(int reelNumber, int iconPosition, int iconIndex, int animationNumber);
+		void Stop(int reelNumber, int iconPosition, int iconIndex, int animationNumber);
+		float AnimationDuration(int reelNumber, int iconPosition, int iconIndex, int animationNumber);
+	}
+}

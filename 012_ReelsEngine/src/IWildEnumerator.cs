@@ -1,0 +1,16 @@
+using System.Collections.Generic;
+
+namespace ReelsEngine
+{
+	/// <summary>
+	/// BaseWildEnumerator derives rows from WildSize minus the wild count.
+	/// </summary>
+	public interface IWildEnumerator
+	{
+		int WildSize {
+			get;
+		}
+		int GetIconPosition (int lineIndex, int wildCount);
+		int GetIconIndex (int icon, int reelIndex, List<List<int>> viewReels);
+	}
+}

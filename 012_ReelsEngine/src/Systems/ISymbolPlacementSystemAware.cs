@@ -1,0 +1,10 @@
+namespace ReelsEngine.Systems
+{
+	public interface ISymbolPlacementSystemAware
+	{
+		/// <summary>
+		/// The system is injected through this setter.
+		/// </summary>
+		SymbolPlacementSystem SymbolPlacementSystem { get; set; }
+	}
+}
