@@ -1,0 +1,36 @@
+// Stand-in for the Android host (Mono.Android): java.lang.Thread and its uncaught-exception handlers.
+using System;
+using Android.Runtime;
+
+namespace Java.Lang
+{
+    [Register("java/lang/Thread", DoNotGenerateAcw = true)]
+    public class Thread : Object
+    {
+        static readonly Thread current = new Thread();
+
+        protected Thread(IntPtr handle, JniHandleOwnership transfer) : base(handle, transfer)
+        {
+        }
+
+        Thread()
+        {
+        }
+
+        public static IUncaughtExceptionHandler DefaultUncaughtExceptionHandler { get; set; }
+
+        public IUncaughtExceptionHandler UncaughtExceptionHandler { get; set; }
+
+        // There is one Java thread here: the process itself.
+        public static Thread CurrentThread()
+        {
+            return current;
+        }
+
+        [Register("java/lang/Thread$UncaughtExceptionHandler", "", "Java.Lang.Thread/IUncaughtExceptionHandlerInvoker")]
+        public interface IUncaughtExceptionHandler : IJavaObject
+        {
+            void UncaughtException(Thread t, Throwable e);
+        }
+    }
+}
