@@ -1,0 +1,8 @@
+namespace Evtero
+{
+    /// <summary>What the device the game runs on offers it.</summary>
+    public interface IPlatform
+    {
+        IThreadEnvironment GameThreadEnvironment { get; }
+    }
+}
