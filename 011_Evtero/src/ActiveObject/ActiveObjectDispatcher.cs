@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Concurrent;
 using System.Threading;
-using Evtero.ReferenceCounting;
 
 namespace Evtero.ActiveObject
 {

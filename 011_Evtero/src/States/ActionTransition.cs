@@ -1,5 +1,4 @@
 using System;
-using Microsoft.Xna.Framework;
 using Evtero.Events;
 
 namespace Evtero.States

@@ -1,0 +1,10 @@
+namespace Evtero
+{
+    /// <summary>Where the running game is in its life.</summary>
+    public enum GameState
+    {
+        Active,
+        Paused,
+        Destroyed
+    }
+}
