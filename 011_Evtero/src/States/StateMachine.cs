@@ -15,7 +15,8 @@ namespace Evtero.States
     /// A transition exits the source side (innermost first), enters the states down to the target
     /// and the target's initial states (Entering), then triggers the transition. The entered states
     /// become Entered when the transition finishes: at once, or when its animation is done. Exiting
-    /// a state that a transition is still entering interrupts that transition.
+    /// a state that a transition is still entering interrupts that transition. An ActionTransition
+    /// with GenerateEvent listens to its sender's event while its source state is active.
     /// </remarks>
     public class StateMachine : State
     {
@@ -216,6 +217,10 @@ namespace Evtero.States
                 EnterPath(domain, target, e, entering);
             }
 
+            // A handler of the states left or entered may have stopped the machine.
+            if (machineState != MachineState.Running)
+                return;
+
             var p = new PendingTransition { Transition = transition, Event = e, Entering = entering };
             p.Finished = () => RunToCompletion(() =>
             {
@@ -265,6 +270,9 @@ namespace Evtero.States
 
         void Enter(AbstractState state, Event e, List<AbstractState> entering)
         {
+            if (machineState != MachineState.Running)
+                return;
+
             if (state.ParentState != null)
                 state.ParentState.ActiveStates.Add(state);
 
