@@ -1,5 +1,4 @@
 using Evtero.Internal.NativeBindings.Ogg;
-using Evtero.IO;
 using System;
 using System.Collections.Generic;
 using System.Runtime.InteropServices;
