@@ -1,6 +1,7 @@
 // Stand-in for the Android host (Mono.Android): android.view.View.
 using System;
 using Android.Content;
+using Android.Content.Res;
 using Android.Runtime;
 
 namespace Android.Views
@@ -8,6 +9,9 @@ namespace Android.Views
     [Register("android/view/View", DoNotGenerateAcw = true)]
     public class View : Java.Lang.Object
     {
+        int measuredWidth;
+        int measuredHeight;
+
         public View(Context context)
         {
             Context = context;
@@ -18,5 +22,32 @@ namespace Android.Views
         }
 
         public Context Context { get; }
+
+        public bool Focusable { get; set; }
+
+        public bool FocusableInTouchMode { get; set; }
+
+        public IViewParent Parent { get; internal set; }
+
+        protected virtual void OnConfigurationChanged(Configuration newConfig)
+        {
+        }
+
+        protected virtual void OnMeasure(int widthMeasureSpec, int heightMeasureSpec)
+        {
+            SetMeasuredDimension(widthMeasureSpec, heightMeasureSpec);
+        }
+
+        protected void SetMeasuredDimension(int measuredWidth, int measuredHeight)
+        {
+            this.measuredWidth = measuredWidth;
+            this.measuredHeight = measuredHeight;
+        }
+
+        /// <summary>Sees a key before the input method does; true means handled.</summary>
+        public virtual bool OnKeyPreIme(Keycode keyCode, KeyEvent e)
+        {
+            return false;
+        }
     }
 }

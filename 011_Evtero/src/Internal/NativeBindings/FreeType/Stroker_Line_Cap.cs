@@ -1,0 +1,11 @@
+namespace Evtero.Internal.NativeBindings.FreeType
+{
+    /// <summary>
+    /// FT_Stroker_LineCap.
+    /// </summary>
+    internal enum Stroker_Line_Cap
+    {
+        Butt = 0,
+        Round = 1
+    }
+}

@@ -1,0 +1,10 @@
+// Stand-in for the Android host (Mono.Android): android.view.KeyEvent.
+using Android.Runtime;
+
+namespace Android.Views
+{
+    [Register("android/view/KeyEvent", DoNotGenerateAcw = true)]
+    public class KeyEvent : Java.Lang.Object
+    {
+    }
+}

@@ -1,0 +1,8 @@
+// Stand-in for the Android host (Mono.Android): android.view.KeyEvent's key codes.
+namespace Android.Views
+{
+    public enum Keycode
+    {
+        Unknown = 0
+    }
+}
