@@ -17,7 +17,17 @@ namespace Evtero.Graphics
 			_id = GL.GenTexture();
 			GL.BindTexture(All.Texture2D, _id);
 			if (!IsCompressed)
-				Upload(IntPtr.Zero);
+			{
+				try
+				{
+					Upload(IntPtr.Zero);
+				}
+				catch (NotSupportedException)
+				{
+					Dispose();
+					throw;
+				}
+			}
 		}
 
 		internal int Id

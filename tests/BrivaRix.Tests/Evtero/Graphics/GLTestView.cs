@@ -59,7 +59,7 @@ namespace BrivaRix.Tests.Evtero.Graphics
                 try { done.SetResult(job()); }
                 catch (Exception e) { done.SetException(e); }
             });
-            if (!done.Task.Wait(Timeout))
+            if (!((IAsyncResult)done.Task).AsyncWaitHandle.WaitOne(Timeout))
                 throw new TimeoutException("the GL thread did not run the job");
             return done.Task.GetAwaiter().GetResult();
         }

@@ -128,6 +128,31 @@ namespace BrivaRix.Tests.Evtero.Graphics
             return row;
         }
 
+        [Theory]
+        [InlineData(typeof(IDefaultProgram), ProgramDefines.Coloring | ProgramDefines.Texturing | ProgramDefines.PremultAlpha |
+            ProgramDefines.Texturing2 | ProgramDefines.Texturing3 | ProgramDefines.Texturing4 | ProgramDefines.Color1Modulate |
+            ProgramDefines.Color2Add | ProgramDefines.Color3Modulate | ProgramDefines.ColorReplace | ProgramDefines.ColorAdjust |
+            ProgramDefines.Mask | ProgramDefines.MaskInvert | ProgramDefines.ColorOffset)]
+        [InlineData(typeof(IDefaultProgram), ProgramDefines.Coloring | ProgramDefines.Texturing | ProgramDefines.AlphaTexture |
+            ProgramDefines.ColorAdd)]
+        [InlineData(typeof(IDefaultProgram), ProgramDefines.Coloring | ProgramDefines.YuvTexturing | ProgramDefines.YuvAlpha |
+            ProgramDefines.ColorBlend)]
+        [InlineData(typeof(IHueProgram), ProgramDefines.Coloring | ProgramDefines.Texturing)]
+        [InlineData(typeof(IContrastProgram), ProgramDefines.Coloring | ProgramDefines.Texturing | ProgramDefines.PremultAlpha)]
+        [InlineData(typeof(ISaturationProgram), ProgramDefines.Coloring | ProgramDefines.Texturing)]
+        [InlineData(typeof(IBrightnessProgram), ProgramDefines.Coloring | ProgramDefines.Texturing | ProgramDefines.AlphaTexture)]
+        [InlineData(typeof(IBlurProgram), (ProgramDefines)(BlurProgramDefines.Radius1 | BlurProgramDefines.Radius2 |
+            BlurProgramDefines.Radius3 | BlurProgramDefines.Radius4 | BlurProgramDefines.Radius5 | BlurProgramDefines.Radius6 |
+            BlurProgramDefines.Radius7 | BlurProgramDefines.Replace | BlurProgramDefines.PremultAlpha))]
+        public void ShaderProgramsCompileAndLink(Type type, ProgramDefines defines)
+        {
+            AbstractProgram program = view.Invoke(() =>
+                view.Device.CreateProgram(new ProgramDescription { Type = type, Defines = (ulong)defines }));
+
+            Assert.IsAssignableFrom(type, program);
+            view.Invoke(() => { program.Dispose(); return 0; });
+        }
+
         static readonly Color Blue = new Color(0, 0, 255, 255);
 
         /// <summary>
