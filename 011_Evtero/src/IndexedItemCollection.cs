@@ -13,11 +13,6 @@ namespace Evtero
             items = new T[count];
         }
 
-        public int Count
-        {
-            get { return items.Length; }
-        }
-
         public T this[int index]
         {
             get { return items[index]; }

@@ -29,11 +29,6 @@ namespace Evtero.Graphics
         /// </summary>
         public ResourceInfo ResourceInfo { get; set; }
 
-        public bool IsDisposed
-        {
-            get { return _isDisposed; }
-        }
-
         public void Dispose()
         {
             if (_isDisposed)

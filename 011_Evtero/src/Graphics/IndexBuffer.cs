@@ -38,11 +38,6 @@ namespace Evtero.Graphics
 			get { return _indexSize; }
 		}
 
-		public int IndexCount
-		{
-			get { return _indexCount; }
-		}
-
 		/// <summary>
 		/// Writes count indices from data, starting at index startIndex; T must be byte or ushort
 		/// to match IndexSize.

@@ -35,11 +35,6 @@ namespace Evtero.Graphics
 			get { return _description; }
 		}
 
-		public int VertexCount
-		{
-			get { return _vertexCount; }
-		}
-
 		/// <summary>
 		/// Writes count vertices from data into the buffer, starting at vertex startVertex.
 		/// </summary>

@@ -6,7 +6,6 @@ namespace Evtero.Internal.NativeBindings.FreeType
     internal enum Pixel_Mode : byte
     {
         PIXEL_MODE_NONE = 0,
-        PIXEL_MODE_MONO = 1,
         PIXEL_MODE_GRAY = 2
     }
 }

@@ -5,7 +5,6 @@ namespace Evtero.Internal.NativeBindings.FreeType
     /// </summary>
     internal enum Stroker_Line_Cap
     {
-        Butt = 0,
         Round = 1
     }
 }

@@ -2,6 +2,8 @@
 // OpenGL ES context and a frame loop. Here it is built on OpenTK 2.0's GameWindow: a real window
 // with a real OpenGL context (Mesa under Xvfb; OpenTK 2.0 makes no ES context on Linux, but its ES20
 // calls work on the desktop context it makes for version 2.0).
+// One difference: OpenTK 2.0 picks the X visual itself and takes one without a stencil buffer, so
+// the window's frame buffer has none (render targets have their own).
 // Run(fps) starts the GL thread, which plays Android's part: the surface is created, then
 // CreateFrameBuffer, OnLoad and OnResize run, then OnUpdateFrame and OnRenderFrame once per tick
 // while the view is not paused. Disposing the view ends the loop: OnUnload runs, the window closes
