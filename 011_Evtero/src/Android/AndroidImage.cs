@@ -4,8 +4,6 @@ using Evtero.Graphics;
 using Evtero.Content;
 
 using Android.Graphics;
-using Android.Opengl;
-using Javax.Microedition.Khronos.Opengles;
 
 namespace Evtero.Android
 {

@@ -142,8 +142,8 @@ namespace Evtero.Android
             {
                 bool result = false;
 
-                // Unsupported means no API was requested, so OpenGL ES 2 is the default.
-                if(api == RenderingApi.Unsupported)
+                // Auto means no API was requested, so OpenGL ES 2 is the default.
+                if(api == RenderingApi.Auto)
                     result = CreateFrameBuffer(RenderingApi.OpenGLES2);
                 else
                     result = CreateFrameBuffer(api);

@@ -1,13 +1,18 @@
-// Stand-in for the Android host (Mono.Android): android.app.Activity.
+// Stand-in for the Android host (Mono.Android): android.app.Activity. The host drives its lifecycle through the Perform* calls, as Android does.
 using System;
 using Android.Content;
+using Android.Content.PM;
+using Android.OS;
 using Android.Runtime;
+using Android.Views;
 
 namespace Android.App
 {
     [Register("android/app/Activity", DoNotGenerateAcw = true)]
     public class Activity : Context
     {
+        readonly Window window = new Window();
+
         public Activity()
         {
         }
@@ -15,5 +20,79 @@ namespace Android.App
         protected Activity(IntPtr handle, JniHandleOwnership transfer) : base(handle, transfer)
         {
         }
+
+        public Window Window
+        {
+            get { return window; }
+        }
+
+        public ScreenOrientation RequestedOrientation { get; set; }
+
+        public View ContentView { get; private set; }
+
+        public void SetContentView(View view)
+        {
+            ContentView = view;
+        }
+
+        public void TakeKeyEvents(bool get)
+        {
+        }
+
+        protected virtual void OnCreate(Bundle savedInstanceState)
+        {
+        }
+
+        protected virtual void OnStart()
+        {
+        }
+
+        protected virtual void OnResume()
+        {
+        }
+
+        protected virtual void OnPause()
+        {
+        }
+
+        protected virtual void OnStop()
+        {
+        }
+
+        protected virtual void OnDestroy()
+        {
+        }
+
+        protected virtual void OnSaveInstanceState(Bundle outState)
+        {
+        }
+
+        protected virtual void OnActivityResult(int requestCode, Result resultCode, Intent data)
+        {
+        }
+
+        public virtual void OnWindowFocusChanged(bool hasFocus)
+        {
+        }
+
+        public virtual bool OnTouchEvent(MotionEvent e)
+        {
+            return false;
+        }
+
+        public virtual bool DispatchKeyEvent(KeyEvent e)
+        {
+            return false;
+        }
+
+        // Host side: the lifecycle as Android drives it.
+        public void PerformCreate(Bundle savedInstanceState) { OnCreate(savedInstanceState); }
+        public void PerformStart() { OnStart(); }
+        public void PerformResume() { OnResume(); }
+        public void PerformPause() { OnPause(); }
+        public void PerformStop() { OnStop(); }
+        public void PerformDestroy() { OnDestroy(); }
+        public void PerformSaveInstanceState(Bundle outState) { OnSaveInstanceState(outState); }
+        public void PerformActivityResult(int requestCode, Result resultCode, Intent data) { OnActivityResult(requestCode, resultCode, data); }
     }
 }

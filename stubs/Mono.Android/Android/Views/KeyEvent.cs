@@ -6,5 +6,6 @@ namespace Android.Views
     [Register("android/view/KeyEvent", DoNotGenerateAcw = true)]
     public class KeyEvent : Java.Lang.Object
     {
+        public KeyEventFlags Flags { get; set; }
     }
 }

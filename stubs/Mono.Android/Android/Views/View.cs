@@ -23,6 +23,8 @@ namespace Android.Views
 
         public Context Context { get; }
 
+        public ViewStates Visibility { get; set; }
+
         public bool Focusable { get; set; }
 
         public bool FocusableInTouchMode { get; set; }

@@ -1,0 +1,23 @@
+// Stand-in for the Android host (Mono.Android): android.content.res.Resources, here only the screen they describe: a landscape 800x480 display unless the host sets another.
+using Android.Runtime;
+using Android.Util;
+
+namespace Android.Content.Res
+{
+    [Register("android/content/res/Resources", DoNotGenerateAcw = true)]
+    public class Resources : Java.Lang.Object
+    {
+        /// <summary>The resources of this process; the host may change its screen.</summary>
+        public static readonly Resources System = new Resources();
+
+        Resources()
+        {
+            Configuration = new Configuration { Orientation = Orientation.Landscape };
+            DisplayMetrics = new DisplayMetrics { WidthPixels = 800, HeightPixels = 480 };
+        }
+
+        public Configuration Configuration { get; }
+
+        public DisplayMetrics DisplayMetrics { get; }
+    }
+}
