@@ -1,8 +1,12 @@
+using Evtero.Graphics;
+
 namespace Evtero
 {
     /// <summary>What the device the game runs on offers it.</summary>
     public interface IPlatform
     {
         IThreadEnvironment GameThreadEnvironment { get; }
+
+        IGraphicsDevice GraphicsDevice { get; }
     }
 }
