@@ -1,11 +1,12 @@
 using System.Collections.Generic;
+using Evtero.Entities;
 
 namespace Evtero
 {
     /// <summary>
     /// A set that keeps its items in the order they were added and hands them out as an array.
     /// </summary>
-    public class SetArray<T>
+    public class SetArray<T> : IArrayHolder<T>
     {
         readonly HashSet<T> set = new HashSet<T>();
         readonly List<T> items = new List<T>();
@@ -19,6 +20,18 @@ namespace Evtero
             if (!set.Add(item))
                 return false;
             items.Add(item);
+            array = null;
+            return true;
+        }
+
+        /// <summary>
+        /// Takes the item out; returns whether the set held it.
+        /// </summary>
+        public bool Remove(T item)
+        {
+            if (!set.Remove(item))
+                return false;
+            items.Remove(item);
             array = null;
             return true;
         }
