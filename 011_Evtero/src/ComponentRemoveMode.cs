@@ -2,7 +2,9 @@ namespace Evtero
 {
     /// <summary>
     /// What becomes of a component taken out of its collection; the collection hands the mode to
-    /// its ComponentRemoved handlers, which do the work. Deinitialize is the default.
+    /// its ComponentRemoved handlers, which do the work. Deinitialize is the default. For a scene
+    /// object (SceneObject.RemoveChild, IComponentManager.Remove) the modes fall in five groups;
+    /// see SceneObject.
     /// </summary>
     public enum ComponentRemoveMode
     {
@@ -19,6 +21,13 @@ namespace Evtero
         DoNotDispose,
         CascadeToChildren,
         Hide,
-        Finalize
+        Finalize,
+        Destroy,
+        Detach,
+        Disable,
+        LeaveInMemory,
+        LeaveWithInactiveStatus,
+        ReadyToDeleteWhenNotInScene,
+        RemoveAndDelete
     }
 }

@@ -1,13 +1,114 @@
+using System;
+using System.Collections.Generic;
+using Evtero.Graphics;
+using Evtero.Scene;
+
 namespace Evtero
 {
     /// <summary>The game, running on the platform that created it.</summary>
-    public class Game
+    /// <remarks>
+    /// A frame is Update, then Draw. Update pulses FramePulsate (what drives actions, state
+    /// machines and timers) and then updates the objects of the component manager, bottom first;
+    /// Draw renders the render-target pass and then draws those objects, bottom first.
+    /// </remarks>
+    public class Game : IFramePulse, IDisposable
     {
+        readonly ComponentManager componentManager;
+        readonly HashSet<IRenderable> renderTargetPass = new HashSet<IRenderable>();
+        RenderSupport renderSupport;
+        SpriteBatchManager spriteBatch;
+        uint frameUID;
+
         public Game(IPlatform platform)
         {
             Platform = platform;
+            TimeMultiplicator = 1;
+            componentManager = new ComponentManager(this);
+            Static.Game = this;
         }
 
         public IPlatform Platform { get; private set; }
+
+        public IGraphicsDevice GraphicsDevice
+        {
+            get { return Platform.GraphicsDevice; }
+        }
+
+        /// <summary>Made on first use, on the platform's device.</summary>
+        public RenderSupport RenderSupport
+        {
+            get { return renderSupport ?? (renderSupport = new RenderSupport(GraphicsDevice)); }
+        }
+
+        public IComponentManager ComponentManager
+        {
+            get { return componentManager; }
+        }
+
+        /// <summary>The objects that render into their own target before the frame is drawn.</summary>
+        public ICollection<IRenderable> RenderTargetPass
+        {
+            get { return renderTargetPass; }
+        }
+
+        /// <summary>How many times faster than real time the game runs.</summary>
+        public int TimeMultiplicator { get; set; }
+
+        public bool IsDisposed { get; private set; }
+
+        public event Action<GameTime> FramePulsate;
+
+        /// <summary>Counts the frames updated, from 1.</summary>
+        internal uint FrameUID
+        {
+            get { return frameUID; }
+        }
+
+        public void Update(GameTime time)
+        {
+            if (TimeMultiplicator != 1)
+                time = new GameTime(time.TotalTime, TimeSpan.FromTicks(time.ElapsedTime.Ticks * TimeMultiplicator));
+            frameUID++;
+            if (FramePulsate != null)
+                FramePulsate(time);
+            componentManager.Update(time);
+        }
+
+        public void Draw(GameTime time)
+        {
+            var renderables = new IRenderable[renderTargetPass.Count];
+            renderTargetPass.CopyTo(renderables);
+            for (int i = 0; i < renderables.Length; i++)
+                renderables[i].Render(time);
+
+            GraphicsDevice.Clear(Color.Transparent);
+            if (spriteBatch == null)
+                spriteBatch = new SpriteBatchManager(RenderSupport);
+            spriteBatch.Begin();
+            componentManager.Draw(time, spriteBatch);
+            spriteBatch.End();
+        }
+
+        public void Dispose()
+        {
+            Dispose(true);
+            GC.SuppressFinalize(this);
+        }
+
+        /// <summary>Takes every object off the component manager and disposes it.</summary>
+        protected virtual void Dispose(bool disposing)
+        {
+            if (IsDisposed)
+                return;
+            if (disposing)
+            {
+                while (componentManager.RemoveTop(ComponentRemoveMode.Dispose) != null)
+                {
+                }
+            }
+            IsDisposed = true;
+            if (Static.Game == this)
+                Static.Game = null;
+        }
     }
 }

@@ -15,6 +15,11 @@ namespace Evtero.Scene
 		/// Manual lifetime management, which is responsibility of the code that instantiated
 		/// the respective scene component.
 		/// </summary>
-		Manual
+		Manual,
+		/// <summary>
+		/// Automatic lifetime management whose sound also pauses while its object is not
+		/// updated, as a monitor of the frame pulse sees.
+		/// </summary>
+		Monitor
 	}
 }

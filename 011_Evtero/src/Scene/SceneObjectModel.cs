@@ -1,0 +1,110 @@
+using System;
+
+namespace Evtero.Scene
+{
+    /// <summary>
+    /// Where and how a scene object is drawn: its own parameters, and the world ones that
+    /// CalculateWorldParams combines with its parent's. Position is the point of the parent that
+    /// the object's origin is put on, in the parent's space, whose (0, 0) is the parent's top left
+    /// corner; Angle is in degrees; Color tints, alpha included, and tints the children too.
+    /// </summary>
+    /// <remarks>
+    /// The lowercase fields are for drawing and for code that sets a value without marking the
+    /// model dirty: size and origin hold the Size and Origin themselves.
+    /// </remarks>
+    public class SceneObjectModel : IModel
+    {
+        [Flags]
+        public enum DirtyFlags
+        {
+            None = 0,
+            /// <summary>Size, origin or colour changed.</summary>
+            General = 1,
+            /// <summary>Position, scale, angle or skew changed.</summary>
+            Transform = 2
+        }
+
+        Vector2D position;
+        Vector2D scale = Vector2D.One;
+        float angle;
+        Vector2D skew;
+        Color color = Color.White;
+
+        public Size size;
+        public Vector2D origin;
+        public Vector2D worldPosition;
+        public Matrix2D worldTransform = Matrix2D.Identity;
+        public Color worldColor = Color.White;
+        /// <summary>The object's own rectangle, (0, 0) to its size.</summary>
+        public RectangleF boundingRect;
+
+        public DirtyFlags Dirty = DirtyFlags.General | DirtyFlags.Transform;
+
+        public Vector2D Position
+        {
+            get { return position; }
+            set { position = value; Dirty |= DirtyFlags.Transform; }
+        }
+
+        public Size Size
+        {
+            get { return size; }
+            set { size = value; Dirty |= DirtyFlags.General; }
+        }
+
+        public Vector2D Origin
+        {
+            get { return origin; }
+            set { origin = value; Dirty |= DirtyFlags.General; }
+        }
+
+        public Vector2D Scale
+        {
+            get { return scale; }
+            set { scale = value; Dirty |= DirtyFlags.Transform; }
+        }
+
+        public float Angle
+        {
+            get { return angle; }
+            set { angle = value; Dirty |= DirtyFlags.Transform; }
+        }
+
+        public Vector2D Skew
+        {
+            get { return skew; }
+            set { skew = value; Dirty |= DirtyFlags.Transform; }
+        }
+
+        public Color Color
+        {
+            get { return color; }
+            set { color = value; Dirty |= DirtyFlags.General; }
+        }
+
+        /// <summary>Where the origin is on screen, as of the last calculation.</summary>
+        public Vector2D WorldPosition
+        {
+            get { return worldPosition; }
+        }
+
+        /// <summary>Combines this model with the parent's world parameters; null for no parent.</summary>
+        public void CalculateWorldParams(SceneObjectModel parent)
+        {
+            var local = Matrix2D.CreateTransform(scale, angle * (float)Math.PI / 180f, skew);
+            if (parent == null)
+            {
+                worldPosition = position;
+                worldTransform = local;
+                worldColor = color;
+            }
+            else
+            {
+                worldPosition = parent.worldPosition + parent.worldTransform.Transform(position - parent.origin);
+                worldTransform = parent.worldTransform * local;
+                worldColor = parent.worldColor * color;
+            }
+            boundingRect = new RectangleF(0f, 0f, size.Width, size.Height);
+        }
+    }
+}
