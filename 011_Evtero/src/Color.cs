@@ -14,7 +14,7 @@ namespace Evtero
         public static readonly Color White = new Color(255, 255, 255, 255);
         public static readonly Color Yellow = new Color(255, 255, 0, 255);
 
-        public Color(byte r, byte g, byte b, byte a)
+        private Color(byte r, byte g, byte b, byte a)
         {
             R = r;
             G = g;

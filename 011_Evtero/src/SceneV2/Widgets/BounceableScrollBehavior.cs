@@ -1,7 +1,5 @@
 using System;
-using Microsoft.Xna.Framework;
 using Evtero.Actions;
-using Sce.PlayStation.Core.View;
 
 namespace Evtero.SceneV2.Widgets
 {

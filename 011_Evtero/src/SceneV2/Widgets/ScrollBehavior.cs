@@ -1,5 +1,4 @@
 using System;
-using Evtero.Feature;
 using OpenTK;
 
 namespace Evtero.SceneV2.Widgets

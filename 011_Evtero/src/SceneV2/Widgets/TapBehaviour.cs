@@ -1,5 +1,4 @@
 using System;
-using Sce.PlayStation.Core;
 
 
 namespace Evtero.SceneV2.Widgets

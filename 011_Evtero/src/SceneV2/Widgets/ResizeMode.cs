@@ -1,0 +1,21 @@
+namespace Evtero.SceneV2.Widgets
+{
+	/// <summary>
+	/// Represents how a row or a column of a view takes its size.
+	/// </summary>
+	public enum ResizeMode
+	{
+		/// <summary>
+		/// Keeps the size it is given.
+		/// </summary>
+		Fixed,
+		/// <summary>
+		/// Fits the largest item it holds.
+		/// </summary>
+		Content,
+		/// <summary>
+		/// Keeps the size it is given, which the view's code may change.
+		/// </summary>
+		FlexHeight
+	}
+}
