@@ -35,6 +35,9 @@ namespace Evtero
             get { return actions; }
         }
 
+        /// <summary>The name the component is looked up by; null for none.</summary>
+        public FastString Id { get; set; }
+
         public bool Active
         {
             get { return active; }
@@ -92,6 +95,7 @@ namespace Evtero
 
         protected override void RegisterProperties(PropertyMap map)
         {
+            map.Register<GameComponent, FastString>("Id", (o, v) => o.Id = v, o => o.Id, null);
             map.Register<GameComponent, bool>("Active", (o, v) => o.Active = v, o => o.Active, true);
             map.Register<GameComponent, int>("UpdateOrder", (o, v) => o.UpdateOrder = v, o => o.UpdateOrder, 0);
             base.RegisterProperties(map);

@@ -68,8 +68,6 @@ namespace Evtero.Scene
             components.ComponentRemoved += OnComponentRemoved;
         }
 
-        public FastString Id { get; set; }
-
         public IContentManager ContentManager
         {
             get { return contentManager; }
@@ -216,7 +214,6 @@ namespace Evtero.Scene
 
         protected override void RegisterProperties(PropertyMap map)
         {
-            map.Register<SceneObject, FastString>("Id", (o, v) => o.Id = v, o => o.Id, null);
             map.Register<SceneObject, Vector2D>("Position", (o, v) => o.model.Position = v, o => o.model.Position, Vector2D.Zero);
             map.Register<SceneObject, Size>("Size", (o, v) => o.model.Size = v, o => o.model.Size, Size.Empty);
             map.Register<SceneObject, Vector2D>("Origin", (o, v) => o.model.Origin = v, o => o.model.Origin, Vector2D.Zero);

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Threading.Tasks;
 using Evtero.Events;
 using Evtero.MVC;
 using Evtero.Scene;
@@ -32,6 +33,7 @@ namespace Evtero.SceneV2.Widgets
 		Point touchStart;
 		Point touchLast;
 		bool scrolling;
+		TaskCompletionSource<bool> invalidated;
 
 		protected AbstractItemView(Game game, IDataViewBinding binding)
 			: base(game, null)
@@ -246,10 +248,28 @@ namespace Evtero.SceneV2.Widgets
 			EndUpdateContent();
 		}
 
+		/// <summary>
+		/// Lays the view out and sets every item's data again at the next update; completes then.
+		/// </summary>
+		public Task InvalidateAndWaitAsync()
+		{
+			if (invalidated == null)
+				invalidated = new TaskCompletionSource<bool>();
+			return invalidated.Task;
+		}
+
 		protected override void UpdateSelf(GameTime time)
 		{
 			base.UpdateSelf(time);
 			touchHook.Model.Size = Model.Size;
+			if (invalidated != null)
+			{
+				var done = invalidated;
+				invalidated = null;
+				UpdateGeometry();
+				UpdateContent(true);
+				done.SetResult(true);
+			}
 		}
 
 		protected override void Dispose(bool disposing)
