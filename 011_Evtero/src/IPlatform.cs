@@ -7,6 +7,8 @@ namespace Evtero
     {
         IThreadEnvironment GameThreadEnvironment { get; }
 
+        IGraphicsAdapter DefaultGraphicsAdapter { get; }
+
         IGraphicsDevice GraphicsDevice { get; }
     }
 }
