@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Threading;
 using System.Threading.Tasks;
-using Microsoft.Xna.Framework;
 using MinigameEngine.Core.Helpers;
 using MinigameEngine.Core.Messaging;
 using MinigameEngine.Infrastructure.Configuration;
@@ -275,7 +274,7 @@ namespace MinigameEngine.Core
 						// Messages queued for the old round must not reach the new one.
 						_queue.Clear();
 						Start(initMessage); 
-						RaiseEvent(OnRoundLoaded);
+						RaiseEvent(OnRoundLoaded, EventArgs.Empty);
 					}
 					catch (OperationCanceledException)
 					{
@@ -321,9 +320,9 @@ namespace MinigameEngine.Core
 				{
 					RemoveFromDelayRounds(CurrentRound);
 				}
-                // Base-game rounds later in the list get a lower order. With 3 rounds, index 0
+                // Scene rounds later in the list get a lower order. With 3 rounds, index 0
                 // gets 3 and index 2 gets 1.
-                scene.DrawOrder = round.Type == RoundType.BaseGame ? _roundCollection.Count - index : _service.FooterDrawOrder;
+                scene.DrawOrder = round.Type == RoundType.Scene ? _roundCollection.Count - index : _service.FooterDrawOrder;
 
 				round.Load(scene, initMessage);
 				round.OnEnded += OnRoundEnded;

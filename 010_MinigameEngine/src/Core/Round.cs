@@ -6,7 +6,6 @@ namespace MinigameEngine.Core
     using Infrastructure.Configuration;
     using Infrastructure.Enums;
     using Infrastructure.Executor;
-    using Infrastructure.Extensions;
     using Infrastructure.Interface;
     using Infrastructure.Parameters;
     using Components;
@@ -295,7 +294,7 @@ namespace MinigameEngine.Core
             var components = new List<IRoundComponent>();
             foreach (var configuration in _componentConfigurations)
             {
-                if (configuration.Type == ComponentType.Buttons || configuration.Type == ComponentType.Share)
+                if (configuration.Type == ComponentType.ButtonSet || configuration.Type == ComponentType.Share)
                 {
                     var factory = new TouchableFactory(scene, _resourceManager);
                     components.Add(factory.Create(configuration));

@@ -8,6 +8,7 @@ namespace MinigameEngine.Infrastructure.Enums
         None,
         Index,
         Count,
-        FinishGame
+        FinishGame,
+        GoToNextRound
     }
 }

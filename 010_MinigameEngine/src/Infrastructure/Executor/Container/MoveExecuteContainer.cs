@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using MinigameEngine.Infrastructure.Executor.Condition;
 using MinigameEngine.Infrastructure.Executor.CustomAction;
 using MinigameEngine.Infrastructure.Executor.Extensions;
 using MinigameEngine.Infrastructure.Executor.Message;

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using MinigameEngine.Infrastructure.Executor.Condition;
 using MinigameEngine.Infrastructure.Executor.CustomAction;
 using MinigameEngine.Infrastructure.Executor.Extensions;
 using MinigameEngine.Infrastructure.Executor.Message;

@@ -1,3 +1,4 @@
+using Evtero;
 using Evtero.Actions;
 using Evtero.Events;
 using Evtero.States;
