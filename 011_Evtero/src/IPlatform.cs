@@ -1,8 +1,21 @@
+using Evtero.Audio;
+using Evtero.Content;
+using Evtero.Graphics;
+using Evtero.Storage;
+
 namespace Evtero
 {
     /// <summary>What the device the game runs on offers it.</summary>
     public interface IPlatform
     {
         IThreadEnvironment GameThreadEnvironment { get; }
+
+        IGraphicsDevice GraphicsDevice { get; }
+
+        IFileSystem FileSystem { get; }
+
+        IContentProvidersFactory ContentProviderFactory { get; }
+
+        AudioManager AudioManager { get; }
     }
 }
