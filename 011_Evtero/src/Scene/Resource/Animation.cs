@@ -1,9 +1,8 @@
 namespace Evtero.Scene.Resource
 {
 	/// <summary>
-	/// An animation in the first scene format, which the engine no longer reads: the JSON
-	/// providers give none, and animations are read as
-	/// <see cref="Evtero.SceneV2.Resource.ActionsResource"/>.
+	/// Represents an animation resource of the first scene format, which an
+	/// <see cref="IActionBuilder"/> turns into an action.
 	/// </summary>
 	public class Animation
 	{
