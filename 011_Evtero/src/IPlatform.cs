@@ -10,6 +10,8 @@ namespace Evtero
     {
         IThreadEnvironment GameThreadEnvironment { get; }
 
+        IGraphicsAdapter DefaultGraphicsAdapter { get; }
+
         IGraphicsDevice GraphicsDevice { get; }
 
         IFileSystem FileSystem { get; }
