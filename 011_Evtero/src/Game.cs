@@ -18,6 +18,7 @@ namespace Evtero
         readonly HashSet<IRenderable> renderTargetPass = new HashSet<IRenderable>();
         RenderSupport renderSupport;
         ContentManager contentManager;
+        EffectRegistrator effectRegistrator;
         SpriteBatchManager spriteBatch;
         uint frameUID;
 
@@ -51,6 +52,21 @@ namespace Evtero
         public RenderSupport RenderSupport
         {
             get { return renderSupport ?? (renderSupport = new RenderSupport(GraphicsDevice)); }
+        }
+
+        /// <summary>Made on first use, with the engine's multi-texture and mask effects.</summary>
+        public EffectRegistrator EffectRegistrator
+        {
+            get
+            {
+                if (effectRegistrator == null)
+                {
+                    effectRegistrator = new EffectRegistrator(RenderSupport);
+                    effectRegistrator.Register(typeof(IMultiTexture), r => new MultiTexture(r));
+                    effectRegistrator.Register(typeof(IMask), r => new Mask(r));
+                }
+                return effectRegistrator;
+            }
         }
 
         public IComponentManager ComponentManager
