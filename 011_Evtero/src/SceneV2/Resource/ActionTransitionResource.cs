@@ -34,9 +34,15 @@ namespace Evtero.SceneV2.Resource
 		public object[] ActionParams;
 
 		/// <summary>
-		/// "generateEvent": whether taking it posts an event to the machine.
+		/// "generateEvent": whether the event firing posts an event to the machine, which is what
+		/// takes the transition; true unless given.
 		/// </summary>
 		[JSONValue(Name="generateEvent")]
 		public bool GenerateEvent;
+
+		public ActionTransitionResource()
+		{
+			GenerateEvent = true;
+		}
 	}
 }
