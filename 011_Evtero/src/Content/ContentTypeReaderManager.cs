@@ -108,15 +108,7 @@ namespace Evtero.Content
                     new SpriteFrame(new Rectangle(0, 0, texture.Width, texture.Height), new Point(0, 0), texture.Width, texture.Height)
                 };
             }
-            return Sheet(texture, frames);
-        }
-
-        private static SpriteFrameSheet Sheet(Texture2D texture, SpriteFrame[] frames)
-        {
-            var sheet = new SpriteFrameSheet(texture, frames);
-            // The sheet holds the texture now; a texture made here has no other owner.
-            texture.Release();
-            return sheet;
+            return new SpriteFrameSheet(texture, frames);
         }
 
         private static AbstractGlyphMap ReadGlyphMap(ContentReader reader, object instance)
@@ -128,24 +120,19 @@ namespace Evtero.Content
             foreach (var glyph in provider.Glyphs.Values)
                 rectangles.Add(glyph._frame.sourceRectangle);
             var texture = LoadTexture(reader, provider.TextureName, rectangles.ToArray());
-            var map = new BitmapGlyphMap(reader.ContentManager.Game.GraphicsDevice, provider, texture);
-            texture.Release();
-            return map;
+            return new BitmapGlyphMap(reader.ContentManager.Game.GraphicsDevice, provider, texture);
         }
 
         /// <summary>
-        /// The texture a description names, with a reference taken for the caller; a blank one
-        /// covering the rectangles when it can't be loaded.
+        /// The texture a description names; a blank one covering the rectangles when it can't be
+        /// loaded.
         /// </summary>
         private static Texture2D LoadTexture(ContentReader reader, string name, Rectangle[] rectangles)
         {
             var manager = reader.ContentManager;
             Texture2D texture = name == null ? null : manager.Load<Texture2D>(manager.MakeAssetPath(reader.ResourceInfo.Name, name));
             if (texture != null)
-            {
-                texture.AddReference();
                 return texture;
-            }
             int width = 1, height = 1;
             foreach (var r in rectangles)
             {

@@ -32,7 +32,6 @@ namespace BrivaRix.Tests.Evtero.Content
             using (var common = new HierarchicContentManager(game, new ZipFileStorage(package, "Common/")))
             using (var screen = new HierarchicContentManager(common, game, new ZipFileStorage(package, "Lobby/")))
             {
-                package.Release();
                 var scene = screen.Load<SceneResource>("scene.object");
                 Assert.Same(scene, screen.Load<SceneResource>("scene.object"));
 

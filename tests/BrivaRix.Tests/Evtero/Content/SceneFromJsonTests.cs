@@ -58,7 +58,6 @@ namespace BrivaRix.Tests.Evtero.Content
                 var package = ZipFile.CreateZipFile(new MemoryStream(Assets), "package.zip");
                 var common = new HierarchicContentManager(game, new ZipFileStorage(package, "Common/"));
                 var screen = new HierarchicContentManager(common, game, new ZipFileStorage(package, "Lobby/"));
-                package.Release();
 
                 var builder = new SceneBuilder(game, screen);
                 var root = builder.BuildSceneObject<SceneObject>("root", screen.Load<SceneResource>("scene.object"));

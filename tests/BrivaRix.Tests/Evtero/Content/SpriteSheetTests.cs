@@ -33,7 +33,6 @@ namespace BrivaRix.Tests.Evtero.Content
             var package = ZipFile.CreateZipFile(new MemoryStream(assets), "package.zip");
             using (var content = new ContentManager(game, new ZipFileStorage(package, "Common/")))
             {
-                package.Release();
                 var sheet = view.Invoke(() => content.Load<SpriteFrameSheet>("coins.json"));
                 var frames = sheet.GetFrames();
                 Assert.Equal(2, frames.Length);
