@@ -1,4 +1,7 @@
+using Evtero.Audio;
+using Evtero.Content;
 using Evtero.Graphics;
+using Evtero.Storage;
 
 namespace Evtero
 {
@@ -10,5 +13,11 @@ namespace Evtero
         IGraphicsAdapter DefaultGraphicsAdapter { get; }
 
         IGraphicsDevice GraphicsDevice { get; }
+
+        IFileSystem FileSystem { get; }
+
+        IContentProvidersFactory ContentProviderFactory { get; }
+
+        AudioManager AudioManager { get; }
     }
 }
