@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Diagnostics;
 using Evtero.Graphics;
 using Evtero.Scene;
 
@@ -9,7 +10,9 @@ namespace Evtero
     /// <remarks>
     /// A frame is Update, then Draw. Update pulses FramePulsate (what drives actions, state
     /// machines and timers) and then updates the objects of the component manager, bottom first;
-    /// Draw renders the render-target pass and then draws those objects, bottom first.
+    /// Draw renders the render-target pass and then draws those objects, bottom first. Run has the
+    /// platform's window run the frames, on the game thread, and its touch panel tell the
+    /// component manager of touches.
     /// </remarks>
     public class Game : IFramePulse, IDisposable
     {
@@ -18,6 +21,11 @@ namespace Evtero
         RenderSupport renderSupport;
         SpriteBatchManager spriteBatch;
         uint frameUID;
+        // Runs while the game runs and is not paused: game time stands still during a pause.
+        readonly Stopwatch clock = new Stopwatch();
+        TimeSpan lastFrame;
+        GameTime frameTime;
+        bool running;
 
         public Game(IPlatform platform)
         {
@@ -89,6 +97,47 @@ namespace Evtero
             spriteBatch.End();
         }
 
+        /// <summary>
+        /// Starts the frames: each one updates the game, then draws it, with the time since Run
+        /// and since the last frame.
+        /// </summary>
+        public void Run()
+        {
+            running = true;
+            Platform.Window.UpdateFrame += OnUpdateFrame;
+            Platform.Window.RenderFrame += OnRenderFrame;
+            Platform.TouchPanel.AddListener(componentManager);
+            frameTime = new GameTime(TimeSpan.Zero, TimeSpan.Zero);
+            clock.Start();
+            Platform.Window.Run();
+        }
+
+        /// <summary>Stops the frames until Resume.</summary>
+        public void Pause()
+        {
+            Platform.Window.Pause();
+            clock.Stop();
+        }
+
+        public void Resume()
+        {
+            clock.Start();
+            Platform.Window.Resume();
+        }
+
+        void OnUpdateFrame()
+        {
+            TimeSpan now = clock.Elapsed;
+            frameTime = new GameTime(now, now - lastFrame);
+            lastFrame = now;
+            Update(frameTime);
+        }
+
+        void OnRenderFrame()
+        {
+            Draw(frameTime);
+        }
+
         public void Dispose()
         {
             Dispose(true);
@@ -102,6 +151,13 @@ namespace Evtero
                 return;
             if (disposing)
             {
+                if (running)
+                {
+                    Platform.Window.UpdateFrame -= OnUpdateFrame;
+                    Platform.Window.RenderFrame -= OnRenderFrame;
+                    Platform.TouchPanel.RemoveListener(componentManager);
+                    running = false;
+                }
                 while (componentManager.RemoveTop(ComponentRemoveMode.Dispose) != null)
                 {
                 }

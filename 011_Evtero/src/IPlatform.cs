@@ -1,4 +1,5 @@
 using Evtero.Graphics;
+using Evtero.Input;
 
 namespace Evtero
 {
@@ -6,6 +7,13 @@ namespace Evtero
     public interface IPlatform
     {
         IThreadEnvironment GameThreadEnvironment { get; }
+
+        /// <summary>The window whose frames the game runs on.</summary>
+        IWindow Window { get; }
+
+        ITouchPanel TouchPanel { get; }
+
+        IInputManager InputManager { get; }
 
         IGraphicsAdapter DefaultGraphicsAdapter { get; }
 

@@ -12,6 +12,7 @@ namespace Android.App
     public class Activity : Context
     {
         readonly Window window = new Window();
+        bool shown;
 
         public Activity()
         {
@@ -88,7 +89,17 @@ namespace Android.App
         // Host side: the lifecycle as Android drives it.
         public void PerformCreate(Bundle savedInstanceState) { OnCreate(savedInstanceState); }
         public void PerformStart() { OnStart(); }
-        public void PerformResume() { OnResume(); }
+        public void PerformResume()
+        {
+            OnResume();
+            // Android shows the activity's window after its first OnResume: its content view is
+            // attached then (a game view gets its surface).
+            if (!shown && ContentView != null)
+            {
+                shown = true;
+                ContentView.DispatchAttachedToWindow();
+            }
+        }
         public void PerformPause() { OnPause(); }
         public void PerformStop() { OnStop(); }
         public void PerformDestroy() { OnDestroy(); }

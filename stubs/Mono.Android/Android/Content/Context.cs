@@ -5,6 +5,7 @@ using Android.Content.PM;
 using Android.Content.Res;
 using Android.Media;
 using Android.Runtime;
+using Android.Views.InputMethods;
 
 namespace Android.Content
 {
@@ -12,8 +13,10 @@ namespace Android.Content
     public class Context : Java.Lang.Object
     {
         public const string AudioService = "audio";
+        public const string InputMethodService = "input_method";
 
         static readonly AudioManager audioManager = new AudioManager();
+        static readonly InputMethodManager inputMethodManager = new InputMethodManager();
 
         protected Context()
         {
@@ -55,6 +58,8 @@ namespace Android.Content
             {
                 case AudioService:
                     return audioManager;
+                case InputMethodService:
+                    return inputMethodManager;
                 default:
                     return null;
             }

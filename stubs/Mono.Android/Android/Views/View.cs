@@ -31,6 +31,22 @@ namespace Android.Views
 
         public IViewParent Parent { get; internal set; }
 
+        /// <summary>The token of the window the view is in; null here, where no window manager hands one out.</summary>
+        public Android.OS.IBinder WindowToken
+        {
+            get { return null; }
+        }
+
+        /// <summary>Host side: the view's window is shown.</summary>
+        internal void DispatchAttachedToWindow()
+        {
+            OnAttachedToWindow();
+        }
+
+        protected virtual void OnAttachedToWindow()
+        {
+        }
+
         protected virtual void OnConfigurationChanged(Configuration newConfig)
         {
         }

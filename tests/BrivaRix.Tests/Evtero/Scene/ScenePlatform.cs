@@ -5,6 +5,7 @@ using System.Threading;
 using Evtero;
 using Evtero.Content;
 using Evtero.Graphics;
+using Evtero.Input;
 
 namespace BrivaRix.Tests.Evtero.Scene
 {
@@ -18,6 +19,9 @@ namespace BrivaRix.Tests.Evtero.Scene
         }
 
         public IThreadEnvironment GameThreadEnvironment => this;
+        public IWindow Window => null;
+        public ITouchPanel TouchPanel => null;
+        public IInputManager InputManager => null;
         public IGraphicsAdapter DefaultGraphicsAdapter { get; }
         public IGraphicsDevice GraphicsDevice { get; }
         public SynchronizationContext SynchronizationContext => null;

@@ -4,10 +4,11 @@
 // calls work on the desktop context it makes for version 2.0).
 // One difference: OpenTK 2.0 picks the X visual itself and takes one without a stencil buffer, so
 // the window's frame buffer has none (render targets have their own).
-// Run(fps) starts the GL thread, which plays Android's part: the surface is created, then
-// CreateFrameBuffer, OnLoad and OnResize run, then OnUpdateFrame and OnRenderFrame once per tick
-// while the view is not paused. Disposing the view ends the loop: OnUnload runs, the window closes
-// and the surface is destroyed.
+// The GL thread plays Android's part. It starts when the view's window is shown (the activity's
+// first resume) or at Run(fps), whichever comes first: the surface is created, then
+// CreateFrameBuffer, OnLoad and OnResize run; from Run on, OnUpdateFrame and OnRenderFrame run once
+// per tick while the view is not paused. Disposing the view ends the loop: OnUnload runs, the
+// window closes and the surface is destroyed.
 using System;
 using System.Diagnostics;
 using System.Threading;
@@ -26,6 +27,8 @@ namespace OpenTK.Platform.Android
         readonly GameViewSurfaceHolder holder = new GameViewSurfaceHolder();
         GameWindow window;
         Thread loop;
+        long periodTicks = TimeSpan.FromSeconds(1.0 / 60).Ticks;
+        volatile bool running;
         volatile bool paused;
         volatile bool stopping;
 
@@ -112,14 +115,29 @@ namespace OpenTK.Platform.Android
             window.SwapBuffers();
         }
 
-        /// <summary>Starts the GL thread, ticking updatesPerSecond times a second.</summary>
+        /// <summary>Starts the frame ticks, updatesPerSecond times a second (and the GL thread if need be).</summary>
         public void Run(double updatesPerSecond)
         {
-            if (loop != null)
-                return;
-            var period = TimeSpan.FromSeconds(1.0 / updatesPerSecond);
-            loop = new Thread(() => Loop(period)) { IsBackground = true, Name = "GL" };
-            loop.Start();
+            Interlocked.Exchange(ref periodTicks, TimeSpan.FromSeconds(1.0 / updatesPerSecond).Ticks);
+            running = true;
+            StartLoop();
+        }
+
+        protected override void OnAttachedToWindow()
+        {
+            base.OnAttachedToWindow();
+            StartLoop();
+        }
+
+        void StartLoop()
+        {
+            lock (holder)
+            {
+                if (loop != null || stopping)
+                    return;
+                loop = new Thread(Loop) { IsBackground = true, Name = "GL" };
+                loop.Start();
+            }
         }
 
         public void Pause()
@@ -147,7 +165,7 @@ namespace OpenTK.Platform.Android
             this.holder.Surface.IsValid = false;
         }
 
-        void Loop(TimeSpan period)
+        void Loop()
         {
             SurfaceCreated(holder);
             CreateFrameBuffer();
@@ -161,7 +179,7 @@ namespace OpenTK.Platform.Android
             {
                 if (window != null)
                     window.ProcessEvents();
-                if (!paused)
+                if (running && !paused)
                 {
                     TimeSpan now = clock.Elapsed;
                     var args = new FrameEventArgs((now - last).TotalSeconds);
@@ -169,7 +187,7 @@ namespace OpenTK.Platform.Android
                     OnUpdateFrame(args);
                     OnRenderFrame(args);
                 }
-                next += period;
+                next += TimeSpan.FromTicks(Interlocked.Read(ref periodTicks));
                 TimeSpan wait = next - clock.Elapsed;
                 if (wait > TimeSpan.Zero)
                     Thread.Sleep(wait);
@@ -188,12 +206,17 @@ namespace OpenTK.Platform.Android
 
         protected override void Dispose(bool disposing)
         {
-            if (disposing && loop != null)
+            if (disposing)
             {
-                stopping = true;
-                if (Thread.CurrentThread != loop)
-                    loop.Join();
-                loop = null;
+                Thread thread;
+                lock (holder)
+                {
+                    stopping = true;
+                    thread = loop;
+                    loop = null;
+                }
+                if (thread != null && Thread.CurrentThread != thread)
+                    thread.Join();
             }
             base.Dispose(disposing);
         }
