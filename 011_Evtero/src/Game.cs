@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
+using Evtero.Content;
 using Evtero.Graphics;
 using Evtero.Scene;
 
@@ -19,6 +20,8 @@ namespace Evtero
         readonly ComponentManager componentManager;
         readonly HashSet<IRenderable> renderTargetPass = new HashSet<IRenderable>();
         RenderSupport renderSupport;
+        ContentManager contentManager;
+        EffectRegistrator effectRegistrator;
         SpriteBatchManager spriteBatch;
         uint frameUID;
         // Runs while the game runs and is not paused: game time stands still during a pause.
@@ -42,10 +45,36 @@ namespace Evtero
             get { return Platform.GraphicsDevice; }
         }
 
+        public IContentProvidersFactory ContentProvidersFactory
+        {
+            get { return Platform.ContentProviderFactory; }
+        }
+
+        /// <summary>The game's assets, made when first asked for.</summary>
+        public ContentManager ContentManager
+        {
+            get { return contentManager ?? (contentManager = new ContentManager(this)); }
+        }
+
         /// <summary>Made on first use, on the platform's device.</summary>
         public RenderSupport RenderSupport
         {
             get { return renderSupport ?? (renderSupport = new RenderSupport(GraphicsDevice)); }
+        }
+
+        /// <summary>Made on first use, with the engine's multi-texture and mask effects.</summary>
+        public EffectRegistrator EffectRegistrator
+        {
+            get
+            {
+                if (effectRegistrator == null)
+                {
+                    effectRegistrator = new EffectRegistrator(RenderSupport);
+                    effectRegistrator.Register(typeof(IMultiTexture), r => new MultiTexture(r));
+                    effectRegistrator.Register(typeof(IMask), r => new Mask(r));
+                }
+                return effectRegistrator;
+            }
         }
 
         public IComponentManager ComponentManager

@@ -4,15 +4,15 @@ using System.Runtime.CompilerServices;
 namespace Evtero
 {
     /// <summary>
-    /// Reference counting for shared disposables. An object starts with one reference, its
-    /// creator's; AddReference takes another and Release gives one back, disposing the object when
-    /// the last is gone.
+    /// Reference counting for shared disposables. An object starts with no reference: each holder
+    /// takes one with AddReference and gives it back with Release, and the object is disposed when
+    /// none is left (so Release on an object nobody took a reference on disposes it).
     /// </summary>
     public static class IDisposableExtension
     {
         sealed class Counter
         {
-            public int References = 1;
+            public int References;
         }
 
         static readonly ConditionalWeakTable<IDisposable, Counter> counters = new ConditionalWeakTable<IDisposable, Counter>();
@@ -33,7 +33,7 @@ namespace Evtero
             var counter = counters.GetValue(disposable, d => new Counter());
             bool last;
             lock (counter)
-                last = --counter.References == 0;
+                last = --counter.References <= 0;
             if (last)
             {
                 counters.Remove(disposable);

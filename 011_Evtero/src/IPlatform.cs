@@ -1,5 +1,8 @@
+using Evtero.Audio;
+using Evtero.Content;
 using Evtero.Graphics;
 using Evtero.Input;
+using Evtero.Storage;
 
 namespace Evtero
 {
@@ -18,5 +21,11 @@ namespace Evtero
         IGraphicsAdapter DefaultGraphicsAdapter { get; }
 
         IGraphicsDevice GraphicsDevice { get; }
+
+        IFileSystem FileSystem { get; }
+
+        IContentProvidersFactory ContentProviderFactory { get; }
+
+        AudioManager AudioManager { get; }
     }
 }

@@ -1,8 +1,10 @@
 using System;
 
 using Evtero.Android.Audio;
+using Evtero.Android.Content;
 using Evtero.Android.Input;
 using Evtero.Audio;
+using Evtero.Content;
 using Evtero.Graphics;
 using Evtero.Input;
 using Evtero.Internal.Audio.OpenSL;
@@ -26,6 +28,7 @@ namespace Evtero.Android {
 		FileSystem fileSystem;
 		IOpenSLHelper slHelper;
 		AndroidAudioManager audioManager;
+		AndroidContentProviderFactory contentProviderFactory;
 		AndroidTouchPanel touchPanel;
 		AndroidInputManager inputManager;
 		bool disposed;
@@ -48,6 +51,7 @@ namespace Evtero.Android {
 		public IGraphicsDevice GraphicsDevice	{ get { return device; } }
 		public IFileSystem FileSystem			{ get { return fileSystem; } }
 		public AudioManager AudioManager		{ get { return audioManager; } }
+		public IContentProvidersFactory ContentProviderFactory	{ get { return contentProviderFactory; } }
 		public ITouchPanel TouchPanel			{ get { return touchPanel; } }
 		public IInputManager InputManager		{ get { return inputManager; } }
 		
@@ -67,6 +71,7 @@ namespace Evtero.Android {
 			fileSystem=new FileSystem(activity);
 			slHelper=new OpenSLHelper(options.SoundSources);
 			audioManager=new AndroidAudioManager(this, slHelper);
+			contentProviderFactory=new AndroidContentProviderFactory();
 			touchPanel=new AndroidTouchPanel(gameThread);
 			inputManager=new AndroidInputManager(activity, view);
 		}

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
-using Evtero.Content.ContentProvider;
 using Evtero.Graphics;
 
 namespace Evtero.Content {

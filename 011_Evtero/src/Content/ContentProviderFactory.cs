@@ -2,7 +2,6 @@ using System.IO;
 using Evtero.Content;
 using Evtero.Audio;
 using Evtero.Graphics;
-using Evtero.Memory;
 
 namespace Evtero.Content
 {

@@ -2,7 +2,6 @@ using Evtero.Actions;
 using Evtero.Audio;
 using Evtero.Content;
 using Evtero.Graphics;
-using Evtero.Resources;
 using Evtero.Scene;
 using Evtero.SceneV2.Resource;
 using Evtero.SceneV2.Widgets;
@@ -59,7 +58,7 @@ namespace Evtero.SceneV2
             _sceneObjectBuildFuncs.Add("multilineTtf", (g, cmng) => new MultilineTTFSceneObject(g, cmng));
             _sceneObjectBuildFuncs.Add("ttf", (g, cmng) => new TTFSceneObject(g, cmng));
             _sceneObjectBuildFuncs.Add("particles", (g, cmng) => new ParticleSceneObject(g, cmng));
-            _sceneObjectBuildFuncs.Add("video", (g, cmng) => new Evtero.Scene.VideoSceneObject(g, cmng));
+            _sceneObjectBuildFuncs.Add("video", (g, cmng) => new VideoSceneObject(g, cmng));
             _sceneObjectBuildFuncs.Add("video2", (g, cmng) => new VideoSceneObject(g, cmng));
             _sceneObjectBuildFuncs.Add("videoSprite", (g, cmng) => new VideoSpriteSceneObject(g, cmng));
             _sceneObjectBuildFuncs.Add("button", (g, cmng) => new Button(g, cmng));

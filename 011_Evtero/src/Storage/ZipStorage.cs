@@ -60,13 +60,12 @@ namespace Evtero.Storage {
     }
 
     /// <summary>
-    /// Gives back the storage's reference to the zip file and the one taken when it was opened;
-    /// the file closes once sub storages made from this one are disposed too.
+    /// Gives back the storage's reference to the zip file; the file closes once sub storages made
+    /// from this one are disposed too.
     /// </summary>
     public void Dispose() {
       if(zipFile != null) {
         storage.Dispose();
-        zipFile.Release();
         zipFile = null;
       }
     }

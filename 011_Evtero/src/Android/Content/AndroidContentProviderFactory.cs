@@ -2,7 +2,6 @@ using System;
 using System.IO;
 using Evtero.Content;
 using Evtero.ContentV2;
-using Evtero.Memory;
 using Evtero.Internal.NativeBindings.Bink;
 using Evtero.Video;
 

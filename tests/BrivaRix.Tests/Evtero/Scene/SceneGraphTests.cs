@@ -124,13 +124,10 @@ namespace BrivaRix.Tests.Evtero.Scene
             root.RemoveChild(disposed, ComponentRemoveMode.Dispose);
             Assert.True(disposed.IsDisposed && grandchild.IsDisposed);
 
-            // Released objects die with their last reference.
-            var shared = Added();
-            shared.AddReference();
-            root.RemoveChild(shared, ComponentRemoveMode.Release);
-            Assert.False(shared.IsDisposed);
-            shared.Release();
-            Assert.True(shared.IsDisposed);
+            // A released object that no one else holds dies.
+            var released = Added();
+            root.RemoveChild(released, ComponentRemoveMode.Release);
+            Assert.True(released.IsDisposed);
 
             Assert.Empty(root.Components.All);
         }

@@ -24,6 +24,9 @@ namespace BrivaRix.Tests.Evtero.Scene
         public IInputManager InputManager => null;
         public IGraphicsAdapter DefaultGraphicsAdapter { get; }
         public IGraphicsDevice GraphicsDevice { get; }
+        public global::Evtero.Storage.IFileSystem FileSystem => null;
+        public IContentProvidersFactory ContentProviderFactory => null;
+        public global::Evtero.Audio.AudioManager AudioManager => null;
         public SynchronizationContext SynchronizationContext => null;
         public int ManagedThreadID => Thread.CurrentThread.ManagedThreadId;
     }

@@ -72,7 +72,6 @@ namespace BrivaRix.Tests.Evtero.Storage
                 var package = ZipFile.CreateZipFile(assets, "package.zip");
                 using (var common = new ZipFileStorage(package, "Common/"))
                 {
-                    package.Release();
                     Assert.Equal(Stored, ReadAll(common.OpenStream("stored.bin")));
                     Assert.Equal(Deflated, ReadAll(common.OpenStream("loader/REELS.json")));
                     Assert.Null(common.OpenStream("missing.png"));
