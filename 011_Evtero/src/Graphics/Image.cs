@@ -42,8 +42,8 @@ namespace Evtero.Graphics
 		}
 
 		/// <summary>
-		/// The signature checks read from the stream's position and leave it moved; rewind before
-		/// decoding.
+		/// The signature checks read from the stream's position and put it back, so one check can
+		/// follow another.
 		/// </summary>
 		public static bool JpegCompatible(Stream stream)
 		{
@@ -63,10 +63,12 @@ namespace Evtero.Graphics
 		private static bool StartsWith(Stream stream, params byte[] signature)
 		{
 			var header = new byte[signature.Length];
+			long start = stream.Position;
 			int read = 0;
 			int n;
 			while (read < header.Length && (n = stream.Read(header, read, header.Length - read)) > 0)
 				read += n;
+			stream.Position = start;
 			if (read < header.Length)
 				return false;
 			for (int i = 0; i < signature.Length; i++)
