@@ -62,7 +62,7 @@ namespace Evtero
             get { return renderSupport ?? (renderSupport = new RenderSupport(GraphicsDevice)); }
         }
 
-        /// <summary>Made on first use, with the engine's multi-texture and mask effects.</summary>
+        /// <summary>Made on first use, with the engine's multi-texture, mask and YUV effects.</summary>
         public EffectRegistrator EffectRegistrator
         {
             get
@@ -72,6 +72,7 @@ namespace Evtero
                     effectRegistrator = new EffectRegistrator(RenderSupport);
                     effectRegistrator.Register(typeof(IMultiTexture), r => new MultiTexture(r));
                     effectRegistrator.Register(typeof(IMask), r => new Mask(r));
+                    effectRegistrator.Register(typeof(IYUVConversion), r => new YUVConversion(r));
                 }
                 return effectRegistrator;
             }

@@ -1,0 +1,140 @@
+using System;
+using System.IO;
+using System.Reflection;
+using Evtero;
+using Evtero.Content;
+using Evtero.Graphics;
+using Evtero.Scene;
+using Evtero.Video;
+using BrivaRix.Tests.Evtero.Graphics;
+using OpenTK.Graphics.ES20;
+using Xunit;
+
+namespace BrivaRix.Tests.Evtero.Android
+{
+    [Collection("GL")]
+    public class YuvVideoTests
+    {
+        readonly GLTestView view;
+
+        public YuvVideoTests(GLTestView view)
+        {
+            this.view = view;
+        }
+
+        [Fact]
+        public void AYuvFrameIsDrawnInColourThroughTheGamesConversionEffect()
+        {
+            byte[] pixel = view.Invoke(() =>
+            {
+                var game = new Game(VideoPlatform.Create(view));
+                var video = new VideoSpriteSceneObject(game, NamedStreams.Create()) { VideoName = "clip" };
+                game.ComponentManager.Add(video);
+                byte[] drawn = Frame(game);
+                game.Dispose();
+                return drawn;
+            });
+
+            // Y 128, U 128, V 255: R = Y + 1.402 (V - 0.5), G = Y - 0.344 (U - 0.5) - 0.714 (V - 0.5),
+            // B = Y + 1.772 (U - 0.5); a grey pixel would mean the planes were not combined.
+            var expected = new byte[] { 255, 37, 129, 255 };
+            for (int i = 0; i < 4; i++)
+                Assert.True(Math.Abs(expected[i] - pixel[i]) <= 2, $"got {string.Join(",", pixel)}");
+        }
+
+        /// <summary>Draws a frame into a 4x2 render target and reads its first pixel.</summary>
+        unsafe byte[] Frame(Game game)
+        {
+            var device = view.Device;
+            var target = device.CreateRenderTarget<RenderTarget2D>(4, 2, true);
+            device.SetRenderTarget(target);
+            device.ViewPort = new Rectangle(0, 0, 4, 2);
+            device.CoordinateSystem = new Rectangle(0, 2, 4, -2);
+            var time = new GameTime(TimeSpan.Zero, TimeSpan.FromMilliseconds(16));
+            game.Update(time);
+            game.Draw(time);
+            var pixel = new byte[4];
+            fixed (byte* result = pixel)
+                GL.ReadPixels(0, 0, 1, 1, All.Rgba, All.UnsignedByte, (IntPtr)result);
+            device.SetRenderTarget(null);
+            target.Dispose();
+            return pixel;
+        }
+
+        /// <summary>The platform's content factory, whose video decoder makes one 4x2 YUV frame.</summary>
+        sealed class YuvFactory : ContentProviderFactory
+        {
+            public override IVideoDecoder GetVideoDecoder(Stream ms) => new OneFrame();
+        }
+
+        sealed class OneFrame : IVideoDecoder
+        {
+            public VideoDescription Description { get; } = new VideoDescriptionYUV
+            {
+                FrameWidth = 4,
+                FrameHeight = 2,
+                TotalFrames = 1,
+                FrameRate = 25,
+                FrameBufferSize = new Size(4, 2),
+                UBufferSize = new Size(2, 1),
+                VBufferSize = new Size(2, 1),
+                UVTexCoordScale = new Vector2D(1, 1)
+            };
+
+            public VideoFrameRaw DecodeFrame(int frameNumber) => new VideoFrameYUVRaw
+            {
+                FrameNumber = frameNumber,
+                FrameBuffer = Plane(8, 128),
+                UBuffer = Plane(2, 128),
+                VBuffer = Plane(2, 255)
+            };
+
+            static byte[] Plane(int length, byte value)
+            {
+                var plane = new byte[length];
+                Array.Fill(plane, value);
+                return plane;
+            }
+
+            public void Dispose()
+            {
+            }
+        }
+
+        /// <summary>An IPlatform with the test view's device and adapter and the YUV factory.</summary>
+        public class VideoPlatform : DispatchProxy
+        {
+            GLTestView view;
+            readonly IContentProvidersFactory factory = new YuvFactory();
+
+            public static IPlatform Create(GLTestView view)
+            {
+                var platform = Create<IPlatform, VideoPlatform>();
+                ((VideoPlatform)(object)platform).view = view;
+                return platform;
+            }
+
+            protected override object Invoke(MethodInfo targetMethod, object[] args)
+            {
+                switch (targetMethod.Name)
+                {
+                    case "get_GraphicsDevice": return view.Device;
+                    case "get_DefaultGraphicsAdapter": return view;
+                    case "get_ContentProviderFactory": return factory;
+                }
+                return null;
+            }
+        }
+
+        /// <summary>Content whose every name opens an empty stream.</summary>
+        public class NamedStreams : DispatchProxy
+        {
+            public static IContentManager Create() => Create<IContentManager, NamedStreams>();
+
+            protected override object Invoke(MethodInfo targetMethod, object[] args)
+            {
+                return targetMethod.Name == "OpenStream" ? new MemoryStream() : null;
+            }
+        }
+    }
+}
