@@ -1,6 +1,7 @@
 using Evtero.Audio;
 using Evtero.Content;
 using Evtero.Graphics;
+using Evtero.Input;
 using Evtero.Storage;
 
 namespace Evtero
@@ -9,6 +10,13 @@ namespace Evtero
     public interface IPlatform
     {
         IThreadEnvironment GameThreadEnvironment { get; }
+
+        /// <summary>The window whose frames the game runs on.</summary>
+        IWindow Window { get; }
+
+        ITouchPanel TouchPanel { get; }
+
+        IInputManager InputManager { get; }
 
         IGraphicsAdapter DefaultGraphicsAdapter { get; }
 

@@ -30,6 +30,9 @@ namespace BrivaRix.Tests.MinigameEngine
         public IFileSystem FileSystem => null;
         public IContentProvidersFactory ContentProviderFactory => null;
         public AudioManager AudioManager => null;
+        public IWindow Window => null;
+        public global::Evtero.Input.ITouchPanel TouchPanel => null;
+        public global::Evtero.Input.IInputManager InputManager => null;
 
         public override void Post(SendOrPostCallback d, object state) => work.Enqueue(() => d(state));
 
