@@ -54,7 +54,7 @@ namespace Evtero
             get { return renderSupport ?? (renderSupport = new RenderSupport(GraphicsDevice)); }
         }
 
-        /// <summary>Made on first use, with the engine's multi-texture and mask effects.</summary>
+        /// <summary>Made on first use, with the engine's multi-texture, mask and color modulation effects.</summary>
         public EffectRegistrator EffectRegistrator
         {
             get
@@ -64,6 +64,7 @@ namespace Evtero
                     effectRegistrator = new EffectRegistrator(RenderSupport);
                     effectRegistrator.Register(typeof(IMultiTexture), r => new MultiTexture(r));
                     effectRegistrator.Register(typeof(IMask), r => new Mask(r));
+                    effectRegistrator.Register(typeof(IColorModulation), r => new ColorModulation(r));
                 }
                 return effectRegistrator;
             }

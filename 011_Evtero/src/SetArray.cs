@@ -36,6 +36,13 @@ namespace Evtero
             return true;
         }
 
+        public void Clear()
+        {
+            set.Clear();
+            items.Clear();
+            array = null;
+        }
+
         /// <summary>
         /// The items in the order they were added, exactly as many as the set holds.
         /// </summary>

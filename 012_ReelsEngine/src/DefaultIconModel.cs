@@ -4,11 +4,9 @@ using System.Linq;
 using Evtero;
 using Evtero.Actions;
 using Evtero.Scene;
-using ReelsEngine.Sounds.Data;
 
 namespace ReelsEngine
 {
-    using Extensions;
 
     /// <summary>
     /// Holds each symbol's static, animated and long (multi-part) scene objects and its sound,

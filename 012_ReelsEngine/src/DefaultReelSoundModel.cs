@@ -1,12 +1,10 @@
 using System;
 using System.Collections.Generic;
 using Evtero.Scene;
-using ReelsEngine.Sounds.Data;
 
 namespace ReelsEngine
 {
     using System.Linq;
-    using ReelsEngine.Sounds;
 
     /// <summary>
     /// Fixed set of reel sounds supplied at construction. Any of them may be null and is returned

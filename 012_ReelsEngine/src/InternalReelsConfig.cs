@@ -1,7 +1,6 @@
 using System;
 
 using Evtero;
-using Evtero.Extensions;
 
 namespace ReelsEngine
 {

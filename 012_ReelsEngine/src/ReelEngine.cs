@@ -6,9 +6,7 @@ namespace ReelsEngine
     using Evtero.Entities;
     using ReelsEngine.Systems;
     using ReelsEngine.ReelsSceneObjects;
-    using Evtero.Entities.Systems;
     using ReelsEngine.Components;
-    using Evtero.Entities.Store;
 
     /// <summary>
     /// Front end over an entity engine. Public calls become commands on the command system, the

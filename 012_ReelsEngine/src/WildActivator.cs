@@ -1,11 +1,9 @@
 using System;
 using System.Collections.Generic;
 using ReelsEngine.Components;
-using ReelsEngine.Scene;
 using Evtero.Scene;
 using Evtero;
 using Evtero.Actions;
-using Evtero.Debugging;
 using Evtero.Events;
 using Evtero.States;
 

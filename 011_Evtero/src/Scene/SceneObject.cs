@@ -39,8 +39,8 @@ namespace Evtero.Scene
 
         readonly IContentManager contentManager;
         readonly GameComponentCollection<SceneObject> components = new GameComponentCollection<SceneObject>();
-        readonly SceneObjectModel model = new SceneObjectModel();
-        readonly ImageAdjustModel imageModel = new ImageAdjustModel();
+        protected readonly SceneObjectModel model = new SceneObjectModel();
+        protected readonly ImageAdjustModel imageModel = new ImageAdjustModel();
         IManualFramePulse manualFramePulse = new ManualFramePulse();
         StateMachine stateMachine;
         Effect effect;

@@ -88,6 +88,12 @@ namespace Evtero.Scene
             get { return worldPosition; }
         }
 
+        /// <summary>Scale, angle and skew on screen, as of the last calculation.</summary>
+        public Matrix2D WorldTransform
+        {
+            get { return worldTransform; }
+        }
+
         /// <summary>Combines this model with the parent's world parameters; null for no parent.</summary>
         public void CalculateWorldParams(SceneObjectModel parent)
         {

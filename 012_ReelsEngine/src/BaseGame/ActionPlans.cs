@@ -9,8 +9,6 @@ using Evtero.Scene;
 using Evtero.Entities;
 using Evtero.Graphics;
 using ReelsEngine.Lines;
-using Evtero.Objects;
-using Evtero.Services;
 using ReelsEngine.BaseGame;
 using ReelsEngine.BaseGame.Config;
 using ReelsEngine.ReelsSceneObjects;

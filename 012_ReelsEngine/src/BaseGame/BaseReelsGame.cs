@@ -7,9 +7,7 @@ using ReelsEngine.BaseGame.ReelNetAPI;
 using ReelsEngine.BaseGame.SlotBehavior;
 using FreeSpins = ReelsEngine.EventArgs.FreeSpins;
 using ReSpins = ReelsEngine.EventArgs.ReSpins;
-using Evtero.StateEvents;
 using Evtero.Actions;
-using Evtero.Transitions;
 
 namespace ReelsEngine.BaseGame
 {

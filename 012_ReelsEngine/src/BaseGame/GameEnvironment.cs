@@ -4,8 +4,6 @@ using System.Collections.Generic;
 using ReelsEngine.BaseGame.GameStateMachine;
 using ReelsEngine.Lines;
 using ReelsEngine.ReelsSceneObjects;
-using ReelsEngine.Slot;
-using ReelsEngine.Slot.Reels;
 using ReelsEngine.BaseGame.SlotBehavior;
 using Evtero;
 

@@ -1,9 +1,7 @@
 using System.Collections.Generic;
 using ReelsEngine.Lines;
-using ReelsEngine.ReelsConfig;
 using Evtero;
 using Evtero.Actions;
-using Evtero.Sound;
 using ReelsEngine.ReelsSceneObjects;
 using ReelsEngine.BaseGame.ReelNetAPI;
 using ReelsEngine.BaseGame.Config;

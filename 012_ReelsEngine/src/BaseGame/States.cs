@@ -6,7 +6,6 @@ using ReelsEngine.BaseGame.SlotBehavior;
 using Evtero;
 using Evtero.Actions;
 using Evtero.Events;
-using Debug = Evtero.Debug;
 
 namespace ReelsEngine.BaseGame
 {

@@ -2,7 +2,6 @@ using System;
 using ReelsEngine.Components;
 using Evtero;
 using Evtero.Entities;
-using Evtero.Entities.Core;
 
 namespace ReelsEngine.Systems
 {

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using ReelsEngine.Components;
 using Evtero;
 using Evtero.Entities;
-using Evtero.Entities.Core;
 
 namespace ReelsEngine.Systems
 {

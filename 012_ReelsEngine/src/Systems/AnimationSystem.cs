@@ -3,7 +3,6 @@ using ReelsEngine.Components;
 using Evtero;
 using Evtero.Actions;
 using Evtero.Entities;
-using Evtero.Entities.Core;
 using Evtero.Scene;
 
 namespace ReelsEngine.Systems

@@ -5,7 +5,6 @@ using Evtero.Entities;
 using ReelsEngine.Components;
 using Evtero.Actions;
 using ReelsEngine.ReelsSceneObjects;
-using Evtero.Debugging;
 
 namespace ReelsEngine.Systems {
     /// <summary>

@@ -3,7 +3,6 @@ using Evtero;
 using Evtero.Entities;
 using ReelsEngine.Components;
 using ReelsEngine.ReelsSceneObjects;
-using Evtero.Debugging;
 
 
 namespace ReelsEngine.Systems {

@@ -3,9 +3,7 @@ using Evtero;
 using Evtero.Entities;
 using ReelsEngine.Components;
 using Evtero.Actions;
-using Evtero.Debugging;
 using ReelsEngine.ReelsSceneObjects;
-using ReelsEngine.Modifiers;
 
 namespace ReelsEngine.Systems {
     /// <summary>

@@ -34,9 +34,9 @@ namespace ReelsEngine.BaseGame.GameStateMachine
             _game = game;
             SpinRequestor = spinRequestor;
             ResponseHolder = new ResponseHolder<TResponse>();
-            // Concurrent child mode lets more than one state be active at once, which is why
-            // GetActiveState and ActiveStateIs look only at the first entry of ActiveStates.
-            Stm = new StateMachine(pulse, ChildMode.Concurrent);
+            // One state is active at a time, the one GetActiveState and ActiveStateIs read
+            // (a parallel machine would enter every state and keep no transition between them).
+            Stm = new StateMachine(pulse, ChildMode.Exclusive);
             // States must exist before transitions, because CreateTransitions passes the state
             // properties as targets and would otherwise pass null.
             CreateStates();

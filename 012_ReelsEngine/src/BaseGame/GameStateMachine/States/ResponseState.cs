@@ -3,7 +3,6 @@ using Evtero.Events;
 using Evtero.States;
 using ReelsEngine.BaseGame.GameStateMachine.Events;
 using ReelsEngine.BaseGame.ReelNetAPI;
-using ReelsEngine.BaseGame.StateMachine.States;
 
 namespace ReelsEngine.BaseGame.GameStateMachine.States
 {

@@ -1,6 +1,5 @@
 using Evtero.Events;
 using Evtero.States;
-using Evtero.States.Transitions;
 using ReelsEngine.BaseGame.ReelNetAPI;
 using ReelsEngine.BaseGame.GameStateMachine.Transitions.Infra;
 using ReelsEngine.BaseGame.GameStateMachine.Events;

@@ -1,5 +1,4 @@
 using Evtero.States;
-using Evtero.States.Transitions;
 using ReelsEngine.BaseGame.ReelNetAPI;
 using Evtero.Events;
 using ReelsEngine.BaseGame.GameStateMachine.Transitions.Infra;

@@ -1,5 +1,4 @@
 using Evtero.States;
-using Evtero.States.Transitions;
 using ReelsEngine.BaseGame.ReelNetAPI;
 using ReelsEngine.BaseGame.GameStateMachine.Transitions.Infra;
 using ReelsEngine.BaseGame.GameStateMachine.Events;
