@@ -40,11 +40,5 @@ namespace Evtero.Graphics
         {
             Device.Program = null;
         }
-
-        public override bool Equals(Effect other)
-        {
-            var modulation = other as ColorModulation;
-            return modulation != null && modulation.TextureFunction == TextureFunction;
-        }
     }
 }
