@@ -62,7 +62,7 @@ namespace Evtero
             get { return renderSupport ?? (renderSupport = new RenderSupport(GraphicsDevice)); }
         }
 
-        /// <summary>Made on first use, with the engine's multi-texture, mask and YUV effects.</summary>
+        /// <summary>Made on first use, with the engine's multi-texture, mask, YUV and colour modulation effects.</summary>
         public EffectRegistrator EffectRegistrator
         {
             get
@@ -73,6 +73,7 @@ namespace Evtero
                     effectRegistrator.Register(typeof(IMultiTexture), r => new MultiTexture(r));
                     effectRegistrator.Register(typeof(IMask), r => new Mask(r));
                     effectRegistrator.Register(typeof(IYUVConversion), r => new YUVConversion(r));
+                    effectRegistrator.Register(typeof(IColorModulation), r => new ColorModulation(r));
                 }
                 return effectRegistrator;
             }
