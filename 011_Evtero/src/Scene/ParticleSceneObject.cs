@@ -7,7 +7,8 @@ namespace Evtero.Scene
     /// <summary>
     /// Scene node that draws the particles of a particle system, each as the frame of its sprite
     /// sheet the particle names, centred on the particle, sized, turned and tinted by it. The
-    /// system comes from content by ParticlesName; Reset takes it from content again.
+    /// system runs the particle resource content has by ParticlesName, a step each update; Reset
+    /// starts it again with no particles.
     /// </summary>
     public class ParticleSceneObject : SpriteSceneObject
     {
@@ -24,7 +25,7 @@ namespace Evtero.Scene
 
         public string ParticlesName { get; set; }
 
-        public IParticleSystem ParticleSystem { get; set; }
+        public ParticleSystem ParticleSystem { get; set; }
 
         protected override PropertyMap GetPropertyMap()
         {
@@ -39,7 +40,15 @@ namespace Evtero.Scene
 
         public void Reset()
         {
-            ParticleSystem = string.IsNullOrEmpty(ParticlesName) ? null : ContentManager.Load<IParticleSystem>(ParticlesName);
+            var resource = string.IsNullOrEmpty(ParticlesName) ? null : ContentManager.Load<ParticleResource>(ParticlesName);
+            ParticleSystem = resource != null ? new ParticleSystem(resource) : null;
+        }
+
+        protected override void UpdateSelf(GameTime time)
+        {
+            base.UpdateSelf(time);
+            if (ParticleSystem != null)
+                ParticleSystem.Update(time);
         }
 
         protected override void LoadComponentGfxContent()
@@ -65,8 +74,8 @@ namespace Evtero.Scene
                 Matrix2D transform = renderParams.worldTransform *
                     Matrix2D.CreateTransform(new Vector2D(scale, scale), p.Rotate * (float)System.Math.PI / 180f, Vector2D.Zero);
                 var color = new Color((int)(p.Color.R * 255), (int)(p.Color.G * 255), (int)(p.Color.B * 255), (int)(p.Color.A * 255));
-                // The particle's position is a point of the object's space; the frame's centre goes on it.
-                Vector2D position = renderParams.worldPosition + renderParams.worldTransform.Transform(p.Position - renderParams.origin);
+                // The particle's place is a point of the object's space; the frame's centre goes on it.
+                Vector2D position = renderParams.worldPosition + renderParams.worldTransform.Transform(p.EmitPosition + p.Position - renderParams.origin);
                 drawn |= manager.Draw(sheet.Texture,
                     new RectangleF(position.X, position.Y, frame.sourceRectangle.Width, frame.sourceRectangle.Height),
                     frame.sourceRectangle, new Vector2D(frame.width / 2f - frame.offset.X, frame.height / 2f - frame.offset.Y),
