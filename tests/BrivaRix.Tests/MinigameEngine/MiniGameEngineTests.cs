@@ -61,7 +61,7 @@ namespace BrivaRix.Tests.MinigameEngine
 
         public MiniGameEngineTests()
         {
-            game = new Game(thread);
+            game = new Game(thread.Platform);
             root = new SceneObject(game, null) { Id = "root" };
             game.ComponentManager.Add(root);
             resources.Scenes["chests"] = () => chests = Scene("chests", 3, "chest", new TextSceneObject(game, null) { Id = "win" });

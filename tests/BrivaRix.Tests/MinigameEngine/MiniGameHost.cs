@@ -1,70 +1,12 @@
 using System;
-using System.Collections.Concurrent;
 using System.Collections.Generic;
-using System.Runtime.ExceptionServices;
-using System.Threading;
 using Evtero;
-using Evtero.Audio;
-using Evtero.Content;
-using Evtero.Graphics;
 using Evtero.Scene;
 using Evtero.SceneV2.Resource;
-using Evtero.Storage;
 using MinigameEngine.Infrastructure.Interface;
 
 namespace BrivaRix.Tests.MinigameEngine
 {
-    /// <summary>
-    /// The game thread is the test's thread: work sent from a worker waits until the next frame
-    /// runs it, as the game's own thread would.
-    /// </summary>
-    sealed class GameThread : SynchronizationContext, IPlatform, IThreadEnvironment
-    {
-        readonly ConcurrentQueue<Action> work = new ConcurrentQueue<Action>();
-
-        public int ManagedThreadID { get; } = Environment.CurrentManagedThreadId;
-        public IThreadEnvironment GameThreadEnvironment => this;
-        public SynchronizationContext SynchronizationContext => this;
-        public IGraphicsAdapter DefaultGraphicsAdapter => null;
-        public IGraphicsDevice GraphicsDevice => null;
-        public IFileSystem FileSystem => null;
-        public IContentProvidersFactory ContentProviderFactory => null;
-        public AudioManager AudioManager => null;
-        public IWindow Window => null;
-        public global::Evtero.Input.ITouchPanel TouchPanel => null;
-        public global::Evtero.Input.IInputManager InputManager => null;
-
-        public override void Post(SendOrPostCallback d, object state) => work.Enqueue(() => d(state));
-
-        public override void Send(SendOrPostCallback d, object state)
-        {
-            if (Environment.CurrentManagedThreadId == ManagedThreadID)
-            {
-                d(state);
-                return;
-            }
-            Exception error = null;
-            using (var done = new ManualResetEventSlim())
-            {
-                work.Enqueue(() =>
-                {
-                    try { d(state); }
-                    catch (Exception e) { error = e; }
-                    finally { done.Set(); }
-                });
-                done.Wait();
-            }
-            if (error != null)
-                ExceptionDispatchInfo.Capture(error).Throw();
-        }
-
-        public void RunPending()
-        {
-            while (work.TryDequeue(out var action))
-                action();
-        }
-    }
-
     /// <summary>The host's scenes: each scene file is built by the test.</summary>
     sealed class TestResources : IResourceManager
     {

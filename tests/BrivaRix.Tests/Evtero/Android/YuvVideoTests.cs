@@ -27,7 +27,7 @@ namespace BrivaRix.Tests.Evtero.Android
         {
             byte[] pixel = view.Invoke(() =>
             {
-                var game = new Game(VideoPlatform.Create(view));
+                var game = new Game(new TestPlatform { GraphicsDevice = view.Device, DefaultGraphicsAdapter = view, ContentProviderFactory = new YuvFactory() });
                 var video = new VideoSpriteSceneObject(game, NamedStreams.Create()) { VideoName = "clip" };
                 game.ComponentManager.Add(video);
                 byte[] drawn = Frame(game);
@@ -101,30 +101,6 @@ namespace BrivaRix.Tests.Evtero.Android
             }
         }
 
-        /// <summary>An IPlatform with the test view's device and adapter and the YUV factory.</summary>
-        public class VideoPlatform : DispatchProxy
-        {
-            GLTestView view;
-            readonly IContentProvidersFactory factory = new YuvFactory();
-
-            public static IPlatform Create(GLTestView view)
-            {
-                var platform = Create<IPlatform, VideoPlatform>();
-                ((VideoPlatform)(object)platform).view = view;
-                return platform;
-            }
-
-            protected override object Invoke(MethodInfo targetMethod, object[] args)
-            {
-                switch (targetMethod.Name)
-                {
-                    case "get_GraphicsDevice": return view.Device;
-                    case "get_DefaultGraphicsAdapter": return view;
-                    case "get_ContentProviderFactory": return factory;
-                }
-                return null;
-            }
-        }
 
         /// <summary>Content whose every name opens an empty stream.</summary>
         public class NamedStreams : DispatchProxy

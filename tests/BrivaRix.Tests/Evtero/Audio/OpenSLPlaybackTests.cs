@@ -23,7 +23,7 @@ namespace BrivaRix.Tests.Evtero.Audio
             var helper = new OpenSLHelper(1);
             try
             {
-                var manager = new OpenSLAudioManager(game.Platform(), helper);
+                var manager = new OpenSLAudioManager(game.Platform, helper);
                 // half a second, in buffers the decoder thread refills as they are played
                 var song = manager.CreateSongInstance(new MemoryStream(Sounds.OggTone(Rate / 2, 2, Rate)), 2, 4096);
                 Assert.NotNull(song);
@@ -54,7 +54,7 @@ namespace BrivaRix.Tests.Evtero.Audio
             var helper = new OpenSLHelperPooling(1);
             try
             {
-                var manager = new OpenSLAudioManager(game.Platform(), helper);
+                var manager = new OpenSLAudioManager(game.Platform, helper);
                 var effect = manager.CreateSoundEffect(Sounds.Tone(Rate / 10, 1), 1, 16, Rate);
                 var instance = manager.CreateSoundEffectInstance();
                 bool finished = false;
@@ -83,7 +83,7 @@ namespace BrivaRix.Tests.Evtero.Audio
             var helper = new OpenSLHelper(1);
             try
             {
-                var manager = new OpenSLAudioManager(game.Platform(), helper);
+                var manager = new OpenSLAudioManager(game.Platform, helper);
                 var song = manager.CreateSongInstance(new MemoryStream(Sounds.OggTone(Rate / 2, 2, Rate)), 2, 4096);
                 song.Looping = true;
                 song.Play();

@@ -4,7 +4,6 @@ using System.IO.Compression;
 using System.Linq;
 using System.Reflection;
 using System.Text;
-using System.Threading;
 using Evtero;
 using Evtero.Content;
 using Evtero.Graphics;
@@ -15,37 +14,16 @@ namespace BrivaRix.Tests.Evtero.Content
     /// An IPlatform with the graphics device, the engine's own content provider factory, and
     /// the thread that made it as the game's thread; it has nothing else.
     /// </summary>
-    public class ContentPlatform : DispatchProxy
+    static class ContentPlatform
     {
-        IGraphicsDevice device;
-        readonly IThreadEnvironment thread = new CallingThread();
-        readonly IContentProvidersFactory factory = new ContentProviderFactory();
-
         public static IPlatform Create(IGraphicsDevice device)
         {
-            var platform = Create<IPlatform, ContentPlatform>();
-            ((ContentPlatform)(object)platform).device = device ?? Create<IGraphicsDevice, NoDevice>();
-            return platform;
-        }
-
-        protected override object Invoke(MethodInfo targetMethod, object[] args)
-        {
-            switch (targetMethod.Name)
+            return new TestPlatform
             {
-                case "get_GraphicsDevice": return device;
-                case "get_ContentProviderFactory": return factory;
-                case "get_GameThreadEnvironment": return thread;
-            }
-            if (targetMethod.Name.StartsWith("get_"))
-                return null;
-            throw new NotSupportedException(targetMethod.Name);
+                GraphicsDevice = device ?? DispatchProxy.Create<IGraphicsDevice, NoDevice>(),
+                ContentProviderFactory = new ContentProviderFactory(),
+            };
         }
-    }
-
-    sealed class CallingThread : IThreadEnvironment
-    {
-        public SynchronizationContext SynchronizationContext => null;
-        public int ManagedThreadID { get; } = Environment.CurrentManagedThreadId;
     }
 
     /// <summary>A device no test draws on: its events can be subscribed, nothing more.</summary>

@@ -26,7 +26,7 @@ namespace BrivaRix.Tests.Evtero.Scene
         {
             byte[][] frames = view.Invoke(() =>
             {
-                var game = new Game(new ScenePlatform(view.Device, view));
+                var game = new Game(new TestPlatform { GraphicsDevice = view.Device, DefaultGraphicsAdapter = view });
                 var content = new SheetContent();
                 content.Items["red"] = Sheet(255, 0, 0);
                 content.Items["green"] = Sheet(0, 255, 0);

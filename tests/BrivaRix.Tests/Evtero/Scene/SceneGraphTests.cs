@@ -10,7 +10,7 @@ namespace BrivaRix.Tests.Evtero.Scene
 {
     public class SceneGraphTests
     {
-        readonly Game game = new Game(new ScenePlatform());
+        readonly Game game = new Game(new TestPlatform());
         readonly SheetContent content = new SheetContent();
         TimeSpan total;
 

@@ -1,5 +1,4 @@
 using System;
-using System.Reflection;
 using BrivaRix.Tests.Evtero.Core;
 using BrivaRix.Tests.Evtero.Graphics;
 using global::Evtero;
@@ -8,7 +7,6 @@ using global::Evtero.Graphics;
 using global::Evtero.Video;
 using OpenTK.Graphics.ES20;
 using Xunit;
-using Color = global::Evtero.Color;
 
 namespace BrivaRix.Tests.Evtero.Video
 {
@@ -23,9 +21,7 @@ namespace BrivaRix.Tests.Evtero.Video
         public VideoPlayerTests(GLTestView view)
         {
             this.view = view;
-            var platform = DispatchProxy.Create<IPlatform, DevicePlatform>();
-            ((DevicePlatform)(object)platform).Device = view.Device;
-            player = new VideoPlayer(platform, clock.Pulse) { VideoDecoder = new PlanesDecoder() };
+            player = new VideoPlayer(new TestPlatform { GraphicsDevice = view.Device }, clock.Pulse) { VideoDecoder = new PlanesDecoder() };
             player.Done += () => done = true;
         }
 
@@ -143,16 +139,4 @@ namespace BrivaRix.Tests.Evtero.Video
         }
     }
 
-    /// <summary>An IPlatform that only has its graphics device.</summary>
-    public class DevicePlatform : DispatchProxy
-    {
-        internal IGraphicsDevice Device;
-
-        protected override object Invoke(MethodInfo targetMethod, object[] args)
-        {
-            if (targetMethod.Name == "get_GraphicsDevice")
-                return Device;
-            throw new NotSupportedException(targetMethod.Name);
-        }
-    }
 }
