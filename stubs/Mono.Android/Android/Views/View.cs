@@ -9,9 +9,6 @@ namespace Android.Views
     [Register("android/view/View", DoNotGenerateAcw = true)]
     public class View : Java.Lang.Object
     {
-        int measuredWidth;
-        int measuredHeight;
-
         public View(Context context)
         {
             Context = context;
@@ -56,10 +53,9 @@ namespace Android.Views
             SetMeasuredDimension(widthMeasureSpec, heightMeasureSpec);
         }
 
+        // No layout pass reads a view's measured size on this host.
         protected void SetMeasuredDimension(int measuredWidth, int measuredHeight)
         {
-            this.measuredWidth = measuredWidth;
-            this.measuredHeight = measuredHeight;
         }
 
         /// <summary>Sees a key before the input method does; true means handled.</summary>
