@@ -3,11 +3,9 @@ using System.IO;
 using System.Reflection;
 using Evtero;
 using Evtero.Content;
-using Evtero.Graphics;
 using Evtero.Scene;
 using Evtero.Video;
 using BrivaRix.Tests.Evtero.Graphics;
-using OpenTK.Graphics.ES20;
 using Xunit;
 
 namespace BrivaRix.Tests.Evtero.Android
@@ -43,22 +41,9 @@ namespace BrivaRix.Tests.Evtero.Android
         }
 
         /// <summary>Draws a frame into a 4x2 render target and reads its first pixel.</summary>
-        unsafe byte[] Frame(Game game)
+        byte[] Frame(Game game)
         {
-            var device = view.Device;
-            var target = device.CreateRenderTarget<RenderTarget2D>(4, 2, true);
-            device.SetRenderTarget(target);
-            device.ViewPort = new Rectangle(0, 0, 4, 2);
-            device.CoordinateSystem = new Rectangle(0, 2, 4, -2);
-            var time = new GameTime(TimeSpan.Zero, TimeSpan.FromMilliseconds(16));
-            game.Update(time);
-            game.Draw(time);
-            var pixel = new byte[4];
-            fixed (byte* result = pixel)
-                GL.ReadPixels(0, 0, 1, 1, All.Rgba, All.UnsignedByte, (IntPtr)result);
-            device.SetRenderTarget(null);
-            target.Dispose();
-            return pixel;
+            return GLTestView.Pixel(view.DrawFrame(game, TimeSpan.FromMilliseconds(16), 4, 2), 4, 0, 0);
         }
 
         /// <summary>The platform's content factory, whose video decoder makes one 4x2 YUV frame.</summary>

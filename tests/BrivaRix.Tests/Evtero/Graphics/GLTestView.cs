@@ -2,9 +2,11 @@ using System;
 using System.Collections.Concurrent;
 using System.Threading.Tasks;
 using Android.App;
+using Evtero;
 using Evtero.Graphics;
 using Evtero.Internal.OpenGL;
 using OpenTK;
+using OpenTK.Graphics.ES20;
 using OpenTK.Platform.Android;
 using Xunit;
 
@@ -44,6 +46,35 @@ namespace BrivaRix.Tests.Evtero.Graphics
         }
 
         internal OpenGL20GraphicsDevice Device { get; }
+
+        /// <summary>
+        /// Updates the game by elapsed, draws it into a cleared width x height render target and
+        /// reads it back, row y as drawing row y; call it on the GL thread.
+        /// </summary>
+        public unsafe byte[] DrawFrame(Game game, TimeSpan elapsed, int width, int height)
+        {
+            var target = Device.CreateRenderTarget<RenderTarget2D>(width, height, true);
+            Device.SetRenderTarget(target);
+            Device.ViewPort = new Rectangle(0, 0, width, height);
+            Device.CoordinateSystem = new Rectangle(0, height, width, -height);
+            var time = new GameTime(TimeSpan.Zero, elapsed);
+            game.Update(time);
+            game.Draw(time);
+            var pixels = new byte[width * height * 4];
+            fixed (byte* result = pixels)
+                GL.ReadPixels(0, 0, width, height, All.Rgba, All.UnsignedByte, (IntPtr)result);
+            Device.SetRenderTarget(null);
+            target.Dispose();
+            return pixels;
+        }
+
+        /// <summary>The red, green, blue and alpha of pixel (x, y) of a frame width pixels wide.</summary>
+        public static byte[] Pixel(byte[] pixels, int width, int x, int y)
+        {
+            var pixel = new byte[4];
+            Array.Copy(pixels, (y * width + x) * 4, pixel, 0, 4);
+            return pixel;
+        }
 
         public RenderingApi RenderingApi => RenderingApi.OpenGLES2;
         public global::Evtero.Size ScreenSize => new global::Evtero.Size(Size, Size);

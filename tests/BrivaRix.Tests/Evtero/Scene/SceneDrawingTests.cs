@@ -3,9 +3,7 @@ using Evtero;
 using Evtero.Graphics;
 using Evtero.Scene;
 using BrivaRix.Tests.Evtero.Graphics;
-using OpenTK.Graphics.ES20;
 using Xunit;
-using Color = Evtero.Color;
 
 namespace BrivaRix.Tests.Evtero.Scene
 {
@@ -88,29 +86,14 @@ namespace BrivaRix.Tests.Evtero.Scene
         }
 
         /// <summary>Updates and draws a frame into a cleared render target and reads it back, row y as drawing row y.</summary>
-        unsafe byte[] Frame(Game game)
+        byte[] Frame(Game game)
         {
-            var device = view.Device;
-            var target = device.CreateRenderTarget<RenderTarget2D>(Side, Side, true);
-            device.SetRenderTarget(target);
-            device.ViewPort = new Rectangle(0, 0, Side, Side);
-            device.CoordinateSystem = new Rectangle(0, Side, Side, -Side);
-            var time = new GameTime(TimeSpan.Zero, TimeSpan.FromMilliseconds(16));
-            game.Update(time);
-            game.Draw(time);
-            var pixels = new byte[Side * Side * 4];
-            fixed (byte* result = pixels)
-                GL.ReadPixels(0, 0, Side, Side, All.Rgba, All.UnsignedByte, (IntPtr)result);
-            device.SetRenderTarget(null);
-            target.Dispose();
-            return pixels;
+            return view.DrawFrame(game, TimeSpan.FromMilliseconds(16), Side, Side);
         }
 
         static byte[] Pixel(byte[] pixels, int x, int y)
         {
-            var pixel = new byte[4];
-            Array.Copy(pixels, (y * Side + x) * 4, pixel, 0, 4);
-            return pixel;
+            return GLTestView.Pixel(pixels, Side, x, y);
         }
 
         static void AssertNear(byte[] expected, byte[] actual)

@@ -4,13 +4,11 @@ using BrivaRix.Tests.Evtero.Content;
 using BrivaRix.Tests.Evtero.Graphics;
 using Evtero;
 using Evtero.Content;
-using Evtero.Graphics;
 using Evtero.MVC;
 using Evtero.Scene;
 using Evtero.SceneV2.Scroll;
 using Evtero.SceneV2.Widgets;
 using Evtero.Storage;
-using OpenTK.Graphics.ES20;
 using Xunit;
 using static BrivaRix.Tests.Evtero.Content.Package;
 using Index = Evtero.MVC.Index;
@@ -119,29 +117,14 @@ namespace BrivaRix.Tests.Evtero.Scene
         }
 
         /// <summary>Updates and draws a frame into a render target and reads it back.</summary>
-        unsafe byte[] Frame(Game game)
+        byte[] Frame(Game game)
         {
-            var device = view.Device;
-            var target = device.CreateRenderTarget<RenderTarget2D>(Side, Side, true);
-            device.SetRenderTarget(target);
-            device.ViewPort = new Rectangle(0, 0, Side, Side);
-            device.CoordinateSystem = new Rectangle(0, Side, Side, -Side);
-            var time = new GameTime(TimeSpan.Zero, TimeSpan.FromMilliseconds(16));
-            game.Update(time);
-            game.Draw(time);
-            var pixels = new byte[Side * Side * 4];
-            fixed (byte* result = pixels)
-                GL.ReadPixels(0, 0, Side, Side, All.Rgba, All.UnsignedByte, (IntPtr)result);
-            device.SetRenderTarget(null);
-            target.Dispose();
-            return pixels;
+            return view.DrawFrame(game, TimeSpan.FromMilliseconds(16), Side, Side);
         }
 
         static byte[] Pixel(byte[] pixels, int x, int y)
         {
-            var pixel = new byte[4];
-            Array.Copy(pixels, (y * Side + x) * 4, pixel, 0, 4);
-            return pixel;
+            return GLTestView.Pixel(pixels, Side, x, y);
         }
     }
 }
