@@ -8,7 +8,6 @@ using Android.Content;
 using Android.Content.PM;
 using Android.Net;
 using Android.OS;
-using Android.Provider;
 using Android.Runtime;
 using Android.Util;
 using Com.Android.Vending.Billing;
@@ -115,6 +114,8 @@ namespace Slots.Android.Payments
 
             Log.Debug("Binding to IInAppBillingService.");
             _connectTcs = new TaskCompletionSource<bool>();
+            // OnServiceConnected may clear the field before this returns.
+            var connectTask = _connectTcs.Task;
 
             try
             {
@@ -153,7 +154,7 @@ namespace Slots.Android.Payments
                 _connectTcs.SetResult(_connected);
             }
 
-            return _connectTcs.Task;
+            return connectTask;
         }
 
         public Task<GetSkuDetailsResponse> GetSkuDetails(IList<string> skus)
@@ -209,7 +210,9 @@ namespace Slots.Android.Payments
             var details = new List<SkuDetail>();
             foreach (var thisResponse in detailsList)
             {
-                details.Add(new SkuDetail(thisResponse));
+                var skuDetail = new SkuDetail(thisResponse);
+                details.Add(skuDetail);
+                _inventory.AddSkuDetails(skuDetail);
             }
 
             tcs.SetResult(new GetSkuDetailsResponse(details));
@@ -358,7 +361,7 @@ namespace Slots.Android.Payments
         {
             if (_purchaseSkuDetail != null)
             {
-                return ((double)_purchaseSkuDetail.PriceAmountMicros * 1e-6).ToString(CultureInfo.InvariantCulture);
+                return (_purchaseSkuDetail.PriceAmountMicros / 1e6).ToString(CultureInfo.InvariantCulture);
             }
 
             return null;

@@ -1,5 +1,6 @@
 // Stand-in for the Android host (Mono.Android): android.app.Activity. The host drives its lifecycle through the Perform* calls, as Android does.
 using System;
+using System.Threading.Tasks;
 using Android.Content;
 using Android.Content.PM;
 using Android.OS;
@@ -13,6 +14,11 @@ namespace Android.App
     {
         readonly Window window = new Window();
         bool shown;
+        Activity resultTo;
+        int resultRequestCode;
+        Result resultCode = Result.Canceled;
+        Intent resultData;
+        bool finished;
 
         public Activity()
         {
@@ -38,6 +44,59 @@ namespace Android.App
 
         public void TakeKeyEvents(bool get)
         {
+        }
+
+        /// <summary>The intent that started this activity.</summary>
+        public Intent Intent { get; set; }
+
+        public void SetResult(Result resultCode)
+        {
+            SetResult(resultCode, null);
+        }
+
+        public void SetResult(Result resultCode, Intent data)
+        {
+            this.resultCode = resultCode;
+            resultData = data;
+        }
+
+        /// <summary>Ends the activity: one started for a result hands it to the activity that asked.</summary>
+        public void Finish()
+        {
+            finished = true;
+            var to = resultTo;
+            resultTo = null;
+            if (to != null)
+                to.PerformActivityResult(resultRequestCode, resultCode, resultData);
+        }
+
+        /// <summary>Starts what a PendingIntent names; its result comes back to OnActivityResult with this request code.</summary>
+        public void StartIntentSenderForResult(IntentSender intent, int requestCode, Intent fillInIntent, ActivityFlags flagsMask, ActivityFlags flagsValues, int extraFlags)
+        {
+            Start(intent.Intent, this, requestCode);
+        }
+
+        /// <summary>
+        /// Host side: starts the activity class an intent names, later, as Android does on its
+        /// main thread.
+        /// </summary>
+        internal static void Start(Intent intent, Activity resultTo, int requestCode)
+        {
+            if (intent.ComponentType == null)
+                throw new ActivityNotFoundException("No Activity found to handle Intent { act=" + intent.Action + " }");
+            Task.Run(() =>
+            {
+                var activity = (Activity)Activator.CreateInstance(intent.ComponentType);
+                activity.Intent = intent;
+                activity.resultTo = resultTo;
+                activity.resultRequestCode = requestCode;
+                activity.PerformCreate(null);
+                if (!activity.finished)
+                {
+                    activity.PerformStart();
+                    activity.PerformResume();
+                }
+            });
         }
 
         protected virtual void OnCreate(Bundle savedInstanceState)

@@ -1,5 +1,7 @@
 // Stand-in for the Android host (Mono.Android): android.content.Context, what an app asks its host for.
 using System;
+using System.Collections.Generic;
+using System.Threading.Tasks;
 using Android.App;
 using Android.Content.PM;
 using Android.Content.Res;
@@ -17,6 +19,8 @@ namespace Android.Content
 
         static readonly AudioManager audioManager = new AudioManager();
         static readonly InputMethodManager inputMethodManager = new InputMethodManager();
+
+        readonly List<IServiceConnection> serviceConnections = new List<IServiceConnection>();
 
         protected Context()
         {
@@ -50,6 +54,37 @@ namespace Android.Content
         public virtual Resources Resources
         {
             get { return Resources.System; }
+        }
+
+        /// <summary>
+        /// Binds to the installed service that answers the intent; false when none does. As on
+        /// Android, the connection is told later, not before this returns.
+        /// </summary>
+        public virtual bool BindService(Intent service, IServiceConnection conn, Bind flags)
+        {
+            var found = PackageManager.QueryIntentServices(service, 0);
+            if (found.Count == 0)
+                return false;
+            lock (serviceConnections)
+                serviceConnections.Add(conn);
+            var info = found[0];
+            Task.Run(() => conn.OnServiceConnected(info.Component, info.Service.OnBind(service)));
+            return true;
+        }
+
+        public virtual void UnbindService(IServiceConnection conn)
+        {
+            lock (serviceConnections)
+            {
+                if (!serviceConnections.Remove(conn))
+                    throw new Java.Lang.IllegalArgumentException("Service not registered: " + conn);
+            }
+        }
+
+        /// <summary>Starts the activity class the intent names; no activity here answers other intents.</summary>
+        public virtual void StartActivity(Intent intent)
+        {
+            Activity.Start(intent, null, 0);
         }
 
         public virtual Java.Lang.Object GetSystemService(string name)

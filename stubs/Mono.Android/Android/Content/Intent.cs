@@ -1,5 +1,6 @@
 // Stand-in for the Android host (Mono.Android): android.content.Intent.
 using System;
+using Android.OS;
 using Android.Runtime;
 
 namespace Android.Content
@@ -7,12 +8,69 @@ namespace Android.Content
     [Register("android/content/Intent", DoNotGenerateAcw = true)]
     public class Intent : Java.Lang.Object
     {
+        public const string ActionView = "android.intent.action.VIEW";
+
+        readonly Bundle extras = new Bundle();
+
         protected Intent(IntPtr handle, JniHandleOwnership transfer) : base(handle, transfer)
         {
         }
 
         public Intent()
         {
+        }
+
+        public Intent(string action)
+        {
+            Action = action;
+        }
+
+        public Intent(string action, Android.Net.Uri uri)
+        {
+            Action = action;
+            Data = uri;
+        }
+
+        /// <summary>An intent for one class of the caller's package: the host starts that class.</summary>
+        public Intent(Context packageContext, Type type)
+        {
+            ComponentType = type;
+        }
+
+        public string Action { get; private set; }
+
+        public Android.Net.Uri Data { get; private set; }
+
+        public string Package { get; private set; }
+
+        internal Type ComponentType { get; private set; }
+
+        public Intent SetPackage(string packageName)
+        {
+            Package = packageName;
+            return this;
+        }
+
+        public string GetStringExtra(string name)
+        {
+            return extras.GetString(name);
+        }
+
+        public int GetIntExtra(string name, int defaultValue)
+        {
+            return extras.GetInt(name, defaultValue);
+        }
+
+        public Intent PutExtra(string name, string value)
+        {
+            extras.PutString(name, value);
+            return this;
+        }
+
+        public Intent PutExtra(string name, int value)
+        {
+            extras.PutInt(name, value);
+            return this;
         }
     }
 }

@@ -6,5 +6,6 @@ namespace Android.OS
     [Register("android/os/IBinder", "", "Android.OS.IBinderInvoker")]
     public interface IBinder : IJavaObject
     {
+        IInterface QueryLocalInterface(string descriptor);
     }
 }

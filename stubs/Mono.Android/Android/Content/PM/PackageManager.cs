@@ -8,6 +8,7 @@ namespace Android.Content.PM
     public class PackageManager : Java.Lang.Object
     {
         static readonly List<PackageInfo> installed = new List<PackageInfo>();
+        static readonly List<ResolveInfo> services = new List<ResolveInfo>();
 
         internal static readonly PackageManager Instance = new PackageManager();
 
@@ -19,6 +20,30 @@ namespace Android.Content.PM
                 installed.RemoveAll(p => p.PackageName == package.PackageName);
                 installed.Add(package);
             }
+        }
+
+        /// <summary>Host side: installs a service that answers intents with this action, as its package's manifest declares.</summary>
+        public static void InstallService(ComponentName component, string action, Android.App.Service service)
+        {
+            lock (services)
+            {
+                services.RemoveAll(s => s.Component.PackageName == component.PackageName && s.Component.ClassName == component.ClassName);
+                services.Add(new ResolveInfo(component, action, service));
+            }
+        }
+
+        /// <summary>Host side: removes a service that InstallService installed.</summary>
+        public static void UninstallService(ComponentName component)
+        {
+            lock (services)
+                services.RemoveAll(s => s.Component.PackageName == component.PackageName && s.Component.ClassName == component.ClassName);
+        }
+
+        /// <summary>The installed services that answer the intent's action, in its package if it names one.</summary>
+        public virtual IList<ResolveInfo> QueryIntentServices(Intent intent, PackageInfoFlags flags)
+        {
+            lock (services)
+                return services.FindAll(s => s.Action == intent.Action && (intent.Package == null || intent.Package == s.Component.PackageName));
         }
 
         internal static string RunningPackageName

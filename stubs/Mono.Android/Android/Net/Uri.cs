@@ -1,0 +1,26 @@
+// Stand-in for the Android host (Mono.Android): android.net.Uri, kept as the text it was parsed from.
+using Android.Runtime;
+
+namespace Android.Net
+{
+    [Register("android/net/Uri", DoNotGenerateAcw = true)]
+    public class Uri : Java.Lang.Object
+    {
+        readonly string uriString;
+
+        Uri(string uriString)
+        {
+            this.uriString = uriString;
+        }
+
+        public static Uri Parse(string uriString)
+        {
+            return new Uri(uriString);
+        }
+
+        public override string ToString()
+        {
+            return uriString;
+        }
+    }
+}
