@@ -11,7 +11,6 @@ using Android.Content.PM;
 using Android.OS;
 using Android.Runtime;
 using Android.Util;
-using Java.Security;
 
 using Xamarin.Facebook; 
 using Xamarin.Facebook.Model;

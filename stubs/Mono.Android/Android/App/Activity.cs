@@ -12,6 +12,7 @@ namespace Android.App
     public class Activity : Context
     {
         readonly Window window = new Window();
+        static readonly IWindowManager windowManager = new WindowManager();
         bool shown;
 
         public Activity()
@@ -29,11 +30,53 @@ namespace Android.App
 
         public ScreenOrientation RequestedOrientation { get; set; }
 
+        public IWindowManager WindowManager
+        {
+            get { return windowManager; }
+        }
+
+        /// <summary>The intent that started the activity; the host sets it.</summary>
+        public Intent Intent { get; set; }
+
         public View ContentView { get; private set; }
 
         public void SetContentView(View view)
         {
             ContentView = view;
+        }
+
+        /// <summary>No layout resources ship, so a layout id inflates no views here.</summary>
+        public void SetContentView(int layoutResID)
+        {
+        }
+
+        /// <summary>Host side: what the activity hands back to the one that started it, once finished.</summary>
+        public Result ResultCode { get; private set; }
+
+        public Intent ResultData { get; private set; }
+
+        public bool IsFinishing { get; private set; }
+
+        public void SetResult(Result resultCode)
+        {
+            SetResult(resultCode, null);
+        }
+
+        public void SetResult(Result resultCode, Intent data)
+        {
+            ResultCode = resultCode;
+            ResultData = data;
+        }
+
+        public virtual void Finish()
+        {
+            IsFinishing = true;
+        }
+
+        /// <summary>The back key; by default it finishes the activity.</summary>
+        public virtual void OnBackPressed()
+        {
+            Finish();
         }
 
         public void TakeKeyEvents(bool get)

@@ -52,6 +52,11 @@ namespace Android.Content
             get { return Resources.System; }
         }
 
+        public string GetString(int resId)
+        {
+            return Resources.GetString(resId);
+        }
+
         public virtual Java.Lang.Object GetSystemService(string name)
         {
             switch (name)

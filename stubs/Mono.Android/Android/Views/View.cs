@@ -2,6 +2,7 @@
 using System;
 using Android.Content;
 using Android.Content.Res;
+using Android.Graphics;
 using Android.Runtime;
 
 namespace Android.Views
@@ -27,6 +28,32 @@ namespace Android.Views
         public bool FocusableInTouchMode { get; set; }
 
         public IViewParent Parent { get; internal set; }
+
+        public ViewGroup.LayoutParams LayoutParameters { get; set; }
+
+        public bool VerticalScrollBarEnabled { get; set; }
+
+        public bool HorizontalScrollBarEnabled { get; set; }
+
+        public event EventHandler Click;
+
+        // Nothing draws or lays out plain views on this host: background and padding are kept by nothing.
+        public void SetBackgroundColor(Color color)
+        {
+        }
+
+        public void SetPadding(int left, int top, int right, int bottom)
+        {
+        }
+
+        /// <summary>Host side: the view is clicked.</summary>
+        public bool PerformClick()
+        {
+            if (Click == null)
+                return false;
+            Click(this, EventArgs.Empty);
+            return true;
+        }
 
         /// <summary>The token of the window the view is in; null here, where no window manager hands one out.</summary>
         public Android.OS.IBinder WindowToken

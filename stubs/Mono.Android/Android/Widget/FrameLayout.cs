@@ -6,10 +6,18 @@ using Android.Views;
 namespace Android.Widget
 {
     [Register("android/widget/FrameLayout", DoNotGenerateAcw = true)]
-    public class FrameLayout : View
+    public class FrameLayout : ViewGroup
     {
         public FrameLayout(Context context) : base(context)
         {
+        }
+
+        [Register("android/widget/FrameLayout$LayoutParams", DoNotGenerateAcw = true)]
+        public new class LayoutParams : ViewGroup.LayoutParams
+        {
+            public LayoutParams(int width, int height) : base(width, height)
+            {
+            }
         }
     }
 }

@@ -15,6 +15,10 @@ namespace Java.Lang
         {
         }
 
+        public Exception(string message, Throwable cause) : base(message, cause)
+        {
+        }
+
         protected Exception(IntPtr handle, JniHandleOwnership transfer) : base(handle, transfer)
         {
         }

@@ -13,5 +13,8 @@ namespace Android.Content.PM
         public string VersionName { get; set; }
 
         public ApplicationInfo ApplicationInfo { get; set; }
+
+        /// <summary>The certificates the package is signed with.</summary>
+        public Signature[] Signatures { get; set; }
     }
 }

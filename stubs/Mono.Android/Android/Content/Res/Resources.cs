@@ -1,4 +1,5 @@
 // Stand-in for the Android host (Mono.Android): android.content.res.Resources, here only the screen they describe: a landscape 800x480 display unless the host sets another.
+using Android.Graphics.Drawables;
 using Android.Runtime;
 using Android.Util;
 
@@ -19,5 +20,17 @@ namespace Android.Content.Res
         public Configuration Configuration { get; }
 
         public DisplayMetrics DisplayMetrics { get; }
+
+        /// <summary>The art does not ship: a drawable resource is blank.</summary>
+        public Drawable GetDrawable(int id)
+        {
+            return new Drawable();
+        }
+
+        /// <summary>No string resources ship: a string resource is empty.</summary>
+        public string GetString(int id)
+        {
+            return "";
+        }
     }
 }

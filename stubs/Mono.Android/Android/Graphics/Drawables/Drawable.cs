@@ -10,5 +10,16 @@ namespace Android.Graphics.Drawables
         protected Drawable(IntPtr handle, JniHandleOwnership transfer) : base(handle, transfer)
         {
         }
+
+        /// <summary>A blank drawable: the art does not ship, so a drawable resource is one of these.</summary>
+        internal Drawable()
+        {
+        }
+
+        /// <summary>-1: a blank drawable has no size of its own, as on Android.</summary>
+        public virtual int IntrinsicWidth
+        {
+            get { return -1; }
+        }
     }
 }

@@ -1,0 +1,11 @@
+// Stand-in for the Android host (Mono.Android): marks an activity for the manifest.
+using System;
+
+namespace Android.App
+{
+    [AttributeUsage(AttributeTargets.Class, AllowMultiple = false)]
+    public sealed class ActivityAttribute : Attribute
+    {
+        public string Label { get; set; }
+    }
+}
