@@ -14,6 +14,9 @@ namespace Android.App
         readonly Window window = new Window();
         static readonly IWindowManager windowManager = new WindowManager();
         bool shown;
+        Result resultCode = Result.Canceled;
+        Intent resultData;
+        bool finished;
 
         public Activity()
         {
@@ -35,9 +38,6 @@ namespace Android.App
             get { return windowManager; }
         }
 
-        /// <summary>The intent that started the activity; the host sets it.</summary>
-        public Intent Intent { get; set; }
-
         public View ContentView { get; private set; }
 
         public void SetContentView(View view)
@@ -50,12 +50,8 @@ namespace Android.App
         {
         }
 
-        /// <summary>Host side: what the activity hands back to the one that started it, once finished.</summary>
-        public Result ResultCode { get; private set; }
-
-        public Intent ResultData { get; private set; }
-
-        public bool IsFinishing { get; private set; }
+        /// <summary>The intent that started this activity.</summary>
+        public Intent Intent { get; set; }
 
         public void SetResult(Result resultCode)
         {
@@ -64,13 +60,14 @@ namespace Android.App
 
         public void SetResult(Result resultCode, Intent data)
         {
-            ResultCode = resultCode;
-            ResultData = data;
+            this.resultCode = resultCode;
+            resultData = data;
         }
 
-        public virtual void Finish()
+        /// <summary>Ends the activity.</summary>
+        public void Finish()
         {
-            IsFinishing = true;
+            finished = true;
         }
 
         /// <summary>The back key; by default it finishes the activity.</summary>

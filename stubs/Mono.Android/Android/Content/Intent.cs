@@ -9,6 +9,8 @@ namespace Android.Content
     [Register("android/content/Intent", DoNotGenerateAcw = true)]
     public class Intent : Java.Lang.Object
     {
+        readonly Bundle extras = new Bundle();
+
         protected Intent(IntPtr handle, JniHandleOwnership transfer) : base(handle, transfer)
         {
         }
@@ -17,22 +19,28 @@ namespace Android.Content
         {
         }
 
-        public Android.Net.Uri Data { get; set; }
+        public Android.Net.Uri Data { get; private set; }
 
-        /// <summary>The extras put into the intent; null while it has none.</summary>
-        public Bundle Extras { get; private set; }
+        /// <summary>A copy of the extras put into the intent.</summary>
+        public Bundle Extras
+        {
+            get
+            {
+                var copy = new Bundle();
+                copy.PutAll(extras);
+                return copy;
+            }
+        }
 
         public Intent PutStringArrayListExtra(string name, IList<string> value)
         {
-            if (Extras == null)
-                Extras = new Bundle();
-            Extras.PutStringArrayList(name, value);
+            extras.PutStringArrayList(name, value);
             return this;
         }
 
         public IList<string> GetStringArrayListExtra(string name)
         {
-            return Extras == null ? null : Extras.GetStringArrayList(name);
+            return extras.GetStringArrayList(name);
         }
     }
 }

@@ -4,13 +4,13 @@ using Android.Runtime;
 namespace Android.Net
 {
     [Register("android/net/Uri", DoNotGenerateAcw = true)]
-    public sealed class Uri : Java.Lang.Object
+    public class Uri : Java.Lang.Object
     {
-        readonly string text;
+        readonly string uriString;
 
-        Uri(string text)
+        Uri(string uriString)
         {
-            this.text = text;
+            this.uriString = uriString;
         }
 
         public static Uri Parse(string uriString)
@@ -18,20 +18,20 @@ namespace Android.Net
             return new Uri(uriString);
         }
 
+        public override string ToString()
+        {
+            return uriString;
+        }
+
         public override bool Equals(object obj)
         {
             var other = obj as Uri;
-            return other != null && other.text == text;
+            return other != null && other.uriString == uriString;
         }
 
         public override int GetHashCode()
         {
-            return text == null ? 0 : text.GetHashCode();
-        }
-
-        public override string ToString()
-        {
-            return text;
+            return uriString == null ? 0 : uriString.GetHashCode();
         }
     }
 }
