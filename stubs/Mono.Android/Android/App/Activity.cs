@@ -13,6 +13,7 @@ namespace Android.App
     public class Activity : Context
     {
         readonly Window window = new Window();
+        static readonly IWindowManager windowManager = new WindowManager();
         bool shown;
         Activity resultTo;
         int resultRequestCode;
@@ -35,11 +36,27 @@ namespace Android.App
 
         public ScreenOrientation RequestedOrientation { get; set; }
 
+        public IWindowManager WindowManager
+        {
+            get { return windowManager; }
+        }
+
         public View ContentView { get; private set; }
 
         public void SetContentView(View view)
         {
             ContentView = view;
+        }
+
+        /// <summary>No layout resources ship, so a layout id inflates no views here.</summary>
+        public void SetContentView(int layoutResID)
+        {
+        }
+
+        /// <summary>The back key; by default it finishes the activity.</summary>
+        public virtual void OnBackPressed()
+        {
+            Finish();
         }
 
         public void TakeKeyEvents(bool get)

@@ -87,6 +87,11 @@ namespace Android.Content
             Activity.Start(intent, null, 0);
         }
 
+        public string GetString(int resId)
+        {
+            return Resources.GetString(resId);
+        }
+
         public virtual Java.Lang.Object GetSystemService(string name)
         {
             switch (name)

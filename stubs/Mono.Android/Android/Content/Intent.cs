@@ -1,5 +1,6 @@
 // Stand-in for the Android host (Mono.Android): android.content.Intent.
 using System;
+using System.Collections.Generic;
 using Android.OS;
 using Android.Runtime;
 
@@ -71,6 +72,28 @@ namespace Android.Content
         {
             extras.PutInt(name, value);
             return this;
+        }
+
+        /// <summary>A copy of the extras put into the intent.</summary>
+        public Bundle Extras
+        {
+            get
+            {
+                var copy = new Bundle();
+                copy.PutAll(extras);
+                return copy;
+            }
+        }
+
+        public Intent PutStringArrayListExtra(string name, IList<string> value)
+        {
+            extras.PutStringArrayList(name, value);
+            return this;
+        }
+
+        public IList<string> GetStringArrayListExtra(string name)
+        {
+            return extras.GetStringArrayList(name);
         }
     }
 }

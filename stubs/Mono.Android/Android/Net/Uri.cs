@@ -22,5 +22,16 @@ namespace Android.Net
         {
             return uriString;
         }
+
+        public override bool Equals(object obj)
+        {
+            var other = obj as Uri;
+            return other != null && other.uriString == uriString;
+        }
+
+        public override int GetHashCode()
+        {
+            return uriString == null ? 0 : uriString.GetHashCode();
+        }
     }
 }
