@@ -1,0 +1,10 @@
+namespace Slots.Common.AdExchange
+{
+    /// <summary>
+    /// The ad exchange tracker.
+    /// </summary>
+    public interface IAdxService
+    {
+        void RefreshAdXReferral();
+    }
+}

@@ -1,0 +1,10 @@
+namespace Slots.Common.AppsFlyer
+{
+    /// <summary>
+    /// The install attribution tracker.
+    /// </summary>
+    public interface IAppsFlyerService
+    {
+        void TrackInstall();
+    }
+}

@@ -1,0 +1,10 @@
+namespace Slots.Common.DeviceInfo
+{
+    public enum PlatformType
+    {
+        Android,
+        Ios,
+        Browser,
+        Mobile
+    }
+}

@@ -1,0 +1,6 @@
+namespace Slots.Common.Events
+{
+    public class InboxShowPendingRichEvent
+    {
+    }
+}

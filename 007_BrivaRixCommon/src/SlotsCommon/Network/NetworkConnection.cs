@@ -1,0 +1,9 @@
+namespace Slots.Common.Network
+{
+    public enum NetworkConnection
+    {
+        None,
+        Celluler,
+        Wifi
+    }
+}

@@ -1,0 +1,7 @@
+namespace Slots.Common.Utils
+{
+    public interface IClipboardManager
+    {
+        void CopyText(string text);
+    }
+}
