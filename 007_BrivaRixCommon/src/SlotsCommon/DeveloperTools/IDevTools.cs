@@ -1,0 +1,9 @@
+namespace Slots.Common.DeveloperTools
+{
+    /// <summary>
+    /// Developer test tools; each game adds its own (IGameDevTools).
+    /// </summary>
+    public interface IDevTools
+    {
+    }
+}
