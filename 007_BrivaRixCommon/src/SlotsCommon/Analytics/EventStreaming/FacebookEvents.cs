@@ -1,0 +1,15 @@
+namespace Slots.Common.Analytics.EventStreaming
+{
+    public enum FacebookEvents
+    {
+        FriendsUpsell,
+        FriendsUpsellShown,
+        FriendsUpsellGranted,
+        EmailVerified,
+        UpsellShow,
+        PickWindow,
+        PickWindowUpsellGranted,
+        FacebookInviteFriendsShown,
+        FacebookInviteFriendsInvited
+    }
+}

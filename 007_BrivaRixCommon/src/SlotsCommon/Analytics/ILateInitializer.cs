@@ -1,0 +1,17 @@
+using System.Threading.Tasks;
+
+namespace Slots.Common.Analytics
+{
+    /// <summary>
+    /// Starts the outside services (notifications, ad trackers) once the player is in the lobby,
+    /// not at start-up.
+    /// </summary>
+    public interface ILateInitializer
+    {
+        Task GetDataSet();
+
+        Task PluginLateInitialize();
+
+        void Refresh();
+    }
+}
