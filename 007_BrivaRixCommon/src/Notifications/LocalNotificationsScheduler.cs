@@ -28,7 +28,7 @@ namespace BrivaRix.Common.Notifications {
 
         private readonly DeviceInfo.UserSettings _userSettings;
         private readonly INotificationProcessor _notificationProcessor;
-        private readonly FeaturesChecker _featuresChecker;
+        private readonly FeaturesChecker.FeaturesChecker _featuresChecker;
 
         private long _bonusAmount;
         private DateTime _bonusEndTime;
@@ -40,7 +40,7 @@ namespace BrivaRix.Common.Notifications {
         private DateTime _newBonusEndTime;
         private bool _hasNewBonusInfo;
 
-        public LocalNotificationsScheduler( DeviceInfo.UserSettings userSettings, INotificationProcessor notificationProcessor, FeaturesChecker featuresChecker ) {
+        public LocalNotificationsScheduler( DeviceInfo.UserSettings userSettings, INotificationProcessor notificationProcessor, FeaturesChecker.FeaturesChecker featuresChecker ) {
             this._userSettings = userSettings;
             this._notificationProcessor = notificationProcessor;
             this._featuresChecker = featuresChecker;

@@ -28,7 +28,7 @@ namespace BrivaRix.Common.Managers.Contests
         private readonly PluginsManager _pluginsManager;
         private readonly GameSession _gameSession;
         private readonly IDeviceInfo _deviceInfo;
-        private readonly FeaturesChecker _featuresChecker;
+        private readonly FeaturesChecker.FeaturesChecker _featuresChecker;
 
         private List<WinningHistoryItemDto> _winningHistory;
 
@@ -142,7 +142,7 @@ namespace BrivaRix.Common.Managers.Contests
             PluginsManager pluginsManager, 
             GameSession gameSession, 
             IDeviceInfo deviceInfo, 
-            FeaturesChecker featuresChecker)
+            FeaturesChecker.FeaturesChecker featuresChecker)
         {
             _contestService = contestService;
             _pluginsManager = pluginsManager;

@@ -4,7 +4,6 @@ using System.Threading.Tasks;
 using BrivaRix.Common.Utils;
 using Evtero;
 using Evtero.Tweeners;
-using Static = BrivaRix.Common.Utils.Static;
 using Slots.Common.Exceptions;
 
 

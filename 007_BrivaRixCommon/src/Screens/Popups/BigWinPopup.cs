@@ -1,5 +1,3 @@
-using BrivaRix.Common.Engine.Payline;
-using BrivaRix.Common.Screens.Library;
 using Evtero;
 using Evtero.Scene;
 using Evtero.SceneV2.Widgets;

@@ -12,22 +12,6 @@ namespace BrivaRix.Common.Screens.Popups
     using Slots.Common.Lobby.Model.Payments;
 
     /// <summary>
-    ///  Result of BuyPayToRaplayPopup
-    /// </summary>
-    public enum PayToReplayPopupResult
-    {
-        /// <summary>
-        ///  Close buy bonus popup
-        /// </summary>
-        Close,
-
-        /// <summary>
-        ///  Buy bonus popup
-        /// </summary>
-        BuyReplayBonusGame
-    }
-
-    /// <summary>
     /// BuyPayToReplayPopup.
     /// </summary>
     public class BuyPayToReplayPopup : Popup<PayToReplayPopupResult>

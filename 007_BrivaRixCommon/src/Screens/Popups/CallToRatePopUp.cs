@@ -8,27 +8,6 @@ namespace BrivaRix.Common.Screens.Popups
     using Slots.Common.Analytics;
 
     /// <summary>
-    /// Call to rate popup result.
-    /// </summary>
-    public enum CallToRatePopupResult
-    {
-        /// <summary>
-        /// Rate now.
-        /// </summary>
-        RateNow = 0,
-
-        /// <summary>
-        /// Later.
-        /// </summary>
-        Later,
-
-        /// <summary>
-        /// No.
-        /// </summary>
-        No
-    }
-
-    /// <summary>
     /// Call to rate popup.
     /// </summary>
     public class CallToRatePopup : Popup<CallToRatePopupResult>

@@ -2,13 +2,11 @@ using Evtero;
 using System;
 using System.Globalization;
 using Evtero.Content;
-using BrivaRix.Common.Data;
 using BrivaRix.Common.Managers.TotalReward;
 using BrivaRix.Common.Screens.Popups.TotalRewardSocial;
 using Evtero.Scene;
 using Evtero.SceneV2.Widgets;
 using BrivaRix.Common.Utils;
-using BrivaRix.Common.Utils.Experimental;
 using Slots.Common.Utils;
 
 namespace BrivaRix.Common.Screens.Popups

@@ -2,7 +2,6 @@ using Evtero;
 using Evtero.Content;
 using Evtero.Scene;
 using Evtero.SceneV2.Widgets;
-using BrivaRix.Common.Utils.Experimental;
 
 namespace BrivaRix.Common.Screens.Popups
 {

@@ -8,8 +8,6 @@ using Evtero.SceneV2.Widgets;
 using Evtero.States;
 using BrivaRix.Common.Utils;
 using System.Collections.Generic;
-using Evtero.Profiling;
-using BrivaRix.Common.Utils.Experimental;
 using Slots.Common.Utils;
 
 namespace BrivaRix.Common.Screens.Popups

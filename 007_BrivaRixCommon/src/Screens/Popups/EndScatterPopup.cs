@@ -5,7 +5,6 @@ using Evtero.Scene;
 using Evtero.SceneV2.Widgets;
 using BrivaRix.Common.Utils;
 using Evtero.Input;
-using BrivaRix.Common.Utils.Experimental;
 using Slots.Common.Utils;
 
 namespace BrivaRix.Common.Screens.Popups

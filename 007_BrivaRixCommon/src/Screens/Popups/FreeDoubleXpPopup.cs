@@ -5,7 +5,6 @@ using Evtero.SceneV2.Widgets;
 using BrivaRix.Common.Managers.TotalReward;
 using BrivaRix.Common.Screens.Popups.TotalRewardSocial;
 using BrivaRix.Common.Utils;
-using BrivaRix.Common.Utils.Experimental;
 using Slots.Common.Utils;
 
 namespace BrivaRix.Common.Screens.Popups

@@ -1,6 +1,4 @@
 using System.Linq;
-using BrivaRix.Common.ReelsEngine;
-using BrivaRix.Common.Scene.Factories;
 using BrivaRix.Common.Utils;
 using Funq;
 using Evtero;

@@ -7,7 +7,6 @@ namespace BrivaRix.Common.Screens.Popups
 	using Evtero;
 	using Evtero.Content;
 	using Evtero.Scene;
-	using Evtero.Services;
 	using Evtero.SceneV2.Widgets;
 
 	[SceneResource

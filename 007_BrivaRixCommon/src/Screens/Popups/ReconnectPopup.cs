@@ -4,7 +4,6 @@ namespace BrivaRix.Common.Screens.Popups
 {
 	using Evtero.Content;
 	using Evtero.Scene;
-	using Evtero.Services;
 	using Evtero.SceneV2.Widgets;
 
 	[SceneResource

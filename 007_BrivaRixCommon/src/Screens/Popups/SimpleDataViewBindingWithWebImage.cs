@@ -13,11 +13,6 @@ using Slots.Common.Utils;
 
 namespace BrivaRix.Common.Screens.Popups
 {
-    public interface IWebImageInfoProvider
-    {
-        Size ImageSize { get; }
-    }
-
     /// <summary>
     /// SimpleDataViewBinding with WebImage
     /// </summary>

@@ -6,10 +6,7 @@ using Evtero.Input;
 using Evtero.Scene;
 using Evtero.SceneV2.Widgets;
 using Evtero.States;
-using Evtero.Sound;
-using Evtero.Utils;
 using BrivaRix.Common.Managers;
-using Evtero.StateMachines;
 using Evtero.Actions;
 
 namespace BrivaRix.Common.Screens.Popups

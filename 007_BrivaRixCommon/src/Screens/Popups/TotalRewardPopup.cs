@@ -3,7 +3,6 @@ using Evtero.Content;
 using Evtero.Events;
 using Evtero.Scene;
 using Evtero.SceneV2.Widgets;
-using Evtero.Utils;
 
 namespace BrivaRix.Common.Screens.Popups
 {

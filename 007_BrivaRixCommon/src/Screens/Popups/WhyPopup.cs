@@ -2,7 +2,6 @@ using System;
 using Evtero;
 using Evtero.Content;
 using Evtero.Scene;
-using Evtero.Scene.StateMachines;
 using Evtero.SceneV2.Resource;
 using Evtero.SceneV2.Widgets;
 using Slots.Common.Utils;

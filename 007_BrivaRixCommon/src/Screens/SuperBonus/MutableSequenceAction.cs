@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Runtime.CompilerServices;
 using Evtero.Actions;
-using Evtero.Utils;
 
 namespace BrivaRix.Common.Screens.SuperBonus
 {

@@ -1,6 +1,5 @@
 using System;
 using System.Threading;
-using Static;
 using BrivaRix.Common.Managers.TotalReward;
 using BrivaRix.Common.Screens;
 using BrivaRix.Common.Screens.Popups;

@@ -37,11 +37,11 @@ namespace BrivaRix.Common.Stages.Lobby
 		private BonusType _bonusType;
 		private ILobbyScreen _screen;
 		private CancellationToken _cancellationToken;
-		private SuperBonus _superBonus;
+		private Bonuses.SuperBonus _superBonus;
 
 		public LobbyBonusController(StageManager stageManager, ScreenFactory screenFactory, LobbyService lobbyService,
 			BonusService bonusService, RequestFacade requestFacade, GameSession gameSession, 
-			ApplicationEventsAggregator applicationEventsAggregator, ISocialService socialService, SuperBonus superBonus)
+			ApplicationEventsAggregator applicationEventsAggregator, ISocialService socialService, Bonuses.SuperBonus superBonus)
 		{
 			_stageManager = stageManager;
 			_screenFactory = screenFactory;

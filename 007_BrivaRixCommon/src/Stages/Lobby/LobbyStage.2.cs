@@ -58,7 +58,6 @@ using Slots.Common.Payments;
 using Slots.Common.PushNotifications;
 using Slots.Common.Utils;
 using ServiceStack.Text;
-using Static;
 using Guru.Services;
 using Android.Content;
 using BrivaRix.Common.Helpers.Base;

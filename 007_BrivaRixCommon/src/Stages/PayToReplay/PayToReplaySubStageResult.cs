@@ -1,4 +1,3 @@
-using BrivaRix.Common.Stages.Unlock;
 
 namespace BrivaRix.Common.Stages.PayToReplay
 {

@@ -14,7 +14,6 @@ using Slots.Common.Exceptions;
 using Slots.Common.Helpers;
 using Slots.Common.Lobby.Model.Games;
 using Slots.Common.Machines;
-using Static = Slots.Common.Static;
 
 namespace BrivaRix.Common.Stages.Plugin
 {

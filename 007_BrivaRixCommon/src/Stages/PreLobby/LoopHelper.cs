@@ -1,7 +1,6 @@
 using System;
 using System.Threading.Tasks;
 
-using BrivaRix.Common.Logger;
 
 
 namespace BrivaRix.Common.Stages.PreLobby

@@ -10,22 +10,6 @@ namespace BrivaRix.Common.Screens.Popups.Contests {
     using Slots.Common.Utils;
 
     /// <summary>
-    /// Contest finished popup result.
-    /// </summary>
-    public enum ContestFinishedPopupResult
-    {
-        /// <summary>
-        /// Play new contest.
-        /// </summary>
-        PlayNewContest,
-
-        /// <summary>
-        /// Back to game.
-        /// </summary>
-        BackToGame
-    }
-
-    /// <summary>
     /// Contest finished popup.
     /// </summary>
     public class ContestFinishedPopup : Popup<ContestFinishedPopupResult>

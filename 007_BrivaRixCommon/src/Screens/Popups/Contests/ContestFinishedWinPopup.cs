@@ -10,22 +10,6 @@ namespace BrivaRix.Common.Screens.Popups.Contests {
     using BrivaRix.Common.Utils;
 
     /// <summary>
-    /// Contest finished win popup result.
-    /// </summary>
-    public class ContestFinishedWinPopupResult
-    {
-        /// <summary>
-        /// Gets or sets a value indicating whether share.
-        /// </summary>
-        public bool Share { get; set; }
-
-        /// <summary>
-        /// Gets or sets a value indicating whether play new contest.
-        /// </summary>
-        public bool PlayNewContest { get; set; }
-    }
-
-    /// <summary>
     /// Contest finished with a win popup.
     /// </summary>
     public class ContestFinishedWinPopup : Popup<ContestFinishedWinPopupResult>

@@ -1,5 +1,4 @@
 using BrivaRix.Common.Utils;
-using BrivaRix.Common.Utils.Experimental;
 using Slots.Common.Utils;
 using Evtero;
 

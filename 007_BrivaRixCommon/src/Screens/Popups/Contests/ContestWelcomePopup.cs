@@ -1,7 +1,6 @@
 using Evtero;
 using Evtero.Content;
 using Evtero.SceneV2.Widgets;
-using BrivaRix.Common.Utils.Experimental;
 
 namespace BrivaRix.Common.Screens.Popups.Contests
 {

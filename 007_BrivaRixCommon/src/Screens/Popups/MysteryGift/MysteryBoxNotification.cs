@@ -7,12 +7,9 @@ using Evtero.Scene;
 using Evtero.Events;
 using Evtero.States;
 using Evtero.SceneV2.Widgets;
-using Evtero.Localize;
 
 using Plugin.Common;
 
-using BrivaRix.Common.Sound;
-using BrivaRix.Common.Screens.Overlays;
 
 #endregion // Using Directives
 

@@ -1,15 +1,10 @@
 using System;
 using Evtero;
-using Evtero.Application;
 using Evtero.Content;
 using Evtero.Events;
-using Evtero.Locale;
 using Evtero.Scene;
 using Evtero.SceneV2.Widgets;
-using Evtero.Utils;
-using BrivaRix.Common.GameControllers;
 using BrivaRix.Common.Managers;
-using Evtero.SocialNetworking;
 using BrivaRix.Common.Screens.Popups;
 
 namespace BrivaRix.Common.Screens.Popups.SuperBonus

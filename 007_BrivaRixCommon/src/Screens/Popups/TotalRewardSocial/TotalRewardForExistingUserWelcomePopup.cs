@@ -4,7 +4,6 @@ using Evtero.Scene;
 using Evtero.Content;
 using Evtero.Events;
 using Evtero.SceneV2.Widgets;
-using Evtero.Utils;
 using BrivaRix.Common.Managers.TotalReward;
 using System.Threading.Tasks;
 using BrivaRix.Common.Utils;

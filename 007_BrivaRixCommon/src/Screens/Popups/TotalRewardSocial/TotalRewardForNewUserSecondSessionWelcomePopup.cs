@@ -4,12 +4,10 @@ using Evtero.Scene;
 using Evtero.Content;
 using Evtero.Events;
 using Evtero.SceneV2.Widgets;
-using Evtero.Utils;
 using BrivaRix.Common.Managers.TotalReward;
 using BrivaRix.Common.Utils;
 using System.Threading.Tasks;
 using Evtero.States;
-using Evtero.StateMachines;
 
 namespace BrivaRix.Common.Screens.Popups.TotalRewardSocial
 {

@@ -6,7 +6,6 @@ using Evtero.Content;
 using Evtero.Scene;
 using Evtero.SceneV2.Resource;
 using Evtero.SceneV2.Widgets;
-using Evtero.Scene.Transforms;
 using System.Threading.Tasks;
 
 

@@ -5,7 +5,6 @@ using BrivaRix.Common.Utils;
 using Evtero;
 using Evtero.Content;
 using Evtero.Scene;
-using Evtero.Scene.StateMachines;
 using Evtero.SceneV2.Resource;
 using Evtero.SceneV2.Widgets;
 using Slots.Common.Utils;

@@ -12,7 +12,7 @@ using Slots.Common;
 using Evtero;
 using BrivaRix.Common.Screens;
 using System.Threading;
-using Static.Game;
+using static BrivaRix.Common.Static;
 using Evtero.Scene;
 using Plugin.Common.Slot.MemoryManagement;
 using Logger;

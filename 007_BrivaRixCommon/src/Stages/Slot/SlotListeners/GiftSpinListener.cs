@@ -14,8 +14,6 @@ using ReelsEngine;
 using ReelsEngine.BaseGame;
 using ReelsEngine.EventArgs.FreeSpins;
 using Slots.Common;
-using Static.Common;
-using Static.Game;
 
 namespace BrivaRix.Common.Stages.Slot.SlotListeners
 {

@@ -11,7 +11,7 @@ using Plugin.Common.Slot.Events.SlotEvents;
 using ReelsEngine;
 using ReelsEngine.EventArgs.ReSpins;
 using Slots.Common;
-using Static.Game;
+using static BrivaRix.Common.Static;
 
 namespace BrivaRix.Common.Stages.Slot.SlotListeners
 {
