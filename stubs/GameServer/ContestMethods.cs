@@ -1,0 +1,150 @@
+// Game server stand-in: ContestService, hourly contests on groups of machines, their standings and prizes.
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Text.Json.Nodes;
+
+namespace GameServer
+{
+    /// <summary>
+    /// Three contests run at a time, each for one clock hour (UTC), on its own group of machines.
+    /// An instance's id is its hour number times ten plus its group. Scores come from play.
+    /// </summary>
+    public class Contests
+    {
+        public const int Groups = 3;
+        public const double Threshold = 1000;
+        public static readonly double[] PrizeShares = { 0.5, 0.3, 0.2 };
+        public readonly Dictionary<int, Dictionary<long, double>> Scores = new Dictionary<int, Dictionary<long, double>>();
+
+        public static long HourOf(DateTime time) => (long)(time - DateTime.UnixEpoch).TotalHours;
+        public static int InstanceId(long hour, int group) => (int)hour * 10 + group;
+        public static int GroupOf(int instanceId) => instanceId % 10;
+        public static DateTime EndOf(int instanceId) => DateTime.UnixEpoch.AddHours(instanceId / 10 + 1);
+        public static int FromLevel(int group) => group * 5;
+        public static long Jackpot(int group) => 100000L * (group + 1);
+
+        public static List<int> MachinesOf(World world, int group) =>
+            world.Machines.Where(m => !m.Upcoming && m.Index % Groups == group).Select(m => m.Id).ToList();
+
+        public List<KeyValuePair<long, double>> Standings(int instanceId) =>
+            Scores.TryGetValue(instanceId, out var scores)
+                ? scores.OrderByDescending(s => s.Value).ThenBy(s => s.Key).ToList()
+                : new List<KeyValuePair<long, double>>();
+
+        public int RankOf(int instanceId, User user) => Standings(instanceId).FindIndex(s => s.Key == user.DbId);
+
+        public static double Prize(int group, int rank) => rank >= 0 && rank < PrizeShares.Length ? Jackpot(group) * PrizeShares[rank] : 0;
+    }
+
+    public static class ContestMethods
+    {
+        public static void Register()
+        {
+            Rpc.Add("ContestService", "getContestSettings", c =>
+            {
+                _ = c.User;
+                return new JsonObject
+                {
+                    ["availableClientTypes"] = J.Arr(c.World.ClientTypesSeen.OrderBy(t => t)), ["availableInSa"] = true,
+                    ["contestsAvailableFromLevel"] = 0,
+                };
+            });
+            Rpc.Add("ContestService", "getContests", GetContests);
+            Rpc.Add("ContestService", "getContestInfo", GetContestInfo);
+            Rpc.Add("ContestService", "getWinnings", GetWinnings);
+        }
+
+        private static JsonObject Entity(Call c, int instanceId)
+        {
+            var group = Contests.GroupOf(instanceId);
+            return new JsonObject
+            {
+                ["subContestId"] = instanceId, ["gameSubtypeId"] = J.Arr(Contests.MachinesOf(c.World, group)),
+                ["ttf"] = (double)World.Seconds(Contests.EndOf(instanceId)), ["duration"] = 3600,
+                ["jackpot"] = Contests.Jackpot(group), ["passedEligibilityThreshold"] = Passed(c, instanceId),
+                ["fromLevel"] = Contests.FromLevel(group), ["toLevel"] = 1000,
+            };
+        }
+
+        private static int Passed(Call c, int instanceId) => c.World.Contests.Standings(instanceId).Count(s => s.Value >= Contests.Threshold);
+
+        // The contests running now that the given level may enter.
+        private static JsonNode GetContests(Call c)
+        {
+            var user = c.User;
+            var level = c.Int("level");
+            var hour = Contests.HourOf(World.Now);
+            var list = new JsonArray();
+            for (var group = 0; group < Contests.Groups && c.Int("gameTypeId") == 1; group++)
+            {
+                if (level < Contests.FromLevel(group))
+                    continue;
+                var id = Contests.InstanceId(hour, group);
+                var rank = c.World.Contests.RankOf(id, user);
+                list.Add(new JsonObject { ["contestListEntity"] = Entity(c, id), ["rank"] = rank, ["prize"] = Contests.Prize(group, rank) });
+            }
+            return list;
+        }
+
+        private static JsonObject Player(World world, long dbId, int rank, double score)
+        {
+            var user = world.Users.TryGetValue(dbId, out var u) ? u : null;
+            return new JsonObject
+            {
+                ["rank"] = rank, ["firstName"] = user?.FirstName, ["userSnId"] = user?.SnId, ["saImageIndex"] = (int)(dbId % 8),
+                ["value"] = score, ["NormalizedValue"] = Math.Floor(score),
+            };
+        }
+
+        // Standings of a contest of the last day: the top three, the player and two on each side.
+        private static JsonNode GetContestInfo(Call c)
+        {
+            var user = c.User;
+            var id = c.Int("contestInstanceId");
+            var end = Contests.EndOf(id);
+            if (id < 0 || Contests.GroupOf(id) >= Contests.Groups || end > World.Now.AddHours(1) || end < World.Now.AddDays(-1))
+                throw new ApiError(10003, "no such contest");
+            var group = Contests.GroupOf(id);
+            var standings = c.World.Contests.Standings(id);
+            var rank = standings.FindIndex(s => s.Key == user.DbId);
+            JsonArray Slice(int from, int to) => J.Arr(Enumerable.Range(Math.Max(0, from), Math.Max(0, Math.Min(standings.Count, to) - Math.Max(0, from)))
+                .Select(i => Player(c.World, standings[i].Key, i, standings[i].Value)));
+            return new JsonObject
+            {
+                ["clientContestInfoDto"] = new JsonObject
+                {
+                    ["subContestId"] = id, ["name"] = "Contest " + (group + 1), ["jackpot"] = Contests.Jackpot(group),
+                    ["passedEligibilityThreshold"] = Passed(c, id), ["eligibilityTh"] = Contests.Threshold,
+                    ["ttf"] = (double)World.Seconds(end), ["duration"] = 3600,
+                },
+                ["userInfoDto"] = Player(c.World, user.DbId, rank, rank >= 0 ? standings[rank].Value : 0),
+                ["highScores"] = Slice(0, 3),
+                ["prevUsers"] = rank >= 0 ? Slice(rank - 2, rank) : new JsonArray(),
+                ["nextUsers"] = rank >= 0 ? Slice(rank + 1, rank + 3) : new JsonArray(),
+                ["prizesDistribution"] = J.Arr(Contests.PrizeShares),
+            };
+        }
+
+        // Contests of the last day that have ended with the player in a prize place.
+        private static JsonNode GetWinnings(Call c)
+        {
+            var user = c.User;
+            var hour = Contests.HourOf(World.Now);
+            var list = new JsonArray();
+            for (var h = hour - 24; h < hour; h++)
+                for (var group = 0; group < Contests.Groups; group++)
+                {
+                    var id = Contests.InstanceId(h, group);
+                    var rank = c.World.Contests.RankOf(id, user);
+                    if (rank >= 0 && rank < Contests.PrizeShares.Length)
+                        list.Add(new JsonObject
+                        {
+                            ["contestInstanceId"] = id, ["gameSubType"] = J.Arr(Contests.MachinesOf(c.World, group)),
+                            ["rank"] = rank, ["prize"] = Contests.Prize(group, rank),
+                        });
+                }
+            return list;
+        }
+    }
+}

@@ -1,0 +1,267 @@
+// Game server stand-in: a plain HTTP program on this machine that plays the game's servers (the program reaches it through HTTP_PROXY).
+//
+// It answers a request for any host by its path, keeps its players, sessions, coins, levels,
+// bonuses, coupons, contests and machines in memory (World.cs) and computes every answer from the
+// request and its own rules. Start: `GameServer [PORT]` (or GAMESERVER_PORT; default 8085), then
+// run the program with HTTP_PROXY=http://127.0.0.1:PORT. GAMESERVER_MIN_VERSION sets the lowest
+// client version let in; GAMESERVER_DISABLED_FEATURES lists feature ids the feature checker
+// leaves off (comma-separated).
+//
+// ============================== The RPC wire protocol ==============================
+// The client's RequestManager and DtoFormatter follow this; nothing else fixes it.
+//
+// Transport: JSON in UTF-8, as ServiceStack.Text writes and reads it, POSTed to the config's
+// base_path + one of its RPC paths. Each path hosts some services:
+//   server_path         /ClientApi/messagebroker/amf       UserService, GameService
+//   lobby_server_path   /casino-server/messagebroker/amf   LobbyService, BonusService, ContestService
+//   coupon_server_path  /CouponServer/messagebroker/amf    CouponService
+//
+// Request: one POST carries a batch of calls to one path, in the order the client queued them:
+//   {"calls":[{"id":1,"service":"LobbyService","method":"getUserInfo","session":"<sessionId>","args":{...}}, ...]}
+//   id       the client's number for the call, echoed in its answer;
+//   session  the sessionId that login gave (left out for UserService.preLogin and login);
+//   args     named arguments (left out when there are none): strings, numbers, booleans, arrays.
+//
+// Response (HTTP 200, JSON): one answer per call, in the same order:
+//   {"answers":[{"id":1,"result":<value or null>}, {"id":2,"error":{"code":-1102,"message":"..."}}]}
+//   Calls run in order, each on its own: a failing call leaves the others alone, and a later call
+//   sees what an earlier one did. A body that is not a batch gets HTTP 400. The client takes a
+//   failed connection, another status or an unreadable body as no response.
+//
+// Results are objects with the lowerCamelCase fields of the client's Slots.Common.Lobby.Model
+// types (named below by their class, relative to that namespace). A field that may hold one of
+// several classes (Bonus.bonusInfo, PaymentPage.currencyInfos, UserInfo.features) gets an object
+// that starts with ServiceStack's "__type": "Slots.Common.Lobby.Model.<class>, BrivaRix.Common".
+// Enums go as their names. Times are whole seconds from now, except XPMultiplier.timeToEnd (ms).
+// Levels count from 0.
+//
+// Error codes:
+//   -1000  the server is in maintenance (every call while its switch is on)
+//   -1001  no such service or method at this path, or a missing or bad argument
+//   -1101  the session was replaced: the same player logged in again
+//   -1102  the session is unknown or ended (logged out, idle for two hours)
+//   -1104  the account was restored on another device; this device's guest id no longer owns it
+//   -54 / -56 / -57 / -58  restoreAccount: the token expired, was used, is unknown, is the player's own
+//   1001 unknown coupon (or not addressed to the player, or not collected before gaining),
+//   1002 coupon expired or removed, 1003 coupon taken by its maximum number of players,
+//   1007 coupon already collected (or gained) by the player, 1009 the player's daily coupon limit
+//   2001 no such bonus, 2002 bonus not ready yet, 2003 nothing to do (super bonus due / none to
+//   spin / no mystery gift), 2004 daily bonus already collected, 2005 no such mini-game owed,
+//   2006 nothing to merge, 2007 merge limit reached, 2008 machine already open
+//   10003 no such contest
+//
+// Methods (args) -> result:
+//   UserService.preLogin(authenticationGuid, clientVersion) -> {facebookRewardCoins, returningUser, updateRequired}
+//   UserService.login(credentialType: "Guest"|"Facebook", authenticationGuid, clientVersion, clientType,
+//       [snId, firstName, lastName, email]) -> {sessionInfo{userDbId, userSnId, sessionId, payingUser},
+//       newUser, returningUser, updateRequired, balance, merge: null | {mergeAvailable, mergeLimitReached,
+//       experience, availableMerges, displayAvailableMerges}}; with updateRequired true nothing else is set.
+//       A guest is found by its guid, a social player by snId; a new one starts with 50,000 coins, a
+//       new social player also holds a FACEBOOK_CONNECT bonus. A new session ends the older ones.
+//   UserService.merge(authenticationGuid) -> {balance, experience}   UserService.logout() -> null
+//   UserService.updateAuthProperties([firstName, lastName, email, friendsCount]) -> null
+//   UserService.sendRequestForToken(email) -> null   UserService.restoreAccount(token, authenticationGuid) -> {restoredUserId}
+//   UserService.sendNotificationEnabled(enabled, deviceToken, supplierToken) -> null
+//   LobbyService.getUserInfo() -> UserInfo.GetUserInfoResponse     LobbyService.getGamesInfo() -> Games.GetGamesInfoResponse
+//   LobbyService.getDailyBonusInfo(type) -> Bonus.DailyBonusInfoResponse
+//   LobbyService.collectDailyBonus(type, friendsCount) -> Bonus.CollectDailyBonusResponse (friendsCount -1 collects;
+//       0 or more only records the friends and reckons the shares)      LobbyService.sendDailyBonusCheat() -> null
+//   LobbyService.getGradualBonusInfo() -> Bonus.GradualBonusInfoResponse
+//   LobbyService.collectGradualBonus() -> Bonus.CollectGradualBonusResponse
+//   LobbyService.getMgapStatus() -> Bonus.MGAP.MgapStatusResponse  LobbyService.collectMgap(transactionId) -> Messages.CollectMGapMessage
+//   LobbyService.getInAppMessages() -> InApp.MessageResponse       LobbyService.getHighScores(snIds) -> UserInfo.HighScore[]
+//   LobbyService.getCurrencyCosts(clientType) -> Payments.PaymentPage (CoinsCurrencyInfo)
+//   LobbyService.getXPMultiplierCost(clientType) -> Payments.XPMultiplierCurrencyInfo
+//   LobbyService.getUnlockMachineCost(clientType, gameSubTypeId) -> Payments.UnlockMachineCurrencyInfo
+//   LobbyService.getPayToReplayCost(clientType) -> Payments.PayToReplayCurrencyInfo
+//   LobbyService.getSBRCost() -> Payments.PaymentPage (CurrencyInfoBase)   LobbyService.rateApp(action) -> null
+//   BonusService.getUserBonuses() -> Bonus.UserBonusesResponse
+//   BonusService.collectUserBonus(bonusId, bonusType) -> Bonus.CollectBonusResponse
+//   BonusService.getMysteryGiftLevel() -> int   BonusService.createMysteryGiftBonus() -> Bonus.CreateBonusResponse
+//   BonusService.getSuperBonusInfo() -> Bonus.SuperBonusInfoResponse
+//   BonusService.getBonusRecoveryInfo() -> Bonus.Info.SuperBonusRecoveryResponse
+//   BonusService.spinSuperBonus() / respinSuperBonus() -> Bonus.Info.SpinSuperBonusResponse
+//   CouponService.getCoupons() -> Gifts.Coupon[]   CouponService.collectCoupon(couponToken) -> null
+//   CouponService.gainCoupon(couponToken) -> Gifts.CouponMessage
+//   CouponService.createCoupon(couponTypeId, forEvent) -> Gifts.CouponMessage
+//   CouponService.createCouponEvent(sharingEvent) -> Gifts.CreateCouponEventResponse
+//   CouponService.sendCoupon(couponToken, receiverIds) -> null     CouponService.getTodayRecievers() -> string[]
+//   ContestService.getContestSettings() -> Contests.Response.ContestsSettingsResponse
+//   ContestService.getContests(level, gameTypeId) -> Contests.Response.ContestUserListDto[] (game type 1, the slots, has them)
+//   ContestService.getContestInfo(gameSubTypeId, contestInstanceId, level) -> Contests.Response.ContestInfoResponseDto
+//   ContestService.getWinnings() -> Contests.Response.WinningHistoryItemDto[]
+//   GameService: the slot machines' start and spin come later.
+//
+// ============================== Plain HTTP ==============================
+//   POST /ClientApi/usersegm/get_available_features.do (form: wanted_features, client_type_id, cmd,
+//        user_id, user_sn_id, client_version, session_id) -> {"resultCode":0,"result":[{"featureId":N,"developerMode":false}]}:
+//        the wanted features the server has on; resultCode -1102 and no result for a dead session.
+//   GET  .../mobile_maintenance.php -> {"maintenance":true|false}
+//   GET  .../GlobalClientSettings.json -> {"IsPerionEnabled":false}
+//   GET  .../featured_icons/<gameSubTypeId>.png and the image urls in the answers -> a blank PNG (404 for no machine)
+//   POST /casino-server/payment/callbacks/<store> (JSON: sessionId, productId, purchaseToken) ->
+//        {"valid":true,"balance":N} or {"valid":false,"error":"..."}: a purchase token pays once.
+//   Switches for tests and development: POST /_stub/maintenance?on=true|false; GET /_stub/mail?email=...
+//        -> the last account-restore token sent to that address.
+using System;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Text;
+using System.Text.Json.Nodes;
+using System.Web;
+
+namespace GameServer
+{
+    public static class Program
+    {
+        private static readonly byte[] BlankPng = Convert.FromBase64String(
+            "iVBORw0KGgoAAAANSUhEUgAAAAEAAAABCAYAAAAfFcSJAAAADUlEQVR42mNkYPhfDwAChwGA60e6kgAAAABJRU5ErkJggg==");
+        private const string ImagePath = "/telrania/cc_fb_en/b_assets/mobile/";
+        private static readonly object Lock = new object();
+
+        public static string ImageUrl(string host, string name) => "http://" + host + ImagePath + name;
+
+        public static void Main(string[] args)
+        {
+            var port = args.Length > 0 ? args[0] : Environment.GetEnvironmentVariable("GAMESERVER_PORT") ?? "8085";
+            var world = new World();
+            if (Version.TryParse(Environment.GetEnvironmentVariable("GAMESERVER_MIN_VERSION"), out var min))
+                world.MinClientVersion = min;
+            foreach (var id in (Environment.GetEnvironmentVariable("GAMESERVER_DISABLED_FEATURES") ?? "").Split(',', StringSplitOptions.RemoveEmptyEntries))
+                world.DisabledFeatures.Add(int.Parse(id));
+            UserMethods.Register();
+            LobbyMethods.Register();
+            BonusMethods.Register();
+            CouponMethods.Register();
+            ContestMethods.Register();
+
+            var listener = new HttpListener();
+            listener.Prefixes.Add($"http://*:{port}/");
+            listener.Start();
+            Console.WriteLine($"game server stand-in listening on port {port}");
+            while (true)
+            {
+                var context = listener.GetContext();
+                System.Threading.Tasks.Task.Run(() => Serve(world, context));
+            }
+        }
+
+        private static void Serve(World world, HttpListenerContext context)
+        {
+            var request = context.Request;
+            var path = request.Url.AbsolutePath;
+            string body;
+            using (var reader = new StreamReader(request.InputStream, Encoding.UTF8))
+                body = reader.ReadToEnd();
+            int status = 200;
+            string type = "application/json";
+            byte[] answer;
+            try
+            {
+                lock (Lock)
+                    answer = Route(world, request, path, body, ref status, ref type);
+            }
+            catch (Exception e) when (e is FormatException || e is System.Text.Json.JsonException || e is InvalidOperationException)
+            {
+                status = 400;
+                answer = Encoding.UTF8.GetBytes(e.Message);
+            }
+            catch (Exception e)
+            {
+                status = 500;
+                answer = Encoding.UTF8.GetBytes(e.ToString());
+            }
+            Console.WriteLine($"{request.HttpMethod} {request.Url} -> {status}");
+            context.Response.StatusCode = status;
+            context.Response.ContentType = type;
+            context.Response.OutputStream.Write(answer);
+            context.Response.Close();
+        }
+
+        private static byte[] Json(JsonNode node) => Encoding.UTF8.GetBytes(node.ToJsonString());
+
+        private static byte[] Route(World world, HttpListenerRequest request, string path, string body, ref int status, ref string type)
+        {
+            var host = request.Url.Authority;
+            if (request.HttpMethod == "POST" && Rpc.PathServices.ContainsKey(path))
+                return Json(Rpc.Answer(world, path, JsonNode.Parse(body) as JsonObject ?? throw new FormatException("not a batch"), host));
+            if (path == "/ClientApi/usersegm/get_available_features.do")
+                return Json(Features(world, HttpUtility.ParseQueryString(body)));
+            if (path.EndsWith("/mobile_maintenance.php"))
+                return Json(new JsonObject { ["maintenance"] = world.Maintenance });
+            if (path.EndsWith("/GlobalClientSettings.json"))
+                return Json(new JsonObject { ["IsPerionEnabled"] = false });
+            if (path.StartsWith("/casino-server/payment/callbacks/"))
+                return Json(Payment(world, JsonNode.Parse(body) as JsonObject ?? throw new FormatException("not a purchase")));
+            if (path.EndsWith(".png") && (path.StartsWith(ImagePath) ||
+                path.Contains("/featured_icons/") && int.TryParse(Path.GetFileNameWithoutExtension(path), out var id) && world.Machine(id) != null))
+            {
+                type = "image/png";
+                return BlankPng;
+            }
+            if (path == "/_stub/maintenance")
+            {
+                world.Maintenance = request.QueryString["on"] == "true";
+                return Json(new JsonObject { ["maintenance"] = world.Maintenance });
+            }
+            if (path == "/_stub/mail")
+                return Json(new JsonObject { ["token"] = world.Mailbox.TryGetValue(request.QueryString["email"] ?? "", out var token) ? token : null });
+            status = 404;
+            type = "text/plain";
+            return Encoding.UTF8.GetBytes("no such page: " + path);
+        }
+
+        private static JsonNode Features(World world, System.Collections.Specialized.NameValueCollection form)
+        {
+            try
+            {
+                var user = world.UserOf(form["session_id"]);
+                if (user.DbId.ToString() != form["user_id"])
+                    throw new ApiError(-1102, "session of another player");
+            }
+            catch (ApiError e)
+            {
+                return new JsonObject { ["resultCode"] = e.Code, ["result"] = null };
+            }
+            var wanted = (form["wanted_features"] ?? "").Split(',', StringSplitOptions.RemoveEmptyEntries).Select(int.Parse);
+            return new JsonObject
+            {
+                ["resultCode"] = 0,
+                ["result"] = J.Arr(wanted.Where(f => !world.DisabledFeatures.Contains(f))
+                    .Select(f => new JsonObject { ["featureId"] = f, ["developerMode"] = false })),
+            };
+        }
+
+        // A store purchase pays once per purchase token: coins packs add their coins and owe a
+        // mini-game, the others start what they sell.
+        private static JsonNode Payment(World world, JsonObject purchase)
+        {
+            User user;
+            try { user = world.UserOf(purchase["sessionId"]?.ToString()); }
+            catch (ApiError e) { return new JsonObject { ["valid"] = false, ["error"] = e.Message }; }
+            var product = purchase["productId"]?.ToString() ?? "";
+            var token = purchase["purchaseToken"]?.ToString();
+            if (string.IsNullOrEmpty(token) || !world.UsedPurchaseTokens.Add(token))
+                return new JsonObject { ["valid"] = false, ["error"] = "purchase token missing or used" };
+            if (product.StartsWith("coins_") && int.TryParse(product.Substring(6), out var pack) && pack >= 1 && pack <= 6)
+            {
+                user.Coins += LobbyMethods.CoinPackQuantity(user, pack - 1);
+                user.MgapOwed.Add(world.NewTransaction());
+            }
+            else if (product == "xp_multiplier")
+                user.XpMultiplierEnd = (user.XpMultiplierEnd > World.Now ? user.XpMultiplierEnd : World.Now).AddMinutes(LobbyMethods.XpMultiplierMinutes);
+            else if (product.StartsWith("unlock_") && int.TryParse(product.Substring(7), out var machine) && world.Machine(machine) != null)
+                user.BoughtMachines.Add(machine);
+            else if (product == "sbr_respin")
+                user.RespinBought = true;
+            else if (product != "pay_to_replay")
+            {
+                world.UsedPurchaseTokens.Remove(token);
+                return new JsonObject { ["valid"] = false, ["error"] = "unknown product " + product };
+            }
+            user.Paying = true;
+            return new JsonObject { ["valid"] = true, ["balance"] = user.Coins };
+        }
+    }
+}
