@@ -72,7 +72,7 @@ namespace Slots.Android.Payments
 
             // A purchase is only taken as successful when the code is Ok and no exception came
             // back.
-            if (result.ResponseCode == ResponseCode.Ok && result.Exception == null)
+            if (result.ResponseCode == ResponseCode.BILLING_RESPONSE_RESULT_OK && result.Exception == null)
             {
                 paymentInfo.PurchaseData = result.Purchase.PurchaseData;
                 paymentInfo.PurchaseSignature = result.Purchase.Signature;
@@ -81,12 +81,12 @@ namespace Slots.Android.Payments
                 paymentInfo.Status = PaymentStatusV2.ReadyForConsume;
                 paymentInfo.ProductCostInStore = _playBillingService.GetPriceInStore(paymentInfo.ProductName);
             }
-            else if (result.ResponseCode == ResponseCode.ItemAlreadyOwned)
+            else if (result.ResponseCode == ResponseCode.BILLING_RESPONSE_RESULT_ITEM_ALREADY_OWNED)
             {
                 Log.Warn("Purchase failed, product is already owned: product '{0}', transactionId = {1}.", paymentInfo.ProductName, paymentInfo.TransactionId);
                 paymentInfo.Error = PaymentError.ItemAlreadyOwned;
             }
-            else if (result.ResponseCode == ResponseCode.UserCanceled)
+            else if (result.ResponseCode == ResponseCode.BILLING_RESPONSE_RESULT_USER_CANCELED)
             {
                 // Cancellation sets a status, not an Error, so callers can tell it apart from a
                 // failure.
@@ -138,7 +138,7 @@ namespace Slots.Android.Payments
             }
 
             var responseCode = await _playBillingService.ConsumePurchase(purchase);
-            if (responseCode == ResponseCode.Ok)
+            if (responseCode == ResponseCode.BILLING_RESPONSE_RESULT_OK)
             {
                 return true;
             }

@@ -6,6 +6,7 @@ namespace Android.App
     [Flags]
     public enum PendingIntentFlags
     {
+        CancelCurrent = 268435456,
         UpdateCurrent = 134217728,
     }
 }

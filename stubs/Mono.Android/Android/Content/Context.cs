@@ -1,11 +1,13 @@
 // Stand-in for the Android host (Mono.Android): android.content.Context, what an app asks its host for.
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Threading.Tasks;
 using Android.App;
 using Android.Content.PM;
 using Android.Content.Res;
 using Android.Media;
+using Android.Net;
 using Android.Runtime;
 using Android.Views.InputMethods;
 
@@ -14,11 +16,17 @@ namespace Android.Content
     [Register("android/content/Context", DoNotGenerateAcw = true)]
     public class Context : Java.Lang.Object
     {
+        public const string AlarmService = "alarm";
         public const string AudioService = "audio";
+        public const string ConnectivityService = "connectivity";
         public const string InputMethodService = "input_method";
+        public const string NotificationService = "notification";
 
+        static readonly AlarmManager alarmManager = new AlarmManager();
         static readonly AudioManager audioManager = new AudioManager();
+        static readonly ConnectivityManager connectivityManager = new ConnectivityManager();
         static readonly InputMethodManager inputMethodManager = new InputMethodManager();
+        static readonly NotificationManager notificationManager = new NotificationManager();
 
         readonly List<IServiceConnection> serviceConnections = new List<IServiceConnection>();
 
@@ -44,6 +52,25 @@ namespace Android.Content
         public virtual string PackageName
         {
             get { return PackageManager.RunningPackageName; }
+        }
+
+        /// <summary>
+        /// Host side: the folder of the app's private data (its shared preferences); by default
+        /// one per package in the user's local application data.
+        /// </summary>
+        public static string DataDirectory { get; set; }
+
+        /// <summary>The application of the package this process runs.</summary>
+        public virtual ApplicationInfo ApplicationInfo
+        {
+            get { return PackageManager.FindApplicationInfo(PackageName) ?? new ApplicationInfo { PackageName = PackageName }; }
+        }
+
+        /// <summary>A named set of preferences, kept in a file of the app's data folder.</summary>
+        public virtual ISharedPreferences GetSharedPreferences(string name, FileCreationMode mode)
+        {
+            var directory = DataDirectory ?? Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), PackageName ?? "app");
+            return SharedPreferences.Open(directory, name);
         }
 
         public virtual PackageManager PackageManager
@@ -96,10 +123,16 @@ namespace Android.Content
         {
             switch (name)
             {
+                case AlarmService:
+                    return alarmManager;
                 case AudioService:
                     return audioManager;
+                case ConnectivityService:
+                    return connectivityManager;
                 case InputMethodService:
                     return inputMethodManager;
+                case NotificationService:
+                    return notificationManager;
                 default:
                     return null;
             }

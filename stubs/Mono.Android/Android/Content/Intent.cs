@@ -38,6 +38,17 @@ namespace Android.Content
             ComponentType = type;
         }
 
+        /// <summary>A copy of another intent, its extras included.</summary>
+        public Intent(Intent o)
+        {
+            Action = o.Action;
+            Data = o.Data;
+            Package = o.Package;
+            ComponentType = o.ComponentType;
+            ClassName = o.ClassName;
+            extras.PutAll(o.extras);
+        }
+
         public string Action { get; private set; }
 
         public Android.Net.Uri Data { get; private set; }
@@ -45,6 +56,24 @@ namespace Android.Content
         public string Package { get; private set; }
 
         internal Type ComponentType { get; private set; }
+
+        /// <summary>The class the intent names by its Java name (SetClassName).</summary>
+        internal string ClassName { get; private set; }
+
+        public Intent SetClassName(Context packageContext, string className)
+        {
+            ClassName = className;
+            return this;
+        }
+
+        /// <summary>
+        /// What Android compares intents by (filterEquals): action, data, package and class, not
+        /// the extras.
+        /// </summary>
+        internal string FilterKey
+        {
+            get { return Action + "|" + Data + "|" + Package + "|" + ComponentType + "|" + ClassName; }
+        }
 
         public Intent SetPackage(string packageName)
         {
@@ -83,6 +112,12 @@ namespace Android.Content
                 copy.PutAll(extras);
                 return copy;
             }
+        }
+
+        public Intent PutExtras(Bundle extras)
+        {
+            this.extras.PutAll(extras);
+            return this;
         }
 
         public Intent PutStringArrayListExtra(string name, IList<string> value)

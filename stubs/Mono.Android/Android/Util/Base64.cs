@@ -6,6 +6,16 @@ namespace Android.Util
 {
     public static class Base64
     {
+        /// <summary>With the default flags, as on Android, lines of 76 characters, each ended by a line break.</summary>
+        public static string EncodeToString(byte[] input, Base64Flags flags)
+        {
+            var encoded = Convert.ToBase64String(input);
+            var text = new StringBuilder();
+            for (var i = 0; i < encoded.Length; i += 76)
+                text.Append(encoded, i, Math.Min(76, encoded.Length - i)).Append('\n');
+            return text.ToString();
+        }
+
         public static byte[] Decode(string str, Base64Flags flags)
         {
             var text = new StringBuilder(str.Length + 3);

@@ -55,6 +55,21 @@ namespace Android.Content.PM
             }
         }
 
+        internal static ApplicationInfo FindApplicationInfo(string packageName)
+        {
+            lock (installed)
+            {
+                var package = installed.Find(p => p.PackageName == packageName);
+                return package == null ? null : package.ApplicationInfo;
+            }
+        }
+
+        public virtual IList<PackageInfo> GetInstalledPackages(PackageInfoFlags flags)
+        {
+            lock (installed)
+                return new List<PackageInfo>(installed);
+        }
+
         public virtual PackageInfo GetPackageInfo(string packageName, PackageInfoFlags flags)
         {
             lock (installed)

@@ -27,6 +27,12 @@ namespace Android.Content.Res
             return new Drawable();
         }
 
+        /// <summary>No resources ship: no name has an id (0).</summary>
+        public int GetIdentifier(string name, string defType, string defPackage)
+        {
+            return 0;
+        }
+
         /// <summary>No string resources ship: a string resource is empty.</summary>
         public string GetString(int id)
         {

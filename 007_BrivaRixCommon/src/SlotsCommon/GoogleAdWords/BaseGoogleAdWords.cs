@@ -1,0 +1,36 @@
+using Slots.Common.Config;
+
+namespace Slots.Common.GoogleAdWords
+{
+    /// <summary>
+    /// The ad conversion reporter: the conversion id from the config, and whether purchases are
+    /// reported at all (other:fire_adwords_payment_conversion is "1").
+    /// </summary>
+    public abstract class BaseGoogleAdWords : IGoogleAdWords
+    {
+        private readonly DynamicConfig _config;
+
+        protected BaseGoogleAdWords(DynamicConfig config)
+        {
+            _config = config;
+        }
+
+        protected string ConversionId { get; private set; }
+
+        protected string PurchaseConversationLabel { get; set; }
+
+        protected bool IsNeedPaymentEvent
+        {
+            get { return _config.Get<string>("other:fire_adwords_payment_conversion") == "1"; }
+        }
+
+        public virtual void Initialize()
+        {
+            ConversionId = _config.Get<string>("other:adwords_conversionID");
+        }
+
+        public abstract void ReportInstall();
+
+        public abstract void ReportPurchase(double cost);
+    }
+}

@@ -1,0 +1,19 @@
+using Slots.Common.Exceptions;
+
+namespace Slots.Common.Payments
+{
+    /// <summary>
+    /// The server has no price page for what the player wants to buy.
+    /// </summary>
+    public class PaymentPageMissingException : AppException
+    {
+        public PaymentPageMissingException()
+        {
+        }
+
+        public PaymentPageMissingException(string message)
+            : base(message)
+        {
+        }
+    }
+}

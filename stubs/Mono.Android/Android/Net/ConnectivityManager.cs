@@ -1,0 +1,20 @@
+// Stand-in for the Android host (Mono.Android): android.net.ConnectivityManager; the machine's network counts as the device's Wi-Fi, connected while the machine has a network.
+using System.Net.NetworkInformation;
+using Android.Runtime;
+
+namespace Android.Net
+{
+    [Register("android/net/ConnectivityManager", DoNotGenerateAcw = true)]
+    public class ConnectivityManager : Java.Lang.Object
+    {
+        internal ConnectivityManager()
+        {
+        }
+
+        /// <summary>The network in use; null when there is none.</summary>
+        public NetworkInfo ActiveNetworkInfo
+        {
+            get { return NetworkInterface.GetIsNetworkAvailable() ? new NetworkInfo(ConnectivityType.Wifi, true) : null; }
+        }
+    }
+}
