@@ -26,7 +26,7 @@ namespace BrivaRix.Common.Notifications {
         protected static readonly Logger Log = LogManager.GetCurrentClassLogger();
         public const string GradualBonusNotificationTitle = "Collect coins";
 
-        private readonly DeviceInfo.UserSettings _userSettings;
+        private readonly Slots.Common.DeviceInfo.UserSettings _userSettings;
         private readonly INotificationProcessor _notificationProcessor;
         private readonly FeaturesChecker.FeaturesChecker _featuresChecker;
 
@@ -40,7 +40,7 @@ namespace BrivaRix.Common.Notifications {
         private DateTime _newBonusEndTime;
         private bool _hasNewBonusInfo;
 
-        public LocalNotificationsScheduler( DeviceInfo.UserSettings userSettings, INotificationProcessor notificationProcessor, FeaturesChecker.FeaturesChecker featuresChecker ) {
+        public LocalNotificationsScheduler( Slots.Common.DeviceInfo.UserSettings userSettings, INotificationProcessor notificationProcessor, FeaturesChecker.FeaturesChecker featuresChecker ) {
             this._userSettings = userSettings;
             this._notificationProcessor = notificationProcessor;
             this._featuresChecker = featuresChecker;
@@ -179,7 +179,7 @@ namespace BrivaRix.Common.Notifications {
         }
 
         void IListener<AuthenticationStateChangedEvent>.Handle( AuthenticationStateChangedEvent message ) {
-            this._isSocialNetworkAccount = message.AuthenticationState == Authentication.Flow.AuthenticationState.SocialNetwork;
+            this._isSocialNetworkAccount = message.AuthenticationState == Slots.Common.Authentication.Flow.AuthenticationState.SocialNetwork;
         }
 
 

@@ -115,6 +115,9 @@ namespace BrivaRix.Common.Stages
                     case PaymentError.NoBankAssigned:
                     case PaymentError.RestrictedCountry:
                     case PaymentError.StoreFrontFailure:
+                    case PaymentError.ItemAlreadyOwned:
+                    case PaymentError.InternalError:
+                    case PaymentError.VerificationFailed:
                     {
                         var popup =
                             (GenericPopup) await _screenFactory.PurchaseFailedPopup();
@@ -125,6 +128,7 @@ namespace BrivaRix.Common.Stages
                     // because it arrives on the failure branch.
                     case PaymentError.LocalPaymentPending:
                     case PaymentError.LocalPaymentSuccess:
+                    case PaymentError.EmptyPaymentResult:
                     {
                         var popup =
                             (GenericPopup) await _screenFactory.PurchaseInProgressPopup();
@@ -132,6 +136,7 @@ namespace BrivaRix.Common.Stages
                         break;
                     }
                     case PaymentError.LocalPaymentPendingUpdateStore:
+                    case PaymentError.BillingUnavailable:
                     {
                         var popup = (GenericPopup) await _screenFactory.UpdateGooglePlayStorePopup();
                         await viewContext.ShowModal(popup);

@@ -192,12 +192,12 @@ namespace BrivaRix.Common.Stages.BuyCoins
 			PaymentInfo paymentInfo;
 			using (var overlay = OverlayManager.ShowGlobalOverlay(""))
 			{
-				paymentInfo = await _paymentService.Buy(ProductType.Purchase, cost, _transactionSource, PaymentType.Regular, _gameSession.ClientType, _gameSession.SessionInfo.userDbId);
+				paymentInfo = await _paymentService.Buy(ProductType.CoinsPack, cost, _transactionSource, PaymentType.Regular, _gameSession.ClientType, _gameSession.SessionInfo.userDbId);
 			}
 
 			Log.Debug("BuyCoins flow ended. PaymentStatus = {0}", paymentInfo.Status);
 
-			if (paymentInfo.Status == PaymentStatusV2.Ok || paymentInfo.Status == PaymentStatusV2.PromotionVideoFreePurchase)
+			if (paymentInfo.Status == PaymentStatusV2.Success || paymentInfo.Status == PaymentStatusV2.PromotionVideoFreePurchase)
 			{
 				// The amount reported to the caller is the discounted quantity, not the base
 				// quantity of the pack.
@@ -228,7 +228,7 @@ namespace BrivaRix.Common.Stages.BuyCoins
 			}
 			else
 			{
-				if (paymentInfo.Status == PaymentStatusV2.NotDelivered)
+				if (paymentInfo.Status == PaymentStatusV2.Cancelled)
 				{
 					Analytics.Instance.BuyCoinsCanceled();
 				}

@@ -221,7 +221,7 @@ namespace BrivaRix.Common.Stages.BuyMachine
             using (Static.OverlayManager.ShowGlobalOverlay())
             {
                 paymentInfo = await _paymentService.Buy(
-                    ProductType.Machine,
+                    ProductType.BonusGame,
                     _unlockMachineCostInfo,
                     TransactionSource.BuyMachine,
                     PaymentType.IAP,
@@ -261,7 +261,7 @@ namespace BrivaRix.Common.Stages.BuyMachine
             }
             else
             {
-                if (paymentInfo.Status == PaymentStatusV2.Canceled)
+                if (paymentInfo.Status == PaymentStatusV2.Cancelled)
                 {
                     Analytics.Instance.BuyMachineCanceled(_machineName);
                 }

@@ -141,12 +141,12 @@ namespace BrivaRix.Common.Stages.DoubleXp
 			PaymentInfo paymentInfo;
 			using (Static.OverlayManager.ShowGlobalOverlay(""))
 			{
-				paymentInfo = await _paymentService.Buy(ProductType.XpMultiplier, _xpMultiplierCostInfo, TransactionSource.DoubleXp, PaymentType.RealMoney, _gameSession.ClientType, _gameSession.SessionInfo.userDbId);
+				paymentInfo = await _paymentService.Buy(ProductType.XPMultiplier, _xpMultiplierCostInfo, TransactionSource.DoubleXp, PaymentType.RealMoney, _gameSession.ClientType, _gameSession.SessionInfo.userDbId);
 			}
 			Log.Debug("BuyDoubleXp flow ended. PaymentStatus = {0}", paymentInfo.Status);
 			// A pending payment counts as bought, so the popup closes and the stage reports
 			// success.
-			if (paymentInfo.Status == PaymentStatusV2.Succeeded || paymentInfo.Status == PaymentStatusV2.Pending)
+			if (paymentInfo.Status == PaymentStatusV2.Success || paymentInfo.Status == PaymentStatusV2.Pending)
 			{
 				_doubleXpBought = true;
 				if (_closePopupCts != null)
@@ -162,7 +162,7 @@ namespace BrivaRix.Common.Stages.DoubleXp
 			}
 			else
 			{
-				if (paymentInfo.Status == PaymentStatusV2.Canceled)
+				if (paymentInfo.Status == PaymentStatusV2.Cancelled)
 				{
 					Slots.Common.Analytics.Analytics.Instance.BuyDoubleXpCanceled();
 				}

@@ -215,14 +215,14 @@ namespace BrivaRix.Common.Stages.PayToReplay
             using (Static.OverlayManager.ShowGlobalOverlay(""))
                 paymentInfo =
                     await
-                    _paymentService.Buy(ProductType.T9Replay, _payToReplayCurrencyInfo, TransactionSource.PayToReplayProductBuy,
+                    _paymentService.Buy(ProductType.ReplayBonusGame, _payToReplayCurrencyInfo, TransactionSource.PayToReplayProductBuy,
                                         PaymentType.PaymentSys, _gameSession.ClientType, _gameSession.SessionInfo.userDbId);
 
             Log.Debug("BuyReplayBonusGame flow ended. PaymentStatus = {0}", paymentInfo);
 
-            // A Duplicate status is treated the same as Done, so a purchase already recorded still
+            // A Duplicate status is treated the same as Success, so a purchase already recorded still
             // grants the replay.
-            if (paymentInfo.Status == PaymentStatusV2.Done || paymentInfo.Status == PaymentStatusV2.Duplicate)
+            if (paymentInfo.Status == PaymentStatusV2.Success || paymentInfo.Status == PaymentStatusV2.Duplicate)
             {
                 _payToReplayBought = true;
 

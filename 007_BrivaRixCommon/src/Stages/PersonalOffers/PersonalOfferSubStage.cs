@@ -5,7 +5,7 @@ using Evtero;
 using NLog;
 using Slots.Common;
 using Slots.Common.Authentication.SocialNetwork;
-using Slots.Common.Controllers;
+using Analytics = Slots.Common.Analytics;
 using Slots.Common.Events;
 using Slots.Common.Helpers;
 using Slots.Common.Lobby;
@@ -262,7 +262,7 @@ namespace BrivaRix.Common.Stages.PersonalOffers
             using(Static.OverlayManager.ShowGlobalOverlay("BuyCoins::BuyCoins2"))
             {
                 // The store purchase is tied to the server transaction id reserved above.
-                status = await _paymentService.Buy(ProductType.OfferDeal, transId, gameOffer.Offer.mobileProductID, _gameSession.SessionInfo.userDbId);
+                status = await _paymentService.Buy(ProductType.PersonalOffer, transId, gameOffer.Offer.mobileProductID, _gameSession.SessionInfo.userDbId);
             }
 
             Log.Info("POSS: BuyProduct PaymentStatus = {0}", status);
@@ -295,7 +295,7 @@ namespace BrivaRix.Common.Stages.PersonalOffers
             }
             else
             {
-                if(status.Status == PaymentStatusV2.Cancel)
+                if(status.Status == PaymentStatusV2.Cancelled)
                 {
                     Analytics.Analytics.Instance.BuyPersonalOfferCanceled();
                 }
@@ -303,7 +303,7 @@ namespace BrivaRix.Common.Stages.PersonalOffers
                 {
                     Analytics.Analytics.Instance.BuyPersonalOfferFailed(status.Error);
 
-                    if(status.Status == PaymentStatusV2.Failure)
+                    if(status.Status == PaymentStatusV2.Error)
                     {
                         Analytics.Analytics.Instance.PaymentError(status.ToString());
                     }
@@ -315,7 +315,7 @@ namespace BrivaRix.Common.Stages.PersonalOffers
 
                 // After a user cancel the popup stays open so the offer can be tried again; any
                 // other failure closes it.
-                if(status.Status != PaymentStatusV2.Cancel && _closePopupCts != null)
+                if(status.Status != PaymentStatusV2.Cancelled && _closePopupCts != null)
                 {
                     _closePopupCts.Cancel();
                 }

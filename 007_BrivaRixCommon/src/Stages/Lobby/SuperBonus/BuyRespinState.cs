@@ -59,7 +59,7 @@ namespace BrivaRix.Common.Stages.Lobby.SuperBonus
 
                 if (result != null)
                 {
-                    if (result.Status == PaymentStatusV2.Purchased || result.Status == PaymentStatusV2.Verified)
+                    if (result.Status == PaymentStatusV2.Success || result.Status == PaymentStatusV2.Verified)
                     {
                         await paymentFlow.CallBack.OnPurchaseSuccessful(result);
                     }
@@ -106,7 +106,7 @@ namespace BrivaRix.Common.Stages.Lobby.SuperBonus
             // a purchase.
             _paymentService.Purchased += OnPurchased;
 
-            var payment = await _paymentService.Buy(ProductType.Shop, _currencyInfo, _transactionSource, PaymentType.Bonus, _gameSession.ClientType, _gameSession.SessionInfo.userDbId);
+            var payment = await _paymentService.Buy(ProductType.SBRRespin, _currencyInfo, _transactionSource, PaymentType.Bonus, _gameSession.ClientType, _gameSession.SessionInfo.userDbId);
             // Buy has returned, so stop the pending confirmation timeout.
             if (_cancelationTimer != null)
                 _cancelationTimer.Cancel();

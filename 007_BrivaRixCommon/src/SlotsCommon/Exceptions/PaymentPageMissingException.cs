@@ -1,6 +1,4 @@
-using Slots.Common.Exceptions;
-
-namespace Slots.Common.Payments
+namespace Slots.Common.Exceptions
 {
     /// <summary>
     /// The server has no price page for what the player wants to buy.
