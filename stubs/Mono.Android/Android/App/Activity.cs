@@ -59,6 +59,12 @@ namespace Android.App
             Finish();
         }
 
+        /// <summary>Whether Finish was called: the host then pauses, stops and destroys the activity.</summary>
+        public bool IsFinishing
+        {
+            get { return finished; }
+        }
+
         public void TakeKeyEvents(bool get)
         {
         }
@@ -157,9 +163,14 @@ namespace Android.App
             return false;
         }
 
+        /// <summary>As Android's own: the back key's release is the back button pressed.</summary>
         public virtual bool DispatchKeyEvent(KeyEvent e)
         {
-            return false;
+            if (e.KeyCode != Keycode.Back)
+                return false;
+            if (e.Action == KeyEventActions.Up)
+                OnBackPressed();
+            return true;
         }
 
         // Host side: the lifecycle as Android drives it.

@@ -7,5 +7,8 @@ namespace Android.App
     public sealed class ActivityAttribute : Attribute
     {
         public string Label { get; set; }
+
+        /// <summary>The activity the launcher starts: the manifest gives it the MAIN/LAUNCHER intent filter.</summary>
+        public bool MainLauncher { get; set; }
     }
 }

@@ -1,6 +1,7 @@
 // Stand-in for the Android host (Mono.Android): android.content.Context, what an app asks its host for.
 using System;
 using System.Collections.Generic;
+using System.Threading;
 using System.Threading.Tasks;
 using Android.App;
 using Android.Content.PM;
@@ -85,6 +86,35 @@ namespace Android.Content
         public virtual void StartActivity(Intent intent)
         {
             Activity.Start(intent, null, 0);
+        }
+
+        /// <summary>
+        /// Sends the intent to the receivers the package declares for its action: later, as on
+        /// Android, each to a new instance of its class, higher priority first.
+        /// </summary>
+        public virtual void SendBroadcast(Intent intent)
+        {
+            var receivers = PackageManager.QueryReceivers(intent);
+            var context = ApplicationContext;
+            ThreadPool.QueueUserWorkItem(_ =>
+            {
+                foreach (var receiver in receivers)
+                    ((BroadcastReceiver)Activator.CreateInstance(receiver)).OnReceive(context, intent);
+            });
+        }
+
+        /// <summary>
+        /// Starts the service class the intent names, later, as Android does; null when the package
+        /// declares no such service.
+        /// </summary>
+        public virtual ComponentName StartService(Intent service)
+        {
+            if (service.ComponentType == null)
+                throw new Java.Lang.IllegalArgumentException("Service Intent must be explicit: " + service.Action);
+            if (!typeof(Service).IsAssignableFrom(service.ComponentType) || !service.ComponentType.IsDefined(typeof(ServiceAttribute), false))
+                return null;
+            ThreadPool.QueueUserWorkItem(_ => Service.Start(service));
+            return new ComponentName(PackageName, service.ComponentType.FullName);
         }
 
         public string GetString(int resId)

@@ -10,6 +10,7 @@ namespace Android.Content
     public class Intent : Java.Lang.Object
     {
         public const string ActionView = "android.intent.action.VIEW";
+        public const string ActionMain = "android.intent.action.MAIN";
 
         readonly Bundle extras = new Bundle();
 
@@ -71,6 +72,18 @@ namespace Android.Content
         public Intent PutExtra(string name, int value)
         {
             extras.PutInt(name, value);
+            return this;
+        }
+
+        public Intent PutExtra(string name, long value)
+        {
+            extras.PutLong(name, value);
+            return this;
+        }
+
+        public Intent PutExtra(string name, bool value)
+        {
+            extras.PutBoolean(name, value);
             return this;
         }
 

@@ -50,6 +50,11 @@ namespace Android.OS
             values[key] = value;
         }
 
+        public void PutBoolean(string key, bool value)
+        {
+            values[key] = value;
+        }
+
         public void PutDouble(string key, double value)
         {
             values[key] = value;

@@ -6,6 +6,16 @@ namespace Android.Views
     [Register("android/view/KeyEvent", DoNotGenerateAcw = true)]
     public class KeyEvent : Java.Lang.Object
     {
+        public KeyEvent(KeyEventActions action, Keycode code)
+        {
+            Action = action;
+            KeyCode = code;
+        }
+
+        public KeyEventActions Action { get; private set; }
+
+        public Keycode KeyCode { get; private set; }
+
         public KeyEventFlags Flags { get; set; }
     }
 }

@@ -3,6 +3,7 @@ namespace Android.Views
 {
     public enum Keycode
     {
-        Unknown = 0
+        Unknown = 0,
+        Back = 4,
     }
 }

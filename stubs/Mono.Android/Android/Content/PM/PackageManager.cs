@@ -1,5 +1,7 @@
 // Stand-in for the Android host (Mono.Android): android.content.pm.PackageManager. The packages it knows are those the host installed (Install), the first of them being the one this process runs.
+using System;
 using System.Collections.Generic;
+using System.Linq;
 using Android.Runtime;
 
 namespace Android.Content.PM
@@ -9,6 +11,7 @@ namespace Android.Content.PM
     {
         static readonly List<PackageInfo> installed = new List<PackageInfo>();
         static readonly List<ResolveInfo> services = new List<ResolveInfo>();
+        static readonly List<KeyValuePair<Type, IntentFilter>> receivers = new List<KeyValuePair<Type, IntentFilter>>();
 
         internal static readonly PackageManager Instance = new PackageManager();
 
@@ -44,6 +47,20 @@ namespace Android.Content.PM
         {
             lock (services)
                 return services.FindAll(s => s.Action == intent.Action && (intent.Package == null || intent.Package == s.Component.PackageName));
+        }
+
+        /// <summary>Host side: declares a broadcast receiver class of the package with an intent filter, as its manifest does.</summary>
+        public static void InstallReceiver(Type receiver, IntentFilter filter)
+        {
+            lock (receivers)
+                receivers.Add(new KeyValuePair<Type, IntentFilter>(receiver, filter));
+        }
+
+        /// <summary>The declared receiver classes whose filter takes the intent's action, higher priority first.</summary>
+        internal static List<Type> QueryReceivers(Intent intent)
+        {
+            lock (receivers)
+                return receivers.Where(r => r.Value.MatchAction(intent.Action)).OrderByDescending(r => r.Value.Priority).Select(r => r.Key).Distinct().ToList();
         }
 
         internal static string RunningPackageName

@@ -35,6 +35,12 @@ namespace OpenTK.Platform.Android
         public event EventHandler<FrameEventArgs> UpdateFrame;
         public event EventHandler<FrameEventArgs> RenderFrame;
 
+        /// <summary>
+        /// Host side: raised on the GL thread once the view's window is made, before it loads; its
+        /// input and close events come on that thread while the view runs.
+        /// </summary>
+        public event Action<INativeWindow> WindowCreated;
+
         public AndroidGameView(Context context) : base(context)
         {
             ContextRenderingApi = GLVersion.ES2;
@@ -169,6 +175,8 @@ namespace OpenTK.Platform.Android
         {
             SurfaceCreated(holder);
             CreateFrameBuffer();
+            if (window != null && WindowCreated != null)
+                WindowCreated(window);
             OnLoad(EventArgs.Empty);
             OnResize(EventArgs.Empty);
 
