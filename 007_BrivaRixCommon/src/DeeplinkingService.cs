@@ -4,10 +4,8 @@ using System.Linq;
 using System.Text.RegularExpressions;
 using System.Threading;
 using System.Threading.Tasks;
-using Lantavex.Model.GiftInbox.Request;
 using Slots.Common;
 using Slots.Common.Exceptions;
-using Slots.Common.Model.Lobby.Request;
 using Slots.Common.Network;
 
 namespace BrivaRix.Common
@@ -18,6 +16,8 @@ namespace BrivaRix.Common
     /// </summary>
     public class DeeplinkingService
     {
+        private static readonly NLog.Logger Log = NLog.LogManager.GetCurrentClassLogger();
+
         private static Regex _fbUrlRegex = new Regex(@"fb\d+://authorize");
         private static Regex _redirectorUrlRegex = new Regex(@"brivarix://");
 
@@ -83,7 +83,7 @@ namespace BrivaRix.Common
             }
             catch (AppException ex)
             {
-                Logger.Logger.Log(ex);
+                Log.ErrorException("Processing deep links failed", ex);
             }
             finally
             {

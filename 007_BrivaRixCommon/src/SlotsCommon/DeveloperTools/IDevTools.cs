@@ -5,5 +5,9 @@ namespace Slots.Common.DeveloperTools
     /// </summary>
     public interface IDevTools
     {
+        /// <summary>
+        /// Whether the build lets the developer calls and the developer-mode features run.
+        /// </summary>
+        bool IsDevMode { get; }
     }
 }
