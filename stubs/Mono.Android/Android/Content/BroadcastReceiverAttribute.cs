@@ -6,8 +6,9 @@ namespace Android.Content
     [AttributeUsage(AttributeTargets.Class, AllowMultiple = false)]
     public sealed class BroadcastReceiverAttribute : Attribute
     {
-        public bool Enabled { get; set; }
+        public bool Enabled { get; set; } = true;
 
+        /// <summary>Whether other applications may send to it.</summary>
         public bool Exported { get; set; }
     }
 }

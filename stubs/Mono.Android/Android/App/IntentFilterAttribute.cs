@@ -1,7 +1,7 @@
-// Stand-in for the Android host (Mono.Android): the intents a component answers, for the manifest.
+// Stand-in for the Android host (Mono.Android): an intent filter of a component in the manifest; "@PACKAGE_NAME@" in an action stands for the package name.
 using System;
 
-namespace Android.Content
+namespace Android.App
 {
     [AttributeUsage(AttributeTargets.Class, AllowMultiple = true)]
     public sealed class IntentFilterAttribute : Attribute
@@ -13,6 +13,7 @@ namespace Android.Content
 
         public string[] Actions { get; private set; }
 
+        /// <summary>Receivers of higher priority get a broadcast first.</summary>
         public int Priority { get; set; }
     }
 }
