@@ -135,6 +135,7 @@ namespace GameServer
             BonusMethods.Register();
             CouponMethods.Register();
             ContestMethods.Register();
+            PaymentMethods.Register();
 
             var listener = new HttpListener();
             listener.Prefixes.Add($"http://*:{port}/");
@@ -192,6 +193,8 @@ namespace GameServer
                 return Json(new JsonObject { ["maintenance"] = world.Maintenance });
             if (path.EndsWith("/GlobalClientSettings.json"))
                 return Json(new JsonObject { ["IsPerionEnabled"] = false });
+            if (path.StartsWith("/casino-server/payment/callbacks/") && !body.TrimStart().StartsWith("{"))
+                body = PaymentMethods.ToPurchase(world, body);
             if (path.StartsWith("/casino-server/payment/callbacks/"))
                 return Json(Payment(world, JsonNode.Parse(body) as JsonObject ?? throw new FormatException("not a purchase")));
             if (path.EndsWith(".png") && (path.StartsWith(ImagePath) ||
