@@ -5,6 +5,8 @@ namespace Slots.Common.AdExchange
     /// </summary>
     public interface IAdxService
     {
+        void Initialize();
+
         void RefreshAdXReferral();
     }
 }

@@ -1,5 +1,3 @@
-using System.Threading.Tasks;
-
 namespace Slots.Common.Analytics
 {
     /// <summary>
@@ -8,9 +6,7 @@ namespace Slots.Common.Analytics
     /// </summary>
     public interface ILateInitializer
     {
-        Task GetDataSet();
-
-        Task PluginLateInitialize();
+        void Initialize();
 
         void Refresh();
     }

@@ -1,12 +1,15 @@
+using System.Globalization;
 using Slots.Common.Config;
+using Slots.Common.Events;
 
 namespace Slots.Common.GoogleAdWords
 {
     /// <summary>
     /// The ad conversion reporter: the conversion id from the config, and whether purchases are
-    /// reported at all (other:fire_adwords_payment_conversion is "1").
+    /// reported at all (other:fire_adwords_payment_conversion is "1"). A sale is reported by its
+    /// price.
     /// </summary>
-    public abstract class BaseGoogleAdWords : IGoogleAdWords
+    public abstract class BaseGoogleAdWords : IGoogleAdWords, IListener<SaleEvent>
     {
         private readonly DynamicConfig _config;
 
@@ -27,6 +30,15 @@ namespace Slots.Common.GoogleAdWords
         public virtual void Initialize()
         {
             ConversionId = _config.Get<string>("other:adwords_conversionID");
+        }
+
+        void IListener<SaleEvent>.Handle(SaleEvent message)
+        {
+            double cost;
+            if (double.TryParse(message.PaymentInfo.ProductCost, NumberStyles.Float, CultureInfo.InvariantCulture, out cost))
+            {
+                ReportPurchase(cost);
+            }
         }
 
         public abstract void ReportInstall();

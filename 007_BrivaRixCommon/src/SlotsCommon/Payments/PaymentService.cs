@@ -177,7 +177,7 @@ namespace Slots.Common.Payments
 
             paymentInfo.Status = PaymentStatusV2.Success;
             paymentInfo.Error = PaymentError.None;
-            _eventAggregator.SendMessage(new SaleEvent());
+            _eventAggregator.SendMessage(new SaleEvent(paymentInfo));
         }
     }
 }
