@@ -53,11 +53,12 @@
 // Methods (args) -> result:
 //   UserService.preLogin(authenticationGuid, clientVersion) -> {facebookRewardCoins, returningUser, updateRequired}
 //   UserService.login(credentialType: "Guest"|"Facebook", authenticationGuid, clientVersion, clientType,
-//       [snId, firstName, lastName, email]) -> {sessionInfo{userDbId, userSnId, sessionId, payingUser},
-//       newUser, returningUser, updateRequired, balance, merge: null | {mergeAvailable, mergeLimitReached,
-//       experience, availableMerges, displayAvailableMerges}}; with updateRequired true nothing else is set.
-//       A guest is found by its guid, a social player by snId; a new one starts with 50,000 coins, a
-//       new social player also holds a FACEBOOK_CONNECT bonus. A new session ends the older ones.
+//       [snId, firstName, lastName, email, friendsCount]) -> {sessionInfo{userDbId, userSnId, sessionId,
+//       payingUser}, newUser, returningUser, updateRequired, balance, welcomeBonus, welcomeBonusSocial,
+//       merge: null | {mergeAvailable, mergeLimitReached, experience, availableMerges, displayAvailableMerges}};
+//       with updateRequired true nothing else is set. A guest is found by its guid, a social player by
+//       snId; a new one starts with 50,000 coins (its welcomeBonus), a new social player also holds a
+//       FACEBOOK_CONNECT bonus (its welcomeBonusSocial). A new session ends the older ones.
 //   UserService.merge(authenticationGuid) -> {balance, experience}   UserService.logout() -> null
 //   UserService.updateAuthProperties([firstName, lastName, email, friendsCount]) -> null
 //   UserService.sendRequestForToken(email) -> null   UserService.restoreAccount(token, authenticationGuid) -> {restoredUserId}
@@ -119,6 +120,7 @@ namespace GameServer
             "iVBORw0KGgoAAAANSUhEUgAAAAEAAAABCAYAAAAfFcSJAAAADUlEQVR42mNkYPhfDwAChwGA60e6kgAAAABJRU5ErkJggg==");
         private const string ImagePath = "/telrania/cc_fb_en/b_assets/mobile/";
         private static readonly object Lock = new object();
+        private static bool Verbose;
 
         public static string ImageUrl(string host, string name) => "http://" + host + ImagePath + name;
 
@@ -130,21 +132,39 @@ namespace GameServer
                 world.MinClientVersion = min;
             foreach (var id in (Environment.GetEnvironmentVariable("GAMESERVER_DISABLED_FEATURES") ?? "").Split(',', StringSplitOptions.RemoveEmptyEntries))
                 world.DisabledFeatures.Add(int.Parse(id));
-            UserMethods.Register();
-            LobbyMethods.Register();
-            BonusMethods.Register();
-            CouponMethods.Register();
-            ContestMethods.Register();
+            Verbose = true;
+            Start(world, port);
+            Console.WriteLine($"game server stand-in listening on port {port}");
+            System.Threading.Thread.Sleep(System.Threading.Timeout.Infinite);
+        }
 
+        /// <summary>
+        /// Starts answering on the port, for any host, on a background thread.
+        /// </summary>
+        public static void Start(World world, string port)
+        {
+            lock (Lock)
+            {
+                if (Rpc.Methods.Count == 0)
+                {
+                    UserMethods.Register();
+                    LobbyMethods.Register();
+                    BonusMethods.Register();
+                    CouponMethods.Register();
+                    ContestMethods.Register();
+                }
+            }
             var listener = new HttpListener();
             listener.Prefixes.Add($"http://*:{port}/");
             listener.Start();
-            Console.WriteLine($"game server stand-in listening on port {port}");
-            while (true)
+            new System.Threading.Thread(() =>
             {
-                var context = listener.GetContext();
-                System.Threading.Tasks.Task.Run(() => Serve(world, context));
-            }
+                while (true)
+                {
+                    var context = listener.GetContext();
+                    System.Threading.Tasks.Task.Run(() => Serve(world, context));
+                }
+            }) { IsBackground = true }.Start();
         }
 
         private static void Serve(World world, HttpListenerContext context)
@@ -172,7 +192,8 @@ namespace GameServer
                 status = 500;
                 answer = Encoding.UTF8.GetBytes(e.ToString());
             }
-            Console.WriteLine($"{request.HttpMethod} {request.Url} -> {status}");
+            if (Verbose)
+                Console.WriteLine($"{request.HttpMethod} {request.Url} -> {status}");
             context.Response.StatusCode = status;
             context.Response.ContentType = type;
             context.Response.OutputStream.Write(answer);

@@ -78,6 +78,8 @@ namespace GameServer
                     user.FirstName = c.Str("firstName") ?? user.FirstName;
                     user.LastName = c.Str("lastName") ?? user.LastName;
                     user.Email = c.Str("email") ?? user.Email;
+                    if (c.Args.ContainsKey("friendsCount"))
+                        user.FriendsCount = c.Int("friendsCount");
                     // The device's guest progress can be moved into the social account.
                     if (guest != null && guest.Experience > 0)
                         merge = new JsonObject
@@ -111,6 +113,8 @@ namespace GameServer
                 ["returningUser"] = returning,
                 ["updateRequired"] = false,
                 ["balance"] = user.Coins,
+                ["welcomeBonus"] = isNew ? World.GuestStartCoins : 0,
+                ["welcomeBonusSocial"] = isNew && user.IsSocial ? World.FacebookRewardCoins : 0,
                 ["merge"] = merge,
             };
         }

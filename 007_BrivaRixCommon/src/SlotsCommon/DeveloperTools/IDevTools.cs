@@ -5,5 +5,6 @@ namespace Slots.Common.DeveloperTools
     /// </summary>
     public interface IDevTools
     {
+        bool IsDevMode { get; }
     }
 }

@@ -1,6 +1,9 @@
 using System;
 using System.Collections.Generic;
+using Slots.Common.Authentication.Flow;
+using Slots.Common.Authentication.SocialNetwork;
 using Slots.Common.Config;
+using Slots.Common.Lobby.Model;
 
 namespace Slots.Common.DeviceInfo
 {
@@ -16,6 +19,7 @@ namespace Slots.Common.DeviceInfo
 
         private readonly IKeyValueStorage _storage;
         private readonly IKeyValueStorage _consistentStorage;
+        private SocialNetworkUserInfo _socialNetworkUserInfo;
 
         public UserSettings(IKeyValueStorage storage, IConsistentKeyValueStorage consistentStorage = null, DynamicConfig dynamicConfig = null)
         {
@@ -33,6 +37,36 @@ namespace Slots.Common.DeviceInfo
         {
             get { return Get<string>("AuthenticationGuid"); }
             set { Put("AuthenticationGuid", value); }
+        }
+
+        /// <summary>
+        /// How the player last logged in on this device; null before the first login and after a
+        /// logout, when the player chooses again.
+        /// </summary>
+        public CredentialType? LastCredentialType
+        {
+            get { return Get<CredentialType?>("LastCredentialType"); }
+            set { Put("LastCredentialType", value); }
+        }
+
+        /// <summary>
+        /// Read once and then kept, so a change made on the object is seen by every reader; setting
+        /// it (again) stores it.
+        /// </summary>
+        public SocialNetworkUserInfo SocialNetworkUserInfo
+        {
+            get { return _socialNetworkUserInfo ?? (_socialNetworkUserInfo = Get<SocialNetworkUserInfo>("SocialNetworkUserInfo")); }
+            set
+            {
+                _socialNetworkUserInfo = value;
+                Put("SocialNetworkUserInfo", value);
+            }
+        }
+
+        public RateAction RateUsRateAction
+        {
+            get { return Get<RateAction>("RateUsRateAction"); }
+            set { Put("RateUsRateAction", value); }
         }
 
         public bool AccountWasRestored

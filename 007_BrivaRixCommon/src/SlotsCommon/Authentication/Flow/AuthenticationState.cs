@@ -1,0 +1,25 @@
+namespace Slots.Common.Authentication.Flow
+{
+    /// <summary>
+    /// How the player is logged in: not at all, as a guest of this device, or with the social
+    /// network. The other names the screens use stand for one of these.
+    /// </summary>
+    public enum AuthenticationState
+    {
+        NotLogged,
+        Anonym,
+        Authenticated,
+
+        Guest = Anonym,
+        Internal = Anonym,
+        SAFlow = Anonym,
+
+        SocialNetwork = Authenticated,
+        Social = Authenticated,
+        SocialConnection = Authenticated,
+        FullAccount = Authenticated,
+        FullProfile = Authenticated,
+        UserLoggedIn = Authenticated,
+        LoggedIn = Authenticated
+    }
+}

@@ -1,0 +1,15 @@
+namespace Slots.Common.Network
+{
+    /// <summary>
+    /// The addresses of the game's servers and pages, built from the config of the chosen stage.
+    /// </summary>
+    public interface IUriResolver
+    {
+        string GetServerUri(ApiRequests.ServerEndpoint endpoint);
+        string GetMaintenanceModeUri();
+        string GetGlobalClientSettingsUri();
+        string GetFeatureCheckerUrl(string version);
+        string GetFeaturedMachineUri(int gameSubTypeId);
+        string GetPaymentCallbackUri();
+    }
+}
