@@ -1,8 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Net;
-using System.Net.Http;
-using System.Net.Sockets;
 using System.Reflection;
 using System.Threading.Tasks;
 using BrivaRix.Common;
@@ -36,28 +33,14 @@ namespace BrivaRix.Tests.BrivaRix.Common
         // Runs before the first test, so the proxy is set before any request goes out.
         static ServerLayerTests()
         {
-            Server = StartServer();
-        }
-
-        static StandIn.World StartServer()
-        {
-            var listener = new TcpListener(IPAddress.Loopback, 0);
-            listener.Start();
-            var port = ((IPEndPoint)listener.LocalEndpoint).Port;
-            listener.Stop();
-            var world = new StandIn.World();
-            StandIn.Program.Start(world, port.ToString());
-            var proxy = "http://127.0.0.1:" + port;
-            Environment.SetEnvironmentVariable("HTTP_PROXY", proxy);
-            HttpClient.DefaultProxy = new WebProxy(proxy);
-            return world;
+            Server = GameServerStandIn.World;
         }
 
         /// <summary>
         /// One player's device: its settings and the client's server layer, as the bootstrapper
         /// wires them. Run flushes the queued calls as the game does each frame.
         /// </summary>
-        class Device : IHttpRequestProcessor, IIdService, INetworkConnectionManager, ISocialService
+        internal class Device : IHttpRequestProcessor, IIdService, INetworkConnectionManager, ISocialService
         {
             readonly HttpRequestProcessor _http = new HttpRequestProcessor();
             public readonly UserSettings Settings = new UserSettings(new MemoryStorage());
@@ -122,7 +105,7 @@ namespace BrivaRix.Tests.BrivaRix.Common
             public Task<SocialNetworkUserInfo> GetMe() => throw new InvalidOperationException("no social network here");
         }
 
-        class UriResolver : RequestUriResolverBase
+        internal class UriResolver : RequestUriResolverBase
         {
             public UriResolver(DynamicConfig config) : base(config) { }
             public override string GetPaymentCallbackUri() => BasePath + DynamicConfig.Get<string>("servers:payment_callback_url_android");

@@ -1,5 +1,4 @@
 using System;
-using System.IO;
 using System.Threading;
 using Android.App;
 using Android.Content;
@@ -15,24 +14,15 @@ namespace BrivaRix.Tests.SlotsAndroid
     /// The local reminder as the game schedules it: the processor sets an alarm, the alarm starts
     /// the reminder service, and the service shows the notification (id 1).
     /// </summary>
-    [Collection("Android data folder")]
-    public class ReminderTests : IDisposable
+    public class ReminderTests
     {
-        readonly string dataDirectory = Path.Combine(Path.GetTempPath(), "reminder-" + Guid.NewGuid().ToString("N"));
         readonly Activity context = new Activity();
         readonly NotificationManager notifications;
 
         public ReminderTests()
         {
-            Context.DataDirectory = dataDirectory;
+            _ = AndroidDataFolder.Folder;
             notifications = (NotificationManager)context.GetSystemService(Context.NotificationService);
-        }
-
-        public void Dispose()
-        {
-            Context.DataDirectory = null;
-            if (Directory.Exists(dataDirectory))
-                Directory.Delete(dataDirectory, true);
         }
 
         [Fact]
@@ -68,10 +58,18 @@ namespace BrivaRix.Tests.SlotsAndroid
             processor.CancelNotification();
             Assert.Null(WaitForNotification(cancelled, TimeSpan.FromMilliseconds(800)));
 
-            new UserSettings(new SettingsStorage(context, "UserSettings")).NotificationsEnabled = false;
-            var off = "off " + Guid.NewGuid();
-            processor.ScheduleNotification(new LocalNotificationMessage { Title = off, Message = "" }, TimeSpan.FromMilliseconds(100));
-            Assert.Null(WaitForNotification(off, TimeSpan.FromMilliseconds(800)));
+            var settings = new UserSettings(new SettingsStorage(context, "UserSettings"));
+            settings.NotificationsEnabled = false;
+            try
+            {
+                var off = "off " + Guid.NewGuid();
+                processor.ScheduleNotification(new LocalNotificationMessage { Title = off, Message = "" }, TimeSpan.FromMilliseconds(100));
+                Assert.Null(WaitForNotification(off, TimeSpan.FromMilliseconds(800)));
+            }
+            finally
+            {
+                settings.NotificationsEnabled = true;
+            }
         }
 
         Notification WaitForNotification(string title, TimeSpan timeout)

@@ -12,6 +12,7 @@ using Slots.Common.Lobby.Model.Payments;
 using Slots.Common.Lobby.Model.UserInfo;
 using Slots.Common.Network;
 using Slots.Common.Network.ApiRequests;
+using Slots.Common.Payments;
 
 namespace Slots.Common.Lobby
 {
@@ -140,6 +141,17 @@ namespace Slots.Common.Lobby
         public Task<PaymentPage> GetSBRCostAsync()
         {
             return LobbyCall<PaymentPage>("getSBRCost");
+        }
+
+        /// <summary>
+        /// Opens the server's transaction for a store purchase; the store carries its id with the
+        /// purchase, and the payment callback credits the purchase that names it.
+        /// </summary>
+        public Task<long> StartPaymentAsync(ProductType productType, string productId, TransactionSource transactionSource,
+            PaymentType paymentType, ClientType clientType)
+        {
+            return LobbyCall<long>("startPayment", "productType", productType.ToString(), "productId", productId,
+                "transactionSource", transactionSource.ToString(), "paymentType", paymentType.ToString(), "clientType", (int)clientType);
         }
 
         public Task RateAppAsync(RateAction action)
