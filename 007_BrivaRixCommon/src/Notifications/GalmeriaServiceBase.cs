@@ -249,12 +249,12 @@ namespace BrivaRix.Common.Notifications
         void IListener<AuthenticationStateChangedEvent>.Handle(AuthenticationStateChangedEvent message)
         {
             // Other authentication states leave the tags unchanged but still trigger a sync.
-            if (message.AuthenticationState == AuthenticationState.Connected)
+            if (message.AuthenticationState == AuthenticationState.Authenticated)
             {
                 RemoveTag("not_fb_connected");
                 AddTag("fb_connected");
             }
-            else if (message.AuthenticationState == AuthenticationState.NonAuthenticated)
+            else if (message.AuthenticationState == AuthenticationState.Anonym)
             {
                 RemoveTag("fb_connected");
                 AddTag("not_fb_connected");

@@ -1,6 +1,5 @@
 using System;
 using BrivaRix.Common.FeaturesChecker;
-using BrivaRix.Common.Notifications.Helpers;
 
 namespace BrivaRix.Common.Notifications {
     using NLog;

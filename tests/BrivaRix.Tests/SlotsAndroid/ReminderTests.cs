@@ -2,9 +2,18 @@ using System;
 using System.Threading;
 using Android.App;
 using Android.Content;
+using BrivaRix.Common;
+using BrivaRix.Common.FeaturesChecker;
+using BrivaRix.Common.Notifications;
 using Slots.Android;
 using Slots.Android.Notifications;
+using Slots.Common;
+using Slots.Common.Authentication.Flow;
+using Slots.Common.Config;
 using Slots.Common.DeviceInfo;
+using Slots.Common.Events;
+using Slots.Common.Lobby.Model.Bonus;
+using Slots.Common.Lobby.Model.UserInfo;
 using Slots.Common.Notifications;
 using Xunit;
 
@@ -70,6 +79,33 @@ namespace BrivaRix.Tests.SlotsAndroid
             {
                 settings.NotificationsEnabled = true;
             }
+        }
+
+        /// <summary>
+        /// The game's scheduler, as the events reach it: the gradual bonus and the social player's
+        /// name are kept, the pause schedules the bonus reminder for when the bonus is due, and the
+        /// resume cancels it.
+        /// </summary>
+        [Fact]
+        public void ThePauseSchedulesTheBonusReminderAndTheResumeCancelsIt()
+        {
+            var events = new EventAggregator();
+            var features = new FeaturesChecker(new DynamicConfig(DynamicConfigGenerated.Map), null, null, null);
+            events.AddListener(new LocalNotificationsScheduler(new UserSettings(new SettingsStorage(context, "UserSettings")),
+                new AndroidNotificationProcessor(context), features));
+            var name = "Ann" + Guid.NewGuid().ToString("N");
+            events.SendMessage(new UserInfoLoadedEvent(new GetUserInfoResponse { userInfo = new UserInfo { userFirstName = name } }));
+            events.SendMessage(new AuthenticationStateChangedEvent(AuthenticationState.SocialNetwork));
+            events.SendMessage(new GradualBonusLoadedEvent(new GradualBonusInfoResponse { amount = 50, totalInterval = 12, timeToEnd = 1 }));
+
+            events.SendMessage(new GamePausedEvent());
+            var shown = WaitForNotification(LocalNotificationsScheduler.GradualBonusNotificationTitle, TimeSpan.FromSeconds(10));
+            Assert.Equal("Hi " + name + "! Your bonus of 600 coins is waiting for you in the lobby.", shown?.Extras.GetString(Notification.ExtraText));
+
+            var resumed = "resumed " + Guid.NewGuid();
+            new AndroidNotificationProcessor(context).ScheduleNotification(new LocalNotificationMessage { Title = resumed, Message = "" }, TimeSpan.FromMilliseconds(300));
+            events.SendMessage(new GameResumedEvent());
+            Assert.Null(WaitForNotification(resumed, TimeSpan.FromMilliseconds(800)));
         }
 
         Notification WaitForNotification(string title, TimeSpan timeout)
