@@ -15,6 +15,7 @@ namespace BrivaRix.Tests.Facebook
     /// The game's Facebook layer on the game's activity, signing in to the SDK stand-in as the user
     /// the test's user file names.
     /// </summary>
+    [Collection("Facebook")]
     public class AndroidFacebookTests : IDisposable
     {
         const string AppId = "1234567890";

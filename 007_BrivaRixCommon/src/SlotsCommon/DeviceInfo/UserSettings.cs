@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using Slots.Common.Authentication.SocialNetwork;
 using Slots.Common.Config;
 
 namespace Slots.Common.DeviceInfo
@@ -16,6 +17,7 @@ namespace Slots.Common.DeviceInfo
 
         private readonly IKeyValueStorage _storage;
         private readonly IKeyValueStorage _consistentStorage;
+        private SocialNetworkUserInfo _socialNetworkUserInfo;
 
         public UserSettings(IKeyValueStorage storage, IConsistentKeyValueStorage consistentStorage = null, DynamicConfig dynamicConfig = null)
         {
@@ -126,6 +128,20 @@ namespace Slots.Common.DeviceInfo
         {
             get { return Get<Dictionary<string, string>>("GalmeriaCustomFields") ?? new Dictionary<string, string>(); }
             set { Put("GalmeriaCustomFields", value); }
+        }
+
+        /// <summary>
+        /// The player's social network profile, null for a guest. The same instance is handed out
+        /// until another is set, so a change to it (the friends count) is seen by later readers.
+        /// </summary>
+        public SocialNetworkUserInfo SocialNetworkUserInfo
+        {
+            get { return _socialNetworkUserInfo ?? (_socialNetworkUserInfo = Get<SocialNetworkUserInfo>("SocialNetworkUserInfo")); }
+            set
+            {
+                _socialNetworkUserInfo = value;
+                Put("SocialNetworkUserInfo", value);
+            }
         }
 
         public bool HasSeenMergeLimit(string socialNetworkUserId)
