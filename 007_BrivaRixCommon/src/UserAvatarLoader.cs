@@ -78,7 +78,7 @@ namespace BrivaRix.Common
 
                 // The sprite takes its dimensions from the loaded bitmap, while the model size is
                 // forced to the requested size.
-                sceneObject.NormalSprite.DimensionSource = Evtero.Graphics.DimensionSource.Bitmap;
+                sceneObject.Sprite.DimensionSource = Evtero.Graphics.DimensionSource.Frame;
                 sceneObject.Model.Size = size;
 
                 await sceneObject.LoadAsync();

@@ -2,7 +2,6 @@ using System;
 using System.Threading;
 using System.Threading.Tasks;
 using BrivaRix.Common;
-using BrivaRix.Common.Flow;
 using BrivaRix.Common.Screens;
 using BrivaRix.Common.Screens.Popups;
 using BrivaRix.Common.Screens.Popups.FacebookReward;
@@ -56,7 +55,7 @@ namespace BrivaRix.Common.Managers
                     using (var popup = await _screenFactory.FacebookRewardPopup())
                     {
                         popup.SetBonus(facebookRewardValue);
-                        await viewContext.ShowModal(popup, centerCameraDuration: 0.35f);
+                        await viewContext.ShowModal(popup, fade: 0.35f);
                     }
                 }
             }
