@@ -120,6 +120,17 @@ namespace BrivaRix.Tests.BrivaRix.Common
             public Task Login() => throw new InvalidOperationException("no social network here");
             public Task Logout() => Task.CompletedTask;
             public Task<SocialNetworkUserInfo> GetMe() => throw new InvalidOperationException("no social network here");
+            public bool IsSharingEnabled() => false;
+            public Task<bool> RestoreLogin() => Task.FromResult(false);
+            public Task<SocialNetworkFriend[]> GetFriends() => throw new InvalidOperationException("no social network here");
+            public Task<SocialNetworkFriend[]> GetInvitableFriends(int width, int height, List<string> invitedFriends) => throw new InvalidOperationException("no social network here");
+            public Task InviteToApp(string message, bool showSelector, IList<string> friendIds) => throw new InvalidOperationException("no social network here");
+            public Task<List<string>> CheckPermissions(List<string> permissions) => Task.FromResult(permissions);
+            public Task<bool> IsPermissionsGranted(List<string> permissions) => Task.FromResult(false);
+            public Task RequestNewPermissions(List<string> permissions) => throw new InvalidOperationException("no social network here");
+            public Task PostToWall(PostToWallParams parameters) => throw new InvalidOperationException("no social network here");
+            public void LogFBEvent(string eventName) { }
+            public string GetUserAvatarUri(string userSnId, int width, int height) => null;
         }
 
         class UriResolver : RequestUriResolverBase
