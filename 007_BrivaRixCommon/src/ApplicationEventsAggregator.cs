@@ -138,13 +138,13 @@ namespace BrivaRix.Common
         private async Task<EventResultFlags> DisplayAccountRestoreReminder()
         {
             var isShown = await _accountRestorationManager.TryDisplayReminder();
-            return isShown ? EventResultFlags.AccountRestoreReminder : EventResultFlags.None;
+            return isShown ? EventResultFlags.AccountRestorationReminderDisplayed : EventResultFlags.None;
         }
 
         private async Task<EventResultFlags> TriggerPersonalOffer(TriggerType triggerType)
         {
             bool isTriggered = await _personalOffersService.TriggerOfferAsync(triggerType);
-            return isTriggered ? EventResultFlags.PersonalOfferTriggered : EventResultFlags.None;
+            return isTriggered ? EventResultFlags.PerosonalOfferDisplayed : EventResultFlags.None;
         }
 
         /// <summary>

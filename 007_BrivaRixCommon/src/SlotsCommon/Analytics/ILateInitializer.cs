@@ -8,6 +8,11 @@ namespace Slots.Common.Analytics
     /// </summary>
     public interface ILateInitializer
     {
+        /// <summary>
+        /// Starts the services that need nothing but the client settings, before the login.
+        /// </summary>
+        void Initialize();
+
         Task GetDataSet();
 
         Task PluginLateInitialize();

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using Slots.Common.Config;
+using Slots.Common.Lobby.Model;
 
 namespace Slots.Common.DeviceInfo
 {
@@ -104,6 +105,16 @@ namespace Slots.Common.DeviceInfo
         {
             get { return Get<bool>("ShouldResendRateUsResult"); }
             set { Put("ShouldResendRateUsResult", value); }
+        }
+
+        /// <summary>
+        /// The player's last answer to the rate-us prompt, sent to the server again until it got
+        /// there.
+        /// </summary>
+        public RateAction RateUsRateAction
+        {
+            get { return Get<RateAction>("RateUsRateAction"); }
+            set { Put("RateUsRateAction", value); }
         }
 
         public DateTime LastSeenMachineManagementInfo

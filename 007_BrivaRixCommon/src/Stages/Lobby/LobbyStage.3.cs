@@ -247,7 +247,7 @@ namespace BrivaRix.Common.Stages.Lobby
 
         private async void UpdateGames()
         {
-            await CheckGamesChanged();
+            await ReloadGamesInfo();
         }
 
         private async void RequestSocialNetworkPermissions()

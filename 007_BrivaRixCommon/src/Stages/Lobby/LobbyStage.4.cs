@@ -31,14 +31,6 @@ namespace BrivaRix.Common.Stages.Lobby
         IListener<CollectMGAPEvent>,
         IListener<CollectSBRRespinEvent>
     {
-        /// <summary>
-        /// Lobby entry point: the screen stays on the super-bonus flow, and leaving the stage
-        /// cancels the wait through CancellationToken.
-        /// </summary>
-        protected override async void ShowScreenAndFinishAsync()
-        {
-            await PlaySuperBonus().WithCancellation(CancellationToken);
-        }
 
         /// <summary>
         /// Builds the lobby and its promotional area. It is async void, so exceptions are caught
@@ -133,7 +125,7 @@ namespace BrivaRix.Common.Stages.Lobby
             // the end of the using block removes it even if the check throws.
             using (Static.OverlayManager.ShowGlobalOverlay(""))
             {
-                await CheckGamesChanged();
+                await ReloadGamesInfo();
             }
             var gameInfo = _pluginsManager.GetGameInfo(gameSubType);
             _eventAggregator.SendMessage(new MachinePurchasedEvent(gameSubType));
@@ -177,7 +169,7 @@ namespace BrivaRix.Common.Stages.Lobby
                 if (_featuresChecker.IsEnabled(FeaturesChecker.FeatureType.PayToUnlockMachine) && gameInfo.readyForUnlockByMoney && !gameInfo.maintenanceMode)
                 {
                     var stage = StageFactory.BuyMachineSubStage(gameInfo.gameSubTypeId);
-                    stage.SetPurchaseScreenUpdate(UpdatePurchasedMachine);
+                    stage.SetPurchaseScreenUpdate(OpenMachinePurchasedPopup);
                     await ShowSubStage<StageParamsBase, BuyMachineSubStageResult>(stage, StageParamsBase.Empty);
                 }
                 else

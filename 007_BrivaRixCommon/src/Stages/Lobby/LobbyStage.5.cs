@@ -6,102 +6,35 @@ using System.Linq;
 using System.Threading;
 using System.Threading.Tasks;
 using BrivaRix.Common.Bonuses;
-using BrivaRix.Common.BuildFlags;
-using BrivaRix.Common.Content;
-using BrivaRix.Common.DailyDrop;
 using BrivaRix.Common.Exceptions;
-using BrivaRix.Common.Games;
-using BrivaRix.Common.Games.Exceptions;
-using BrivaRix.Common.InputContext;
 using BrivaRix.Common.Managers;
-using BrivaRix.Common.Managers.Facebook;
-using BrivaRix.Common.Managers.Social;
-using BrivaRix.Common.Managers.Social.Exceptions;
 using BrivaRix.Common.Managers.SocialSharing;
-using BrivaRix.Common.Managers.WeeklyFreespins;
-using BrivaRix.Common.Models;
-using BrivaRix.Common.Models.Lobby.Promo;
-using BrivaRix.Common.Models.Promo;
-using BrivaRix.Common.Models.Slot;
 using BrivaRix.Common.Notifications;
-using BrivaRix.Common.Plugin;
 using BrivaRix.Common.Screens;
 using BrivaRix.Common.Screens.Popups;
-using BrivaRix.Common.Stages.Dev;
-using BrivaRix.Common.Stages.Lobby.Bonus;
-using BrivaRix.Common.Stages.Lobby.BonusCollect;
-using BrivaRix.Common.Stages.Lobby.Daily;
 using BrivaRix.Common.Stages.Lobby.Gift;
 using BrivaRix.Common.Stages.Lobby.InApp;
-using BrivaRix.Common.Stages.Lobby.Missions;
-using BrivaRix.Common.Stages.Lobby.Promo;
-using BrivaRix.Common.Stages.Lobby.RateGift;
 using BrivaRix.Common.Stages.Lobby.SuperBonus;
-using BrivaRix.Common.Stages.Lobby.Turbo;
-using BrivaRix.Common.Stages.Lobby.WinTicker;
 using BrivaRix.Common.Stages.Plugin;
-using BrivaRix.Common.ThirdPartyPromo.Lobby;
 using BrivaRix.Common.Utils;
 using Slots.Common;
 using Slots.Common.Analytics;
 using Slots.Common.Analytics.EventStreaming;
-using Slots.Common.Audio;
 using Slots.Common.Authentication;
-using Slots.Common.Authentication.Errors;
 using Slots.Common.Authentication.Flow;
-using Slots.Common.Authentication.Flow.ProcessData;
-using Slots.Common.Content.AssetDistribution;
-using Slots.Common.Coroutine;
-using Slots.Common.Coroutine.WaitContainers;
 using Slots.Common.Events;
 using Slots.Common.Exceptions;
-using Slots.Common.Exceptions.Common;
-using Slots.Common.Exceptions.Http;
-using Slots.Common.Exceptions.Http.Partial;
-using Slots.Common.Extensions;
 using Slots.Common.Helpers;
-using Slots.Common.InputContext;
 using Slots.Common.Lobby.Model.InApp;
 using Slots.Common.Lobby.Model.Payments;
-using Slots.Common.Lobby.Model.Promo.Exceptions;
-using Slots.Common.Lobby.Model.XPromo.InHouse;
-using Slots.Common.Models;
-using Slots.Common.Models.Common;
-using Slots.Common.Models.Lobby.Jackpots;
-using Slots.Common.Models.Slot;
 using Slots.Common.Payments;
-using Slots.Common.Purchase;
-using Slots.Common.Services.Game;
-using Slots.Common.Services.Lobby;
-using Slots.Common.Social;
-using Slots.Common.Stages.Lobby;
 using Slots.Common.Utils;
 using Evtero;
 using Evtero.Scene;
-using Evtero.Utils;
-using Slots.Common.Abtest;
-using Slots.Common.Analytics.Session;
 using Slots.Common.Content;
-using BrivaRix.Common.Games.Custom.PiggyBank;
-using BrivaRix.Common.Games.Custom.LuckyChallenge;
-using BrivaRix.Common.Machines.Local;
-using BrivaRix.Common.Sum;
-using Slots.Common.Models.Common.Trigger;
-using Slots.Common.Services.BigWins;
 using BrivaRix.Common.EventStreaming;
-using Slots.Common.Lobby.Dto;
-using Slots.Common.DateTimeExtension;
-using SlideType = BrivaRix.Common.Stages.Lobby.InAppPromo.SlideType;
-using BrivaRix.Common.Stages.Lobby.InAppPromo;
-using Slots.Common.Models.Lobby;
-using Slots.Common.Models.Daily.Response;
 using ApplicationException = Slots.Common.Exceptions.ApplicationException;
 using BrivaRix.Common.Screens.Plugin;
-using LobbyEvent = BrivaRix.Common.Events.LobbyEvent;
-using Slots.Common.Lobby.Model.Payments.V2;
-using BrivaRix.Common.Models.Lobby;
-using Slots.Common.Models.VndStore;
-using Slots.Common.ThirdPartyPromo.Lobby;
 
 #endregion
 
@@ -117,78 +50,6 @@ namespace BrivaRix.Common.Stages.Lobby
         IListener<CollectMGAPEvent>,
         IListener<CollectSBRRespinEvent>
     {
-        /// <summary>
-        /// This is async void, so exceptions from the payment service are not seen by the caller.
-        /// </summary>
-        private async void BuyCoins(CoinsCurrencyInfo cost)
-        {
-            Log.Debug("BuyCoins flow started.");
-            Analytics.Analytics.Instance.BuyCoins();
-
-            PaymentInfo paymentInfo;
-            // The global overlay is held only while the store call is pending and is released
-            // before any popup is shown, so the popup is not covered by the overlay.
-            using (Static.OverlayManager.ShowGlobalOverlay())
-            {
-                paymentInfo = await _paymentService.Buy(ProductType.Currency, cost, TransactionSource.AllCoins, PaymentType.InAppProduct, _gameSession.ClientType, _gameSession.SessionInfo.userDbId);
-            }
-
-            var purchaseFinalProcessor = new PurchaseFinalProcessor(_screenFactory, _gameSession, _applicationEventsAggregator, _socialService);
-            // PlaytomicError is handled as a paid purchase, so the success popup, coin credit and
-            // purchase events still run for that status.
-            if (paymentInfo.Status == PaymentStatusV2.Success || paymentInfo.Status == PaymentStatusV2.PlaytomicError)
-            {
-                // The final processor runs before the popup and before coins are added locally, so
-                // GoldenRoomRequested is already set when it is read below.
-                await purchaseFinalProcessor.ProcessPaymentStatus(_lobbyScreen, paymentInfo, true);
-                var screenTask = _screenFactory.PurchaseSuccessfullPopup().WithCancellation(CancellationToken);
-                var popup = await screenTask;
-                popup.Init(cost.quantityWithDiscount, 0);
-                await Screen.ShowModalSafe(popup, CancellationToken);
-
-                Log.Debug("BuyCoins flow ended successfully. Purchased {0} coins", cost.quantityWithDiscount);
-                // The analytics price is rounded to a whole number, e.g. a cost of 4.99 is sent as
-                // 5.
-                Analytics.Analytics.Instance.BuyCoinsOk(paymentInfo.ProductCost, (int) Math.Round(cost.cost));
-                // The local balance is raised only after the modal popup has closed. If the stage
-                // is cancelled while the popup is open, this line and the events below do not run.
-                _gameSession.AddToCoins((long) cost.quantityWithDiscount);
-
-                if (purchaseFinalProcessor.GoldenRoomRequested)
-                {
-                    EnterGoldenRoom(true);
-                }
-
-                // A pack whose quantityWithDiscount is zero still shows the popup and analytics
-                // but raises no BoughtCoins event and sends no CoinsPurchasedEvent.
-                if (cost.quantityWithDiscount > 0)
-                {
-                    await _applicationEventsAggregator.RaiseEvent(ApplicationEventType.BoughtCoins);
-                    _eventAggregator.SendMessage(new CoinsPurchasedEvent(paymentInfo.MGapInfo));
-                }
-            }
-            else
-            {
-                // Cancellation is reported apart from failures, and only PaymentStatusV2.Error
-                // adds a full PaymentError record on top of BuyCoinsFailed.
-                if (paymentInfo.Status == PaymentStatusV2.Canceled)
-                {
-                    Analytics.Analytics.Instance.BuyCoinsCanceled();
-                }
-                else
-                {
-                    Analytics.Analytics.Instance.BuyCoinsFailed(paymentInfo.Error);
-
-                    if (paymentInfo.Status == PaymentStatusV2.Error)
-                    {
-                        Analytics.Analytics.Instance.PaymentError(paymentInfo.ToString());
-                    }
-                }
-                // Failed and cancelled payments still go through the final processor, with false
-                // marking them as unsuccessful.
-                await purchaseFinalProcessor.ProcessPaymentStatus(_lobbyScreen, paymentInfo, false);
-            }
-        }
 
         private async void ShowInAppMessage()
         {

@@ -31,7 +31,7 @@ namespace BrivaRix.Common.Stages.Lobby
 		{
 			try
 			{
-				UpdateMarketingArea(Parameters.InAppMessages);
+				UpdateInapps(Parameters.InAppMessages);
 				EnsureRateUsSend();
 
 				LoadGifts();
@@ -69,7 +69,7 @@ namespace BrivaRix.Common.Stages.Lobby
 
 					ShowPendingRichMessage();
 
-					await ShowInApps(Parameters.InAppMessages);
+					await ShowInAppMessages(Parameters.InAppMessages);
 					await _socialNetworkRewardController.CollectRewardsWithPopup(Parameters.UserBonusesInfo, Screen, CancellationToken);
 					_lobbyBonusController.SetGradualBonusAsync(Parameters.GradualBonusInfo);
 					_contestsController.ShowWelcomeContestsPopup();
@@ -89,7 +89,7 @@ namespace BrivaRix.Common.Stages.Lobby
 
 				await _applicationEventsAggregator.RaiseEvent(ApplicationEventType.LobbyLoadedAndReady);
 
-				await ShowPurchaseRestoredPopup().WithCancellation(CancellationToken);
+				await TryShowFriendRewardPopup().WithCancellation(CancellationToken);
 
 				// Restore in app purchases if needed
 				await _paymentService.Restore(_gameSession.SessionInfo.userDbId);
@@ -165,7 +165,7 @@ namespace BrivaRix.Common.Stages.Lobby
 						return;
 					}
 
-					await Screen.ShowModal(popup, hideTime:0.35f).WithCancellation(CancellationToken);
+					await Screen.ShowModal(popup, fade:0.35f).WithCancellation(CancellationToken);
 				}
 
 				if (_tutorialManager.CanShowLobbyTutorial())

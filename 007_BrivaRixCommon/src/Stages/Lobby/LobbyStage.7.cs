@@ -3,46 +3,19 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Threading;
 using System.Threading.Tasks;
-using DataContracts;
 using Evtero;
 using Slots.Common;
-using Brand = Slots.Common.Lobby.Model.Brand;
-using BrivaRix.Common.Analytics;
 using BrivaRix.Common.FeaturesChecker;
 using BrivaRix.Common.Screens;
 using BrivaRix.Common.Screens.Popups;
-using BrivaRix.Common.Stages.Game.Data;
-using BrivaRix.Common.Stages.Lobby.store.datastore;
-using BrivaRix.Common.Stages.Lobby.StoreThread;
 using BrivaRix.Common.Stages.Plugin;
-using BrivaRix.Common.State;
-using BrivaRix.Common.Stats;
-using BrivaRix.Common.Tutorial;
 using BrivaRix.Common.Utils;
-using BrivaRix.Common.vgperk;
 using Plugin.Common;
-using Slots.Common.Collections;
-using Slots.Common.DynamicInterface;
 using Slots.Common.Events;
 using Slots.Common.Exceptions;
 using Slots.Common.Helpers;
-using Slots.Common.I18n;
-using Slots.Common.InApps.OfferAction;
-using Slots.Common.InApps.PersonalOffers;
-using Slots.Common.Leanplum;
 using Slots.Common.Lobby;
-using Slots.Common.Lobby.ExportPreferences;
-using Slots.Common.Lobby.FriendMachines;
 using Slots.Common.Lobby.Model;
-using Slots.Common.Lobby.Rewards;
-using Slots.Common.Lobby.RichMedia;
-using Slots.Common.Lobby.TipOfDay;
-using Slots.Common.Logger;
-using Slots.Common.Macros;
-using Slots.Common.Model;
-using Slots.Common.Providers.Network;
-using Slots.Common.Popups;
-using Slots.Common.Services.Classic;
 
 namespace BrivaRix.Common.Stages.Lobby
 {
@@ -202,28 +175,6 @@ namespace BrivaRix.Common.Stages.Lobby
             {
                 // update lobby
                 InitLobbyScreen();
-            }
-        }
-
-        private async void RemindSendResultsIfNeed()
-        {
-            if (_userSettings.ShouldResendRateUsResult)
-            {
-                try
-                {
-                    // Repeats the call while it fails, using the screen and the stage token; only
-                    // an AppException is caught here, so the resend flag stays set and the result
-                    // is tried again on a later run.
-                    await _requestFacade.CallAndRepeatWhileFails(() => _lobbyService.SetApplicationRate(_userIdProvider.GetUserId(), _userSettings.RateUsCurrentVersion, _userSettings.RateUsResult, _updatedLobbyStateProvider.LobbyState.OriginsVersion), Screen, CancellationToken, true);
-                    // Cleared only after the server call returns, so an interrupted send is
-                    // retried.
-                    _userSettings.ShouldResendRateUsResult = false;
-                    _userSettings.RateUsRateAction = RateAction.None;
-                }
-                catch (AppException e)
-                {
-                    Log.ErrorException("Rate us server call FAIL", e);
-                }
             }
         }
 

@@ -110,7 +110,7 @@ namespace BrivaRix.Common.Stages.Lobby
             }
             // Nothing is credited unless the server reports success with a positive amount. The
             // amount is truncated to long, so 12.9 becomes 12.
-            if (result != null && result.ResultType == GiftCollectionResult.Result.Success && result.Amount > 0m)
+            if (result != null && result.ResultType == GiftCollectionResultType.Success && result.Amount > 0m)
             {
                 GenericPopup popup = await this._screenFactory.DeeplinkBonusPopup((long)result.Amount, result.CouponType);
                 await this._stageManager.CurrentStage.Screen.ShowModal<bool>(popup, new CancellationToken(), 0.35f);
@@ -160,7 +160,7 @@ namespace BrivaRix.Common.Stages.Lobby
             this._inAppManager.HandleInAppShow(iaMessage);
         }
 
-        private async Task ShowDailyBonus()
+        public async Task ProcessDailyBonus()
         {
             if (this.Parameters.DailyBonus != null)
             {

@@ -22,28 +22,7 @@ public partial class LobbyStage : GameStageBase<LobbyStageParams>, IListener<Mac
 		if (message.Cost is UnlockMachineCurrencyInfo)
 		{
 			UnlockMachineCurrencyInfo currencyInfo = message.Cost as UnlockMachineCurrencyInfo;
-			await UpdatePurchasedMachine(currencyInfo.gameSubTypeId);
-		}
-	}
-
-	/// <summary>
-	/// Session loss and cancellation are swallowed; nothing is shown in those cases.
-	/// </summary>
-	private async void LoadInAppMessages()
-	{
-		try
-		{
-			SafeCallResult<IReadOnlyCollection<MessageItem>> result = await _requestFacade.SafeCall(() => _inAppService.GetNonCachedMessages(), Screen, CancellationToken);
-			if (result.Success && result.Result != null && result.Result != null)
-			{
-				ShowInApps(result.Result);
-			}
-		}
-		catch (SessionLostException)
-		{
-		}
-		catch (OperationCanceledException)
-		{
+			await OpenMachinePurchasedPopup(currencyInfo.gameSubTypeId);
 		}
 	}
 
@@ -56,7 +35,7 @@ public partial class LobbyStage : GameStageBase<LobbyStageParams>, IListener<Mac
 		bool result = await _goldenRoomManager.HandleBackToLobby();
 		if (result)
 		{
-			EnterGoldenRoom(enterOnReturn: true);
+			EnterGoldenRoom(true);
 		}
 	}
 
@@ -69,7 +48,7 @@ public partial class LobbyStage : GameStageBase<LobbyStageParams>, IListener<Mac
 		if (_backToLobbyForMachineManager)
 		{
 			_backToLobbyForMachineManager = false;
-			bool gamesChanged = await CheckGamesChanged();
+			bool gamesChanged = await ReloadGamesInfo();
 			if (gamesChanged)
 			{
 				return;
@@ -115,7 +94,7 @@ public partial class LobbyStage : GameStageBase<LobbyStageParams>, IListener<Mac
 			// used ConfigureAwait(false) and may resume on another thread.
 			Static.Dispatcher.ToGameThread(delegate
 			{
-				_machineList.RefreshList();
+				InitLobbyScreen();
 			});
 			// Safe to dereference here: hasNewMachinesToDownload is true only when gamesInfo was
 			// non-null. First() throws if the games list is empty.
@@ -133,7 +112,7 @@ public partial class LobbyStage : GameStageBase<LobbyStageParams>, IListener<Mac
 	{
 		if (ex is SocialNetworkNoInternetException)
 		{
-			await _lobbyScreen.ShowModal(await _screenFactory.NoInternetConnectionPopup(isShortText: false));
+			await _lobbyScreen.ShowModal(await _screenFactory.NoInternetConnectionPopup());
 			return true;
 		}
 		if (ex is SocialNetworkAppRemovedException)

@@ -1,10 +1,7 @@
 using System;
 using System.Threading.Tasks;
 using BrivaRix.Common.Exceptions;
-using BrivaRix.Common.Machines;
 using BrivaRix.Common.Managers;
-using BrivaRix.Common.Managers.Share;
-using BrivaRix.Common.Modes;
 using BrivaRix.Common.Screens.Lobby;
 using BrivaRix.Common.Screens.Popups;
 using Slots.Common;
@@ -16,7 +13,7 @@ using Slots.Common.Exceptions;
 using Slots.Common.Lobby.Model.Games;
 using Slots.Common.Lobby.Model.InApp;
 using Slots.Common.Payments;
-using Slots.Common.PushNotifications;
+using static BrivaRix.Common.Static;
 
 namespace BrivaRix.Common.Stages.Lobby
 {
@@ -83,48 +80,12 @@ namespace BrivaRix.Common.Stages.Lobby
         {
             try
             {
-                await ShowPurchaseRestoredPopup();
+                await TryShowFriendRewardPopup();
             }
             catch (Exception e)
             {
                 Log.Error(e);
             }
-        }
-
-        /// <summary>
-        /// The in-apps are shown even if the reload fails, using whatever Parameters.InApps holds
-        /// at that point.
-        /// </summary>
-        public async void ReloadInApps()
-        {
-            try
-            {
-                await Parameters.ReloadInAppsAsync();
-            }
-            catch (Exception ex)
-            {
-                Log.Error(ex.Message, ex);
-            }
-
-            ShowInApps(Parameters.InApps);
-        }
-
-        /// <summary>
-        /// Marks the return to the lobby, then refreshes segment audiences and in-apps from the
-        /// server. In-apps are validated before they are shown, and the promo is loaded before the
-        /// marketing area is rebuilt with the same in-apps.
-        /// </summary>
-        public async void SetIsBackToLobby()
-        {
-            Parameters.IsBackToLobby = true;
-            var segmentAudiences = await _lobbyService.GetInAppsAndSegmentAudiencesAsync();
-            Parameters.SegmentAudiences = segmentAudiences.@out;
-            Parameters.InApps = await PreCheckInApps(segmentAudiences.messages.inApps);
-            // Not awaited, so the promo and marketing area load while the in-app popups are still
-            // on screen.
-            ShowInApps(Parameters.InApps);
-            await Parameters.ShowPromoAsync();
-            UpdateMarketingArea(Parameters.InApps);
         }
 
         public async void RunMachineManager()
@@ -145,24 +106,6 @@ namespace BrivaRix.Common.Stages.Lobby
             await _specialAssetsManager.Run();
         }
 
-        /// <summary>
-        /// Logs in again with the current uid and session and reports whether the restored response
-        /// changed anything. Any failure counts as no change.
-        /// </summary>
-        private async Task<bool> CheckGamesChanged()
-        {
-            try
-            {
-                var loginResult = await _lobbyService.LoginAsync(Parameters.UserInfo.userInfo.Uid, _gameSession.UserInfo.sessionId, _compatibilityManager);
-                return Parameters.RestoreLoginResponse(loginResult);
-            }
-            catch (Exception e)
-            {
-                Log.ErrorException("Error CheckChages", e);
-            }
-            return false;
-        }
-
         private void ExitFromGoldenRoom(bool usingTransitions = true)
         {
             _lobbyScreen.ExitFromGoldenRoom(usingTransitions);
@@ -181,28 +124,6 @@ namespace BrivaRix.Common.Stages.Lobby
 
         public async Task ShowTrsPopups()
         {
-        }
-
-        /// <summary>
-        /// Both overloads log the error and hand it to the stage's exception handling. They return
-        /// that handler's result.
-        /// </summary>
-        private async Task<bool> HandleSubStageException(SocialNetworkException ex)
-        {
-            var result = false;
-            Log.Error("Error while login.", ex);
-            var handling = _stageFactory.GetStageExceptionHandling(this);
-            result = await handling.Handle(ex);
-            return result;
-        }
-
-        private async Task<bool> HandleSubStageException<T>(T ex) where T : Exception
-        {
-            var result = false;
-            Log.Error("Error while login.", ex);
-            var handling = _stageFactory.GetStageExceptionHandling(this);
-            result = await handling.Handle(ex);
-            return result;
         }
     }
 }

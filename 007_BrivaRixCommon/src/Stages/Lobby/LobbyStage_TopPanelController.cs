@@ -1,21 +1,14 @@
-using BrivaRix.Common.Helpers;
-using BrivaRix.Common.InputMethod.Lobby;
-using BrivaRix.Common.Lobby;
 using BrivaRix.Common.Managers.Payments;
-using BrivaRix.Common.Managers.Rewards.LobbyChip;
 using BrivaRix.Common.Managers.Tutorial;
 using BrivaRix.Common.Managers.TotalReward;
 using BrivaRix.Common.Screens;
 using BrivaRix.Common.Screens.Lobby;
-using BrivaRix.Common.Screens.MiniInfos;
 using BrivaRix.Common.Screens.Popups;
 using BrivaRix.Common.Stages.Panels;
 using Plugin.Common;
 using Slots.Common;
 using Slots.Common.DeviceInfo;
-using Slots.Common.DeveloperTools.Purchase.Billing;
 using Slots.Common.Payments;
-using Slots.Common.PushNotifications;
 using System;
 using System.Threading.Tasks;
 
@@ -101,36 +94,9 @@ namespace BrivaRix.Common.Stages.Lobby
             {
             }
 
-            /// <summary>
-            /// Marks the parameters as a relogin and clears the last payout text before logging in
-            /// again. A failed login is only logged and counts as no change.
-            /// </summary>
-            protected override async void OnRelogin(SettingsPopupResultType logout)
+            protected override void OnRelogin(SettingsPopupResultType logout)
             {
-                Parameters.LogoutResultType = logout;
-                Parameters.PayoutPages.lastOperationText = null;
-                Parameters.IsRelogin = true;
-
-                var changed = false;
-                try
-                {
-                    var loginResult = await _lobbyService.LoginAsync(_gameSession.UserInfo.userId, _gameSession.UserInfo.sessionId, _compatibilityManager);
-                    changed = Parameters.RestoreLoginResponse(loginResult);
-                }
-                catch (Exception e)
-                {
-                    Log.ErrorException("Error CheckChages", e);
-                }
-
-                // Only a changed login response is acted on. Going to slots moves the stage on,
-                // while any other choice only reloads the in-apps.
-                if (changed)
-                {
-                    if (logout == SettingsPopupResultType.GoToSlots)
-                        _lobbyStage.MoveNext();
-                    else
-                        _lobbyStage.ReloadInApps();
-                }
+                SettingsButton_Clicked(logout);
             }
 
             public void ShowBackButton()
