@@ -6,14 +6,11 @@ using System.Net.Http;
 using System.Threading;
 using System.Threading.Tasks;
 using BrivaRix.Common.EventStreaming;
-using BrivaRix.Common.Extensions;
 using BrivaRix.Common.FeaturesChecker;
 using BrivaRix.Common.Stages;
 using BrivaRix.Common.Stages.MGAP;
 using Evtero;
 using NLog;
-using ReelsEngine.Common.Services;
-using ReelsEngine.Common.Services.Extensions;
 using Slots.Common;
 using Slots.Common.Analytics.EventStreaming;
 using Slots.Common.Config;
@@ -22,13 +19,6 @@ using Slots.Common.Lobby;
 using Slots.Common.Lobby.Model.Bonus.MGAP;
 using Slots.Common.Lobby.Model.Payments;
 using Slots.Common.Network;
-using Slots.Common.Profile;
-using Slots.Common.Profile.Profile;
-using SlotsEngine.Base.Common.Config;
-using SlotsEngine.Base.Common.Extensions;
-using SlotsEngine.Base.Common.GameState;
-using SlotsEngine.Base.Common.Services.Extensions;
-using SlotsEngine.Common.Game.MiniGames;
 
 namespace BrivaRix.Common.Bonuses
 {
@@ -301,7 +291,7 @@ namespace BrivaRix.Common.Bonuses
 
             async Task<bool> CollectMGAP()
             {
-                var result = await _requestFacade.SafeCall(() => _lobbyService.GetMgapStatusAsync());
+                var result = await _requestFacade.SafeCall(() => _lobbyService.GetMgapStatusAsync(), MGAP?._stageManager.CurrentStage.Screen);
 
                 // A failed request counts as "nothing yet", so polling continues.
                 if (!result.Success)

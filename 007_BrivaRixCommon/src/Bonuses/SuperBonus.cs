@@ -63,7 +63,7 @@ namespace BrivaRix.Common.Bonuses
 
 			try
 			{
-				SuperBonusInfoResponse superBonusResult = await _requestFacade.CallAndRepeatWhileFails(() => GetSuperBonusInfo<T>(), requestedStage.Screen, cancellationToken, forceEvtero: true);
+				SuperBonusInfoResponse superBonusResult = await _requestFacade.CallAndRepeatWhileFails(() => GetSuperBonusInfo<T>(), requestedStage.Screen, cancellationToken);
 
 				SpinResultSuperBonusInfo resultSuperBonusInfo = null;
 				// Only a recovered round passes its saved spin info; a fresh round passes null.
@@ -112,13 +112,13 @@ namespace BrivaRix.Common.Bonuses
 			_recoverNeed = false;
 			try
 			{
-				SafeCallResult<SuperBonusRecoveryResponse> recoveryResponse = await _requestFacade.SafeCall(() => GetSuperBonusRecovery());
+				SafeCallResult<SuperBonusRecoveryResponse> recoveryResponse = await _requestFacade.SafeCall(() => GetSuperBonusRecovery(), _stageManager.CurrentStage.Screen);
 				if(recoveryResponse.Success)
 				{
 					 _recoverRespin = recoveryResponse.Result.respinRecover;
 				}
 					
-				SafeCallResult<UserBonusesResponse> userBonusesResponse = await _requestFacade.SafeCall(() => GetUserBonuses());
+				SafeCallResult<UserBonusesResponse> userBonusesResponse = await _requestFacade.SafeCall(() => GetUserBonuses(), _stageManager.CurrentStage.Screen);
 				if(userBonusesResponse.Success)
 				{
 					_userBonuses = userBonusesResponse.Result.userBonuses;
@@ -159,7 +159,7 @@ namespace BrivaRix.Common.Bonuses
 			bool result = false;
 			try
 			{				
-				SafeCallResult<UserBonusesResponse> userBonusesResponse = await _requestFacade.SafeCall(() => GetUserBonuses());
+				SafeCallResult<UserBonusesResponse> userBonusesResponse = await _requestFacade.SafeCall(() => GetUserBonuses(), _stageManager.CurrentStage.Screen);
 				if(userBonusesResponse.Success)
 				{
 					Bonus superBonus = userBonusesResponse.Result.userBonuses.FirstOrDefault(b => b.bonusType == "SPECIAL_BONUS");

@@ -2,7 +2,6 @@ using System;
 using System.Threading.Tasks;
 using BrivaRix.Common.FeaturesChecker;
 using BrivaRix.Common.Managers.Plugins;
-using BrivaRix.Common.Managers.ShowQueueHandling;
 using BrivaRix.Common.Screens.Popups;
 using BrivaRix.Common.Stages;
 using Slots.Common;

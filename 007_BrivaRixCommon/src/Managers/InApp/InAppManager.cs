@@ -2,32 +2,19 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
-using BrivaRix.Common.DataContracts;
 using BrivaRix.Common.DeveloperTools;
-using BrivaRix.Common.Events;
-using BrivaRix.Common.Logger.Facebook;
-using BrivaRix.Common.Logger.Pandora;
-using BrivaRix.Common.Logger.Tapstream;
-using BrivaRix.Common.Managers.Quest;
-using BrivaRix.Common.Managers.ShowQueueHandling;
-using BrivaRix.Common.Platform.Contracts;
-using BrivaRix.Common.Screens.ScreenFlow;
 using BrivaRix.Common.Stages;
 using Slots.Common;
 using Slots.Common.Events;
 using NLog;
-using BrivaRix.Common.Services;
 using BrivaRix.Common.Screens.Popups;
-using Slots.Common.BackgroundQueries;
 using Slots.Common.DeviceInfo;
-using Slots.Common.Linq;
 using Slots.Common.Lobby;
 using Slots.Common.Lobby.Model.InApp;
 using System.Collections.ObjectModel;
 using BrivaRix.Common.FeaturesChecker;
 using BrivaRix.Common.Screens.Lobby;
 using System.Runtime.CompilerServices;
-using Slots.Common.Managers.Bonus;
 
 #pragma warning disable 1591 // no comments warning
 namespace BrivaRix.Common.Managers.InApp

@@ -29,9 +29,26 @@ namespace Slots.Common.Helpers
             await task;
         }
 
-        public static async Task<object> UpCastToObject<T>(Task<T> task)
+        public static async Task<object> UpCastToObject<T>(this Task<T> task)
         {
             return await task;
+        }
+
+        /// <summary>
+        /// The task's result, or null when it fails with TException; other failures go on.
+        /// </summary>
+        public static async Task<T> ReturnNullOnException<T, TException>(this Task<T> task)
+            where T : class
+            where TException : Exception
+        {
+            try
+            {
+                return await task;
+            }
+            catch (TException)
+            {
+                return null;
+            }
         }
 
         /// <summary>

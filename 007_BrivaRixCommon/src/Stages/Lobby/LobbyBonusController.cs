@@ -2,7 +2,6 @@ using System;
 using System.Threading;
 using System.Threading.Tasks;
 using BrivaRix.Common.Bonuses;
-using BrivaRix.Common.Helpers;
 using BrivaRix.Common.Screens;
 using BrivaRix.Common.Screens.Lobby;
 using BrivaRix.Common.Screens.Popups;

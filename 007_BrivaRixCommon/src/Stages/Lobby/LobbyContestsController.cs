@@ -1,7 +1,6 @@
 using System;
 using System.Threading;
 using System.Threading.Tasks;
-using BrivaRix.Common.Helpers;
 using BrivaRix.Common.Managers.Contests;
 using BrivaRix.Common.Managers.Plugins;
 using BrivaRix.Common.Screens;

@@ -4,7 +4,6 @@ using System.Threading.Tasks;
 using BrivaRix.Common.Notifications;
 using BrivaRix.Common.Screens;
 using BrivaRix.Common.Screens.MGAP;
-using CommonLogger;
 using Slots.Common.Analytics.EventStreaming;
 using Slots.Common.Exceptions;
 using Slots.Common.Lobby;

@@ -4,7 +4,6 @@ using System.Threading;
 using System.Threading.Tasks;
 using Slots.Common.Analytics.EventStreaming;
 using BrivaRix.Common.FeaturesChecker;
-using BrivaRix.Common.Screens.Hud;
 using BrivaRix.Common.Utils;
 using Slots.Common.Analytics;
 using Slots.Common.Authentication.Flow;

@@ -8,7 +8,6 @@ using System.Threading.Tasks;
 using Slots.Common.Analytics;
 using Slots.Common.Analytics.EventStreaming;
 using Slots.Common.Network;
-using Slots.Common.Screens.Native;
 
 using BrivaRix.Common.Screens;
 using BrivaRix.Common.Screens.Popups;

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
-using BrivaRix.Common.Lobby.Model.Screens;
 using BrivaRix.Common.Screens;
 using BrivaRix.Common.Screens.Popups;
 using BrivaRix.Common.Screens.Popups.Friends;
@@ -14,7 +13,6 @@ using Slots.Common.Analytics;
 using Slots.Common.Analytics.EventStreaming;
 using Slots.Common.Authentication.SocialNetwork;
 using Slots.Common.Lobby.Model.Gifts;
-using Slots.Common.Screens.Popups;
 
 namespace BrivaRix.Common.Stages.Lobby.Gift
 {
