@@ -144,13 +144,13 @@ namespace Evtero
         }
 
         /// <summary>Stops the frames until Resume.</summary>
-        public void Pause()
+        public virtual void Pause()
         {
             Platform.Window.Pause();
             clock.Stop();
         }
 
-        public void Resume()
+        public virtual void Resume()
         {
             clock.Start();
             Platform.Window.Resume();

@@ -164,7 +164,7 @@ namespace BrivaRix.Common.Stages.MGAP
         {
             // The first attempt runs without an overlay; only a null result falls through to the
             // repeating call.
-            SafeCallResult<CollectMGapMessage> result = await _requestFacade.SafeCall(() => _lobbyService.CollectMGapAsync(_transactionId));
+            SafeCallResult<CollectMGapMessage> result = await _requestFacade.SafeCall(() => _lobbyService.CollectMGapAsync(_transactionId), _mgapScreen);
 
             CollectMGapMessage resp = result.Result;
             if (resp == null)
