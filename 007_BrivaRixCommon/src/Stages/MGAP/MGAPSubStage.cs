@@ -4,7 +4,6 @@ using System.Threading.Tasks;
 using BrivaRix.Common.Notifications;
 using BrivaRix.Common.Screens;
 using BrivaRix.Common.Screens.MGAP;
-using CommonLogger;
 using Slots.Common.Analytics.EventStreaming;
 using Slots.Common.Exceptions;
 using Slots.Common.Lobby;
@@ -165,7 +164,7 @@ namespace BrivaRix.Common.Stages.MGAP
         {
             // The first attempt runs without an overlay; only a null result falls through to the
             // repeating call.
-            SafeCallResult<CollectMGapMessage> result = await _requestFacade.SafeCall(() => _lobbyService.CollectMGapAsync(_transactionId));
+            SafeCallResult<CollectMGapMessage> result = await _requestFacade.SafeCall(() => _lobbyService.CollectMGapAsync(_transactionId), _mgapScreen);
 
             CollectMGapMessage resp = result.Result;
             if (resp == null)
