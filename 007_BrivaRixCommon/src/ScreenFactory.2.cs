@@ -28,48 +28,47 @@ namespace BrivaRix.Common
     public partial class ScreenFactory : IDisposable, IScreenFactory
     {
         /// <summary>
-        /// Every `GenericPopup` here is loaded by id, resource path and two node names. Only the
-        /// bonus popup names "FINISH" as its second node; the others name "CLOSE".
+        /// Each notice below awaits a fresh GenericPopup, then fills in its title, its text lines
+        /// in display order and a single OK button.
         /// </summary>
         public async Task<GenericPopup> MGAPDuringBonusGame()
         {
-            var mgapPopup = await GenericPopup();
-            // This path points to a scene object, not a sprites file like the other generic
-            // popups.
-            mgapPopup.Load("mgap-bonus-popup", "campaigns-new/mgap/bonus-popup/scene.object", "BG", "FINISH");
-            return mgapPopup;
+            GenericPopup popup = await GetGenericPopup();
+            return popup.WithTitle("")
+                .WithText(new[] { "Finish Bonus Game", "to play MGAP!" })
+                .WithButtons(new[] { "OK" });
         }
 
-        /// <summary>
-        /// A new generic popup is created on every call, and its content comes only from the
-        /// arguments to `Load`.
-        /// </summary>
         public async Task<GenericPopup> AccountRestoredOnAnotherDevicePopup()
         {
-            var accountRestoredOnAnotherDevicePopup = await GenericPopup();
-            accountRestoredOnAnotherDevicePopup.Load("account_restored_on_another_device_popup", "campaigns-new/account_restored_on_another_device/popup.sprites", "BG", "CLOSE");
-            return accountRestoredOnAnotherDevicePopup;
+            GenericPopup popup = await GetGenericPopup();
+            return popup.WithText(new[] { "Your account details - including your balance ", "and level - were moved to a new device. ", "A new account will be created on this device." })
+                .WithTitle("")
+                .WithButtons(new[] { "OK" });
         }
 
         public async Task<GenericPopup> SessionExpiredPopup()
         {
-            var sessionExpiredPopup = await GenericPopup();
-            sessionExpiredPopup.Load("session_expired_popup", "campaigns-new/session_expired/popup.sprites", "BG", "CLOSE");
-            return sessionExpiredPopup;
+            GenericPopup popup = await GetGenericPopup();
+            return popup.WithTitle("SESSION EXPIRED")
+                .WithText(new[] { "Your session has expired.", "To prevent errors, game will automatically relogin." })
+                .WithButtons(new[] { "OK" });
         }
 
         public async Task<GenericPopup> AllFriendsAreInGamePopup()
         {
-            var allFriendsAreInGamePopup = await GenericPopup();
-            allFriendsAreInGamePopup.Load("all_friends_are_in_game_popup", "campaigns-new/all_friends_are_in_game/popup.sprites", "BG", "CLOSE");
-            return allFriendsAreInGamePopup;
+            GenericPopup popup = await GetGenericPopup();
+            return popup.WithText(new[] { "It seems you are with a great company.", "All your friends are already playing BrivaRix!" })
+                .WithTitle("NOBODY TO INVITE")
+                .WithButtons(new[] { "OK" });
         }
 
         public async Task<GenericPopup> GiftsAreSentToAllFriendsPopup()
         {
-            var giftsAreSentToAllFriendsPopup = await GenericPopup();
-            giftsAreSentToAllFriendsPopup.Load("gifts_are_sent_to_all_friends_popup", "campaigns-new/gifts_are_sent_to_all_friends/popup.sprites", "BG", "CLOSE");
-            return giftsAreSentToAllFriendsPopup;
+            GenericPopup popup = await GetGenericPopup();
+            return popup.WithText(new[] { "You already sent gifts to all your friends today", "Come back tomorrow to send some more." })
+                .WithTitle("CAN'T SEND GIFTS")
+                .WithButtons(new[] { "OK" });
         }
 
         /// <summary>
@@ -255,22 +254,12 @@ namespace BrivaRix.Common
             return await Get(() => new SuperBonusInfoPopup(_resourceManager.GetPopupContentManager()), true, true);
         }
 
-        /// <summary>
-        /// This popup is built directly instead of through `GenericPopup()`. The game name is used
-        /// only for the log line and does not change the popup's content.
-        /// </summary>
         public async Task<GenericPopup> CannotRemoveMachinePopup(string gameName)
         {
-            var popup = new GenericPopup();
-            popup.Load("cannot_remove_machine_popup", "campaigns-new/cannot_remove_machine/popup.sprites", "BG", "CLOSE");
-            
-            // A null or empty name skips the log line, and the popup is still returned.
-            if (!string.IsNullOrEmpty(gameName))
-            {
-                Log.Info($"Cannot remove machine popup for game: {gameName}");
-            }
-            
-            return popup;
+            GenericPopup popup = await GetGenericPopup();
+            return popup.WithTitle("CAN NOT BE REMOVED!")
+                .WithText(new[] { string.Format("{0} can not be removed.", gameName), "You can remove any other game", "by tapping and holding the icon." })
+                .WithButtons(new[] { "OK" });
         }
 
         public async Task<NewMachineUnlockedPopup> NewGameUnlockedPopup()

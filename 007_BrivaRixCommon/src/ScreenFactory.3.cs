@@ -250,18 +250,54 @@ namespace BrivaRix.Common
             return new ContestPanel(_resourceManager.CreateContestsContentManager(), eventHandler, _featuresChecker, _deviceInfo);
         }
 
-		/// <summary>
-		/// Every screen and popup getter funnels through here; the factory runs under TimeProfiler,
-		/// keyed by the full name of the delegate's declaring type.
-		/// </summary>
-		private async Task<T> Get<T>(Func<T> screenFactory, bool putInCache = true, bool isNeedShowOverlay = true) where T : Screen
+        /// <summary>
+        /// Returns the cached instance when one exists for T, so the factory and Load run only on a
+        /// miss. The cache is keyed by type, so at most one cached screen exists per screen type.
+        /// </summary>
+        private async Task<T> Get<T>(Func<T> screenFactory, bool putInCache = false, bool isNeedShowOverlay = false) where T : Screen
         {
-            return TimeProfiler.Profile(screenFactory.Method.DeclaringType.FullName, screenFactory);
+            Log.Debug("ScreenFactory.Get<{0}>", typeof(T).Name);
+
+            Screen screen;
+
+            if (_popupCache.TryGetValue(typeof(T), out screen))
+                return (T)screen;
+
+            if (isNeedShowOverlay)
+            {
+                // The overlay is disposed when the await completes or throws, so it never outlives
+                // the load.
+                using (Static.OverlayManager.ShowGlobalOverlay("ScreenFactory::Get<{0}>", typeof(T).Name))
+                {
+                    return await GetPopup(screenFactory, putInCache);
+                }
+            }
+
+            return await GetPopup(screenFactory, putInCache);
         }
 
         private async Task<T> GetPopup<T>(Func<T> screenFactory, bool putInCache) where T : Screen
         {
-            return TimeProfiler.Profile(screenFactory.Method.DeclaringType.FullName, screenFactory);
+            // Construction and Load run on a thread-pool thread so a slow load does not block the
+            // caller; the screen is stored in the cache and logged only after it finishes.
+            T result = await Task.Run(() =>
+            {
+                T screen = screenFactory();
+                screen.Load();
+
+                return screen;
+            });
+
+            Screen newPopup = result;
+
+            // A failed construction or Load throws before this point, so nothing is cached and the
+            // next call tries again.
+            if (putInCache)
+                _popupCache[typeof(T)] = newPopup;
+
+            Log.Debug("ScreenFactory.Get<{0}> Completed", typeof(T).Name);
+
+            return (T)newPopup;
         }
 
         /// <summary>

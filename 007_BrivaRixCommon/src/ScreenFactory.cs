@@ -128,8 +128,8 @@ namespace BrivaRix.Common
 
         public async Task<ReconnectPopup> SomethingWentWrong()
         {
-            // Passes both flags as true. This is the only popup with a positional true in second
-            // place, while the others leave it false or pass allowOverride by name.
+            // Passes both flags as true, so the popup is cached and loaded under the global
+            // overlay.
             return await Get(() => new ReconnectPopup(_resourceManager.GetPopupContentManager()), true, true);
         }
 
@@ -147,183 +147,132 @@ namespace BrivaRix.Common
             return await Get(() => new TryAgainPopup(_resourceManager.GetPopupContentManager()));
         }
 
-        public async Task<AppSoftUpdatePopup> AppSoftUpdatePopup()
-        {
-            return await Get(() => new AppSoftUpdatePopup(_resourceManager.GetPopupContentManager()));
-        }
-
-        public async Task<AppForceUpdatePopup> AppForceUpdatePopup()
-        {
-            return await Get(() => new AppForceUpdatePopup(_resourceManager.GetPopupContentManager()));
-        }
-
+        /// <summary>
+        /// The generic notices below fill a generic popup with their title, text and buttons; the
+        /// first button closes it with true, the second with false, so the caller acts on the
+        /// choice.
+        /// </summary>
         public async Task<GenericPopup> PPUpgradedPopup()
         {
-            // The update button opens the store URL that DynamicConfig holds at the moment of the
-            // click. The suspend callback is chosen once, from CanShowAppUpdate at build time.
-            return await Get(
-                () =>
-                    new GenericPopup(Localization.Get("UpdateClientApp"), Localization.Get("APP_ProgressiveUpgrade_Desc"),
-                        Localization.Get("Update"), new Action(() => _browser.Open(_config.ApplicationUpdate.PlayStoreUrl)),
-                        onClosed: _eventAggregator.GetSuspendPopup(_featuresChecker.CanShowAppUpdate())), allowOverride: true);
+            return (await GetGenericPopup()).WithTitle(Localization.Get("UpdateClientApp"))
+                .WithText(Localization.Get("APP_ProgressiveUpgrade_Desc"))
+                .WithButtons(Localization.Get("Update"));
         }
 
         public async Task<GenericPopup> NoInternetConnectionPopup(bool canRetry = true)
         {
-            // The factory lambda runs only when a new popup is built. With allowOverride set,
-            // canRetry changes just the button label, and the button reloads the current machine
-            // either way.
-            var _popup = await Get(
-                () =>
-                    new GenericPopup(Localization.Get("NoInternetConnection"), Localization.Get("ConnectionProblemsRetryLater"),
-                        !canRetry ? Localization.Get("Ok") : Localization.Get("Retry"), () => _machineManager.ReloadCurrent()), allowOverride: true);
-            // The handler is added after Get returns, outside the factory lambda. If Get ever
-            // returns an instance it already holds, each call adds the handler once more.
-            _popup.ShowingCompletedCallback += _eventAggregator.GetSuspendConnectionPopup();
-
-            return _popup;
+            // canRetry changes just the button label; the caller retries when the popup closes
+            // with true.
+            return (await GetGenericPopup()).WithTitle(Localization.Get("NoInternetConnection"))
+                .WithText(Localization.Get("ConnectionProblemsRetryLater"))
+                .WithButtons(!canRetry ? Localization.Get("Ok") : Localization.Get("Retry"));
         }
 
         public async Task<GenericPopup> OfferIsNotValidRightNow()
         {
-            return await Get(
-                () =>
-                    new GenericPopup(Localization.Get("OfferIsNotValidRightNow"), Localization.Get("OfferIsNotValidRightNowMessage"),
-                        Localization.Get("Ok"), onClosed: _eventAggregator.GetSuspendPopup(_featuresChecker.CanShowPurchasePopup())));
+            return (await GetGenericPopup()).WithTitle(Localization.Get("OfferIsNotValidRightNow"))
+                .WithText(Localization.Get("OfferIsNotValidRightNowMessage"))
+                .WithButtons(Localization.Get("Ok"));
         }
 
         public async Task<GenericPopup> PurchaseRestoredPopup()
         {
-            return await Get(
-                () =>
-                    new GenericPopup(Localization.Get("PurchaseRestored"), Localization.Get("PurchaseRestoredMessage"),
-                        Localization.Get("Ok"), onClosed: _eventAggregator.GetSuspendPopup(_featuresChecker.CanShowPurchasePopup())), allowOverride: true);
+            return (await GetGenericPopup()).WithTitle(Localization.Get("PurchaseRestored"))
+                .WithText(Localization.Get("PurchaseRestoredMessage"))
+                .WithButtons(Localization.Get("Ok"));
         }
 
         public async Task<GenericPopup> NotEnoughStoragePopup()
         {
-            return await Get(
-                () =>
-                    new GenericPopup(Localization.Get("NotEnoughStorageTitle"), Localization.Get("NotEnoughStorageText"),
-                        Localization.Get("Ok"),
-                        onClosed: _eventAggregator.GetSuspendPopup(_featuresChecker.CanShowPurchasePopup())), allowOverride: true);
+            return (await GetGenericPopup()).WithTitle(Localization.Get("NotEnoughStorageTitle"))
+                .WithText(Localization.Get("NotEnoughStorageText"))
+                .WithButtons(Localization.Get("Ok"));
         }
 
         public async Task<GenericPopup> PurchaseSuccessfulPopup()
         {
-            return await Get(
-                () =>
-                    new GenericPopup(Localization.Get("PurchaseSuccessful"), Localization.Get("PurchaseSuccessfulMessage"),
-                        Localization.Get("Ok"), onClosed: _eventAggregator.GetSuspendPopup(_featuresChecker.CanShowPurchasePopup())), allowOverride: true);
+            return (await GetGenericPopup()).WithTitle(Localization.Get("PurchaseSuccessful"))
+                .WithText(Localization.Get("PurchaseSuccessfulMessage"))
+                .WithButtons(Localization.Get("Ok"));
         }
 
         public async Task<GenericPopup> PurchaseInProgressPopup()
         {
-            return await Get(
-                () =>
-                    new GenericPopup(Localization.Get("PurchaseInProgress"), Localization.Get("PurchaseInProgressMessage"),
-                        Localization.Get("Ok"), onClosed: _eventAggregator.GetSuspendPopup(_featuresChecker.CanShowPurchasePopup())), allowOverride: true);
+            return (await GetGenericPopup()).WithTitle(Localization.Get("PurchaseInProgress"))
+                .WithText(Localization.Get("PurchaseInProgressMessage"))
+                .WithButtons(Localization.Get("Ok"));
         }
 
         public async Task<GenericPopup> PurchaseFailedPopup()
         {
-            return await Get(
-                () =>
-                    new GenericPopup(Localization.Get("PurchaseFailed"), Localization.Get("PurchaseFailedMessage"),
-                        Localization.Get("Ok"), onClosed: _eventAggregator.GetSuspendPopup(_featuresChecker.CanShowPurchasePopup())), allowOverride: true);
+            return (await GetGenericPopup()).WithTitle(Localization.Get("PurchaseFailed"))
+                .WithText(Localization.Get("PurchaseFailedMessage"))
+                .WithButtons(Localization.Get("Ok"));
         }
 
         public async Task<GenericPopup> UpdateGooglePlayStorePopup()
         {
-            return await Get(
-                () =>
-                    new GenericPopup(Localization.Get("UpdateGooglePlayStore"), Localization.Get("UpdateGooglePlayStoreMessage"),
-                        Localization.Get("Ok"), onClosed: _eventAggregator.GetSuspendPopup(_featuresChecker.CanShowPurchasePopup())), allowOverride: true);
+            return (await GetGenericPopup()).WithTitle(Localization.Get("UpdateGooglePlayStore"))
+                .WithText(Localization.Get("UpdateGooglePlayStoreMessage"))
+                .WithButtons(Localization.Get("Ok"));
         }
 
-        public async Task<GenericPopup> DeeplinkBonusErrorPopup(string errorText, string errorTitle = "")
+        public async Task<GenericPopup> DeeplinkBonusErrorPopup(string message, string title = "")
         {
-            return await Get(
-                () =>
-                {
-                    // An empty errorTitle by default means the popup shows only the message text.
-                    return new GenericPopup(errorTitle, errorText,
-                        Localization.Get("Ok"), onClosed: _eventAggregator.GetSuspendPopup(_featuresChecker.CanShowPurchasePopup()));
-                }, allowOverride: true);
+            // An empty title by default means the popup shows only the message text.
+            return (await GetGenericPopup()).WithTitle(title)
+                .WithText(message)
+                .WithButtons(Localization.Get("Ok"));
         }
 
         public async Task<GenericPopup> DeeplinkBonusPopup(long amount, Slots.Common.Lobby.Model.Gifts.CouponType couponType)
         {
-            return await Get(
-                () =>
-                {
-                    // Only the SC coupon type takes the SCBonus title. Every other CouponType
-                    // value falls through to the SweepsCashPurchased title, and amount fills the
-                    // text in both.
-                    string title = couponType == Slots.Common.Lobby.Model.Gifts.CouponType.SC ?
-                                Localization.Get("SCBonus", amount) :
-                                Localization.Get("SweepsCashPurchased", amount);
-                    
-                    return new GenericPopup(title, Localization.Get("CouponSuccessfulMessage"),
-                        Localization.Get("Ok"), onClosed: _eventAggregator.GetSuspendPopup(_featuresChecker.CanShowPurchasePopup()));
-                }, allowOverride: true);
+            // Only the SC coupon type takes the SCBonus title. Every other CouponType value falls
+            // through to the SweepsCashPurchased title, and amount fills the text in both.
+            string title = couponType == Slots.Common.Lobby.Model.Gifts.CouponType.SC ?
+                        Localization.Get("SCBonus", amount) :
+                        Localization.Get("SweepsCashPurchased", amount);
+
+            return (await GetGenericPopup()).WithTitle(title)
+                .WithText(Localization.Get("CouponSuccessfulMessage"))
+                .WithButtons(Localization.Get("Ok"));
         }
 
         public async Task<GenericPopup> DownloadOnMeteredConnection()
         {
-            return await Get(
-                () =>
-                    new GenericPopup(Localization.Get("DownloadOnMeteredConnectionAlert"), Localization.Get("DownloadOnMeteredConnectionMessage"),
-                        Localization.Get("Yes"),
-                        closeButtonText: Localization.Get("No"),
-                        closeAction: () =>
-                        {
-                            // The No button sets the CacheManager cancel flag, so pending
-                            // downloads stop instead of running on a metered connection. Yes does
-                            // nothing beyond closing.
-                            _streamManager.UpdateCancel = true;
-                        },
-                        onClosed: _eventAggregator.GetSuspendPopup(_featuresChecker.CanShowMeteredConnectionPopup())), allowOverride: true);
+            // Yes closes with true and the caller downloads; No closes with false.
+            return (await GetGenericPopup()).WithTitle(Localization.Get("DownloadOnMeteredConnectionAlert"))
+                .WithText(Localization.Get("DownloadOnMeteredConnectionMessage"))
+                .WithButtons(Localization.Get("Yes"), Localization.Get("No"));
         }
 
         public async Task<GenericPopup> UpdateToPlay()
         {
-            return await Get(
-                () =>
-                    new GenericPopup(Localization.Get("NewVersion"), Localization.Get("Play"), Localization.Get("OK")), allowOverride: true);
+            return (await GetGenericPopup()).WithTitle(Localization.Get("NewVersion"))
+                .WithText(Localization.Get("Play"))
+                .WithButtons(Localization.Get("OK"));
         }
 
         public async Task<GenericPopup> UpdateIsRequiredPopup()
         {
-            return await Get(
-                () =>
-                    new GenericPopup(Localization.Get("Oops"), Localization.Get("UpdateIsRequired"), Localization.Get("Restart"),
-                        () => _pluginsManager.Notification.MandatorySpecial.ApplyUpdates(), true), allowOverride: true);
+            return (await GetGenericPopup()).WithTitle(Localization.Get("Oops"))
+                .WithText(Localization.Get("UpdateIsRequired"))
+                .WithButtons(Localization.Get("Restart"));
         }
 
         public async Task<GenericPopup> UpdateIsRecommendedPopup()
         {
-            return await Get(
-                () =>
-                    new GenericPopup(Localization.Get("AlertUpdateSlot"), Localization.Get("WouldLikeToUpdateSlot"), Localization.Get("Play"),
-                        () => _pluginsManager.Notification.NonMandatorySpecial.ApplyUpdates(), true), allowOverride: true);
+            return (await GetGenericPopup()).WithTitle(Localization.Get("AlertUpdateSlot"))
+                .WithText(Localization.Get("WouldLikeToUpdateSlot"))
+                .WithButtons(Localization.Get("Play"));
         }
 
         public async Task<GenericPopup> ExitPopup()
         {
-            return await Get(
-                () =>
-                {
-                    // Animation is turned off so the exit prompt appears at once. The positional
-                    // true and false come in the same order as in the update popups, and No is the
-                    // close button text.
-                    var popup = new GenericPopup(Localization.Get("AlertExitTitle"), Localization.Get("AlertExitMessage"),
-                        Localization.Get("Yes"),
-                        () => _gameSession.Exit(),
-                        true, false, Localization.Get("No")) { IsAnimated = false };
-
-                    return popup;
-                }, allowOverride: true);
+            // Yes closes with true, No with false.
+            return (await GetGenericPopup()).WithTitle(Localization.Get("AlertExitTitle"))
+                .WithText(Localization.Get("AlertExitMessage"))
+                .WithButtons(Localization.Get("Yes"), Localization.Get("No"));
         }
 
         /// <summary>
@@ -334,7 +283,7 @@ namespace BrivaRix.Common
         {
             get
             {
-                return Get(() => new CallToRatePopup(_resourceManager.GetPopupContentManager()), allowOverride: true, cache: true);
+                return Get(() => new CallToRatePopup(_resourceManager.GetPopupContentManager()), true);
             }
         }
 
@@ -342,7 +291,7 @@ namespace BrivaRix.Common
         {
             get
             {
-                return Get(() => new MergeNewUserPopup(_resourceManager.GetPopupContentManager()), allowOverride: true, cache: true);
+                return Get(() => new MergeNewUserPopup(_resourceManager.GetPopupContentManager()), true);
             }
         }
 
@@ -350,36 +299,22 @@ namespace BrivaRix.Common
         {
             get
             {
-                return Get(() => new MergeOldUserPopup(_resourceManager.GetPopupContentManager()), allowOverride: true, cache: true);
+                return Get(() => new MergeOldUserPopup(_resourceManager.GetPopupContentManager()), true);
             }
         }
 
         public async Task<GenericPopup> MergeLimitReachedPopup()
         {
-            return await Get(
-                () =>
-                    new GenericPopup(Localization.Get("MAS_OutOfProfileAccessRefreshPopup_Title"),
-                        Localization.Get("MAS_OutOfProfileAccessRefreshPopup_Desc"),
-                        Localization.Get("Share"),
-                        () =>
-                        {
-                            // Share hands off to the game to share the profile. flipButtons swaps
-                            // where the share and cancel buttons sit.
-                            _game.ShareProfile();
-                        },
-                        closeButtonText: Localization.Get("AppShareLimitedUsePopupCancel"),
-                        flipButtons: true),
-                        allowOverride: true);
+            return (await GetGenericPopup()).WithTitle(Localization.Get("MAS_OutOfProfileAccessRefreshPopup_Title"))
+                .WithText(Localization.Get("MAS_OutOfProfileAccessRefreshPopup_Desc"))
+                .WithButtons(Localization.Get("Share"), Localization.Get("AppShareLimitedUsePopupCancel"));
         }
 
         public async Task<GenericPopup> PlayingAroundPopup()
         {
-            return await Get(
-                () =>
-                    new GenericPopup(Localization.Get("PlayingAround"),
-                        Localization.Get("PlayingAroundDesc"),
-                        Localization.Get("Checkout"),
-                        () => _browser.Open(_config.DesktopSiteUrl)), allowOverride: true);
+            return (await GetGenericPopup()).WithTitle(Localization.Get("PlayingAround"))
+                .WithText(Localization.Get("PlayingAroundDesc"))
+                .WithButtons(Localization.Get("Checkout"));
         }
 
         public Task<GiftFreeSpinsPopup> GiftFreeSpinsPopup()
@@ -391,44 +326,38 @@ namespace BrivaRix.Common
 
         public async Task<GenericPopup> RestorationTokenExpired()
         {
-            return await Get(
-                () =>
-                    new GenericPopup(Localization.Get("UpdateSaveGameTitle"), Localization.Get("UpdateSaveGameMessage"),
-                        Localization.Get("Ok"), onClosed: _eventAggregator.GetSuspendPopup(_featuresChecker.CanShowPurchasePopup())), allowOverride: true);
+            return (await GetGenericPopup()).WithTitle(Localization.Get("UpdateSaveGameTitle"))
+                .WithText(Localization.Get("UpdateSaveGameMessage"))
+                .WithButtons(Localization.Get("Ok"));
         }
 
         public async Task<GenericPopup> RestorationTokenWasAlreadyUsed()
         {
-            return await Get(
-                () =>
-                    new GenericPopup(Localization.Get("SaveGameInUse"), Localization.Get("SaveGameInUseMessage"),
-                        Localization.Get("Ok"), onClosed: _eventAggregator.GetSuspendPopup(_featuresChecker.CanShowPurchasePopup())), allowOverride: true);
+            return (await GetGenericPopup()).WithTitle(Localization.Get("SaveGameInUse"))
+                .WithText(Localization.Get("SaveGameInUseMessage"))
+                .WithButtons(Localization.Get("Ok"));
         }
 
         public async Task<GenericPopup> RestorationTokenSameDevice()
         {
-            return await Get(
-                () =>
-                    new GenericPopup(Localization.Get("DeviceAlreadyLinked"), Localization.Get("DeviceAlreadyLinkedMessage"),
-                        Localization.Get("Ok"), onClosed: _eventAggregator.GetSuspendPopup(_featuresChecker.CanShowPurchasePopup())), allowOverride: true);
+            return (await GetGenericPopup()).WithTitle(Localization.Get("DeviceAlreadyLinked"))
+                .WithText(Localization.Get("DeviceAlreadyLinkedMessage"))
+                .WithButtons(Localization.Get("Ok"));
         }
 
         public async Task<GenericPopup> ClipboardSuccessPopup()
         {
-            return await Get(
-                () =>
-                    new GenericPopup(Localization.Get("DoneAction"), Localization.Get("ClipboardSuccessPopup"),
-                        Localization.Get("Ok"), onClosed: _eventAggregator.GetSuspendPopup(_featuresChecker.CanShowPurchasePopup())), allowOverride: true);
+            return (await GetGenericPopup()).WithTitle(Localization.Get("DoneAction"))
+                .WithText(Localization.Get("ClipboardSuccessPopup"))
+                .WithButtons(Localization.Get("Ok"));
         }
 
         public async Task<GenericPopup> AccountSuccessfullyRestoredPopup()
         {
-            return await Get(
-                () =>
-                    new GenericPopup(Localization.Get("AccountSuccessfullyRestoredTitle"), Localization.Get("PurchaseSuccessfulMessage"),
-                        Localization.Get("Ok"), onClosed: _eventAggregator.GetSuspendPopup(_featuresChecker.CanShowPurchasePopup())), allowOverride: true);
+            return (await GetGenericPopup()).WithTitle(Localization.Get("AccountSuccessfullyRestoredTitle"))
+                .WithText(Localization.Get("PurchaseSuccessfulMessage"))
+                .WithButtons(Localization.Get("Ok"));
         }
-
         #endregion
 
         /// <summary>

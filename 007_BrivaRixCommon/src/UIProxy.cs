@@ -109,9 +109,9 @@ namespace BrivaRix.Common
         Task<GenericPopup> MGAPDuringBonusGame();
         Task<GenericPopup> AccountRestoredOnAnotherDevicePopup();
         /// <summary>
-        /// errorTitle defaults to an empty string when the caller supplies none.
+        /// title defaults to an empty string when the caller supplies none.
         /// </summary>
-        Task<GenericPopup> DeeplinkBonusErrorPopup(string errorText, string errorTitle = "");
+        Task<GenericPopup> DeeplinkBonusErrorPopup(string message, string title = "");
         Task<GenericPopup> DeeplinkBonusPopup(long amount, CouponType couponType);
         Task<ReconnectPopup> SomethingWentWrong();
         Task<GenericPopup> OfferIsNotValidRightNow();

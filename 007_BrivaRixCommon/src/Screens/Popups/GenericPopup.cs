@@ -3,7 +3,6 @@ using Evtero.Scene;
 using Evtero;
 using BrivaRix.Common.Utils;
 using Evtero.SceneV2.Widgets;
-using BrivaRix.Common.Screens.Popups.BonusProcessingScreen;
 
 namespace BrivaRix.Common.Screens.Popups
 {
@@ -25,6 +24,31 @@ namespace BrivaRix.Common.Screens.Popups
         public GenericPopup(IContentManager sharedContentManager)
             : base(sharedContentManager, "Generic_messages_universal.object")
         {
+        }
+
+        /// <summary>
+        /// Finds the title, the text lines, the buttons and the labels inside them, and wires each
+        /// button to close the popup with its result.
+        /// </summary>
+        protected override void OnInitialized()
+        {
+            base.OnInitialized();
+            _state = _sceneObject;
+            _title = _sceneObject.FindById<TextSceneObject>(FastString.Make("title"));
+            _lines = new TextSceneObject[_linesIds.Length];
+            for (int i = 0; i < _linesIds.Length; i++)
+            {
+                _lines[i] = _sceneObject.FindById<TextSceneObject>(_linesIds[i]);
+            }
+            _buttonsNames = new TextSceneObject[_buttonIds.Length];
+            for (int i = 0; i < _buttonIds.Length; i++)
+            {
+                var button = _sceneObject.FindById<Button>(_buttonIds[i]);
+                var result = _buttonResults[i];
+                _buttonsNames[i] = GetName(button);
+                _soundManager.Subscribe(button);
+                button.Clicked += () => DoClose(result);
+            }
         }
 
         public override void OnShow()
@@ -81,7 +105,7 @@ namespace BrivaRix.Common.Screens.Popups
         
         public GenericPopup WithoutCloseButton()
         {
-            _closeButton.Active = _closeButton.Visible = false;
+            closeButton.Active = closeButton.Visible = false;
             return this;
         }
 
