@@ -11,7 +11,6 @@ using BrivaRix.Common.Screens.Popups.LevelUp;
 using BrivaRix.Common.Screens.Popups.MysteryGift;
 using BrivaRix.Common.Screens.Popups.SuperBonus;
 using BrivaRix.Common.Screens.DailyBonus;
-using BrivaRix.Common.Screens.Popups.WinPopups;
 using BrivaRix.Common.Screens.MGAP;
 using Slots.Common.Utils;
 using System;

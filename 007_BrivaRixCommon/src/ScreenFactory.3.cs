@@ -32,7 +32,10 @@ namespace BrivaRix.Common
 
         public virtual async Task<DailyBonusScreen> DailyBonus()
         {
-            return await Get(() => new DailyBonusScreen(_resourceManager.GetDailyBonusContentManager()));             
+            // PreInitDailyBonus runs on a thread-pool thread and fills _dailyBonus, unless the
+            // preloader has filled it already; ReleaseDailyBonusScreen frees it after use.
+            await Task.Run(new Action(PreInitDailyBonus));
+            return _dailyBonus;
         }
 
 #region Super Bonus
@@ -216,7 +219,7 @@ namespace BrivaRix.Common
 
         public async Task<FacebookRewardPopup> FacebookRewardPopup()
         {            
-            return await Get(() => new FacebookRewardPopup(_resourceManager.GetPopupContentManager()));
+            return await Get(() => new FacebookRewardPopup(_resourceManager.CommonContentManager, _coinsAnimator, _gameSession));
         }
 
         /// <summary>

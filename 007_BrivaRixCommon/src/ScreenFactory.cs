@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Threading.Tasks;
 using BrivaRix.Common.FeaturesChecker;
-using BrivaRix.Common.Helpers;
 using BrivaRix.Common.Managers;
 using BrivaRix.Common.Managers.Plugins;
 using BrivaRix.Common.Screens;
@@ -12,12 +11,10 @@ using BrivaRix.Common.Screens.Popups.Merge;
 using BrivaRix.Common.Screens.Popups.MysteryGift;
 using BrivaRix.Common.Screens.Popups.SuperBonus;
 using Evtero;
-using Evtero.ConstantBuffers;
 using Evtero.Graphics;
 using Slots.Common;
 using Slots.Common.Authentication;
 using Slots.Common.Authentication.SocialNetwork;
-using Slots.Common.Authentication.UserMerge;
 using Slots.Common.Cache;
 using Slots.Common.Config;
 using Slots.Common.DeviceInfo;
@@ -227,11 +224,11 @@ namespace BrivaRix.Common
 
         public async Task<GenericPopup> DeeplinkBonusPopup(long amount, Slots.Common.Lobby.Model.Gifts.CouponType couponType)
         {
-            // Only the SC coupon type takes the SCBonus title. Every other CouponType value falls
-            // through to the SweepsCashPurchased title, and amount fills the text in both.
-            string title = couponType == Slots.Common.Lobby.Model.Gifts.CouponType.SC ?
-                        Localization.Get("SCBonus", amount) :
-                        Localization.Get("SweepsCashPurchased", amount);
+            // Only the Coins coupon type takes the CoinsBonus title. Every other CouponType value
+            // falls through to the FreeSpinsBonus title, and amount fills the text in both.
+            string title = couponType == Slots.Common.Lobby.Model.Gifts.CouponType.Coins ?
+                        Localization.Get("CoinsBonus", amount) :
+                        Localization.Get("FreeSpinsBonus", amount);
 
             return (await GetGenericPopup()).WithTitle(title)
                 .WithText(Localization.Get("CouponSuccessfulMessage"))

@@ -1,9 +1,7 @@
 using System;
 using System.Threading.Tasks;
-using BrivaRix.Common.Log;
 using Evtero;
 using Evtero.Content;
-using Evtero.Log;
 using Evtero.Scene;
 using BrivaRix.Common.Screens;
 using BrivaRix.Common.Screens.Contests;

@@ -4,7 +4,6 @@ using Evtero.Scene;
 using Evtero.SceneV2.Widgets;
 using Evtero.States;
 using Plugin;
-using Slots.GUI.Android;
 
 namespace BrivaRix.Common.Screens.Popups
 {
@@ -17,6 +16,11 @@ namespace BrivaRix.Common.Screens.Popups
 
         protected AnimPopup(string path, string sceneName, Evtero.Content.IHierarchicContentManager commonContentManager = null)
             : base(path, sceneName, commonContentManager)
+        {
+        }
+
+        protected AnimPopup(Evtero.Content.IContentManager sharedContentManager, string sceneName)
+            : base(sharedContentManager, sceneName)
         {
         }
 

@@ -17,5 +17,8 @@ namespace Android.Views
         public Keycode KeyCode { get; private set; }
 
         public KeyEventFlags Flags { get; set; }
+
+        /// <summary>The character the key types, 0 for none.</summary>
+        public int UnicodeChar { get; set; }
     }
 }

@@ -5,5 +5,7 @@ namespace Android.Views
     {
         Unknown = 0,
         Back = 4,
+        Enter = 66,
+        Del = 67,
     }
 }
