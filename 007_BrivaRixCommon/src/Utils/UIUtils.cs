@@ -1,9 +1,11 @@
+using System;
 using System.Linq;
 using Evtero;
 using Evtero.MVC;
 using Evtero.SceneV2.Widgets;
 using Evtero.Scene;
 using Evtero.Graphics;
+using Slots.Common.Helpers;
 
 namespace BrivaRix.Common.Utils
 {
@@ -36,9 +38,10 @@ namespace BrivaRix.Common.Utils
                     return;
                 }
 
-                var scrollBar = new FixedScrollBar(Static.Game, sprite, Direction.Vertical);
+                var scrollBar = new FixedScrollBar(Static.Game, sprite, Evtero.SceneV2.Widgets.Direction.Vertical);
                 scrollBar.Effect = new ColorModulation(((Evtero.DrawableGameComponent)table).RenderSupport);
-                scrollBar.Model.Size = sprite.SpriteFrameSheet.GetFrames()[sprite.Frame].Dimension;
+                var frame = sprite.SpriteFrameSheet.GetFrames()[sprite.Frame];
+                scrollBar.Model.Size = new Size(frame.width, frame.height);
                 // The bar's horizontal centre sits on the table's right edge, so half of it
                 // extends past that edge.
                 scrollBar.Model.Position = new Vector2D(table.Model.Size.Width - scrollBar.Model.Size.Width / 2, 0);
@@ -47,6 +50,15 @@ namespace BrivaRix.Common.Utils
                 table.VerticalBar = scrollBar;
             }
             catch (System.Exception) { /* UI optimization, ignore this exception */ }
+        }
+
+        /// <summary>
+        /// Posts a state named by an enum member to the object's state machine: the text of its
+        /// [Value], or its name.
+        /// </summary>
+        public static void PostStateMachineEvent(this SceneObject sceneObject, Enum state)
+        {
+            sceneObject.PostStateMachineEvent(state.ToFastString());
         }
 
         public static void SetTipCount(SceneObject[] tip, TextSceneObject[] numberTextbox, int count)
@@ -62,7 +74,7 @@ namespace BrivaRix.Common.Utils
         /// The badge style follows the digit count: 0 hides it, 1 to 9 is little, 10 to 99 is
         /// medium, and anything else, including negatives, is long.
         /// </summary>
-        public static void SetTipCount(SceneObject tip, TextSceneObject numberTextbox, int count)
+        public static void SetTipCount(this SceneObject tip, TextSceneObject numberTextbox, int count)
         {
             if (count == 0)
             {

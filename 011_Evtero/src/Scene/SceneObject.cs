@@ -271,11 +271,15 @@ namespace Evtero.Scene
             components.RemoveAll(mode);
         }
 
-        /// <summary>Removes every child by the mode and adds this one, put at position.</summary>
-        public void SetSingleChild(SceneObject child, ComponentRemoveMode mode, Vector2D position)
+        /// <summary>
+        /// Removes every child by the mode and adds this one, put at position; where it is when no
+        /// position is given.
+        /// </summary>
+        public void SetSingleChild(SceneObject child, ComponentRemoveMode mode = ComponentRemoveMode.Deinitialize, Vector2D? position = null)
         {
             RemoveAllChildren(mode);
-            child.model.Position = position;
+            if (position.HasValue)
+                child.model.Position = position.Value;
             AddChild(child);
         }
 

@@ -9,7 +9,6 @@ using Evtero.SceneV2.Resource;
 using Evtero.SceneV2.Widgets;
 using BrivaRix.Common.Screens.Contests.Data;
 using Slots.Common.Helpers;
-using Slots.Common.Sound;
 using Slots.Common.Utils;
 
 namespace BrivaRix.Common.Screens.Contests

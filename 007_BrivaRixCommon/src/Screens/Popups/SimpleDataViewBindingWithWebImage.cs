@@ -6,6 +6,8 @@ using System.Threading.Tasks;
 using Evtero;
 using Evtero.Graphics;
 using Evtero.MVC;
+using Evtero.SceneV2.Scroll;
+using Index = Evtero.MVC.Index;
 using Evtero.SceneV2.Widgets;
 using Slots.Common;
 using Slots.Common.Cache;
@@ -51,7 +53,7 @@ namespace BrivaRix.Common.Screens.Popups
         {
             if (Model != null)
             {
-                Model.Invalidate(0);
+                Model.Invalidate();
             }
         }
 
@@ -121,7 +123,7 @@ namespace BrivaRix.Common.Screens.Popups
         {
             _isCacheReady = true;
 
-            Model?.Invalidate(0);
+            Model?.Invalidate();
         }
 
         /// <summary>

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using Evtero;
 using Evtero.MVC;
-using Slots.Common.Models;
+using Index = Evtero.MVC.Index;
 
 namespace BrivaRix.Common.Screens.Popups
 {

@@ -68,5 +68,15 @@ namespace Slots.Common.Utils
             for (int i = 0; i < text.Length; i += length)
                 yield return text.Substring(i, Math.Min(length, text.Length - i));
         }
+
+        /// <summary>
+        /// A time left in milliseconds as hours, minutes and seconds: 3723000 gives "01:02:03"; a
+        /// time at or below zero gives "00:00:00".
+        /// </summary>
+        public static string ToTimeString(this double milliseconds)
+        {
+            var time = TimeSpan.FromMilliseconds(Math.Max(0, milliseconds));
+            return string.Format(CultureInfo.InvariantCulture, "{0:00}:{1:00}:{2:00}", (int)time.TotalHours, time.Minutes, time.Seconds);
+        }
     }
 }

@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using Evtero;
 using Evtero.Content;
+using Evtero.SceneV2.Scroll;
 using Evtero.Scene;
 using Slots.Common.Utils;
 

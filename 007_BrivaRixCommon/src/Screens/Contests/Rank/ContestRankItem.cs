@@ -1,6 +1,7 @@
 using System;
 using Evtero;
 using Evtero.Content;
+using Evtero.SceneV2.Scroll;
 using Evtero.Graphics;
 using Evtero.Scene;
 using Evtero.SceneV2.Widgets;
@@ -73,7 +74,7 @@ namespace BrivaRix.Common.Screens.Contests.Rank
 
             var playerBtn = _sceneObject.FindById<Button>("PlayerBtn");
             playerBtn.Clicked += ToggleState;
-            SoundManager.Subscribe(playerBtn);
+            Static.SoundManager.Subscribe(playerBtn);
 
             _name = _sceneObject.FindById<TTFSceneObject>("NameText");
             _points = _sceneObject.FindById<TextSceneObject>("PtsText");
@@ -84,8 +85,8 @@ namespace BrivaRix.Common.Screens.Contests.Rank
             _rankBg = _placeSceneObject.FindById<NinePatchSceneObject>("BgPlace");
             _rankBgSize = _rankBg.Model.Size.Width;
 
-            _rank.TextLineRenderer.DimensionSource = DimensionSource.Height;
-            _rank.TextLineRenderer.DimensionSourceScale = DimensionSourceScale.None;
+            _rank.TextLineRenderer.DimensionSource = DimensionSource.Frame;
+            _rank.TextLineRenderer.DimensionSourceScale = DimensionSourceScale.Both;
             _rank.TextLineRenderer.Clip = false;
 
             _state = State.Closed;
@@ -147,7 +148,7 @@ namespace BrivaRix.Common.Screens.Contests.Rank
 
             if (_rankBg != null)
             {
-                _rank.TextLineRenderer.DimensionSource = DimensionSource.Width;
+                _rank.TextLineRenderer.DimensionSource = DimensionSource.Frame;
                 var textSize = _rank.TextLineRenderer.TextSize;
                 var textWidth = (int)Math.Ceiling(textSize.Width * _rank.Model.Scale.X);
                 var extendWidth = (int)(textWidth * 0.2f);

@@ -2,6 +2,7 @@ using BrivaRix.Common.Screens.Contests.Data;
 using BrivaRix.Common.Utils;
 using Evtero;
 using Evtero.Content;
+using Evtero.SceneV2.Scroll;
 using Evtero.Scene;
 using Slots.Common.Utils;
 

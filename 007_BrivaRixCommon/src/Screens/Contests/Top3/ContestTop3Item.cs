@@ -4,6 +4,7 @@ using BrivaRix.Common.Screens.Popups;
 using BrivaRix.Common.Utils;
 using Evtero;
 using Evtero.Content;
+using Evtero.SceneV2.Scroll;
 using Evtero.Graphics;
 using Evtero.Scene;
 using Slots.Common.Utils;
@@ -42,6 +43,14 @@ namespace BrivaRix.Common.Screens.Contests.Top3
         private TTFSceneObject _name;
         private TextSceneObject _score, _prize;
         private SceneObject _cup;
+
+        /// <summary>
+        /// The item's scene; null before Initialize.
+        /// </summary>
+        public SceneObject SceneObject
+        {
+            get { return _sceneObject; }
+        }
 
         public ContestTop3Item(IContentManager contentManager)
             : base(contentManager, "sceneExpandAllPrizesItem.object")

@@ -2,6 +2,7 @@ using System;
 using Evtero;
 using Evtero.Content;
 using Evtero.MVC;
+using Index = Evtero.MVC.Index;
 using BrivaRix.Common.Stages.Lobby.Friends;
 using System.Collections.Generic;
 using Slots.Common;

@@ -7,6 +7,7 @@ namespace BrivaRix.Common.Screens.Popups.Friends
     using BrivaRix.Common.Utils;
     using Evtero;
     using Evtero.Content;
+    using Evtero.SceneV2.Scroll;
     using Evtero.Graphics;
     using Evtero.Scene;
     using Evtero.SceneV2.Widgets;

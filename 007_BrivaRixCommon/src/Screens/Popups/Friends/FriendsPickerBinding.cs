@@ -3,6 +3,7 @@ using Evtero;
 using Evtero.Audio;
 using Evtero.Content;
 using Evtero.MVC;
+using Index = Evtero.MVC.Index;
 using Slots.Common;
 using Slots.Common.Authentication.SocialNetwork;
 using BrivaRix.Common.Authentication.Provider;

@@ -2,6 +2,7 @@ using System;
 using BrivaRix.Common.Utils;
 using Evtero;
 using Evtero.Content;
+using Evtero.SceneV2.Scroll;
 using Evtero.Graphics;
 using Evtero.Scene;
 using Evtero.SceneV2.Widgets;

@@ -5,6 +5,7 @@ using BrivaRix.Common.Utils;
 
 using Evtero;
 using Evtero.Content;
+using Evtero.SceneV2.Scroll;
 using Evtero.ExtensionMethods;
 using Evtero.ExtensionMethods.Graphics;
 using Evtero.IO;

@@ -4,6 +4,7 @@ using Evtero;
 using Evtero.Content;
 using Evtero.Events;
 using Evtero.MVC;
+using Index = Evtero.MVC.Index;
 using Evtero.Scene;
 using Evtero.SceneV2.Widgets;
 using Evtero.Graphics;

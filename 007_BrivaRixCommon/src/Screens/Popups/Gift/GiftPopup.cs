@@ -8,6 +8,7 @@ using BrivaRix.Common.Stages.Lobby.Gift;
 using BrivaRix.Common.Utils;
 using Evtero;
 using Evtero.MVC;
+using Index = Evtero.MVC.Index;
 using Evtero.Scene;
 using Evtero.Scene.Layouts;
 using Evtero.SceneV2.Widgets;

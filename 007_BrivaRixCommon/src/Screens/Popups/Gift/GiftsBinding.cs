@@ -1,6 +1,7 @@
 using System;
 using Evtero;
 using Evtero.MVC;
+using Index = Evtero.MVC.Index;
 using Slots.Common.Session;
 using Evtero.Content;
 using Evtero.SceneV2;

@@ -3,6 +3,7 @@ using System;
 namespace BrivaRix.Common.Screens.Popups.ServerSelection
 {
 	using Evtero.Content;
+	using Evtero.SceneV2.Scroll;
 	using Evtero.MVC;
 	using Evtero.Scene;
 	using Evtero.SceneV2.Widgets;
