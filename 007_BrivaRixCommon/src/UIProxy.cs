@@ -1,9 +1,7 @@
 using System;
 using System.Threading.Tasks;
-using BrivaRix.Common.Log;
 using Evtero;
 using Evtero.Content;
-using Evtero.Log;
 using Evtero.Scene;
 using BrivaRix.Common.Screens;
 using BrivaRix.Common.Screens.Contests;
@@ -109,9 +107,9 @@ namespace BrivaRix.Common
         Task<GenericPopup> MGAPDuringBonusGame();
         Task<GenericPopup> AccountRestoredOnAnotherDevicePopup();
         /// <summary>
-        /// errorTitle defaults to an empty string when the caller supplies none.
+        /// title defaults to an empty string when the caller supplies none.
         /// </summary>
-        Task<GenericPopup> DeeplinkBonusErrorPopup(string errorText, string errorTitle = "");
+        Task<GenericPopup> DeeplinkBonusErrorPopup(string message, string title = "");
         Task<GenericPopup> DeeplinkBonusPopup(long amount, CouponType couponType);
         Task<ReconnectPopup> SomethingWentWrong();
         Task<GenericPopup> OfferIsNotValidRightNow();
