@@ -170,10 +170,11 @@ namespace ReelsEngine.Systems
             for (var i = 0; i < entities.Length; i++)
             {
                 var action = entities[i].Get<SetArray<AbstractIntervalAction>>(processAnimationIndex);
+                var running = action.Array;
 
-                for (var j = 0; j < action.Array.Length; j++)
+                for (var j = 0; j < running.Length; j++)
                 {
-                    var a = action.Array[j];
+                    var a = running[j];
                     // Steps by elapsed milliseconds, unlike the fixed 1.0 step used for velocity
                     // interpolations.
                     a.Step(time.ElapsedTime.Milliseconds);
