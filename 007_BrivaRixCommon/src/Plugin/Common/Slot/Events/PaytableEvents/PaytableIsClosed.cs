@@ -1,0 +1,9 @@
+namespace Plugin.Common.Slot.Events.PaytableEvents
+{
+    /// <summary>
+    /// The paytable over the slot closed.
+    /// </summary>
+    public class PaytableIsClosed
+    {
+    }
+}

@@ -1,0 +1,9 @@
+namespace Plugin.Common.Slot.Events.PaytableEvents
+{
+    /// <summary>
+    /// The paytable is shown over the slot.
+    /// </summary>
+    public class PaytableIsOpened
+    {
+    }
+}
