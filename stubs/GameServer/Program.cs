@@ -90,7 +90,14 @@
 //   ContestService.getContests(level, gameTypeId) -> Contests.Response.ContestUserListDto[] (game type 1, the slots, has them)
 //   ContestService.getContestInfo(gameSubTypeId, contestInstanceId, level) -> Contests.Response.ContestInfoResponseDto
 //   ContestService.getWinnings() -> Contests.Response.WinningHistoryItemDto[]
-//   GameService: the slot machines' start and spin come later.
+//   GameService.startGame(gameSubTypeId) -> {balance, bets, bet, reels ([row][reel], the rows that show),
+//       viewReels ([reel][row], with the row after them), bonus: null | {miniGameId, bet, round, totalWin}}
+//   GameService.spin(gameSubTypeId, bet) -> {viewReels, winLines: [{lineIndex (from 1), iconsIndexes (row * reels + reel),
+//       winAmount}], winAmount, bet, balance, experience, level, isBonus, miniGameId}: the bet is taken, the machine's
+//       lines pay; a bonus game won is played (pickBonus) before the next spin.
+//   GameService.pickBonus(gameSubTypeId) -> {round, win, totalWin, finished, balance}: the last round pays the total.
+//   A machine plays from its package's slot/config.json (MachinePackages.cs); 2009 not enough coins, 2010 no such
+//   machine or locked, 2011 a bonus game is owed.
 //
 // ============================== Plain HTTP ==============================
 //   POST /ClientApi/usersegm/get_available_features.do (form: wanted_features, client_type_id, cmd,
@@ -98,6 +105,9 @@
 //        the wanted features the server has on; resultCode -1102 and no result for a dead session.
 //   GET  .../mobile_maintenance.php -> {"maintenance":true|false}
 //   GET  .../GlobalClientSettings.json -> {"IsPerionEnabled":false}
+//   GET  .../getAssetsBatchURL.php?device=&screen_resolution=WxH&resource_type=&lang= -> {"packages":[{gameSubTypeId,
+//        name, url, version, size}]}: for resource_type "machines" the machines it has packages of, else none.
+//   GET  /telrania/mobile_assets/machines/<gameSubTypeId>.zip -> the machine's package (its folder under Machines/).
 //   GET  .../featured_icons/<gameSubTypeId>.png and the image urls in the answers -> a blank PNG (404 for no machine)
 //   POST /casino-server/payment/callbacks/<store> (JSON: sessionId, productId, purchaseToken) ->
 //        {"valid":true,"balance":N} or {"valid":false,"error":"..."}: a purchase token pays once.
@@ -135,6 +145,7 @@ namespace GameServer
             BonusMethods.Register();
             CouponMethods.Register();
             ContestMethods.Register();
+            GameMethods.Register();
 
             var listener = new HttpListener();
             listener.Prefixes.Add($"http://*:{port}/");
@@ -200,6 +211,8 @@ namespace GameServer
                 type = "image/png";
                 return BlankPng;
             }
+            if (MachinePackages.Serves(path))
+                return MachinePackages.Answer(request, path, ref status, ref type);
             if (path == "/_stub/maintenance")
             {
                 world.Maintenance = request.QueryString["on"] == "true";

@@ -1,0 +1,81 @@
+// Game server stand-in: the machine packages it serves (each a zip of its folder under Machines/) and the assets batch list that names them.
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.IO.Compression;
+using System.Linq;
+using System.Net;
+using System.Text;
+using System.Text.Json.Nodes;
+
+namespace GameServer
+{
+    public static class MachinePackages
+    {
+        public const string PackagePath = "/telrania/mobile_assets/machines/";
+        public const string MachinesResourceType = "machines";
+
+        private static readonly Dictionary<int, SlotMachine> Loaded = LoadMachines();
+        private static readonly Dictionary<int, byte[]> Zips = new Dictionary<int, byte[]>();
+
+        private static Dictionary<int, SlotMachine> LoadMachines()
+        {
+            var root = Path.Combine(AppContext.BaseDirectory, "Machines");
+            return Directory.Exists(root)
+                ? Directory.GetDirectories(root).Where(d => int.TryParse(Path.GetFileName(d), out _))
+                    .Select(d => new SlotMachine(int.Parse(Path.GetFileName(d)), d)).ToDictionary(m => m.Id)
+                : new Dictionary<int, SlotMachine>();
+        }
+
+        public static SlotMachine Find(int id) => Loaded.TryGetValue(id, out var machine) ? machine : null;
+
+        public static bool Serves(string path) => path.EndsWith("/getAssetsBatchURL.php") || path.StartsWith(PackagePath) && path.EndsWith(".zip");
+
+        /// <summary>
+        /// The batch list names the packages of the resource type asked for (only the machines' are
+        /// kept here); a package is its machine's folder zipped, entries named by their path in it.
+        /// </summary>
+        public static byte[] Answer(HttpListenerRequest request, string path, ref int status, ref string type)
+        {
+            if (path.EndsWith("/getAssetsBatchURL.php"))
+            {
+                var packages = request.QueryString["resource_type"] == MachinesResourceType
+                    ? Loaded.Keys.OrderBy(id => id).Select(id => (JsonNode)new JsonObject
+                    {
+                        ["gameSubTypeId"] = id,
+                        ["name"] = "machine_" + id + ".zip",
+                        ["url"] = "http://" + request.Url.Authority + PackagePath + id + ".zip",
+                        ["version"] = 1,
+                        ["size"] = Zip(id).Length,
+                    }).ToArray()
+                    : new JsonNode[0];
+                return Encoding.UTF8.GetBytes(new JsonObject { ["packages"] = new JsonArray(packages) }.ToJsonString());
+            }
+            if (!int.TryParse(Path.GetFileNameWithoutExtension(path), out var machine) || Find(machine) == null)
+            {
+                status = 404;
+                type = "text/plain";
+                return Encoding.UTF8.GetBytes("no such package: " + path);
+            }
+            type = "application/zip";
+            return Zip(machine);
+        }
+
+        private static byte[] Zip(int id)
+        {
+            lock (Zips)
+            {
+                if (Zips.TryGetValue(id, out var zip))
+                    return zip;
+                var folder = Find(id).Folder;
+                using (var stream = new MemoryStream())
+                {
+                    using (var archive = new ZipArchive(stream, ZipArchiveMode.Create, true))
+                        foreach (var file in Directory.GetFiles(folder, "*", SearchOption.AllDirectories).OrderBy(f => f))
+                            archive.CreateEntryFromFile(file, Path.GetRelativePath(folder, file).Replace('\\', '/'));
+                    return Zips[id] = stream.ToArray();
+                }
+            }
+        }
+    }
+}

@@ -1,0 +1,86 @@
+// Game server stand-in: a machine's reels, lines and paytable as its package's slot/config.json gives them, and the spins and bonus picks played on them.
+using System;
+using System.IO;
+using System.Linq;
+using System.Text.Json.Nodes;
+
+namespace GameServer
+{
+    public class SlotMachine
+    {
+        public readonly int Id;
+        public readonly string Folder;
+        public readonly int Reels, Rows;
+        public readonly int[][] Strips;     // [reel][position]
+        public readonly int[][] Lines;      // [line][reel] = row
+        public readonly long[][] Pays;      // [symbol][in a row - 1] = times the line bet
+        public readonly long[] Bets;
+        public readonly int BonusSymbol, BonusCount, BonusRounds;
+        public readonly long[] BonusPicks;  // times the bet a pick may hold
+
+        public SlotMachine(int id, string folder)
+        {
+            Id = id;
+            Folder = folder;
+            var config = JsonNode.Parse(File.ReadAllText(Path.Combine(folder, "slot", "config.json")));
+            Reels = (int)config["reels"];
+            Rows = (int)config["rows"];
+            Strips = Ints(config["strips"]);
+            Lines = Ints(config["lines"]);
+            Pays = ((JsonArray)config["pays"]).Select(p => ((JsonArray)p).Select(v => (long)v).ToArray()).ToArray();
+            Bets = ((JsonArray)config["bets"]).Select(v => (long)v).ToArray();
+            var bonus = config["bonus"];
+            BonusSymbol = (int)bonus["symbol"];
+            BonusCount = (int)bonus["count"];
+            BonusRounds = (int)bonus["rounds"];
+            BonusPicks = ((JsonArray)bonus["picks"]).Select(v => (long)v).ToArray();
+        }
+
+        private static int[][] Ints(JsonNode node) =>
+            ((JsonArray)node).Select(a => ((JsonArray)a).Select(v => (int)v).ToArray()).ToArray();
+
+        /// <summary>
+        /// The symbols from each reel's stop: the rows that show and the one after them, [reel][row].
+        /// </summary>
+        public int[][] View(int[] stops) =>
+            Enumerable.Range(0, Reels).Select(r =>
+                Enumerable.Range(0, Rows + 1).Select(row => Strips[r][(stops[r] + row) % Strips[r].Length]).ToArray()).ToArray();
+
+        public int[] RandomStops(Random random) => Strips.Select(s => random.Next(s.Length)).ToArray();
+
+        /// <summary>
+        /// Each line pays for the symbol of its first reel as many in a row from the left as it
+        /// has, times the line bet (the bet shared by the lines). Its icons count row * reels + reel.
+        /// </summary>
+        public JsonArray WinLines(int[][] view, long bet, out long total)
+        {
+            var lines = new JsonArray();
+            total = 0;
+            var lineBet = bet / Lines.Length;
+            for (var l = 0; l < Lines.Length; l++)
+            {
+                var line = Lines[l];
+                var symbol = view[0][line[0]];
+                var count = 1;
+                while (count < Reels && view[count][line[count]] == symbol)
+                    count++;
+                var win = Pays[symbol][count - 1] * lineBet;
+                if (win <= 0)
+                    continue;
+                total += win;
+                lines.Add(new JsonObject
+                {
+                    ["lineIndex"] = l + 1,
+                    ["iconsIndexes"] = J.Arr(Enumerable.Range(0, count).Select(r => line[r] * Reels + r)),
+                    ["winAmount"] = win,
+                });
+            }
+            return lines;
+        }
+
+        /// <summary>
+        /// The bonus symbols that show, anywhere on the reels.
+        /// </summary>
+        public int BonusSymbols(int[][] view) => view.Sum(reel => reel.Take(Rows).Count(s => s == BonusSymbol));
+    }
+}
