@@ -1,0 +1,58 @@
+using System.Linq;
+using ReelsEngine.BaseGame.Config;
+
+namespace Plugin.Common.Slot
+{
+    /// <summary>
+    /// A machine's slot/config.json as the reels engine reads it: the reels and rows, the symbols'
+    /// size, each reel's strip ([reel][position]) and how the reels spin, the same for every kind of
+    /// spin; nothing is anticipated. (The server reads its lines, paytable and bets.)
+    /// </summary>
+    public class SlotConfig : IGameConfig, IStaticConfig
+    {
+        private static readonly SlotAnticipationConfig NoAnticipation = new SlotAnticipationConfig();
+
+        public string name { get; set; }
+        public int reels { get; set; }
+        public int rows { get; set; }
+        public int symbolWidth { get; set; }
+        public int symbolHeight { get; set; }
+        public int[][] strips { get; set; }
+        public SlotSpinConfig spin { get; set; }
+
+        IStaticConfig IGameConfig.StaticConfig
+        {
+            get { return this; }
+        }
+
+        IAnticipationConfig IGameConfig.AnticipationConfig
+        {
+            get { return NoAnticipation; }
+        }
+
+        ISpinConfig IGameConfig.RegularSpinConfig
+        {
+            get { return spin; }
+        }
+
+        ISpinConfig IGameConfig.FreeSpinConfig
+        {
+            get { return spin; }
+        }
+
+        ISpinConfig IGameConfig.GiftSpinConfig
+        {
+            get { return spin; }
+        }
+
+        int[][] IStaticConfig.SpinedReels
+        {
+            get { return strips; }
+        }
+
+        int[] IStaticConfig.ReelsHeight
+        {
+            get { return Enumerable.Repeat(rows, reels).ToArray(); }
+        }
+    }
+}
