@@ -34,7 +34,7 @@ namespace BrivaRix.Common
 
         private Game _game;
         private readonly IPlatform _platform;
-        private IPathResolver _pathResolver;
+        private Evtero.IPathResolver _pathResolver;
         private ContentManagerNode[] _contentManagers;
         private HierarchicContentManager[] _contentManagersNodes;
         private ISpecialAssetsManager _specialAssetsManager;
@@ -42,7 +42,7 @@ namespace BrivaRix.Common
 
         public string CurrentPackageName { get; private set; }
 
-        public ResourceManager(Game game, IPlatform platform, IPathResolver pathResolver, UserSettings userSettings)
+        public ResourceManager(Game game, IPlatform platform, Evtero.IPathResolver pathResolver, UserSettings userSettings)
         {
             _game = game;
             _platform = platform;

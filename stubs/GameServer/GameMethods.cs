@@ -68,8 +68,9 @@ namespace GameServer
             };
         }
 
-        // The bet is taken, the reels stop at random and the lines pay; enough bonus symbols owe
-        // a bonus game, which must be played before the next spin. The bet is also experience.
+        // The bet is taken, the reels stop at random and the lines pay (25 bets and more a mega win,
+        // 10 a big one); enough bonus symbols owe a bonus game, which must be played before the
+        // next spin. The bet is also experience; a level reached pays its reward.
         private static JsonNode Spin(Call c)
         {
             var machine = Machine(c);
@@ -82,10 +83,17 @@ namespace GameServer
             if (user.Coins < bet)
                 throw new ApiError(2009, "not enough coins");
             user.Coins -= bet;
+            var level = user.Level;
             user.Experience += bet;
             var view = machine.View(machine.RandomStops(c.World.Random));
             var lines = machine.WinLines(view, bet, out var win);
             user.Coins += win;
+            JsonNode levelRewards = null;
+            if (user.Level > level)
+            {
+                user.Coins += World.LevelReward(user.Level);
+                levelRewards = new JsonObject { ["rewardCointAmount"] = World.LevelReward(user.Level) };
+            }
             var bonus = machine.BonusSymbols(view) >= machine.BonusCount;
             if (bonus)
                 Bonuses.GetOrCreateValue(user)[machine.Id] = new OwedBonus { Bet = bet };
@@ -98,6 +106,8 @@ namespace GameServer
                 ["balance"] = user.Coins,
                 ["experience"] = user.Experience,
                 ["level"] = user.Level,
+                ["winType"] = win >= 25 * bet ? "MegaWin" : win >= 10 * bet ? "BigWin" : null,
+                ["levelRewards"] = levelRewards,
                 ["isBonus"] = bonus,
                 ["miniGameId"] = bonus ? MiniGameId : 0,
             };

@@ -93,8 +93,9 @@
 //   GameService.startGame(gameSubTypeId) -> {balance, bets, bet, reels ([row][reel], the rows that show),
 //       viewReels ([reel][row], with the row after them), bonus: null | {miniGameId, bet, round, totalWin}}
 //   GameService.spin(gameSubTypeId, bet) -> {viewReels, winLines: [{lineIndex (from 1), iconsIndexes (row * reels + reel),
-//       winAmount}], winAmount, bet, balance, experience, level, isBonus, miniGameId}: the bet is taken, the machine's
-//       lines pay; a bonus game won is played (pickBonus) before the next spin.
+//       winAmount}], winAmount, bet, balance, experience, level, winType: null|BigWin|MegaWin, levelRewards: null |
+//       {rewardCointAmount}, isBonus, miniGameId}: the bet is taken, the machine's lines pay, a level reached pays its
+//       reward; a bonus game won is played (pickBonus) before the next spin.
 //   GameService.pickBonus(gameSubTypeId) -> {round, win, totalWin, finished, balance}: the last round pays the total.
 //   A machine plays from its package's slot/config.json (MachinePackages.cs); 2009 not enough coins, 2010 no such
 //   machine or locked, 2011 a bonus game is owed.

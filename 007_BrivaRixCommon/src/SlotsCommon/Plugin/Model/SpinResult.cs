@@ -4,8 +4,8 @@ namespace Slots.Common.Plugin.Model
 {
     /// <summary>
     /// GameService.spin: where the reels stopped ([reel][row], with the row after the ones that
-    /// show), the lines won, the bet taken and the balance and experience after it, and whether a
-    /// bonus game was won.
+    /// show), the lines won, the bet taken and the balance and experience after it, an outstanding
+    /// win's kind (BigWin, MegaWin), the rewards of a level reached and whether a bonus game was won.
     /// </summary>
     public class SpinResult
     {
@@ -16,6 +16,8 @@ namespace Slots.Common.Plugin.Model
         public long balance { get; set; }
         public long experience { get; set; }
         public int level { get; set; }
+        public string winType { get; set; }
+        public LevelRewards levelRewards { get; set; }
         public bool isBonus { get; set; }
         public int miniGameId { get; set; }
     }

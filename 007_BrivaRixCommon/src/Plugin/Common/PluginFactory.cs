@@ -1,0 +1,150 @@
+using System.Collections.Generic;
+using System.IO;
+using BrivaRix.Common;
+using BrivaRix.Common.Screens.Plugin;
+using Evtero;
+using Evtero.Content;
+using Evtero.Storage;
+using Plugin.Common.Slot;
+using Plugin.MiniGame;
+using Plugin.VideoSlot;
+using ServiceStack.Text;
+using Slots.Common;
+using Slots.Common.DeviceInfo;
+using Slots.Common.Lobby;
+using Slots.Common.Lobby.Model.Games;
+
+namespace Plugin.Common
+{
+    /// <summary>
+    /// Makes the games a stage hosts from the machines' packages the machine manager hands it: a
+    /// machine as a slot plugin, the bonus game a slot won. It makes no slot game of its own.
+    /// </summary>
+    public class PluginFactory : IPluginFactory
+    {
+        public const string BonusGameFile = "bonus/minigame.xml";
+
+        protected readonly GameService _gameService;
+        protected readonly UserSettings _userSettings;
+        protected readonly GameSession _gameSession;
+        protected readonly IUserAvatarLoader _userAvatarLoader;
+        private readonly Dictionary<int, ZipFile> _packages = new Dictionary<int, ZipFile>();
+        private readonly Dictionary<int, string> _names = new Dictionary<int, string>();
+
+        public PluginFactory(GameService gameService, UserSettings userSettings, GameSession gameSession, IUserAvatarLoader userAvatarLoader)
+        {
+            _gameService = gameService;
+            _userSettings = userSettings;
+            _gameSession = gameSession;
+            _userAvatarLoader = userAvatarLoader;
+        }
+
+        /// <summary>
+        /// A machine's package is there to be played (a newer one replaces it).
+        /// </summary>
+        public void AddPackage(int gameSubTypeId, ZipFile package)
+        {
+            lock (_packages)
+            {
+                ZipFile old;
+                if (_packages.TryGetValue(gameSubTypeId, out old) && old != package)
+                    old.Release();
+                package.AddReference();
+                _packages[gameSubTypeId] = package;
+                _names.Remove(gameSubTypeId);
+            }
+        }
+
+        public void RemovePackage(int gameSubTypeId)
+        {
+            lock (_packages)
+            {
+                ZipFile package;
+                if (_packages.TryGetValue(gameSubTypeId, out package))
+                {
+                    package.Release();
+                    _packages.Remove(gameSubTypeId);
+                }
+            }
+        }
+
+        protected ZipFile GetPackage(int gameSubTypeId)
+        {
+            lock (_packages)
+            {
+                ZipFile package;
+                if (!_packages.TryGetValue(gameSubTypeId, out package))
+                    throw new FileNotFoundException("no package of machine " + gameSubTypeId);
+                return package;
+            }
+        }
+
+        /// <summary>
+        /// The machine's files, from its package, falling back to the common content.
+        /// </summary>
+        public IHierarchicContentManager CreateContentManager(int gameSubTypeId, Game game, IContentManager commonContentManager)
+        {
+            return new HierarchicContentManager(commonContentManager as IHierarchicContentManager, game,
+                new ZipFileStorage(GetPackage(gameSubTypeId), ""));
+        }
+
+        /// <summary>
+        /// The name in the machine's config, once its package is there.
+        /// </summary>
+        public string GetSlotName(int gameSubTypeId)
+        {
+            lock (_packages)
+            {
+                string name;
+                if (_names.TryGetValue(gameSubTypeId, out name))
+                    return name;
+                ZipFile package;
+                if (_packages.TryGetValue(gameSubTypeId, out package))
+                {
+                    using (var stream = package.OpenStream(GraphicsSlotGame<ReelsEngine.BaseGame.BaseReelsGame>.ConfigFile))
+                    using (var reader = new StreamReader(stream))
+                        name = JsonSerializer.DeserializeFromString<SlotConfig>(reader.ReadToEnd()).name;
+                }
+                name = string.IsNullOrEmpty(name) ? gameSubTypeId.ToString() : name;
+                if (package != null)
+                    _names[gameSubTypeId] = name;
+                return name;
+            }
+        }
+
+        /// <summary>
+        /// Every machine is played from its package: a client needs no update for one.
+        /// </summary>
+        public bool IsSlotSupported(GameSubType gameInfo)
+        {
+            return true;
+        }
+
+        public virtual bool ContainsSlotGame(GameSubType gameInfo)
+        {
+            return false;
+        }
+
+        /// <summary>
+        /// Whether the machine's package holds a bonus game.
+        /// </summary>
+        public bool IsBonusGameSupported(int subGameId)
+        {
+            lock (_packages)
+            {
+                ZipFile package;
+                return _packages.TryGetValue(subGameId, out package) && package.ContaintsEntry(BonusGameFile);
+            }
+        }
+
+        public IPlugin CreateSlot(GameSubType gameInfo)
+        {
+            return new VideoSlotPlugin(gameInfo.gameSubTypeId, this, _gameService, _gameSession);
+        }
+
+        public virtual IPlugin CreateBonusGame(GameSubType gameInfo, StartParams startParams)
+        {
+            return new MiniGamePlugin(gameInfo.gameSubTypeId, startParams, this, _gameService);
+        }
+    }
+}
