@@ -13,10 +13,12 @@ namespace Slots.Common.Authentication.Flow
         Guest = Anonym,
         Internal = Anonym,
         SAFlow = Anonym,
+        NonAuthenticated = Anonym,
 
         SocialNetwork = Authenticated,
         Social = Authenticated,
         SocialConnection = Authenticated,
+        Connected = Authenticated,
         FullAccount = Authenticated,
         FullProfile = Authenticated,
         UserLoggedIn = Authenticated,

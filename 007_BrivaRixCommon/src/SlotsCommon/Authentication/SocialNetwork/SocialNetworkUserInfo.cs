@@ -9,6 +9,7 @@ namespace Slots.Common.Authentication.SocialNetwork
         public string FirstName { get; set; }
         public string LastName { get; set; }
         public string Email { get; set; }
+        public string Country { get; set; }
         public int GameFriendsCount { get; set; }
     }
 }
