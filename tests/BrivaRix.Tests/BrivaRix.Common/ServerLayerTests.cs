@@ -49,7 +49,7 @@ namespace BrivaRix.Tests.BrivaRix.Common
             StandIn.Program.Start(world, port.ToString());
             var proxy = "http://127.0.0.1:" + port;
             Environment.SetEnvironmentVariable("HTTP_PROXY", proxy);
-            HttpClient.DefaultProxy = new WebProxy(proxy);
+            HttpClient.DefaultProxy = new WebProxy(proxy, true);
             return world;
         }
 
