@@ -8,8 +8,9 @@ namespace BrivaRix.Tests
 {
     /// <summary>
     /// The game server stand-in, started once for the whole test run and reached through the proxy
-    /// setting, as the program reaches it. One for all: the client's shared HttpClients keep the
-    /// proxy they first went through.
+    /// setting, as the program reaches it (a test's own server on a loopback address is reached
+    /// directly). One for all: the client's shared HttpClients keep the proxy they first went
+    /// through.
     /// </summary>
     static class GameServerStandIn
     {
@@ -30,7 +31,7 @@ namespace BrivaRix.Tests
             StandIn.Program.Start(started, port.ToString());
             var proxy = "http://127.0.0.1:" + port;
             Environment.SetEnvironmentVariable("HTTP_PROXY", proxy);
-            HttpClient.DefaultProxy = new WebProxy(proxy);
+            HttpClient.DefaultProxy = new WebProxy(proxy, true);
             return started;
         }
     }

@@ -40,18 +40,15 @@ using Slots.Common.Config;
 using Slots.Common.Content;
 using Slots.Common.DeveloperTools;
 using Slots.Common.DeviceInfo;
-using Slots.Common.Facebook;
 using Slots.Common.Lobby;
 using Slots.Common.Machines;
 using Slots.Common.Navigation;
 using Slots.Common.Network;
-using Slots.Common.Network.Amf;
 using Slots.Common.Network.ApiRequests;
 using Slots.Common.Notifications;
 using Slots.Common.Payments;
 using Slots.Common.Plugin;
 using Slots.Common.Utils;
-using Logger;
 using Evtero;
 using MaintenanceChecker = Slots.Common.Network.MaintenanceChecker;
 using Plugin.Common;
@@ -247,7 +244,7 @@ namespace BrivaRix.Common.Bootstrapper
             // NullReferenceException.
             EventAggregator = new EventAggregator();
             Singleton(c => new CacheManager(Path.Combine(FileUtils.GetFolderPath(Environment.SpecialFolder.Personal), "cached_images")));
-            Singleton(c => new ResourceManager(game, _platform, c.Resolve<IPathResolver>(), c.Resolve<UserSettings>()));
+            Singleton(c => new ResourceManager(game, _platform, c.Resolve<Slots.Common.Content.IPathResolver>(), c.Resolve<UserSettings>()));
             // One instance is registered under three keys, so IEventAggregator, EventAggregator
             // and IEventPublisher all resolve to the same object. A listener added through one is
             // seen through the others.

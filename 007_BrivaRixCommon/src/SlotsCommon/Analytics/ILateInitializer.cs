@@ -6,6 +6,9 @@ namespace Slots.Common.Analytics
     /// </summary>
     public interface ILateInitializer
     {
+        /// <summary>
+        /// Starts the services that need nothing but the client settings, before the login.
+        /// </summary>
         void Initialize();
 
         void Refresh();
