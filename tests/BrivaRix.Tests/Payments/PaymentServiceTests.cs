@@ -8,6 +8,7 @@ using Com.Android.Vending.Billing;
 using Slots.Android;
 using Slots.Android.Payments;
 using Slots.Common;
+using Slots.Common.Events;
 using Slots.Common.Lobby.Model.Payments;
 using Slots.Common.Payments;
 using Xunit;

@@ -1,4 +1,6 @@
-namespace Slots.Common.Payments
+using Slots.Common.Payments;
+
+namespace Slots.Common.Events
 {
     /// <summary>
     /// The server refused a payment that was kept to be credited later; it is dropped.

@@ -1,6 +1,7 @@
 using Slots.Common.Lobby.Model.Payments;
+using Slots.Common.Payments;
 
-namespace Slots.Common.Payments
+namespace Slots.Common.Events
 {
     /// <summary>
     /// A payment the server had not credited when it was made is credited now.

@@ -1,6 +1,6 @@
 using Slots.Common.Lobby.Model.Bonus.MGAP;
 
-namespace Slots.Common.Payments
+namespace Slots.Common.Events
 {
     /// <summary>
     /// Coins were bought; carries the mini-games after purchase the answer already named.
