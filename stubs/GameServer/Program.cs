@@ -76,6 +76,8 @@
 //   LobbyService.getUnlockMachineCost(clientType, gameSubTypeId) -> Payments.UnlockMachineCurrencyInfo
 //   LobbyService.getPayToReplayCost(clientType) -> Payments.PayToReplayCurrencyInfo
 //   LobbyService.getSBRCost() -> Payments.PaymentPage (CurrencyInfoBase)   LobbyService.rateApp(action) -> null
+//   LobbyService.startPayment(productType, productId, transactionSource, paymentType, clientType) -> the
+//       payment's transaction id (PaymentMethods.cs)
 //   BonusService.getUserBonuses() -> Bonus.UserBonusesResponse
 //   BonusService.collectUserBonus(bonusId, bonusType) -> Bonus.CollectBonusResponse
 //   BonusService.getMysteryGiftLevel() -> int   BonusService.createMysteryGiftBonus() -> Bonus.CreateBonusResponse
@@ -113,6 +115,8 @@
 //   GET  .../featured_icons/<gameSubTypeId>.png and the image urls in the answers -> a blank PNG (404 for no machine)
 //   POST /casino-server/payment/callbacks/<store> (JSON: sessionId, productId, purchaseToken) ->
 //        {"valid":true,"balance":N} or {"valid":false,"error":"..."}: a purchase token pays once.
+//        A form (signed_data, signature, transaction_id) pays the same for its transaction's player
+//        (PaymentMethods.cs).
 //   Switches for tests and development: POST /_stub/maintenance?on=true|false; GET /_stub/mail?email=...
 //        -> the last account-restore token sent to that address.
 using System;
