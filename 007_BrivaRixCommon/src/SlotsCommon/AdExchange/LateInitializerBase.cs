@@ -1,4 +1,3 @@
-using Slots.Common.Analytics;
 using Slots.Common.Authentication.SocialNetwork;
 using Slots.Common.DeviceInfo;
 using Slots.Common.GoogleAdWords;

@@ -1,4 +1,4 @@
-namespace Slots.Common.Analytics
+namespace Slots.Common
 {
     /// <summary>
     /// Starts the outside services (notifications, ad trackers) once the player is in the lobby,
