@@ -1,7 +1,9 @@
 using System;
 using System.Collections.Generic;
+using Slots.Common.Authentication.Flow;
 using Slots.Common.Authentication.SocialNetwork;
 using Slots.Common.Config;
+using Slots.Common.Lobby.Model;
 
 namespace Slots.Common.DeviceInfo
 {
@@ -35,6 +37,36 @@ namespace Slots.Common.DeviceInfo
         {
             get { return Get<string>("AuthenticationGuid"); }
             set { Put("AuthenticationGuid", value); }
+        }
+
+        /// <summary>
+        /// How the player last logged in on this device; null before the first login and after a
+        /// logout, when the player chooses again.
+        /// </summary>
+        public CredentialType? LastCredentialType
+        {
+            get { return Get<CredentialType?>("LastCredentialType"); }
+            set { Put("LastCredentialType", value); }
+        }
+
+        /// <summary>
+        /// Read once and then kept, so a change made on the object is seen by every reader; setting
+        /// it (again) stores it.
+        /// </summary>
+        public SocialNetworkUserInfo SocialNetworkUserInfo
+        {
+            get { return _socialNetworkUserInfo ?? (_socialNetworkUserInfo = Get<SocialNetworkUserInfo>("SocialNetworkUserInfo")); }
+            set
+            {
+                _socialNetworkUserInfo = value;
+                Put("SocialNetworkUserInfo", value);
+            }
+        }
+
+        public RateAction RateUsRateAction
+        {
+            get { return Get<RateAction>("RateUsRateAction"); }
+            set { Put("RateUsRateAction", value); }
         }
 
         public bool AccountWasRestored
@@ -128,20 +160,6 @@ namespace Slots.Common.DeviceInfo
         {
             get { return Get<Dictionary<string, string>>("GalmeriaCustomFields") ?? new Dictionary<string, string>(); }
             set { Put("GalmeriaCustomFields", value); }
-        }
-
-        /// <summary>
-        /// The player's social network profile, null for a guest. The same instance is handed out
-        /// until another is set, so a change to it (the friends count) is seen by later readers.
-        /// </summary>
-        public SocialNetworkUserInfo SocialNetworkUserInfo
-        {
-            get { return _socialNetworkUserInfo ?? (_socialNetworkUserInfo = Get<SocialNetworkUserInfo>("SocialNetworkUserInfo")); }
-            set
-            {
-                _socialNetworkUserInfo = value;
-                Put("SocialNetworkUserInfo", value);
-            }
         }
 
         public bool HasSeenMergeLimit(string socialNetworkUserId)
