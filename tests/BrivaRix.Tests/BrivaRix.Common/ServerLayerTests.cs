@@ -49,8 +49,7 @@ namespace BrivaRix.Tests.BrivaRix.Common
             StandIn.Program.Start(world, port.ToString());
             var proxy = "http://127.0.0.1:" + port;
             Environment.SetEnvironmentVariable("HTTP_PROXY", proxy);
-            // Addresses on this machine (other tests' own servers) are reached directly.
-            HttpClient.DefaultProxy = new WebProxy(proxy) { BypassProxyOnLocal = true };
+            HttpClient.DefaultProxy = new WebProxy(proxy, true);
             return world;
         }
 
@@ -124,8 +123,8 @@ namespace BrivaRix.Tests.BrivaRix.Common
             public bool IsSharingEnabled() => false;
             public Task<bool> RestoreLogin() => Task.FromResult(false);
             public Task<SocialNetworkFriend[]> GetFriends() => throw new InvalidOperationException("no social network here");
-            public Task<SocialNetworkFriend[]> GetInvitableFriends(int width, int height, List<string> invited) => throw new InvalidOperationException("no social network here");
-            public Task InviteToApp(string message, bool showSelector, IList<string> ids) => throw new InvalidOperationException("no social network here");
+            public Task<SocialNetworkFriend[]> GetInvitableFriends(int width, int height, List<string> invitedFriends) => throw new InvalidOperationException("no social network here");
+            public Task InviteToApp(string message, bool showSelector, IList<string> friendIds) => throw new InvalidOperationException("no social network here");
             public Task<List<string>> CheckPermissions(List<string> permissions) => Task.FromResult(permissions);
             public Task<bool> IsPermissionsGranted(List<string> permissions) => Task.FromResult(false);
             public Task RequestNewPermissions(List<string> permissions) => throw new InvalidOperationException("no social network here");

@@ -63,12 +63,6 @@ namespace Slots.Common.DeviceInfo
             }
         }
 
-        public RateAction RateUsRateAction
-        {
-            get { return Get<RateAction>("RateUsRateAction"); }
-            set { Put("RateUsRateAction", value); }
-        }
-
         public bool AccountWasRestored
         {
             get { return Get<bool>("AccountWasRestored"); }
@@ -138,6 +132,16 @@ namespace Slots.Common.DeviceInfo
         {
             get { return Get<bool>("ShouldResendRateUsResult"); }
             set { Put("ShouldResendRateUsResult", value); }
+        }
+
+        /// <summary>
+        /// The player's last answer to the rate-us prompt, sent to the server again until it got
+        /// there.
+        /// </summary>
+        public RateAction RateUsRateAction
+        {
+            get { return Get<RateAction>("RateUsRateAction"); }
+            set { Put("RateUsRateAction", value); }
         }
 
         public DateTime LastSeenMachineManagementInfo
