@@ -6,6 +6,7 @@ namespace BrivaRix.Common.Screens {
 	using BrivaRix.Common.Screens.Popups;
 	using BrivaRix.Common.Utils;
 	using Evtero;
+	using Static = BrivaRix.Common.Static;
 	using Evtero.Content;
 	using Evtero.Scene;
 	using Evtero.SceneV2;

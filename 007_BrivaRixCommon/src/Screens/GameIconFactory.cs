@@ -102,7 +102,7 @@ namespace BrivaRix.Common.Screens
             // Only objects whose "Id" property contains "Game" followed by digits become machine
             // icons. For example "Game42" is stored under key 42. Other objects are ignored, and a
             // later duplicate number replaces an earlier one.
-            foreach (var resource in _iconsSceneResource.Objects.Values)
+            foreach (var resource in _iconsSceneResource.Objects.Values.OfType<SceneObjectResource>())
             {
                 if (resource.Properties != null)
                 {

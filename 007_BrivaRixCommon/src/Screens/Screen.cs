@@ -16,7 +16,7 @@ namespace BrivaRix.Common.Screens
 {
     public class Screen : ViewContextImpl, IScreen
     {
-        protected readonly IContentManager _contentManager;
+        protected IContentManager _contentManager;
         protected SceneBuilder _sceneBuilder;
         protected SceneObject _sceneObject;
         protected SceneObject _scene;
@@ -118,7 +118,7 @@ namespace BrivaRix.Common.Screens
 
         readonly static FastString RootObjectId = FastString.Make("root");
 
-        private readonly IContentManager _sharedContentManager;
+        protected IContentManager _sharedContentManager;
 
         protected virtual void InitializeComponents()
         {

@@ -1,3 +1,4 @@
+using System.Threading.Tasks;
 using Evtero.Content;
 using Evtero.Graphics;
 
@@ -42,6 +43,19 @@ namespace Evtero.Scene
                 o => o.Sprite.DimensionSource,
                 DimensionSource.Frame);
             base.RegisterProperties(map);
+        }
+
+        /// <summary>
+        /// Loads the sprite's frames, named by SpriteName, on a worker thread, so a slow source (a
+        /// picture fetched from the web) does not hold the caller; a missing one leaves it blank.
+        /// </summary>
+        public Task LoadAsync()
+        {
+            return Task.Run(() =>
+            {
+                if (!string.IsNullOrEmpty(SpriteName))
+                    SpriteFrameSheet = ContentManager.Load<SpriteFrameSheet>(SpriteName, null);
+            });
         }
 
         /// <summary>

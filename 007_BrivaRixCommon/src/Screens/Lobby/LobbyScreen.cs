@@ -935,7 +935,7 @@ namespace BrivaRix.Common.Screens.Lobby
             // The sprite is sized to the FeaturedGame slot and replaces any previous child. The
             // previous child is disposed.
             sprite.Model.Size = new Size(featuredGame.Model.Size.Width, featuredGame.Model.Size.Height);
-            sprite.Sprite.DimensionSource = DimensionSource.Sprite;
+            sprite.Sprite.DimensionSource = DimensionSource.Frame;
             featuredGameState.SetSingleChild(sprite, ComponentRemoveMode.Dispose);
 	    }
 

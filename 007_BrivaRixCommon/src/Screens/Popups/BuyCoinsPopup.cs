@@ -10,20 +10,13 @@ using Evtero.Input;
 using Evtero.SceneV2;
 using Evtero.SceneV2.Widgets;
 using Evtero.Scene;
-using BrivaRix.Common.Cache;
 using Slots.Common.Cache;
-using BrivaRix.Common.Content.Atlas;
 using Slots.Common.Content;
-using BrivaRix.Common.Content;
-using BrivaRix.Common.Lobby;
 using Slots.Common.Lobby;
-using BrivaRix.Common.Lobby.Model.Payments;
 using Slots.Common.Lobby.Model.Payments;
 using BrivaRix.Common.Screens.Popups.TotalRewardSocial;
-using Slots.Common.States;
 using BrivaRix.Common.Utils;
 using Slots.Common.Utils;
-using BrivaRix.Common.Widget;
 using BrivaRix.Common.Screens;
 using BrivaRix.Common.Screens.Popups;
 using BrivaRix.Common.Managers.TotalReward;
@@ -163,7 +156,7 @@ namespace BrivaRix.Common.Screens.Popups
 			// When the page has no localized XML, _backgroundUrl keeps its value from an earlier
 			// call, or null on the first call.
 			var background = new SpriteSceneObject(SceneObject.Game, _httpContentManager, _backgroundUrl);
-			background.NormalSprite.DimensionSource = DimensionSource.FROM_FILE;
+			background.Sprite.DimensionSource = DimensionSource.Frame;
 			// The downloaded art is sized to the scene placeholder, so the scene layout decides
 			// its size, not the image.
 			background.Model.Size = this._background.Model.Size;
@@ -175,7 +168,7 @@ namespace BrivaRix.Common.Screens.Popups
 			}
 
 			var radioButton = new SpriteSceneObject(SceneObject.Game, _httpContentManager, _radioUrl);
-			radioButton.NormalSprite.DimensionSource = DimensionSource.FROM_FILE;
+			radioButton.Sprite.DimensionSource = DimensionSource.Frame;
 			// Sized to row 0 for now. CheckRadio resizes it to whichever row it is attached to.
 			radioButton.Model.Size = this._radioBtn0.Model.Size;
 

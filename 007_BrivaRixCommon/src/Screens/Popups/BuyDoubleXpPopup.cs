@@ -6,7 +6,6 @@ namespace BrivaRix.Common.Screens.Popups
     using Evtero.Scene;
     using Evtero.SceneV2.Widgets;
 
-    using Slots.Common.ExtensionMethods;
     using Slots.Common.Utils;
 
     using BrivaRix.Common.Utils;

@@ -8,7 +8,6 @@ namespace BrivaRix.Common.Screens.Popups
     using Evtero.Scene;
     using Evtero.SceneV2.Widgets;
 
-    using Slots.Common.ExtensionMethods;
     using Slots.Common.Utils;
     using BrivaRix.Common.Utils;
 
@@ -67,6 +66,7 @@ namespace BrivaRix.Common.Screens.Popups
                     _contentManager.UnLoad();
                     _contentManager.Dispose();
                     _contentManager = popupContentManager;
+                    _sharedContentManager = popupContentManager;
                     _sceneName = "sceneBuyMachine.object";
                 }
             }

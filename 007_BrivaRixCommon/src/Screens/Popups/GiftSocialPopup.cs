@@ -6,7 +6,6 @@ using Evtero.Scene;
 using Evtero.SceneV2.Widgets;
 using Slots.Common.Utils;
 using System;
-using Logger = Slots.Common.Utils.Logger;
 
 
 namespace BrivaRix.Common.Screens.Popups

@@ -4,7 +4,6 @@ using Evtero.Scene;
 using Evtero.SceneV2.Widgets;
 using Slots.Common.Utils;
 using BrivaRix.Common.Utils;
-using Logger = Slots.Common.Utils.Logger;
 
 
 namespace BrivaRix.Common.Screens.Popups

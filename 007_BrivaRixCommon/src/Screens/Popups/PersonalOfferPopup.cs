@@ -6,25 +6,21 @@ using BrivaRix.Common.FeaturesChecker;
 using BrivaRix.Common.Managers.TotalReward;
 using BrivaRix.Common.Utils;
 using Slots.Common.Cache;
-using Slots.Common.Communication.ServerConnections.ConnectionHandler.Tasks;
 using Slots.Common.Content;
 using Slots.Common.Lobby.Model.PersonalOffers;
-using Slots.Common.Lobby.Utils;
 using Slots.Common.Utils;
 
 namespace BrivaRix.Common.Screens.Popups
 {
 	using Evtero;
+	using Static = BrivaRix.Common.Static;
 	using Evtero.Content;
 	using Evtero.Events;
 	using Evtero.Graphics;
 	using Evtero.MVC;
-	using Evtero.Net;
 	using Evtero.Scene;
 	using Evtero.SceneV2.Widgets;
 	using Evtero.States;
-	using MobileLogger;
-	using Evtero.External.StringExtensions;
 
     /// <summary>
     /// Shows one personal coin offer: price, coin amount, status points, a sale countdown and a
@@ -150,7 +146,7 @@ namespace BrivaRix.Common.Screens.Popups
 					_spriteBackground =
 						new SpriteSceneObject(this.SceneObject.Game, this._httpContentManager, _backgroundUrl)
 							{
-								NormalSprite = {DimensionSource = DimensionSource.Size},
+								Sprite = {DimensionSource = DimensionSource.Size},
 								Model = {Size = _background.Model.Size}
 							};
 

@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using Evtero;
 using Evtero.Content;
-using Evtero.Resource;
 using Evtero.Scene;
 using Evtero.SceneV2.Resource;
 using Evtero.SceneV2.Widgets;
@@ -26,8 +25,8 @@ namespace BrivaRix.Common.Screens.Popups
             if(allButtonContainers != null)
             {
                 // The close button is removed first so it does not also close with true.
-                if (_closeButtonContainer != null)
-                    allButtonContainers.Remove(_closeButtonContainer);
+                if (closeButton != null)
+                    allButtonContainers.Remove(closeButton);
                 allButtonContainers.ForEach(btn =>
                                                 {
                                                     btn.Clicked += () => DoClose(true);

@@ -1,6 +1,7 @@
 using Evtero.SceneV2;
 using Evtero.Scene;
 using Evtero;
+using Evtero.SceneV2.Widgets;
 
 namespace BrivaRix.Common.Screens.SuperBonus
 {
@@ -17,7 +18,7 @@ namespace BrivaRix.Common.Screens.SuperBonus
     private readonly SceneObjectModel _ball;
     private readonly ParticleSceneObject _ballParticles;
 
-    private readonly Numeric _ballProgress;
+    private readonly NumericModel _ballProgress;
 
     /// <summary>
     /// Speeds are only stored here, and other code reads and applies them.
@@ -28,7 +29,7 @@ namespace BrivaRix.Common.Screens.SuperBonus
 
     public Roulette(SceneObjectModel bigCircle, SceneObjectModel littleCircle, SceneObjectModel bigShadow, SceneObjectModel centerShadow, 
       SceneObjectModel centerWheel, SceneObjectModel ball, SceneObject soBall,
-      Numeric ballProgress)
+      NumericModel ballProgress)
     {
       _bigCircle = bigCircle;
       _littleCircle = littleCircle;

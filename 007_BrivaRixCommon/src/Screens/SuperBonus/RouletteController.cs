@@ -2,6 +2,7 @@ using System;
 using Evtero;
 using Evtero.Actions;
 using Evtero.Scene;
+using Evtero.SceneV2.Widgets;
 using BrivaRix.Common.Utils;
 using System.Threading.Tasks;
 
@@ -50,7 +51,7 @@ namespace BrivaRix.Common.Screens.SuperBonus
         private float _updateInterval = DEFAULT_UPDATE_INRERVAL;
 
 
-        public RouletteController(SceneObject root, SceneObjectModel bigCircle, SceneObjectModel littleCircle, SceneObjectModel bigShadow, SceneObjectModel centerShadow, SceneObjectModel centerWheel, SceneObjectModel ball, SceneObject soBall, Numeric ballProgress, Vector2D ballRotationPosition)
+        public RouletteController(SceneObject root, SceneObjectModel bigCircle, SceneObjectModel littleCircle, SceneObjectModel bigShadow, SceneObjectModel centerShadow, SceneObjectModel centerWheel, SceneObjectModel ball, SceneObject soBall, NumericModel ballProgress, Vector2D ballRotationPosition)
 		{
             _root = root;
 

@@ -6,13 +6,10 @@ namespace BrivaRix.Common.Screens.Popups.AccountRestore
 	using Evtero.Content;
 	using Evtero.Scene;
 	using Evtero.SceneV2.Widgets;
-	using Evtero.Sounds;
 	using Evtero;
-	using Slots.Common.Sounds;
 	using Slots.Common.Utils;
 	using Utils;
 
-	using IAudioPlayer = Slots.DataAccess.IAudioPlayer;
 
 	/// <summary>
 	/// Pop-up that collects an email for a restore token, or closes with a request to log in again

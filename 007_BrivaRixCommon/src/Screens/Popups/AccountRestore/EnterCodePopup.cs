@@ -3,20 +3,14 @@ namespace BrivaRix.Common.Screens.Popups.AccountRestore
 	using System;
 	using System.Linq;
 	using System.Threading;
-    using Carousel;
-    using Logger;
     using Evtero.Content;
 	using Evtero.Scene;
 	using Evtero.SceneV2.Widgets;
-    using Evtero.Sounds;
 	using Evtero;
 	using Popups;
-    using Slots.Common.Sounds;
     using Slots.Common.Utils;
-    using Slots.DataAccess;
     using Utils;
 
-    using IAudioPlayer = Slots.DataAccess.IAudioPlayer;
 
 	/// <summary>
 	/// Pop-up where the player types a token to restore balance and level. It can also close and

@@ -1,5 +1,6 @@
 namespace BrivaRix.Common.Screens.Popups.Contests {
     using Evtero;
+    using Static = BrivaRix.Common.Static;
     using Slots.Common;
     using Evtero.Scene;
     using Evtero.Content;

@@ -3,8 +3,6 @@ using System;
 using Evtero.Content;
 using Evtero.Scene;
 using Slots.Common;
-using BrivaRix.Common.Utils.Experimental;
-using Slots.Common.Experimental.Networking;
 using Slots.Common.Utils;
 
 namespace BrivaRix.Common.Screens.Popups.FacebookReward

@@ -6,6 +6,7 @@ namespace BrivaRix.Common.Screens.Popups.Friends
     using BrivaRix.Common.Stages.Lobby.Friends;
     using BrivaRix.Common.Utils;
     using Evtero;
+    using Static = BrivaRix.Common.Static;
     using Evtero.Content;
     using Evtero.SceneV2.Scroll;
     using Evtero.Graphics;
@@ -56,7 +57,7 @@ namespace BrivaRix.Common.Screens.Popups.Friends
             // The avatar sprite takes the touchable area size and an adjustable dimension source,
             // so a downloaded image of any size is scaled into the avatar slot.
             _spriteSceneObject.Model.Size = _userAva.TouchableArea.Size;
-            _spriteSceneObject.Sprite.DimensionSource = DimensionSource.Adjustable;
+            _spriteSceneObject.Sprite.DimensionSource = DimensionSource.Size;
             _userAva.AddChild(_spriteSceneObject);
             // The scene must hold at least two "MsgText" objects; with fewer, this indexing
             // throws.

@@ -42,7 +42,7 @@ namespace BrivaRix.Common.Screens.Popups.Friends
             _chooseFriend.StateChanged += flag => { _friendModel.IsChecked = flag; };
             _spriteSceneObject = new SpriteSceneObject(Static.Game, ContentManager);
             _spriteSceneObject.Model.Size = _userAva.TouchableArea.Size;
-            _spriteSceneObject.Sprite.DimensionSource = DimensionSource.Adjustable;
+            _spriteSceneObject.Sprite.DimensionSource = DimensionSource.Size;
             // Unlike in FriendsItem, the sprite is initialised here before it is added to the
             // avatar.
             _spriteSceneObject.Initialize();

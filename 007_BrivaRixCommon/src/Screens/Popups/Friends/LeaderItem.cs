@@ -54,7 +54,7 @@ namespace BrivaRix.Common.Screens.Popups.Friends
             _spriteSceneObject.Model.Size = _userAva.TouchableArea.Size;
             // The sprite takes its dimensions from the frame sheet, so an avatar of any size is
             // drawn at the size of its own sheet.
-            _spriteSceneObject.Sprite.DimensionSource = DimensionSource.SpriteFrameSheet;
+            _spriteSceneObject.Sprite.DimensionSource = DimensionSource.Frame;
             _userAva.AddChild(_spriteSceneObject);
             }
 

@@ -83,7 +83,7 @@ namespace BrivaRix.Common.Screens.Popups.Gift
             // Sized to the avatar's touchable area with scene dimensions, so any sheet frame fills
             // the avatar slot.
             _spriteSceneObject.Model.Size = _userAva.TouchableArea.Size;
-            ((Sprite)_spriteSceneObject.Sprite).DimensionSource = DimensionSource.Scene;
+            ((Sprite)_spriteSceneObject.Sprite).DimensionSource = DimensionSource.Size;
             _userAva.AddChild(_spriteSceneObject);
 
             SoundManager.Subscribe(_collectOnlyBtn);
@@ -196,7 +196,7 @@ namespace BrivaRix.Common.Screens.Popups.Gift
         {
             var curText = _nameText.Text;
             var avatarSprite = new SpriteSceneObject(Static.Game, http, uri);
-            (avatarSprite.Sprite as Sprite).DimensionSource = DimensionSource.Scene;
+            (avatarSprite.Sprite as Sprite).DimensionSource = DimensionSource.Size;
             avatarSprite.Model.Size = _userAva.TouchableArea.Size;
             try
             {

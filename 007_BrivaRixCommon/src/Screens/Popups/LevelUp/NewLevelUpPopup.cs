@@ -45,12 +45,12 @@ namespace BrivaRix.Common.Screens.Popups.LevelUp
 			{
 				// The share box is read when the close happens, so a change made during the
 				// animation still counts.
-				state.EnterAction.Done += () => DoClose(_shareCoins.Down ? LevelUpPopupResult.Coins_and_share : LevelUpPopupResult.Coins);
+				state.EnterAction.Done += () => DoClose(_shareCoins.Down ? LevelUpPopupResult.CloseAndShare : LevelUpPopupResult.Close);
 			}
 			else
 			{
 				// Scenes without a downCollect state close immediately.
-				DoClose(_shareCoins.Down ? LevelUpPopupResult.Coins_and_share : LevelUpPopupResult.Coins);
+				DoClose(_shareCoins.Down ? LevelUpPopupResult.CloseAndShare : LevelUpPopupResult.Close);
 			}
 		}
 

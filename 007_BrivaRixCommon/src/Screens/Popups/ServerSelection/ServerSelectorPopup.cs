@@ -7,8 +7,6 @@ using Evtero.MVC;
 using Index = Evtero.MVC.Index;
 using Evtero.Scene;
 using Evtero.SceneV2.Widgets;
-using BrivaRix.Common.Models;
-using BrivaRix.Common.Services.UI;
 using BrivaRix.Common.Utils;
 
 namespace BrivaRix.Common.Screens.Popups.ServerSelection

@@ -4,8 +4,6 @@ using Evtero.SceneV2.Widgets;
 using BrivaRix.Common.Managers;
 using Slots.Common.Analytics;
 using Slots.Common.Analytics.EventStreaming;
-using Slots.Common.Managers;
-using BrivaRix.Common.Controller.SuperBonus;
 using Slots.Common.Utils;
 
 namespace BrivaRix.Common.Screens.Popups.SuperBonus
@@ -51,7 +49,7 @@ namespace BrivaRix.Common.Screens.Popups.SuperBonus
             // The scene's own text is the format string, so this must run only once per instance;
             // a second pass would find no placeholder left.
             _forOnlyText.Text = string.Format(_forOnlyText.Text, _sbrPriсe);
-            _closeBtn.Clicked += _closeBtn_Clicked;
+            closeButton.Clicked += _closeBtn_Clicked;
             _spinNowButton.Clicked += _spinNowButton_Clicked;
         }
 
@@ -78,7 +76,7 @@ namespace BrivaRix.Common.Screens.Popups.SuperBonus
         {
             base.Dispose(disposing);
             _spinNowButton.Clicked -= _spinNowButton_Clicked;
-            _closeBtn.Clicked -= _closeBtn_Clicked;
+            closeButton.Clicked -= _closeBtn_Clicked;
         }
 
 
