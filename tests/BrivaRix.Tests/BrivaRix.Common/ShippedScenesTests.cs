@@ -47,13 +47,16 @@ namespace BrivaRix.Tests.BrivaRix.Common
             return (ZipFile.CreateZipFile(new MemoryStream(bytes.ToArray()), "package.zip"), scenes);
         }
 
-        /// <summary>A scene's root built as a screen builds it: its folder first, Common/ behind it.</summary>
-        static SceneObject Build(Game game, ZipFile package, IHierarchicContentManager common, string scene, out IContentManager content)
+        /// <summary>
+        /// A scene's object built as a screen builds it, from its folder first and Common/ behind it:
+        /// its root, or the named object (icons and animations are built by their names).
+        /// </summary>
+        static SceneObject Build(Game game, ZipFile package, IHierarchicContentManager common, string scene, out IContentManager content, string name = "root")
         {
             var slash = scene.LastIndexOf('/');
             var folder = slash < 0 ? "" : scene.Substring(0, slash + 1);
             content = new HierarchicContentManager(common, game, new ZipFileStorage(package, folder));
-            return new SceneBuilder(game, content).BuildSceneObject<SceneObject>("root", content.Load<SceneResource>(scene.Substring(slash + 1)));
+            return new SceneBuilder(game, content).BuildSceneObject<SceneObject>(name, content.Load<SceneResource>(scene.Substring(slash + 1)));
         }
 
         [Fact]
@@ -66,16 +69,21 @@ namespace BrivaRix.Tests.BrivaRix.Common
                 var common = new HierarchicContentManager(game, new ZipFileStorage(package, "Common/"));
                 var failed = scenes.Where(scene =>
                 {
-                    var root = Build(game, package, common, scene, out IContentManager content);
-                    if (root == null)
-                        return true;
-                    game.ComponentManager.Add(root);
-                    view.DrawFrame(game, TimeSpan.FromSeconds(0.1), 32, 32);
-                    // Every glyph-map text found its font.
-                    var fontless = root.FindAllById<TextSceneObject>("BtnName").Any(t => t.TextLineRenderer.GlyphMap == null);
-                    game.ComponentManager.Remove(root, ComponentRemoveMode.Dispose);
-                    content.Dispose();
-                    return fontless;
+                    var names = new HierarchicContentManager(common, game, new ZipFileStorage(package, ""))
+                        .Load<SceneResource>(scene).Objects.Keys.ToList();
+                    return names.Count == 0 || names.Any(name =>
+                    {
+                        var root = Build(game, package, common, scene, out IContentManager content, name.ToString());
+                        if (root == null)
+                            return true;
+                        game.ComponentManager.Add(root);
+                        view.DrawFrame(game, TimeSpan.FromSeconds(0.1), 32, 32);
+                        // Every glyph-map text found its font.
+                        var fontless = root.FindAllById<TextSceneObject>("BtnName").Any(t => t.TextLineRenderer.GlyphMap == null);
+                        game.ComponentManager.Remove(root, ComponentRemoveMode.Dispose);
+                        content.Dispose();
+                        return fontless;
+                    });
                 }).ToList();
                 game.Dispose();
                 common.Dispose();
