@@ -1,3 +1,5 @@
+using System.Threading.Tasks;
+
 namespace Slots.Common.Analytics
 {
     /// <summary>
@@ -6,7 +8,14 @@ namespace Slots.Common.Analytics
     /// </summary>
     public interface ILateInitializer
     {
+        /// <summary>
+        /// Starts the services that need nothing but the client settings, before the login.
+        /// </summary>
         void Initialize();
+
+        Task GetDataSet();
+
+        Task PluginLateInitialize();
 
         void Refresh();
     }
