@@ -5,22 +5,16 @@ using System.Collections.Generic;
 using System.Linq;
 using BrivaRix.Common.EventStreaming;
 using BrivaRix.Common.FeaturesChecker;
-using BrivaRix.Common.Lobby.StateMachines;
 using BrivaRix.Common.Managers;
 using BrivaRix.Common.Managers.Plugins;
-using BrivaRix.Common.Payment.Billing.Reserve;
 using BrivaRix.Common.Screens.Contests;
-using BrivaRix.Common.SoundServices;
 using BrivaRix.Common.Utils;
 using BrivaRix.Common.Widgets;
 using Evtero;
 using Evtero.Events;
 using Evtero.Graphics;
 using Evtero.Scene;
-using Evtero.SceneV2.Actions;
-using Evtero.SceneV2.Data;
 using Evtero.SceneV2.Resource;
-using Evtero.SceneV2.Utils;
 using Evtero.SceneV2.Widgets;
 using NLog;
 using Slots.Common;
@@ -30,9 +24,7 @@ using Slots.Common.Lobby;
 using Slots.Common.Lobby.Model.Contests.Response;
 using Slots.Common.Lobby.Model.Games;
 using Slots.Common.Machines;
-using Slots.Common.MarketingArea;
 using Slots.Common.Navigation;
-using Slots.Common.StateMachines;
 
 #endregion
 

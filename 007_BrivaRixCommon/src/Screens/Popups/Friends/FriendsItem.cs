@@ -63,8 +63,8 @@ namespace BrivaRix.Common.Screens.Popups.Friends
             // throws.
             _txtMsgs[0].Text = "Free coins were sent";
             _txtMsgs[1].Text = "Free spins were sent";
-            SoundManager.Subscribe(_freeCoinsBtn);
-            SoundManager.Subscribe(_freeSpinsBtn);
+            Static.SoundManager.Subscribe(_freeCoinsBtn);
+            Static.SoundManager.Subscribe(_freeSpinsBtn);
         }
 
         private void FreeSpinsBtnOnClicked()

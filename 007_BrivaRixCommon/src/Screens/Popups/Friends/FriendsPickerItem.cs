@@ -6,6 +6,7 @@ using Evtero.SceneV2.Scroll;
 using Evtero.Graphics;
 using Evtero.Scene;
 using Evtero.SceneV2.Widgets;
+using Index = Evtero.MVC.Index;
 using Slots.Common;
 using Slots.Common.Authentication.SocialNetwork;
 
@@ -47,7 +48,7 @@ namespace BrivaRix.Common.Screens.Popups.Friends
             // avatar.
             _spriteSceneObject.Initialize();
             _userAva.AddChild(_spriteSceneObject);
-            SoundManager.Subscribe(_chooseFriend);
+            Static.SoundManager.Subscribe(_chooseFriend);
         }
 
         public void SetData(CheckboxItem<SocialNetworkFriend> friendModel, SpriteFrameSheet spriteFrameSheet, Index idx)

@@ -86,8 +86,8 @@ namespace BrivaRix.Common.Screens.Popups.Gift
             ((Sprite)_spriteSceneObject.Sprite).DimensionSource = DimensionSource.Size;
             _userAva.AddChild(_spriteSceneObject);
 
-            SoundManager.Subscribe(_collectOnlyBtn);
-            SoundManager.Subscribe(_listItemBtn);
+            Static.SoundManager.Subscribe(_collectOnlyBtn);
+            Static.SoundManager.Subscribe(_listItemBtn);
         }
 
         private void CollectOnlyBtnOnClicked()

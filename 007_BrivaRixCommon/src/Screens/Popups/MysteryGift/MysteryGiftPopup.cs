@@ -7,9 +7,7 @@ using Evtero.Scene;
 using Evtero.Events;
 using Evtero.States;
 using Evtero.SceneV2.Widgets;
-using Evtero.Localize;
 
-using BrivaRix.Common.Sound;
 
 using Plugin.Common;
 
