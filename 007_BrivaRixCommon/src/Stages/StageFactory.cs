@@ -42,6 +42,7 @@ using Evtero.Content;
 using Plugin.Common;
 using Plugin.Common.Slot;
 using Slots.Common;
+using Slots.Common.Analytics;
 using Slots.Common.Authentication.Flow;
 using Slots.Common.Authentication.SocialNetwork;
 using Slots.Common.Cache;

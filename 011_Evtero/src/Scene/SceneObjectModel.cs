@@ -1,4 +1,5 @@
 using System;
+using Evtero.Graphics;
 
 namespace Evtero.Scene
 {
@@ -29,6 +30,8 @@ namespace Evtero.Scene
         float angle;
         Vector2D skew;
         Color color = Color.White;
+        HAlignment hPositionAlignment;
+        VAlignment vPositionAlignment;
 
         public Size size;
         public Vector2D origin;
@@ -49,7 +52,24 @@ namespace Evtero.Scene
         public Size Size
         {
             get { return size; }
-            set { size = value; Dirty |= DirtyFlags.General; }
+            set { size = value; AlignOrigin(); Dirty |= DirtyFlags.General; }
+        }
+
+        /// <summary>
+        /// Where on the object its Position falls across: with an alignment the origin follows the
+        /// size (Center keeps it in the middle, Right on the right edge); None leaves Origin as set.
+        /// </summary>
+        public HAlignment HPositionAlignment
+        {
+            get { return hPositionAlignment; }
+            set { hPositionAlignment = value; AlignOrigin(); Dirty |= DirtyFlags.General; }
+        }
+
+        /// <summary>As HPositionAlignment, down the object.</summary>
+        public VAlignment VPositionAlignment
+        {
+            get { return vPositionAlignment; }
+            set { vPositionAlignment = value; AlignOrigin(); Dirty |= DirtyFlags.General; }
         }
 
         public Vector2D Origin
@@ -92,6 +112,18 @@ namespace Evtero.Scene
         public Matrix2D WorldTransform
         {
             get { return worldTransform; }
+        }
+
+        void AlignOrigin()
+        {
+            float x = origin.X, y = origin.Y;
+            if (hPositionAlignment == HAlignment.Left) x = 0f;
+            else if (hPositionAlignment == HAlignment.Center) x = size.Width * 0.5f;
+            else if (hPositionAlignment == HAlignment.Right) x = size.Width;
+            if (vPositionAlignment == VAlignment.Top) y = 0f;
+            else if (vPositionAlignment == VAlignment.Center) y = size.Height * 0.5f;
+            else if (vPositionAlignment == VAlignment.Bottom) y = size.Height;
+            origin = new Vector2D(x, y);
         }
 
         /// <summary>Combines this model with the parent's world parameters; null for no parent.</summary>

@@ -77,7 +77,7 @@ namespace Slots.Common.Lobby
             return LobbyCall<CollectDailyBonusResponse>("collectDailyBonus", "type", type, "friendsCount", friendsCount);
         }
 
-        public Task SendDailyBonusCheatAsync()
+        public Task<object> SendDailyBonusCheatAsync()
         {
             return LobbyCall<object>("sendDailyBonusCheat");
         }

@@ -58,10 +58,8 @@ namespace BrivaRix.Common.Stages.Lobby
                         var currenciesTask = _lobbyService.GetCurrencyCostsAsync(_gameSession.ClientType);
                         _marketingArea = new MarketingArea(_inAppManager.MarketingArea, _streamManager, currenciesTask, _totalRewardController, _lobbyService);
                         _marketingArea.InitScene(_lobbyScreen.MarketingAreaHolder);
-                        // Reads _inAppManager.MarketingArea again at click time, so a replaced
-                        // area is shown instead of the one captured at init.
-                        _marketingArea.OnClicked += (()=>
-                            ShowMarketingArea(_inAppManager.MarketingArea, MarketingAreaOrigin.Normal));
+                        // A click shows the area's message; accepting it opens the payment page.
+                        _marketingArea.OnClicked += ShowInAppMessage;
                         await _marketingArea.LoadAsync();
                         // The success impression is posted only after LoadAsync completes, so a
                         // failed load never counts as an impression.

@@ -51,6 +51,79 @@ namespace BrivaRix.Common.Stages.Lobby
         IListener<CollectSBRRespinEvent>
     {
 
+        /// <summary>
+        /// This is async void, so exceptions from the payment service are not seen by the caller.
+        /// </summary>
+        private async void BuyCoins(CoinsCurrencyInfo cost)
+        {
+            Log.Debug("BuyCoins flow started.");
+            Analytics.Instance.BuyCoins();
+
+            PaymentInfo paymentInfo;
+            // The global overlay is held only while the store call is pending and is released
+            // before any popup is shown, so the popup is not covered by the overlay.
+            using (Static.OverlayManager.ShowGlobalOverlay())
+            {
+                paymentInfo = await _paymentService.Buy(ProductType.CoinsPack, cost, TransactionSource.AllCoins, PaymentType.InAppProduct, _gameSession.ClientType, _gameSession.SessionInfo.userDbId);
+            }
+
+            var purchaseFinalProcessor = new PurchaseFinalProcessor(_screenFactory, _gameSession, _applicationEventsAggregator, _socialService);
+            // PlaytomicError is handled as a paid purchase, so the success popup, coin credit and
+            // purchase events still run for that status.
+            if (paymentInfo.Status == PaymentStatusV2.Success || paymentInfo.Status == PaymentStatusV2.PlaytomicError)
+            {
+                // The final processor runs before the popup and before coins are added locally, so
+                // GoldenRoomRequested is already set when it is read below.
+                await purchaseFinalProcessor.ProcessPaymentStatus(_lobbyScreen, paymentInfo, true);
+                var screenTask = _screenFactory.PurchaseSuccessfullPopup().WithCancellation(CancellationToken);
+                var popup = await screenTask;
+                popup.Init(cost.quantityWithDiscount, 0);
+                await Screen.ShowModalSafe(popup, CancellationToken);
+
+                Log.Debug("BuyCoins flow ended successfully. Purchased {0} coins", cost.quantityWithDiscount);
+                // The analytics price is rounded to a whole number, e.g. a cost of 4.99 is sent as
+                // 5.
+                Analytics.Instance.BuyCoinsOk(paymentInfo.ProductCost, (int) Math.Round(cost.cost));
+                // The local balance is raised only after the modal popup has closed. If the stage
+                // is cancelled while the popup is open, this line and the events below do not run.
+                _gameSession.AddToCoins((long) cost.quantityWithDiscount);
+
+                if (purchaseFinalProcessor.GoldenRoomRequested)
+                {
+                    EnterGoldenRoom(true);
+                }
+
+                // A pack whose quantityWithDiscount is zero still shows the popup and analytics
+                // but raises no BoughtCoins event and sends no CoinsPurchasedEvent.
+                if (cost.quantityWithDiscount > 0)
+                {
+                    await _applicationEventsAggregator.RaiseEvent(ApplicationEventType.BoughtCoins);
+                    _eventAggregator.SendMessage(new CoinsPurchasedEvent(paymentInfo.MGapInfo));
+                }
+            }
+            else
+            {
+                // Cancellation is reported apart from failures, and only PaymentStatusV2.Error
+                // adds a full PaymentError record on top of BuyCoinsFailed.
+                if (paymentInfo.Status == PaymentStatusV2.Cancelled)
+                {
+                    Analytics.Instance.BuyCoinsCanceled();
+                }
+                else
+                {
+                    Analytics.Instance.BuyCoinsFailed(paymentInfo.Error);
+
+                    if (paymentInfo.Status == PaymentStatusV2.Error)
+                    {
+                        Analytics.Instance.PaymentError(paymentInfo.ToString());
+                    }
+                }
+                // Failed and cancelled payments still go through the final processor, with false
+                // marking them as unsuccessful.
+                await purchaseFinalProcessor.ProcessPaymentStatus(_lobbyScreen, paymentInfo, false);
+            }
+        }
+
         private async void ShowInAppMessage()
         {
             if (_marketingArea != null && _marketingArea.LinkedMessage != null)

@@ -449,11 +449,6 @@ namespace BrivaRix.Common.Stages.Lobby
             }
         }
 
-        private async void BuyCoins(CoinsCurrencyInfo cost)
-        {
-            await _topPanelController.BuyCoins(cost, TransactionSource.Promo);
-        }
-
         private void InAppMessageHandlerOnOpenInApp()
         {
             UpdateInapps(null);

@@ -8,6 +8,7 @@ using BrivaRix.Common.Stages.Panels;
 using Plugin.Common;
 using Slots.Common;
 using Slots.Common.DeviceInfo;
+using Slots.Common.Lobby;
 using Slots.Common.Payments;
 using System;
 using System.Threading.Tasks;

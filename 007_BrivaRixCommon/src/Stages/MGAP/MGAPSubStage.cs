@@ -27,7 +27,7 @@ namespace BrivaRix.Common.Stages.MGAP
         protected MGAPScreen _mgapScreen;
         protected IScreenFactory _screenFactory;
         protected LobbyService _lobbyService;
-        protected long _transactionId;
+        protected int _transactionId;
         protected Slots.Common.GameSession _gameSession;
         protected RequestFacade _requestFacade;
         protected StageManager _stageManager;
@@ -97,7 +97,7 @@ namespace BrivaRix.Common.Stages.MGAP
         /// Must be called before the tap, since the collect request and the analytics event use
         /// this id.
         /// </summary>
-        public void Initialize(long transactionId)
+        public void Initialize(int transactionId)
         {
            _transactionId=transactionId;
         }

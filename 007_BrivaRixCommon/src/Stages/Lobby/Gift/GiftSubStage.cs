@@ -15,6 +15,7 @@ using Slots.Common.Helpers;
 using Slots.Common.Lobby;
 using Slots.Common.Lobby.Model.Bonus;
 using Slots.Common.Lobby.Model.Gifts;
+using Slots.Common.Network;
 
 namespace BrivaRix.Common.Stages.Lobby.Gift
 {

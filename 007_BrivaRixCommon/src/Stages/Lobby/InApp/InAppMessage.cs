@@ -33,7 +33,7 @@ namespace BrivaRix.Common.Stages.Lobby.InApp
                 _contentManager, 
                 message.url);
 
-            _sprite.Model.VPositionAlignment = VAlignment.Middle;
+            _sprite.Model.VPositionAlignment = VAlignment.Center;
             _sprite.Model.HPositionAlignment = HAlignment.Center;
         }
 

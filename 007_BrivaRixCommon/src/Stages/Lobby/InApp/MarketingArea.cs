@@ -25,7 +25,7 @@ namespace BrivaRix.Common.Stages.Lobby.InApp
         public event Action OnClicked = delegate { };
 
         public MarketingArea(MessageItem message, CacheManager streamManager, Task<PaymentPage> currenciesTask,
-            TotalRewardController totalRewardController, LobbyService lobbyService)
+            ITotalRewardController totalRewardController, LobbyService lobbyService)
             : base(message, streamManager)
         {
             _currenciesTask = currenciesTask;
