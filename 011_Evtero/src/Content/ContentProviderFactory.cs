@@ -274,8 +274,7 @@ namespace Evtero.Content
 
         /// <summary>
         /// Each branch calls the virtual getter, so subclass overrides such as a platform image or
-        /// video provider take effect here too. Polyline sheet providers are not reachable through
-        /// this dispatch, so a request for them returns null.
+        /// video provider take effect here too.
         /// </summary>
         protected virtual object GetResourceProvider(System.Type type, Stream ms)
         {
@@ -324,6 +323,10 @@ namespace Evtero.Content
 			else if (type == typeof(Evtero.ContentV2.ISceneProvider))
 			{
 				ret = this.GetSceneProvider(ms);
+			}
+			else if (type == typeof(IPolylineSheetProvider))
+			{
+				ret = this.GetPolylineSheetProvider(ms);
 			}
 			else if (type == typeof(Evtero.ContentV2.IStateMachineProvider))
 			{

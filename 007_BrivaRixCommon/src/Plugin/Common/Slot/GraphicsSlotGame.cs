@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Threading;
 using System.Threading.Tasks;
 using BrivaRix.Common.Stages.Slot;
@@ -357,6 +358,7 @@ namespace Plugin.Common.Slot
                 symbolSize, _config.reels, _config.rows);
             var enumerator = new DefaultIconEnumerator(_config.reels, new InternalReelsConfig(reelsConfig).LineCount);
             enumerator.SetInitialReels(initialReels);
+            enumerator.SetSpinedReels(Positions(_config.strips));
 
             var reels = _scene.FindById<SceneObject>("reels");
             var iconsLayer = new IconsSceneObject(Game, ContentManager);
@@ -424,6 +426,17 @@ namespace Plugin.Common.Slot
             var scale = Math.Min(1f, Math.Min(area.Width / (float)size.Width, area.Height / (float)size.Height));
             Model.Scale = new Vector2D(scale, scale);
             Model.Position = new Vector2D(area.X + (area.Width - size.Width * scale) / 2, area.Y + (area.Height - size.Height * scale) / 2);
+        }
+
+        /// <summary>
+        /// The strips by position: [reel][position] read as [position][reel].
+        /// </summary>
+        private static List<List<int>> Positions(int[][] strips)
+        {
+            var positions = new List<List<int>>();
+            for (int position = 0; position < strips.Min(strip => strip.Length); position++)
+                positions.Add(strips.Select(strip => strip[position]).ToList());
+            return positions;
         }
 
         private BaseSoundSceneObject Sound(string id)
