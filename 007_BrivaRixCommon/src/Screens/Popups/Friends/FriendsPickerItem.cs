@@ -6,6 +6,7 @@ using Evtero.SceneV2.Scroll;
 using Evtero.Graphics;
 using Evtero.Scene;
 using Evtero.SceneV2.Widgets;
+using Index = Evtero.MVC.Index;
 using Slots.Common;
 using Slots.Common.Authentication.SocialNetwork;
 
@@ -42,12 +43,12 @@ namespace BrivaRix.Common.Screens.Popups.Friends
             _chooseFriend.StateChanged += flag => { _friendModel.IsChecked = flag; };
             _spriteSceneObject = new SpriteSceneObject(Static.Game, ContentManager);
             _spriteSceneObject.Model.Size = _userAva.TouchableArea.Size;
-            _spriteSceneObject.Sprite.DimensionSource = DimensionSource.Adjustable;
+            _spriteSceneObject.Sprite.DimensionSource = DimensionSource.Size;
             // Unlike in FriendsItem, the sprite is initialised here before it is added to the
             // avatar.
             _spriteSceneObject.Initialize();
             _userAva.AddChild(_spriteSceneObject);
-            SoundManager.Subscribe(_chooseFriend);
+            Static.SoundManager.Subscribe(_chooseFriend);
         }
 
         public void SetData(CheckboxItem<SocialNetworkFriend> friendModel, SpriteFrameSheet spriteFrameSheet, Index idx)
