@@ -27,6 +27,10 @@ namespace GameServer
             Rpc.Add("GameService", "pickBonus", PickBonus);
         }
 
+        // A bonus game owed on the machine, as a spin that won it leaves it (a test's own call).
+        public static void OweBonus(User user, int machineId, long bet) =>
+            Bonuses.GetOrCreateValue(user)[machineId] = new OwedBonus { Bet = bet };
+
         // A machine is played once the player's level reached it or it was bought.
         private static SlotMachine Machine(Call c)
         {

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using System.IO;
-using BrivaRix.Common;
 using BrivaRix.Common.Screens.Plugin;
 using Evtero;
 using Evtero.Content;
@@ -13,6 +12,7 @@ using Slots.Common;
 using Slots.Common.DeviceInfo;
 using Slots.Common.Lobby;
 using Slots.Common.Lobby.Model.Games;
+using Slots.Common.Plugin;
 
 namespace Plugin.Common
 {

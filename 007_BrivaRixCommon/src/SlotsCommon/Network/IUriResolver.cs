@@ -10,6 +10,7 @@ namespace Slots.Common.Network
         string GetGlobalClientSettingsUri();
         string GetFeatureCheckerUrl(string version);
         string GetFeaturedMachineUri(int gameSubTypeId);
+        string GetAssetsUri(string device, int width, int height, string resourceType, string language);
         string GetPaymentCallbackUri();
     }
 }

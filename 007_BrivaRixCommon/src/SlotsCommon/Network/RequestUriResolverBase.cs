@@ -62,6 +62,17 @@ namespace Slots.Common.Network
             return string.Format(DynamicConfig.Get<string>("servers:featured_machine"), gameSubTypeId);
         }
 
+        /// <summary>
+        /// The assets batch list for the device, its screen, the kind of resources and the language;
+        /// a config path without a host is on the PHP server.
+        /// </summary>
+        public string GetAssetsUri(string device, int width, int height, string resourceType, string language)
+        {
+            var uri = string.Format(DynamicConfig.Get<string>("servers:assets_url"), Uri.EscapeDataString(device), width, height,
+                Uri.EscapeDataString(resourceType), Uri.EscapeDataString(language));
+            return uri.StartsWith("http") ? uri : BasePhpPath + uri;
+        }
+
         public abstract string GetPaymentCallbackUri();
     }
 }

@@ -1,4 +1,3 @@
-using BrivaRix.Common;
 using BrivaRix.Common.Screens.Plugin;
 using Evtero;
 using Evtero.Content;
@@ -9,6 +8,7 @@ using Slots.Common;
 using Slots.Common.DeviceInfo;
 using Slots.Common.Lobby;
 using Slots.Common.Lobby.Model.Games;
+using Slots.Common.Plugin;
 
 namespace Plugin.Common.Slot
 {
