@@ -74,7 +74,7 @@ namespace BrivaRix.Android
             // Set before any storage is created, because AndroidStorage reads this folder when its
             // field initializer runs and falls back to the same Personal folder only if it is
             // null.
-            ConstantsAndOverrides.ExternalContentFolder = Environment.GetFolderPath(Environment.SpecialFolder.Personal);
+            ConstantsAndOverrides.ExternalContentFolder = System.Environment.GetFolderPath(System.Environment.SpecialFolder.Personal);
             SoundManager.DisableClickSound = false;
             // Only a Kindle model on an OS release starting with "2.3" counts; an empty model or
             // release string sets the flag to false rather than throwing.
@@ -150,7 +150,7 @@ namespace BrivaRix.Android
                                                                 c.Resolve<DynamicConfig>(),
                                                                 c.Resolve<GlobalClientSettings>())));
 
-            Singleton<IPathResolver>(c => new AndroidFontPathResolver());
+            Singleton<Slots.Common.Content.IPathResolver>(c => new AndroidFontPathResolver());
             
             Container.Register<IIdService>(c => new AndroidIdService(c.Resolve<IDeviceInfo>(), c.Resolve<UserSettings>(), _activity));
 

@@ -8,7 +8,6 @@ namespace BrivaRix.Android
     using Slots.Common.AdExchange;
     using Slots.Common.Config;
     using Slots.Common.DeviceInfo;
-    using Slots.Common.Logging;
 
     public class AndroidPerionService : PerionServiceBase
     {

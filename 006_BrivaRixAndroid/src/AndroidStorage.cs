@@ -4,7 +4,6 @@ namespace BrivaRix.Android
     using System.IO;
     using Slots.Common.Content;
     using Slots.Common.Machines;
-    using Slots.Common.Attributes;
     using global::Android.OS;
     using Slots.Common.Config;
 
@@ -15,7 +14,7 @@ namespace BrivaRix.Android
         /// affect existing instances.
         /// </summary>
         private string _rootPath = ConstantsAndOverrides.ExternalContentFolder
-                                   ?? Environment.GetFolderPath(Environment.SpecialFolder.Personal);
+                                   ?? System.Environment.GetFolderPath(System.Environment.SpecialFolder.Personal);
         #region Methods
 
         /// <summary>

@@ -20,7 +20,8 @@ namespace Launcher
     /// the main activity (Create, Start, Resume, window focus), then runs what comes in: the game
     /// window's left mouse button as touches (OnTouchEvent), Escape as the back key (the view's
     /// OnKeyPreIme, then DispatchKeyEvent), and these lines on stdin, sent as intents:
-    ///   broadcast ACTION [EXTRA...]   to the receivers whose intent filter takes ACTION
+    ///   broadcast ACTION [EXTRA...]   to the receivers whose intent filter takes ACTION, one after
+    ///                                 another by priority, as the push service sends its pushes
     ///   service CLASS [EXTRA...]      starts the service of that class name
     /// where an EXTRA is --es KEY TEXT, --ei KEY INT, --el KEY LONG or --ez KEY BOOL, "@PACKAGE_NAME@"
     /// stands for the package name and "double quotes" hold spaces. When the window is closed, the
@@ -176,8 +177,8 @@ namespace Launcher
                     int receivers = manifest.Receivers.Where(r => r.Value.MatchAction(intent.Action)).Select(r => r.Key).Distinct().Count();
                     send = () =>
                     {
-                        Console.Error.WriteLine("launcher: broadcast {0} to {1} receiver(s)", intent.Action, receivers);
-                        context.SendBroadcast(intent);
+                        Console.Error.WriteLine("launcher: broadcast {0} to {1} declared receiver(s) and those registered", intent.Action, receivers);
+                        context.SendOrderedBroadcast(intent, null);
                     };
                     break;
                 case "service":

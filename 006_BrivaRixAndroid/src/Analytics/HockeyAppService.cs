@@ -17,7 +17,7 @@ namespace BrivaRix.Android.Analytics {
 		/// Registers crash upload and hooks the Android, AppDomain and task-scheduler
 		/// unhandled-exception events.
 		/// </summary>
-		public static void Initialize(Activity activity, string hockeyAppId) {
+		public static void Initialize(global::Android.App.Activity activity, string hockeyAppId) {
 			var manager = new AutosendCrashManagerListener();
 			CrashManager.Register(activity, hockeyAppId, manager);
 			TraceWriter.InitializeConstants();

@@ -154,6 +154,11 @@ namespace Android.App
         {
         }
 
+        /// <summary>An intent for the running activity (one started anew would be its Intent).</summary>
+        protected virtual void OnNewIntent(Intent intent)
+        {
+        }
+
         public virtual void OnWindowFocusChanged(bool hasFocus)
         {
         }
@@ -192,5 +197,6 @@ namespace Android.App
         public void PerformDestroy() { OnDestroy(); }
         public void PerformSaveInstanceState(Bundle outState) { OnSaveInstanceState(outState); }
         public void PerformActivityResult(int requestCode, Result resultCode, Intent data) { OnActivityResult(requestCode, resultCode, data); }
+        public void PerformNewIntent(Intent intent) { OnNewIntent(intent); }
     }
 }

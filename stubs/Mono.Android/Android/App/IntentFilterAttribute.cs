@@ -15,5 +15,10 @@ namespace Android.App
 
         /// <summary>Receivers of higher priority get a broadcast first.</summary>
         public int Priority { get; set; }
+
+        public string[] Categories { get; set; }
+
+        /// <summary>The scheme of the data URIs an activity answers (a link it opens).</summary>
+        public string DataScheme { get; set; }
     }
 }

@@ -20,6 +20,11 @@ namespace Android.App
             Extras = new Bundle();
         }
 
+        public Notification(int icon, string tickerText, long when) : this(icon, tickerText)
+        {
+            When = when;
+        }
+
         public int Icon { get; set; }
 
         public string TickerText { get; set; }
@@ -34,6 +39,12 @@ namespace Android.App
         public PendingIntent ContentIntent { get; set; }
 
         public Bundle Extras { get; set; }
+
+        /// <summary>The view shown in place of the standard one.</summary>
+        public Android.Widget.RemoteViews ContentView { get; set; }
+
+        /// <summary>The sound played when the notification shows.</summary>
+        public Android.Net.Uri Sound { get; set; }
 
         /// <summary>The title and text shown, and what a tap starts.</summary>
         public void SetLatestEventInfo(Context context, string contentTitle, string contentText, PendingIntent contentIntent)

@@ -7,5 +7,7 @@ namespace Android.Content
     public enum ActivityFlags
     {
         None = 0,
+        ReorderToFront = 0x20000,
+        NewTask = 0x10000000,
     }
 }

@@ -7,6 +7,9 @@ namespace Android.Content
     [Register("android/content/BroadcastReceiver", DoNotGenerateAcw = true)]
     public abstract class BroadcastReceiver : Java.Lang.Object
     {
+        bool ordered;
+        bool aborted;
+
         protected BroadcastReceiver()
         {
         }
@@ -16,5 +19,24 @@ namespace Android.Content
         }
 
         public abstract void OnReceive(Context context, Intent intent);
+
+        /// <summary>Keeps an ordered broadcast from the receivers after this one; an unordered one goes on.</summary>
+        public void InvokeAbortBroadcast()
+        {
+            if (ordered)
+                aborted = true;
+        }
+
+        /// <summary>Host side: hands the broadcast to OnReceive; true when the receiver aborted it.</summary>
+        internal bool Receive(Context context, Intent intent, bool ordered)
+        {
+            lock (this)
+            {
+                this.ordered = ordered;
+                aborted = false;
+                OnReceive(context, intent);
+                return aborted;
+            }
+        }
     }
 }

@@ -2,6 +2,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Threading;
 using System.Threading.Tasks;
 using Android.App;
@@ -17,17 +18,28 @@ namespace Android.Content
     [Register("android/content/Context", DoNotGenerateAcw = true)]
     public class Context : Java.Lang.Object
     {
+        public const string ActivityService = "activity";
         public const string AlarmService = "alarm";
         public const string AudioService = "audio";
+        public const string ClipboardService = "clipboard";
         public const string ConnectivityService = "connectivity";
         public const string InputMethodService = "input_method";
         public const string NotificationService = "notification";
+        public const string TelephonyService = "phone";
+        public const string WifiService = "wifi";
 
+        static readonly ActivityManager activityManager = new ActivityManager();
         static readonly AlarmManager alarmManager = new AlarmManager();
         static readonly AudioManager audioManager = new AudioManager();
+        static readonly Android.Text.ClipboardManager clipboardManager = new Android.Text.ClipboardManager();
         static readonly ConnectivityManager connectivityManager = new ConnectivityManager();
         static readonly InputMethodManager inputMethodManager = new InputMethodManager();
         static readonly NotificationManager notificationManager = new NotificationManager();
+        static readonly Android.Telephony.TelephonyManager telephonyManager = new Android.Telephony.TelephonyManager();
+        static readonly Android.Net.Wifi.WifiManager wifiManager = new Android.Net.Wifi.WifiManager();
+        static readonly ContentResolver contentResolver = new ContentResolver();
+        // The receivers registered at run time, with their filters: the process's, as on Android.
+        static readonly List<KeyValuePair<BroadcastReceiver, IntentFilter>> registeredReceivers = new List<KeyValuePair<BroadcastReceiver, IntentFilter>>();
 
         readonly List<IServiceConnection> serviceConnections = new List<IServiceConnection>();
 
@@ -84,6 +96,11 @@ namespace Android.Content
             get { return Resources.System; }
         }
 
+        public virtual ContentResolver ContentResolver
+        {
+            get { return contentResolver; }
+        }
+
         /// <summary>
         /// Binds to the installed service that answers the intent; false when none does. As on
         /// Android, the connection is told later, not before this returns.
@@ -116,18 +133,67 @@ namespace Android.Content
         }
 
         /// <summary>
-        /// Sends the intent to the receivers the package declares for its action: later, as on
-        /// Android, each to a new instance of its class, higher priority first.
+        /// Sends the intent to the receivers registered for its action and to those the package
+        /// declares (each to a new instance of its class): later, as on Android, higher priority
+        /// first.
         /// </summary>
         public virtual void SendBroadcast(Intent intent)
         {
-            var receivers = PackageManager.QueryReceivers(intent);
+            Deliver(intent, false);
+        }
+
+        /// <summary>
+        /// As SendBroadcast, one receiver after another by priority; a receiver that aborts the
+        /// broadcast keeps it from those after it.
+        /// </summary>
+        public virtual void SendOrderedBroadcast(Intent intent, string receiverPermission)
+        {
+            Deliver(intent, true);
+        }
+
+        void Deliver(Intent intent, bool ordered)
+        {
+            var receivers = new List<KeyValuePair<Func<BroadcastReceiver>, int>>();
+            lock (registeredReceivers)
+            {
+                foreach (var registered in registeredReceivers)
+                {
+                    var receiver = registered.Key;
+                    if (registered.Value.MatchAction(intent.Action))
+                        receivers.Add(new KeyValuePair<Func<BroadcastReceiver>, int>(() => receiver, registered.Value.Priority));
+                }
+            }
+            foreach (var declared in PackageManager.QueryReceivers(intent))
+                receivers.Add(new KeyValuePair<Func<BroadcastReceiver>, int>(() => (BroadcastReceiver)Activator.CreateInstance(declared.Key), declared.Value));
+            // A stable sort: of equal priority, the registered ones first.
+            var byPriority = receivers.OrderByDescending(r => r.Value).Select(r => r.Key).ToList();
             var context = ApplicationContext;
             ThreadPool.QueueUserWorkItem(_ =>
             {
-                foreach (var receiver in receivers)
-                    ((BroadcastReceiver)Activator.CreateInstance(receiver)).OnReceive(context, intent);
+                foreach (var receiver in byPriority)
+                {
+                    var instance = receiver();
+                    if (instance.Receive(context, intent, ordered))
+                        return;
+                }
             });
+        }
+
+        /// <summary>Registers a receiver for the actions of the filter, until UnregisterReceiver.</summary>
+        public virtual Intent RegisterReceiver(BroadcastReceiver receiver, IntentFilter filter)
+        {
+            lock (registeredReceivers)
+                registeredReceivers.Add(new KeyValuePair<BroadcastReceiver, IntentFilter>(receiver, filter));
+            return null;
+        }
+
+        public virtual void UnregisterReceiver(BroadcastReceiver receiver)
+        {
+            lock (registeredReceivers)
+            {
+                if (registeredReceivers.RemoveAll(r => r.Key == receiver) == 0)
+                    throw new Java.Lang.IllegalArgumentException("Receiver not registered: " + receiver);
+            }
         }
 
         /// <summary>
@@ -153,16 +219,24 @@ namespace Android.Content
         {
             switch (name)
             {
+                case ActivityService:
+                    return activityManager;
                 case AlarmService:
                     return alarmManager;
                 case AudioService:
                     return audioManager;
+                case ClipboardService:
+                    return clipboardManager;
                 case ConnectivityService:
                     return connectivityManager;
                 case InputMethodService:
                     return inputMethodManager;
                 case NotificationService:
                     return notificationManager;
+                case TelephonyService:
+                    return telephonyManager;
+                case WifiService:
+                    return wifiManager;
                 default:
                     return null;
             }

@@ -11,6 +11,8 @@ namespace Android.Content
     {
         public const string ActionView = "android.intent.action.VIEW";
         public const string ActionMain = "android.intent.action.MAIN";
+        public const string CategoryDefault = "android.intent.category.DEFAULT";
+        public const string CategoryBrowsable = "android.intent.category.BROWSABLE";
 
         readonly Bundle extras = new Bundle();
 
@@ -43,6 +45,7 @@ namespace Android.Content
         public Intent(Intent o)
         {
             Action = o.Action;
+            Flags = o.Flags;
             Data = o.Data;
             Package = o.Package;
             ComponentType = o.ComponentType;
@@ -51,6 +54,20 @@ namespace Android.Content
         }
 
         public string Action { get; private set; }
+
+        public Intent SetAction(string action)
+        {
+            Action = action;
+            return this;
+        }
+
+        public ActivityFlags Flags { get; private set; }
+
+        public Intent SetFlags(ActivityFlags flags)
+        {
+            Flags = flags;
+            return this;
+        }
 
         public Android.Net.Uri Data { get; private set; }
 
@@ -90,6 +107,16 @@ namespace Android.Content
         public int GetIntExtra(string name, int defaultValue)
         {
             return extras.GetInt(name, defaultValue);
+        }
+
+        public long GetLongExtra(string name, long defaultValue)
+        {
+            return extras.GetLong(name, defaultValue);
+        }
+
+        public bool GetBooleanExtra(string name, bool defaultValue)
+        {
+            return extras.GetBoolean(name, defaultValue);
         }
 
         public Intent PutExtra(string name, string value)

@@ -7,6 +7,9 @@ namespace Android.Net
     [Register("android/net/ConnectivityManager", DoNotGenerateAcw = true)]
     public class ConnectivityManager : Java.Lang.Object
     {
+        /// <summary>The broadcast of a change of network.</summary>
+        public const string ConnectivityAction = "android.net.conn.CONNECTIVITY_CHANGE";
+
         internal ConnectivityManager()
         {
         }

@@ -82,5 +82,26 @@ namespace Java.Lang
         {
             return value == null ? null : new Object();
         }
+
+        /// <summary>A string handed where Java takes an object: a java.lang.String, its text the string's.</summary>
+        public static implicit operator Object(string value)
+        {
+            return value == null ? null : new JavaString(value);
+        }
+
+        sealed class JavaString : Object
+        {
+            readonly string value;
+
+            public JavaString(string value)
+            {
+                this.value = value;
+            }
+
+            public override string ToString()
+            {
+                return value;
+            }
+        }
     }
 }

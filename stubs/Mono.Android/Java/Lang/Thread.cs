@@ -9,6 +9,21 @@ namespace Java.Lang
     {
         static readonly Thread current = new Thread();
 
+        /// <summary>
+        /// An exception no code catches ends the process, as on Android: first it goes to the
+        /// thread's uncaught-exception handler, or else to the default one.
+        /// </summary>
+        static Thread()
+        {
+            AppDomain.CurrentDomain.UnhandledException += (sender, e) =>
+            {
+                var handler = current.UncaughtExceptionHandler ?? DefaultUncaughtExceptionHandler;
+                var exception = e.ExceptionObject as System.Exception;
+                if (handler != null && exception != null)
+                    handler.UncaughtException(current, Throwable.FromException(exception));
+            };
+        }
+
         protected Thread(IntPtr handle, JniHandleOwnership transfer) : base(handle, transfer)
         {
         }

@@ -27,6 +27,18 @@ namespace Java.Lang
             JNIEnv.Register(handle, this);
         }
 
+        Throwable(System.Exception exception) : base(exception.Message, exception)
+        {
+            handle = JNIEnv.NewHandle(null);
+            JNIEnv.Register(handle, this);
+        }
+
+        /// <summary>A managed exception as the Java throwable it is for Java code: itself if it is one.</summary>
+        public static Throwable FromException(System.Exception e)
+        {
+            return e as Throwable ?? new Throwable(e);
+        }
+
         protected Throwable(IntPtr handle, JniHandleOwnership transfer)
         {
             this.handle = handle;

@@ -69,6 +69,15 @@ namespace Org.Json
             return Get(name).ToString();
         }
 
+        /// <summary>The number under the name (or a string holding one), its fraction dropped.</summary>
+        public int GetInt(string name)
+        {
+            double value;
+            if (!double.TryParse(Get(name).ToString(), System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out value))
+                throw new JSONException("Value at " + name + " is not an int");
+            return (int)value;
+        }
+
         public override string ToString()
         {
             return json.ToJsonString();

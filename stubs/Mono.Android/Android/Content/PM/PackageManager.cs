@@ -56,11 +56,12 @@ namespace Android.Content.PM
                 receivers.Add(new KeyValuePair<Type, IntentFilter>(receiver, filter));
         }
 
-        /// <summary>The declared receiver classes whose filter takes the intent's action, higher priority first.</summary>
-        internal static List<Type> QueryReceivers(Intent intent)
+        /// <summary>The declared receiver classes whose filter takes the intent's action, with its priority, higher priority first.</summary>
+        internal static List<KeyValuePair<Type, int>> QueryReceivers(Intent intent)
         {
             lock (receivers)
-                return receivers.Where(r => r.Value.MatchAction(intent.Action)).OrderByDescending(r => r.Value.Priority).Select(r => r.Key).Distinct().ToList();
+                return receivers.Where(r => r.Value.MatchAction(intent.Action)).OrderByDescending(r => r.Value.Priority)
+                    .GroupBy(r => r.Key).Select(g => new KeyValuePair<Type, int>(g.Key, g.First().Value.Priority)).ToList();
         }
 
         internal static string RunningPackageName
