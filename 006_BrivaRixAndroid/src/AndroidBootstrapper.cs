@@ -118,7 +118,7 @@ namespace BrivaRix.Android
 
             Container.Register<IClipboardManager>(c => new AndroidClipboard(this._activity));
             
-            Container.Register<IDeviceInfo>(c => Static.DeviceInfo);
+            Container.Register<IDeviceInfo>(c => BrivaRix.Common.Static.DeviceInfo);
 
             Container.Register<IKeyValueStorage>(c =>
                 new SettingsStorage(_activity.ApplicationContext, "UserSettings"));

@@ -45,7 +45,7 @@ namespace BrivaRix.Android
         {
             // The device info is created here instead of in the container, because the IDeviceInfo
             // registration returns this static instance.
-            Static.DeviceInfo = new AndroidGoogleDeviceInfo(this.Activity);
+            BrivaRix.Common.Static.DeviceInfo = new AndroidGoogleDeviceInfo(this.Activity);
         }
 
         protected override void RegisterVendorServices()

@@ -42,7 +42,7 @@ namespace BrivaRix.Android.Analytics {
 		private static void StoreException(object exceptionObject) {
 			var exception = exceptionObject as Exception;
 			if (exception != null) {
-                var game = Static.Game;
+                var game = BrivaRix.Common.Static.Game;
                 // Once the game is gone, Java exceptions are still recorded but wrapped to mark
                 // them as after-dispose; managed exceptions end the process.
                 if (game == null || game.IsDisposed) {

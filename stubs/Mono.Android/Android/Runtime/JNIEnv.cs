@@ -1,6 +1,7 @@
 // Stand-in for the Android host (Mono.Android): the JNI calls that bindings make. There is no
 // JVM: classes, members and objects get handles from a table, strings and arrays made here are
-// kept under theirs, and calls into Java return default values.
+// kept under theirs, and calls into Java return default values; one that returns an object (not a
+// string or an array) returns a new Java object, whose managed peer the binding makes (GetObject).
 using System;
 using System.Collections.Concurrent;
 using System.Threading;
@@ -62,12 +63,30 @@ namespace Android.Runtime
 
         public static IntPtr GetMethodID(IntPtr kls, string name, string signature)
         {
-            return Named("method:" + kls + ":" + name + signature);
+            return Method("method:" + kls + ":" + name, signature);
         }
 
         public static IntPtr GetStaticMethodID(IntPtr kls, string name, string signature)
         {
-            return Named("static:" + kls + ":" + name + signature);
+            return Method("static:" + kls + ":" + name, signature);
+        }
+
+        static readonly ConcurrentDictionary<IntPtr, string> returnTypes = new ConcurrentDictionary<IntPtr, string>();
+
+        static IntPtr Method(string name, string signature)
+        {
+            var id = Named(name + signature);
+            returnTypes.TryAdd(id, signature.Substring(signature.LastIndexOf(')') + 1));
+            return id;
+        }
+
+        /// <summary>What a Java method returning an object gives: a new object, or null for a string or an array.</summary>
+        static IntPtr ObjectResult(IntPtr jmethod)
+        {
+            string type;
+            if (!returnTypes.TryGetValue(jmethod, out type) || !type.StartsWith("L") || type == "Ljava/lang/String;")
+                return IntPtr.Zero;
+            return NewHandle(null);
         }
 
         public static IntPtr GetStaticFieldID(IntPtr kls, string name, string signature)
@@ -236,8 +255,8 @@ namespace Android.Runtime
         public static unsafe long CallLongMethod(IntPtr jobject, IntPtr jmethod, JValue* parms) { return 0; }
         public static float CallFloatMethod(IntPtr jobject, IntPtr jmethod, params JValue[] parms) { return 0; }
         public static unsafe float CallFloatMethod(IntPtr jobject, IntPtr jmethod, JValue* parms) { return 0; }
-        public static IntPtr CallObjectMethod(IntPtr jobject, IntPtr jmethod, params JValue[] parms) { return IntPtr.Zero; }
-        public static unsafe IntPtr CallObjectMethod(IntPtr jobject, IntPtr jmethod, JValue* parms) { return IntPtr.Zero; }
+        public static IntPtr CallObjectMethod(IntPtr jobject, IntPtr jmethod, params JValue[] parms) { return ObjectResult(jmethod); }
+        public static unsafe IntPtr CallObjectMethod(IntPtr jobject, IntPtr jmethod, JValue* parms) { return ObjectResult(jmethod); }
 
         public static void CallNonvirtualVoidMethod(IntPtr jobject, IntPtr jclass, IntPtr jmethod, params JValue[] parms) { }
         public static unsafe void CallNonvirtualVoidMethod(IntPtr jobject, IntPtr jclass, IntPtr jmethod, JValue* parms) { }
@@ -249,8 +268,8 @@ namespace Android.Runtime
         public static unsafe long CallNonvirtualLongMethod(IntPtr jobject, IntPtr jclass, IntPtr jmethod, JValue* parms) { return 0; }
         public static float CallNonvirtualFloatMethod(IntPtr jobject, IntPtr jclass, IntPtr jmethod, params JValue[] parms) { return 0; }
         public static unsafe float CallNonvirtualFloatMethod(IntPtr jobject, IntPtr jclass, IntPtr jmethod, JValue* parms) { return 0; }
-        public static IntPtr CallNonvirtualObjectMethod(IntPtr jobject, IntPtr jclass, IntPtr jmethod, params JValue[] parms) { return IntPtr.Zero; }
-        public static unsafe IntPtr CallNonvirtualObjectMethod(IntPtr jobject, IntPtr jclass, IntPtr jmethod, JValue* parms) { return IntPtr.Zero; }
+        public static IntPtr CallNonvirtualObjectMethod(IntPtr jobject, IntPtr jclass, IntPtr jmethod, params JValue[] parms) { return ObjectResult(jmethod); }
+        public static unsafe IntPtr CallNonvirtualObjectMethod(IntPtr jobject, IntPtr jclass, IntPtr jmethod, JValue* parms) { return ObjectResult(jmethod); }
 
         public static void CallStaticVoidMethod(IntPtr jclass, IntPtr jmethod, params JValue[] parms) { }
         public static unsafe void CallStaticVoidMethod(IntPtr jclass, IntPtr jmethod, JValue* parms) { }
@@ -262,7 +281,7 @@ namespace Android.Runtime
         public static unsafe long CallStaticLongMethod(IntPtr jclass, IntPtr jmethod, JValue* parms) { return 0; }
         public static float CallStaticFloatMethod(IntPtr jclass, IntPtr jmethod, params JValue[] parms) { return 0; }
         public static unsafe float CallStaticFloatMethod(IntPtr jclass, IntPtr jmethod, JValue* parms) { return 0; }
-        public static IntPtr CallStaticObjectMethod(IntPtr jclass, IntPtr jmethod, params JValue[] parms) { return IntPtr.Zero; }
-        public static unsafe IntPtr CallStaticObjectMethod(IntPtr jclass, IntPtr jmethod, JValue* parms) { return IntPtr.Zero; }
+        public static IntPtr CallStaticObjectMethod(IntPtr jclass, IntPtr jmethod, params JValue[] parms) { return ObjectResult(jmethod); }
+        public static unsafe IntPtr CallStaticObjectMethod(IntPtr jclass, IntPtr jmethod, JValue* parms) { return ObjectResult(jmethod); }
     }
 }

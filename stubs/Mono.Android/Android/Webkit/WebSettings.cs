@@ -12,6 +12,12 @@ namespace Android.Webkit
 
         public bool JavaScriptEnabled { get; set; }
 
+        /// <summary>The user agent the web view sends: this device's (Build) browser.</summary>
+        public string UserAgentString
+        {
+            get { return "Mozilla/5.0 (Linux; Android " + Android.OS.Build.VERSION.Release + "; " + Android.OS.Build.Model + ") AppleWebKit/537.36 (KHTML, like Gecko) Version/4.0 Mobile Safari/537.36"; }
+        }
+
         public CacheModes CacheMode { get; set; }
 
         public void SetRenderPriority(RenderPriority priority)
