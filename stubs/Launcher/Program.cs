@@ -23,6 +23,8 @@ namespace Launcher
     ///   broadcast ACTION [EXTRA...]   to the receivers whose intent filter takes ACTION, one after
     ///                                 another by priority, as the push service sends its pushes
     ///   service CLASS [EXTRA...]      starts the service of that class name
+    ///   view URL                      opens a link (ACTION_VIEW) in the running main activity, as
+    ///                                 Android hands a link to an activity already started
     /// where an EXTRA is --es KEY TEXT, --ei KEY INT, --el KEY LONG or --ez KEY BOOL, "@PACKAGE_NAME@"
     /// stands for the package name and "double quotes" hold spaces. When the window is closed, the
     /// activity finishes or Ctrl+C comes, the activity is paused, stopped and destroyed.
@@ -73,7 +75,7 @@ namespace Launcher
                 e.Cancel = !closing;
                 closing = true;
             };
-            new Thread(() => ReadCommands(application, manifest)) { IsBackground = true, Name = "stdin" }.Start();
+            new Thread(() => ReadCommands(application, activity, manifest)) { IsBackground = true, Name = "stdin" }.Start();
             while (!closing && !activity.IsFinishing)
             {
                 Action action;
@@ -142,7 +144,7 @@ namespace Launcher
             });
         }
 
-        static void ReadCommands(Context context, AppManifest manifest)
+        static void ReadCommands(Context context, Activity activity, AppManifest manifest)
         {
             string line;
             while ((line = Console.In.ReadLine()) != null)
@@ -153,7 +155,7 @@ namespace Launcher
                     continue;
                 try
                 {
-                    var send = Command(context, manifest, words);
+                    var send = Command(context, activity, manifest, words);
                     mainThread.Add(send);
                 }
                 catch (Exception e) when (e is FormatException || e is OverflowException)
@@ -164,10 +166,10 @@ namespace Launcher
         }
 
         /// <summary>What a command line sends; FormatException when it is not one.</summary>
-        static Action Command(Context context, AppManifest manifest, string[] words)
+        static Action Command(Context context, Activity activity, AppManifest manifest, string[] words)
         {
             if (words.Length < 2 || (words.Length - 2) % 3 != 0)
-                throw new FormatException("commands: broadcast ACTION [EXTRA...] | service CLASS [EXTRA...]; EXTRA: --es|--ei|--el|--ez KEY VALUE");
+                throw new FormatException("commands: broadcast ACTION [EXTRA...] | service CLASS [EXTRA...] | view URL; EXTRA: --es|--ei|--el|--ez KEY VALUE");
             Intent intent;
             Action send;
             switch (words[0])
@@ -190,6 +192,14 @@ namespace Launcher
                     {
                         Console.Error.WriteLine("launcher: starting service {0}", service.FullName);
                         context.StartService(intent);
+                    };
+                    break;
+                case "view":
+                    intent = new Intent(Intent.ActionView, Android.Net.Uri.Parse(words[1]));
+                    send = () =>
+                    {
+                        Console.Error.WriteLine("launcher: opening {0} in {1}", words[1], activity.GetType().FullName);
+                        activity.PerformNewIntent(intent);
                     };
                     break;
                 default:
