@@ -1,5 +1,3 @@
-using System.Threading.Tasks;
-
 namespace Slots.Common.Analytics
 {
     /// <summary>
@@ -12,10 +10,6 @@ namespace Slots.Common.Analytics
         /// Starts the services that need nothing but the client settings, before the login.
         /// </summary>
         void Initialize();
-
-        Task GetDataSet();
-
-        Task PluginLateInitialize();
 
         void Refresh();
     }
