@@ -27,12 +27,17 @@ namespace GameServer
         public static void Register()
         {
             Rpc.Add("LobbyService", "startPayment", c =>
-            {
-                var productId = c.Str("productId") ?? throw new ApiError(-1001, "missing argument productId");
-                var id = (long)c.World.NewTransaction();
-                Transactions.GetOrCreateValue(c.World)[id] = new Transaction { User = c.User, ProductId = productId };
-                return id;
-            });
+                Open(c.World, c.User, c.Str("productId") ?? throw new ApiError(-1001, "missing argument productId")));
+        }
+
+        /// <summary>
+        /// Opens the player's transaction for a product; its id is the store purchase's payload.
+        /// </summary>
+        public static long Open(World world, User user, string productId)
+        {
+            var id = (long)world.NewTransaction();
+            Transactions.GetOrCreateValue(world)[id] = new Transaction { User = user, ProductId = productId };
+            return id;
         }
 
         /// <summary>

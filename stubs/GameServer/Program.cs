@@ -78,6 +78,9 @@
 //   LobbyService.getSBRCost() -> Payments.PaymentPage (CurrencyInfoBase)   LobbyService.rateApp(action) -> null
 //   LobbyService.startPayment(productType, productId, transactionSource, paymentType, clientType) -> the
 //       payment's transaction id (PaymentMethods.cs)
+//   LobbyService.getPersonalOffers() -> PersonalOffers.PersonalOffersResponse
+//   LobbyService.activatePersonalOffer(offerId) -> PersonalOffers.PersonalOffersResponse
+//   LobbyService.purchasePersonalOffer(offerId) -> the offer's transaction id, or -1 (OfferMethods.cs)
 //   BonusService.getUserBonuses() -> Bonus.UserBonusesResponse
 //   BonusService.collectUserBonus(bonusId, bonusType) -> Bonus.CollectBonusResponse
 //   BonusService.getMysteryGiftLevel() -> int   BonusService.createMysteryGiftBonus() -> Bonus.CreateBonusResponse
@@ -169,6 +172,7 @@ namespace GameServer
                     ContestMethods.Register();
                     PaymentMethods.Register();
                     GameMethods.Register();
+                    OfferMethods.Register();
                 }
             }
             var listener = new HttpListener();
@@ -276,7 +280,7 @@ namespace GameServer
         }
 
         // A store purchase pays once per purchase token: coins packs add their coins and owe a
-        // mini-game, the others start what they sell.
+        // mini-game, a personal offer pays as OfferMethods says, the others start what they sell.
         private static JsonNode Payment(World world, JsonObject purchase)
         {
             User user;
@@ -297,7 +301,7 @@ namespace GameServer
                 user.BoughtMachines.Add(machine);
             else if (product == "sbr_respin")
                 user.RespinBought = true;
-            else if (product != "pay_to_replay")
+            else if (product != "pay_to_replay" && !OfferMethods.Pay(world, user, product))
             {
                 world.UsedPurchaseTokens.Remove(token);
                 return new JsonObject { ["valid"] = false, ["error"] = "unknown product " + product };

@@ -182,7 +182,7 @@ namespace BrivaRix.Tests.Payments
         }
 
         /// <summary>Hands purchase results to the billing service, as the game's activity does.</summary>
-        sealed class GameActivity : Activity
+        internal sealed class GameActivity : Activity
         {
             public IPlayBillingService Billing;
 

@@ -9,6 +9,7 @@ using Slots.Common.Lobby.Model.Gifts;
 using Slots.Common.Lobby.Model.InApp;
 using Slots.Common.Lobby.Model.Messages;
 using Slots.Common.Lobby.Model.Payments;
+using Slots.Common.Lobby.Model.PersonalOffers;
 using Slots.Common.Lobby.Model.UserInfo;
 using Slots.Common.Network;
 using Slots.Common.Network.ApiRequests;
@@ -18,8 +19,8 @@ namespace Slots.Common.Lobby
 {
     /// <summary>
     /// The lobby server's calls (profile, games, daily and gradual bonuses, mini-games after
-    /// purchase, messages, prices, rating) and the coupon server's. The profile, games and daily
-    /// bonus it reads are kept on the game session.
+    /// purchase, messages, prices, personal offers, rating) and the coupon server's. The profile,
+    /// games and daily bonus it reads are kept on the game session.
     /// </summary>
     public class LobbyService : ServiceBase, ILobbyService
     {
@@ -152,6 +153,28 @@ namespace Slots.Common.Lobby
         {
             return LobbyCall<long>("startPayment", "productType", productType.ToString(), "productId", productId,
                 "transactionSource", transactionSource.ToString(), "paymentType", paymentType.ToString(), "clientType", (int)clientType);
+        }
+
+        public Task<PersonalOffersResponse> GetPersonalOffersAsync()
+        {
+            return LobbyCall<PersonalOffersResponse>("getPersonalOffers");
+        }
+
+        /// <summary>
+        /// Asks the server to start one of the player's offers; it answers the player's offers
+        /// after the call, the started one running when its rules let it start.
+        /// </summary>
+        public Task<PersonalOffersResponse> ActivatePersonalOfferAsync(int offerId)
+        {
+            return LobbyCall<PersonalOffersResponse>("activatePersonalOffer", "offerId", offerId);
+        }
+
+        /// <summary>
+        /// Opens the server's transaction for buying the running offer; -1 when it no longer runs.
+        /// </summary>
+        public Task<long> PurchasePersonalOfferAsync(int offerId)
+        {
+            return LobbyCall<long>("purchasePersonalOffer", "offerId", offerId);
         }
 
         public Task RateAppAsync(RateAction action)
