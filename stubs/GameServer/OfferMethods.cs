@@ -21,11 +21,12 @@ namespace GameServer
         public static readonly TimeSpan Cooldown = TimeSpan.FromHours(6);
         public const long LowBalance = 5000;
 
-        // Each trigger's deal: a coin pack's price for twice the pack's coins at the player's level.
-        private static readonly (string Trigger, int Pack, double Cost)[] Deals =
+        // Each trigger's deal: a coin pack's price for twice the pack's coins at the player's level;
+        // the out-of-money ones start only for a player low on coins.
+        private static readonly (string Trigger, int Pack, double Cost, bool LowCoinsOnly)[] Deals =
         {
-            ("Login", 1, 4.99), ("ReturnToLobby", 1, 4.99), ("AfterLevelUpPopup", 2, 9.99),
-            ("ClosePaymentPage", 0, 1.99), ("RunOutOfMoney", 0, 1.99), ("BoughtSlotsWithoutMoney", 0, 1.99),
+            ("Login", 1, 4.99, false), ("ReturnToLobby", 1, 4.99, false), ("AfterLevelUpPopup", 2, 9.99, false),
+            ("ClosePaymentPage", 0, 1.99, false), ("RunOutOfMoney", 0, 1.99, true), ("BoughtSlotsWithoutMoney", 0, 1.99, true),
         };
 
         private class Running
@@ -91,8 +92,7 @@ namespace GameServer
             var user = c.User;
             var state = States.GetOrCreateValue(user);
             var deal = Enumerable.Range(0, Deals.Length).FirstOrDefault(i => OfferId(user, i) == c.Int("offerId"), -1);
-            var outOfMoney = deal >= 0 && Deals[deal].Trigger.Contains("Money");
-            if (deal >= 0 && state.CooldownEnd <= World.Now && (!outOfMoney || user.Coins < LowBalance))
+            if (deal >= 0 && state.CooldownEnd <= World.Now && (!Deals[deal].LowCoinsOnly || user.Coins < LowBalance))
             {
                 state.Active = new Running { OfferId = OfferId(user, deal), Deal = deal, Coins = Coins(user, deal), End = World.Now + Duration };
                 state.CooldownEnd = World.Now + Cooldown;
