@@ -327,7 +327,7 @@ namespace BrivaRix.Common.Stages.Lobby.Friends
                             Level = t.Level,
                             Place = i + 1,
                             Id = t.Friend.Id,
-                            GiftStatus = t.HasReceivedGift ? ScoreboardEntryData.GiftState.SentGiftEarlier : ScoreboardEntryData.GiftState.CanSend
+                            GiftStatus = t.HasReceivedGift ? ScoreboardEntryData.GiftState.SentGiftEarlier : ScoreboardEntryData.GiftState.None
                         };
 
                         return entry;
