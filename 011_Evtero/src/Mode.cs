@@ -12,6 +12,8 @@ namespace Evtero
         /// <summary>Over the others; touches go below unless it is not transparent.</summary>
         Popup,
         /// <summary>Shown while the game goes on: touches it leaves go on below.</summary>
-        Asynchronous
+        Asynchronous,
+        /// <summary>Added over the others as they are: touches it leaves go on below.</summary>
+        Add
     }
 }

@@ -15,6 +15,7 @@ using NLog;
 using Plugin.Common;
 using Plugin.Common.Minigame;
 using Plugin.VideoSlot;
+using Slots.Common.Authentication.SocialNetwork;
 using Slots.Common.Lobby;
 
 namespace Plugin.MiniGame
@@ -64,6 +65,8 @@ namespace Plugin.MiniGame
         public SceneObject Scene { get; private set; }
 
         public SceneObject LoadingScene { get; private set; }
+
+        public ISocialService SocialService { get; set; }
 
         /// <summary>
         /// The bonus game the slot won: which one, on what bet, restored or new.
@@ -214,12 +217,13 @@ namespace Plugin.MiniGame
         }
 
         /// <summary>
-        /// The game's win goes to the player, shared when the player asked to, and the game closes.
+        /// The game's win goes to the player, shared when the player asked to and sharing is on, and
+        /// the game closes.
         /// </summary>
         private void OnGameEnded(object sender, IGameMessage e)
         {
             PointsChanged(this, new CountChangedEventArgs(_totalWin, false));
-            if (e.IsShare && _totalWin > 0)
+            if (e.IsShare && _totalWin > 0 && SocialService != null && SocialService.IsSharingEnabled())
                 ShareBonusGame(this, new BonusGameShareEventArgs(_totalWin, _subGameId));
             Close();
         }

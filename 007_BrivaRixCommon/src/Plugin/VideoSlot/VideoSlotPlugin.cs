@@ -14,6 +14,7 @@ using Plugin.MiniGame;
 using ReelsEngine;
 using ReelsEngine.BaseGame;
 using Slots.Common;
+using Slots.Common.Authentication.SocialNetwork;
 using Slots.Common.Lobby;
 
 namespace Plugin.VideoSlot
@@ -83,6 +84,8 @@ namespace Plugin.VideoSlot
         }
 
         public SceneObject LoadingScene { get; private set; }
+
+        public ISocialService SocialService { get; set; }
 
         public Task CreateAsync(Game game, IContentManager commonContentManager, SceneObject contestPanel, PluginFeatures features,
             CancellationToken cancellationToken, IRequestFacade requestFacade)

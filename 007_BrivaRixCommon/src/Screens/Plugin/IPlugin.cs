@@ -7,6 +7,7 @@ using Evtero.Scene;
 using Plugin;
 using Plugin.Common;
 using Plugin.Common.Minigame;
+using Slots.Common.Authentication.SocialNetwork;
 
 namespace BrivaRix.Common.Screens.Plugin
 {
@@ -32,6 +33,11 @@ namespace BrivaRix.Common.Screens.Plugin
         SceneObject Scene { get; }
 
         SceneObject LoadingScene { get; }
+
+        /// <summary>
+        /// Where the player shares what the game won.
+        /// </summary>
+        ISocialService SocialService { get; set; }
 
         Task CreateAsync(Game game, IContentManager commonContentManager, SceneObject contestPanel, PluginFeatures features,
             CancellationToken cancellationToken, IRequestFacade requestFacade);

@@ -5,7 +5,6 @@ using Evtero;
 using Evtero.Scene;
 using Plugin;
 using Slots.Common.Navigation;
-using Slots.Common.Screenshot;
 
 namespace BrivaRix.Common.Screens.Plugin
 {

@@ -38,7 +38,7 @@ namespace BrivaRix.Common.Screens.Popups
 			// result is used unchecked.
 			var stateAmin =	_sceneObject.StateMachine.FindStateById<State> (STATE_NAME_TOSHOW + count);
 			// Subscribed once per Run, so repeated runs do not stack close handlers.
-			Plugin.Utils.SubscribeFireOnceEvent (a => stateAmin.EnterAction.Done += a, a=> stateAmin.EnterAction.Done -= a, OnClosePopupCliked);
+			global::Plugin.Utils.SubscribeFireOnceEvent (a => stateAmin.EnterAction.Done += a, a=> stateAmin.EnterAction.Done -= a, OnClosePopupCliked);
 			_sceneObject.StateMachine.PostEvent (new ParamEvent<FastString> (stateAmin.Id));
 		}
 	}

@@ -1,7 +1,6 @@
 using System;
 using System.Threading;
 using System.Threading.Tasks;
-using BrivaRix.Common.Framework.Overlays;
 using BrivaRix.Common.Screens;
 using BrivaRix.Common.Screens.Popups;
 using NLog;

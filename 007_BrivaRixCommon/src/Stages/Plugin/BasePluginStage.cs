@@ -149,7 +149,7 @@ namespace BrivaRix.Common.Stages.Plugin
 
                 try
                 {
-                    await _requestFacade.CallAndRepeatWhileFails(() => _lobbyService.RateAppAsync(action), Screen, CancellationToken, silent: true);
+                    await _requestFacade.CallAndRepeatWhileFails(() => _lobbyService.RateAppAsync(action), Screen, CancellationToken, true);
                     // These are reset only after the server accepted the answer. On an
                     // AppException the chosen action stays stored with the resend flag set.
                     _userSettings.ShouldResendRateUsResult = false;
@@ -273,7 +273,7 @@ namespace BrivaRix.Common.Stages.Plugin
 
                 // The bonus list is refreshed here because CheckForRunMysteryGift reads it
                 // afterwards to find a MYSTERY_GIFT bonus.
-                GameSession.UserBonusInfo = await _requestFacade.CallAndRepeatWhileFails(() => _bonusService.GetUserBonusesAsync(), Screen, CancellationToken, silent: true);
+                GameSession.UserBonusInfo = await _requestFacade.CallAndRepeatWhileFails(() => _bonusService.GetUserBonusesAsync(), Screen, CancellationToken, true);
 
                 popup.Init(levelRewards.rewardCointAmount, _totalRewardController.GetStatusPointsForLevelup(), response.userLevel.level, _socialService.IsSharingEnabled());
                 // This is called after Init, which has already read the status points for this

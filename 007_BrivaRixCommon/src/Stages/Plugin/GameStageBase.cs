@@ -7,7 +7,6 @@ using BrivaRix.Common.Managers.SocialSharing;
 using BrivaRix.Common.Screens.Popups;
 using BrivaRix.Common.Stages.Lobby;
 using BrivaRix.Common.Stages.PreLobby;
-using BrivaRix.Common.Types;
 using Slots.Common;
 using Slots.Common.Authentication.Flow;
 using Slots.Common.Exceptions;

@@ -4,11 +4,8 @@ using System.Linq;
 using System.Threading;
 using System.Threading.Tasks;
 using System.Collections.Generic;
-using ValvoRix.Infrastructure;
 using BrivaRix.Common.Bonuses;
-using BrivaRix.Common.Payments;
 using BrivaRix.Common.Screens;
-using BrivaRix.Common.Screens.Navigation;
 using BrivaRix.Common.Screens.Plugin;
 using BrivaRix.Common.Screens.Popups;
 using BrivaRix.Common.Managers;
@@ -23,7 +20,6 @@ using BrivaRix.Common.Stages.Lobby.Gift;
 using BrivaRix.Common.Stages.Panels;
 using BrivaRix.Common.Stages.PayToReplay;
 using BrivaRix.Common.Stages.PreLobby;
-using Logger;
 using Evtero;
 using Evtero.Content;
 using ReelsEngine;
@@ -41,11 +37,9 @@ using Slots.Common.Lobby.Model.Games;
 using Slots.Common.Machines;
 using Slots.Common.Navigation;
 using Slots.Common.Payments;
-using Slots.Common.Payments.Events;
 using Slots.Common.Plugin;
 using Slots.Common.Plugin.Model;
 using BrivaRix.Common.FeaturesChecker;
-using BrivaRix.Common.Stages.BigWinClub;
 using Plugin;
 using Plugin.Common;
 using Plugin.Common.Minigame;
@@ -191,7 +185,6 @@ namespace BrivaRix.Common.Stages.Plugin
             _plugins = new Stack<IPlugin>();
             _mgap = mgap;
             _socilaService = socilaService;
-            ValvoRix.Infrastructure.Sound.BaseSoundManager.SubscribeToUserSettings(userSettings);
         }
 
         private const string BACK_TO_LOBBY = "BackToLobby.ogg";
@@ -1115,7 +1108,7 @@ namespace BrivaRix.Common.Stages.Plugin
         /// </summary>
         private async void OnRunningOutOfCoins(object sender, BuyCoinsEventArgs e)
         {
-            SlotEventModel.Aggregator.SendMessage<SlotEvents.PopupIsOpened>();
+            SlotEventModel.Aggregator.SendMessage<global::Plugin.Common.Slot.Events.SlotEvents.PopupIsOpened>();
             var awaiter = new Awaiter();
 
             if (e.FixBetEvent != null)
@@ -1129,7 +1122,7 @@ namespace BrivaRix.Common.Stages.Plugin
 
             await awaiter;
 
-            SlotEventModel.Aggregator.SendMessage<SlotEvents.PopupIsClosed>();
+            SlotEventModel.Aggregator.SendMessage<global::Plugin.Common.Slot.Events.SlotEvents.PopupIsClosed>();
 
             if (_currentPlugin is VideoSlotPlugin)
             {

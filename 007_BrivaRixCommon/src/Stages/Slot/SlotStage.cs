@@ -3,12 +3,11 @@ using System.Collections.Generic;
 using System.Diagnostics.CodeAnalysis;
 using System.Threading;
 using System.Threading.Tasks;
-using BrivaRix.Common.Authentication.Flow;
 using BrivaRix.Common.Bonuses;
 using BrivaRix.Common.FeaturesChecker;
-using BrivaRix.Common.Inbox.Triggers;
 using BrivaRix.Common.Managers;
 using BrivaRix.Common.Managers.Contests;
+using BrivaRix.Common.Managers.Payments;
 using BrivaRix.Common.Managers.Plugins;
 using BrivaRix.Common.Managers.SocialSharing;
 using BrivaRix.Common.Managers.TotalReward;
@@ -17,13 +16,13 @@ using BrivaRix.Common.Screens.Plugin;
 using BrivaRix.Common.Screens.Popups;
 using BrivaRix.Common.Screens.Slot;
 using BrivaRix.Common.Stages.Lobby;
-using BrivaRix.Common.Stages.MiniGamesPlugin;
+using BrivaRix.Common.Stages.Panels;
 using BrivaRix.Common.Stages.Plugin;
 using BrivaRix.Common.Stages.PreLobby;
 using BrivaRix.Common.Stages.Slot.SlotListeners;
 using Evtero;
-using Evtero.Contests;
 using Evtero.Scene;
+using Plugin;
 using Plugin.Common;
 using Plugin.Common.Minigame;
 using Plugin.Common.Slot;
@@ -34,6 +33,7 @@ using ReelsEngine;
 using ReelsEngine.BaseGame;
 using Slots.Common;
 using Slots.Common.Analytics;
+using Slots.Common.Authentication.Flow;
 using Slots.Common.Authentication.SocialNetwork;
 using Slots.Common.DeviceInfo;
 using Slots.Common.Events;
@@ -48,7 +48,6 @@ using Slots.Common.Navigation;
 using Slots.Common.Payments;
 using Slots.Common.Plugin;
 using Slots.Common.Plugin.Model;
-using Slots.Common.Requests;
 
 #pragma warning disable 4014
 
@@ -135,7 +134,7 @@ namespace BrivaRix.Common.Stages.Slot
             [NotNull] LobbyService lobbyService,
             [NotNull] RequestFacade requestFacade,
             [NotNull] ApplicationEventsAggregator applicationEventsAggregator,
-            [NotNull] Evtero.Content.IHierarchicContentManager commonContentManager, [NotNull] FeaturesChecker featuresChecker, [NotNull] BonusService bonusService,
+            [NotNull] Evtero.Content.IHierarchicContentManager commonContentManager, [NotNull] FeaturesChecker.FeaturesChecker featuresChecker, [NotNull] BonusService bonusService,
             [NotNull] MGAPBonus mgap, [NotNull] ISocialService socialService)
             : base(
                 totalRewardController, 
@@ -572,6 +571,27 @@ namespace BrivaRix.Common.Stages.Slot
                     awaiter.Release();
                 };
             minigame.CloseRequest += closeRequestHandler;
+            _bonusGame = minigame as IBonusGamePlugin;
+            _bonusGame.CloseRequest += BonusCloseRequest;
+            _bonusGame.ShareBonusGame += OnShareBonusGame;
+        }
+
+        /// <summary>
+        /// Takes the bonus game off the screen and lets it go; the slot is put back by the caller.
+        /// </summary>
+        private void DestroyBonus()
+        {
+            if (_bonusGame == null)
+            {
+                return;
+            }
+
+            _bonusGame.CloseRequest -= BonusCloseRequest;
+            _bonusGame.ShareBonusGame -= OnShareBonusGame;
+            _bonusGame.WillBeDestroyed();
+            _screen.SceneObject.RemoveChild(_bonusGame.Scene);
+            _bonusGame.Destroy();
+            _bonusGame = null;
         }
 
         /// <summary>
@@ -825,7 +845,7 @@ namespace BrivaRix.Common.Stages.Slot
                     await _pluginRequestFacade.CallAndRepeatWhileFails(() => _lobbyService.GetUserInfoAsync(), CancellationToken);
             XPMultiplier doubleXpStatus = getUserInfoResponse.userInfo.GetFeature<XPMultiplier>();
 
-            if (doubleXpStatus == null || doubleXpStatus.Status != FeatureStatus.Enabled)
+            if (doubleXpStatus == null || doubleXpStatus.Status != Slots.Common.Lobby.Model.UserInfo.FeatureStatus.Enabled)
             {
                 return;
             }
@@ -1039,7 +1059,7 @@ namespace BrivaRix.Common.Stages.Slot
 
             public TopPanelController(
                 [NotNull] TotalRewardController totalRewardController,
-                [NotNull] FeaturesChecker featuresChecker,
+                [NotNull] FeaturesChecker.FeaturesChecker featuresChecker,
                 [NotNull] ITopPanel topPanel,
                 [NotNull] GameSession gameSession,
                 [NotNull] UserSettings userSettings,

@@ -7,7 +7,7 @@ using Plugin.Common.Slot;
 using Plugin.Common.Slot.Events.AutoSpinEvents;
 using Plugin.Common.Slot.Events.SlotEvents;
 using ReelsEngine.BaseGame;
-using ReelsEngine.EventArgs.FreeSpins;
+using static ReelsEngine.EventArgs.FreeSpins;
 using Slots.Common;
 using BrivaRix.Common.Screens;
 
@@ -15,10 +15,10 @@ using BrivaRix.Common.Screens;
 namespace BrivaRix.Common.Stages.Slot.SlotListeners
 {
 	public abstract class AbstractFreeSpinListenerListener : PopupSlotListener,
-		IListener<Plugin.Common.Slot.Events.AutoSpinEvents.Start>,
-		IListener<Plugin.Common.Slot.Events.AutoSpinEvents.End>,
-		IListener<Plugin.Common.Slot.Events.SlotEvents.ScatterIsStarted>,
-		IListener<Plugin.Common.Slot.Events.SlotEvents.ScatterIsFinished>,
+		IListener<global::Plugin.Common.Slot.Events.AutoSpinEvents.Start>,
+		IListener<global::Plugin.Common.Slot.Events.AutoSpinEvents.End>,
+		IListener<global::Plugin.Common.Slot.Events.SlotEvents.ScatterIsStarted>,
+		IListener<global::Plugin.Common.Slot.Events.SlotEvents.ScatterIsFinished>,
 		IListener<ReelsEngine.EventArgs.FreeSpins.Recovery>
 	{
 		protected GraphicsSlotGame<BaseReelsGame> _currentSlot;
@@ -92,19 +92,19 @@ namespace BrivaRix.Common.Stages.Slot.SlotListeners
 			}
 		}
 
-		public void Handle(Plugin.Common.Slot.Events.AutoSpinEvents.Start message)
+		public void Handle(global::Plugin.Common.Slot.Events.AutoSpinEvents.Start message)
 		{
 			if (FreeSpinsBgSound != null)
 				FreeSpinsBgSound.Play();
 		}
 
-		public virtual void Handle(Plugin.Common.Slot.Events.AutoSpinEvents.End message)
+		public virtual void Handle(global::Plugin.Common.Slot.Events.AutoSpinEvents.End message)
 		{
 			if (FreeSpinsBgSound != null)
 				FreeSpinsBgSound.Stop();
 		}
 
-		public void Handle(Plugin.Common.Slot.Events.SlotEvents.ScatterIsStarted message)
+		public void Handle(global::Plugin.Common.Slot.Events.SlotEvents.ScatterIsStarted message)
 		{
 			// Only during free spins is without_sound posted to the background.
 			if (_currentSlot.SlotState.IsFreeSpins)
@@ -136,7 +136,7 @@ namespace BrivaRix.Common.Stages.Slot.SlotListeners
 			ExtractFreeSpinsBgSound();
 		}
 
-		public void Handle(Plugin.Common.Slot.Events.SlotEvents.ScatterIsFinished message)
+		public void Handle(global::Plugin.Common.Slot.Events.SlotEvents.ScatterIsFinished message)
 		{
 			if (_currentSlot.SlotState.IsFreeSpins)
 				ShowFreeSpinsBg();

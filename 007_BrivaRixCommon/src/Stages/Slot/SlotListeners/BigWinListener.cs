@@ -1,6 +1,5 @@
 using System;
 using System.Threading.Tasks;
-using BrivaRix.Common.Logger;
 using BrivaRix.Common.Screens;
 using BrivaRix.Common.Screens.Popups;
 using Evtero;

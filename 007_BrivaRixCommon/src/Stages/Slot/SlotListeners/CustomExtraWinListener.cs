@@ -26,7 +26,6 @@ namespace BrivaRix.Common.Stages.Slot.SlotListeners
 
         public async void Handle(CustomExtraWin message)
         {
-            using (message.Awaiter)
             {
                 CustomExtraWinPopup popup = null;
                 try
@@ -38,7 +37,7 @@ namespace BrivaRix.Common.Stages.Slot.SlotListeners
                         popup.SceneObject.Model.Position += new Evtero.Vector2D(_currentSlot.ContestPanelWidth * .5f, 0);
                         // Takes the slot's scale so the popup matches the slot size when centred
                         // over it.
-                        popup.SceneObject.Model.Scale = new Vector2D(_currentSlot.Model.Scale);
+                        popup.SceneObject.Model.Scale = _currentSlot.Model.Scale;
                     }
 
                     popup.Init();

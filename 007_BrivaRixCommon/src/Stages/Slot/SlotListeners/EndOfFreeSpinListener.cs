@@ -6,7 +6,7 @@ using BrivaRix.Common.Managers.SocialSharing;
 using BrivaRix.Common.Screens.Popups;
 using ReelsEngine;
 using ReelsEngine.BaseGame;
-using ReelsEngine.EventArgs.FreeSpins;
+using static ReelsEngine.EventArgs.FreeSpins;
 using ReelsEngine.EventArgs.Win;
 using Slots.Common;
 using Evtero;
@@ -14,8 +14,6 @@ using BrivaRix.Common.Screens;
 using System.Threading;
 using static BrivaRix.Common.Static;
 using Evtero.Scene;
-using Plugin.Common.Slot.MemoryManagement;
-using Logger;
 
 namespace BrivaRix.Common.Stages.Slot.SlotListeners
 {
@@ -43,7 +41,6 @@ namespace BrivaRix.Common.Stages.Slot.SlotListeners
         /// </summary>
         public async void Handle(End message)
         {
-            using (message.Awaiter)
 
             try
             {
@@ -54,7 +51,8 @@ namespace BrivaRix.Common.Stages.Slot.SlotListeners
 
                 if (_currentSlot != null)
                 {
-                    _popup = await _screenFactory.EndFreeSpinsPopup(_currentSlot.SlotContentManager, GetSceneName(message));
+                    var popup = await _screenFactory.EndFreeSpinsPopup(_currentSlot.SlotContentManager, GetSceneName(message));
+                    _popup = popup;
 
                     // Shifts right by half the contest panel width, e.g. a 200 wide panel moves
                     // the popup 100 units.
@@ -69,11 +67,11 @@ namespace BrivaRix.Common.Stages.Slot.SlotListeners
                         _popup.SceneObject.Model.Position += new Vector2D(0, (DeviceScreen.SlotCoordinateSystem.Height - _currentSlot.Model.Size.Height) * .5f);
                     }
 
-                    _popup.Init(message.WinAmount, message.TotalFreeSpins);
-                    _popup.Show += OnShow;
+                    popup.Init(message.WinAmount, message.TotalFreeSpins);
+                    popup.Show += OnShow;
                     // The result of ShowNormal tells whether the player chose to share the win
                     // with friends.
-                    var shareFacebookFriends = await _screen.ShowNormal(_popup, _cancellationToken, PopupConfig.Fade, Mode.Add);
+                    var shareFacebookFriends = await _screen.ShowNormal(popup, _cancellationToken, PopupConfig.Fade, Mode.Add);
 
                     if (shareFacebookFriends)
                     {

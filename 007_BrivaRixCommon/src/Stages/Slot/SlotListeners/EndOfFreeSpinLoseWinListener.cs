@@ -5,7 +5,7 @@ using BrivaRix.Common.Managers.SocialSharing;
 using BrivaRix.Common.Screens.Popups;
 using ReelsEngine;
 using ReelsEngine.BaseGame;
-using ReelsEngine.EventArgs.FreeSpins;
+using static ReelsEngine.EventArgs.FreeSpins;
 using ReelsEngine.EventArgs.Win;
 using Slots.Common;
 using Evtero;

@@ -35,7 +35,6 @@ namespace BrivaRix.Common.Stages.Slot.SlotListeners
 
         public async void Handle(EndScatterGame message)
         {
-            using (message.Awaiter)
 
             try
             {
@@ -45,13 +44,14 @@ namespace BrivaRix.Common.Stages.Slot.SlotListeners
 
                 if (_currentSlot != null)
                 {
-                    _popup = await _screenFactory.EndScatterPopup(_currentSlot.SlotContentManager);
+                    var popup = await _screenFactory.EndScatterPopup(_currentSlot.SlotContentManager);
+                    _popup = popup;
 
-                    _popup.Init(message.TotalWin);
-                    _popup.Show += OnShow;
+                    popup.Init(message.TotalWin);
+                    popup.Show += OnShow;
                     // Uses a fixed 0.35 fade instead of PopupConfig.Fade, and the result says
                     // whether the player chose to share.
-                    var shareFacebook = await _screen.ShowNormal(_popup, _cancellationToken, 0.35f, Mode.Add);
+                    var shareFacebook = await _screen.ShowNormal(popup, _cancellationToken, 0.35f, Mode.Add);
 
                     if (shareFacebook)
                     {

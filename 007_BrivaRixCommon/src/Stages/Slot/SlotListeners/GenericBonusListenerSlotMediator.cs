@@ -10,7 +10,7 @@ using Plugin.Common.Slot;
 using Plugin.Common.Slot.Events.ExtraWinEvents;
 using Plugin.Common.Slot.Events.SlotEvents;
 using ReelsEngine.BaseGame;
-using ReelsEngine.EventArgs.FreeSpins;
+using static ReelsEngine.EventArgs.FreeSpins;
 using Slots.Common;
 using Slots.Common.Helpers;
 

@@ -2,7 +2,6 @@ using System;
 using System.Threading;
 using BrivaRix.Common.Screens;
 using BrivaRix.Common.Screens.Popups;
-using BrivaRix.QuadroMania.Servant.Entities;
 using Evtero;
 using Evtero.Events;
 using Evtero.Scene;
@@ -12,7 +11,7 @@ using Plugin.Common.Slot.Events;
 using Plugin.Common.Slot.Events.SlotEvents;
 using ReelsEngine;
 using ReelsEngine.BaseGame;
-using ReelsEngine.EventArgs.FreeSpins;
+using static ReelsEngine.EventArgs.FreeSpins;
 using Slots.Common;
 
 namespace BrivaRix.Common.Stages.Slot.SlotListeners

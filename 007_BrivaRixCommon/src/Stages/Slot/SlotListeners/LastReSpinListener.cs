@@ -9,7 +9,7 @@ using Plugin.Common.Slot;
 using Plugin.Common.Slot.Events;
 using Plugin.Common.Slot.Events.SlotEvents;
 using ReelsEngine;
-using ReelsEngine.EventArgs.ReSpins;
+using static ReelsEngine.EventArgs.ReSpins;
 using Slots.Common;
 using static BrivaRix.Common.Static;
 

@@ -1,7 +1,6 @@
 using System.Threading;
 using BrivaRix.Common.Screens;
 using BrivaRix.Common.Screens.Popups;
-using BrivaRix.Common.Stages.Slot.Popups.SlotPopups;
 using JetBrains.Annotations;
 using Evtero;
 using Plugin.Common.Slot.Events.ExtraWinEvents;

@@ -1,8 +1,6 @@
 using System;
-using BrivaRix.Common.Rate;
 using BrivaRix.Common.Screens;
 using BrivaRix.Common.Screens.Popups;
-using BrivaRix.Common.Stages.Slot.Popups.SlotPopups;
 using Evtero;
 using Plugin.Common.Slot;
 using Plugin.Common.Slot.Events.ExtraWinEvents;

@@ -6,16 +6,16 @@ namespace BrivaRix.Common.Stages.Slot.SlotListeners
 {
     using System;
 
-    using Game;
 
     using Evtero;
 
-    using Plugin.Common.Slot;
-    using Plugin.Common.Slot.Events;
-    using Plugin.Common.Slot.Events.FooterEvents;
-    using Plugin.Common.Slot.Events.PaytableEvents;
-    using Plugin.Common.Slot.Events.SlotEvents;
+    using global::Plugin.Common.Slot;
+    using global::Plugin.Common.Slot.Events;
+    using global::Plugin.Common.Slot.Events.PaytableEvents;
+    using global::Plugin.Common.Slot.Events.SlotEvents;
     using ReelsEngine;
+    using ReelsEngine.BaseGame;
+    using Slots.Common;
 
     /// <summary>
     /// Handles PaytablePressed by building the paytable popup for the current slot, positioning it
@@ -55,7 +55,8 @@ namespace BrivaRix.Common.Stages.Slot.SlotListeners
                 // sent in pairs.
                 if (this._currentSlot != null)
                 {
-                    this._popup = await this._screenFactory.Paytable(this._currentSlot.SlotContentManager);
+                    var paytable = await this._screenFactory.Paytable(this._currentSlot.SlotContentManager);
+                    this._popup = paytable;
 
                     // Shifts right by half the contest panel width; for a width of 200 the popup
                     // moves 100 units.
@@ -70,12 +71,12 @@ namespace BrivaRix.Common.Stages.Slot.SlotListeners
                     if (this.PopupConfig.NeedCenterVertical)
                     {
                         this._popup.SceneObject.Model.Position +=
-                            new Vector2D(0, (Static.Game.DeviceScreen.SlotCoordinateSystem.Height - this._currentSlot.Model.Size.Height) * 0.5f);
+                            new Vector2D(0, (BrivaRix.Common.Static.Game.DeviceScreen.SlotCoordinateSystem.Height - this._currentSlot.Model.Size.Height) * 0.5f);
                     }
 
                     (this._popup as Paytable).Show += this.OnShow;
                     // Fade comes from PopupConfig, 0.35 unless the builder set another value.
-                    await this._screen.ShowNormal(this._popup, this._cancellationToken, this.PopupConfig.Fade);
+                    await this._screen.ShowNormal(paytable, this._cancellationToken, this.PopupConfig.Fade);
                 }
             }
             catch (OperationCanceledException)

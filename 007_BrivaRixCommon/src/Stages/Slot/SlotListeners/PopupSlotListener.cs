@@ -49,7 +49,7 @@ namespace BrivaRix.Common.Stages.Slot.SlotListeners
 				{					
 					if (_popup != null)
 					{
-						_componentManager.Remove(_popup.SceneObject.Parent, ComponentRemoveMode.Hide);
+						_componentManager.Remove(_popup.SceneObject.SceneParent, ComponentRemoveMode.Hide);
 						_popup.Dispose();
 						_popup = null;
 					}

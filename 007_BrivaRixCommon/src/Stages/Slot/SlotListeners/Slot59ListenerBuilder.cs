@@ -1,13 +1,11 @@
 using System;
 using System.Threading;
-using BrivaRix.Common.Screens.Contest;
-using BrivaRix.Common.Screens.SlotHud;
-using BrivaRix.Common.Screens.SlotHud.FreeSpin;
 using BrivaRix.Common.Stages.Panels;
 
 namespace BrivaRix.Common.Stages.Slot.SlotListeners
 {
     using ReelsEngine;
+    using ReelsEngine.BaseGame;
 
     using Screens;
 
@@ -28,14 +26,14 @@ namespace BrivaRix.Common.Stages.Slot.SlotListeners
             // Vertical centering follows the IsIPad flag, so on other devices the popups keep
             // their factory position.
             this.EndOfFreeSpinConfig.NeedCenterOverSlot = false;
-            this.EndOfFreeSpinConfig.NeedCenterVertical = Static.Game.DeviceScreen.IsIPad;
+            this.EndOfFreeSpinConfig.NeedCenterVertical = BrivaRix.Common.Static.Game.DeviceScreen.IsIPad;
             this.EndOfFreeSpinConfig.Fade = 0.8f;
             this.StartOfFreeSpinConfig.NeedCenterOverSlot = false;
-            this.StartOfFreeSpinConfig.NeedCenterVertical = Static.Game.DeviceScreen.IsIPad;
+            this.StartOfFreeSpinConfig.NeedCenterVertical = BrivaRix.Common.Static.Game.DeviceScreen.IsIPad;
             this.StartOfFreeSpinConfig.Fade = 0.8f;
             // Only the paytable's vertical centering and fade change; NeedCenterOverSlot keeps its
             // existing value.
-            this.PaytableConfig.NeedCenterVertical = Static.Game.DeviceScreen.IsIPad;
+            this.PaytableConfig.NeedCenterVertical = BrivaRix.Common.Static.Game.DeviceScreen.IsIPad;
             this.PaytableConfig.Fade = 0.8f;
         }
 

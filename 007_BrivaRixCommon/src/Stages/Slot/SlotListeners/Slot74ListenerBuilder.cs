@@ -1,22 +1,16 @@
 using System;
 using System.Threading;
-using BrivaRix.Common.Managers.LantavexBonusLoot;
-using BrivaRix.Common.Screens.Contest;
-using BrivaRix.Common.Screens.SlotHud;
-using BrivaRix.Common.Screens.SlotHud.FreeSpin;
 using BrivaRix.Common.Stages.Panels;
 
 namespace BrivaRix.Common.Stages.Slot.SlotListeners
 {
     using ReelsEngine;
+    using ReelsEngine.BaseGame;
 
     using Screens;
 
     using global::Plugin.Common.Slot;
-    using global::BrivaRix.Common.Screens.Card;
     using global::BrivaRix.Common.Screens.Popups;
-    using global::BrivaRix.Common.Screens.Popups.FreeSpins;
-    using global::Logger;
     using global::Evtero;
 
     /// <summary>

@@ -1,12 +1,11 @@
 using System;
 using System.Threading;
-using BrivaRix.Common.Screens.Contest;
-using BrivaRix.Common.Screens.SlotHud.FreeSpin;
 using BrivaRix.Common.Stages.Panels;
 
 namespace BrivaRix.Common.Stages.Slot.SlotListeners
 {
     using ReelsEngine;
+    using ReelsEngine.BaseGame;
 
     using Screens;
 

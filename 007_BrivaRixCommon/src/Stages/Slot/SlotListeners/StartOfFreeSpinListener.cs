@@ -6,12 +6,11 @@ using Plugin.Common.Slot.Events.SoundEvents;
 using BrivaRix.Common.Screens.Popups;
 using ReelsEngine;
 using ReelsEngine.BaseGame;
-using ReelsEngine.EventArgs.FreeSpins;
+using static ReelsEngine.EventArgs.FreeSpins;
 using Slots.Common;
 using BrivaRix.Common.Screens;
 using System.Threading;
 using Evtero;
-using Plugin.Common.Slot.MemoryManagement;
 
 namespace BrivaRix.Common.Stages.Slot.SlotListeners
 {
@@ -30,7 +29,6 @@ namespace BrivaRix.Common.Stages.Slot.SlotListeners
             
         public async void Handle(Start message)
         {
-            using (message.Awaiter)
 
             try
             {
@@ -43,7 +41,8 @@ namespace BrivaRix.Common.Stages.Slot.SlotListeners
                 // guard that call.
                 if (_currentSlot != null)
                 {
-                    _popup = await _screenFactory.StartFreeSpinsPopup(_currentSlot.SlotContentManager, GetSceneName(message));
+                    var popup = await _screenFactory.StartFreeSpinsPopup(_currentSlot.SlotContentManager, GetSceneName(message));
+                    _popup = popup;
                     if (PopupConfig.NeedCenterOverSlot)
                     {
                         _popup.SceneObject.Model.Position += new Evtero.Vector2D(_currentSlot.ContestPanelWidth * .5f, 0);
@@ -53,9 +52,9 @@ namespace BrivaRix.Common.Stages.Slot.SlotListeners
                         _popup.SceneObject.Model.Position += new Evtero.Vector2D(0, (Static.Game.DeviceScreen.SlotCoordinateSystem.Height - _currentSlot.Model.Size.Height) * .5f);
                     }
                     // Passes the number of awarded spins and the current spin count for display.
-                    _popup.Init(message.FreeSpinsAmount, message.CurrentFreeSpins);
-                    _popup.Show += OnShow;
-                    await _screen.ShowNormal(_popup, _cancellationToken, PopupConfig.Fade, Mode.Add);
+                    popup.Init(message.FreeSpinsAmount, message.CurrentFreeSpins);
+                    popup.Show += OnShow;
+                    await _screen.ShowNormal(popup, _cancellationToken, PopupConfig.Fade, Mode.Add);
                 }
             }
             catch (OperationCanceledException)

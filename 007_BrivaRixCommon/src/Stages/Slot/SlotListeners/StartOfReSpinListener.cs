@@ -3,17 +3,17 @@ using System.Threading;
 using BrivaRix.Common.Screens;
 using BrivaRix.Common.Screens.Popups;
 using Evtero;
-using ReelsEngine.EventArgs.ReSpins;
+using static ReelsEngine.EventArgs.ReSpins;
 using Task = System.Threading.Tasks.Task;
 using Slots.Common;
 using static Plugin.Common.Slot.Events.SlotEventModel;
-using static Plugin.Common.Slot.Events.SlotEvents;
+using Plugin.Common.Slot.Events.SlotEvents;
 
 namespace BrivaRix.Common.Stages.Slot.SlotListeners
 {
     public class StartOfReSpinListener: AbstractFreeSpinListenerListener, IListener<Start>
     {
-        public StartOfReSpinListener(ScreenFactory screenFactory, CancellationToken cancellationToken, IViewContext screen, Action onShow, Plugin.Common.Slot.GraphicsSlotGame<ReelsEngine.BaseGame.BaseReelsGame> currentSlot, IComponentManager componentManager) : base(componentManager, screenFactory, screen, currentSlot, cancellationToken)
+        public StartOfReSpinListener(ScreenFactory screenFactory, CancellationToken cancellationToken, IViewContext screen, Action onShow, global::Plugin.Common.Slot.GraphicsSlotGame<ReelsEngine.BaseGame.BaseReelsGame> currentSlot, IComponentManager componentManager) : base(componentManager, screenFactory, screen, currentSlot, cancellationToken)
         {
             OnShow = onShow;
         }
