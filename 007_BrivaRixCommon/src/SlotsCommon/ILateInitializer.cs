@@ -1,6 +1,4 @@
-using System.Threading.Tasks;
-
-namespace Slots.Common.Analytics
+namespace Slots.Common
 {
     /// <summary>
     /// Starts the outside services (notifications, ad trackers) once the player is in the lobby,
@@ -12,10 +10,6 @@ namespace Slots.Common.Analytics
         /// Starts the services that need nothing but the client settings, before the login.
         /// </summary>
         void Initialize();
-
-        Task GetDataSet();
-
-        Task PluginLateInitialize();
 
         void Refresh();
     }
