@@ -26,6 +26,16 @@ namespace Evtero
                 counter.References++;
         }
 
+        /// <summary>
+        /// Takes a reference as AddReference does and hands the object back, for a holder that keeps
+        /// it in a field of its own type.
+        /// </summary>
+        public static T AddReference<T>(this T disposable) where T : IDisposable
+        {
+            AddReference((IDisposable)disposable);
+            return disposable;
+        }
+
         public static void Release(this IDisposable disposable)
         {
             if (disposable == null)

@@ -1,7 +1,9 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.Linq;
 using Evtero.MVC;
+using Slots.Common;
 using Index = Evtero.MVC.Index;
 
 namespace BrivaRix.Common.Screens
@@ -9,7 +11,7 @@ namespace BrivaRix.Common.Screens
     /// <summary>
     /// Exposes a list as a table with a single column; the list is kept by reference, not copied.
     /// </summary>
-    public class SimpleListModel<T> : AbstractTableModel, IEnumerable<T>
+    public class SimpleListModel<T> : AbstractTableModel, IEnumerable<T>, IDisposable
     {
         private IList<T> _dataList;
 
@@ -25,6 +27,46 @@ namespace BrivaRix.Common.Screens
         {
             _dataList = data;
             Invalidate();
+        }
+
+        /// <summary>
+        /// The list shown; a new one (null for none) takes the place of the old rows in the views.
+        /// </summary>
+        public IList<T> Source
+        {
+            get { return _dataList; }
+            set
+            {
+                var removed = _dataList.Count;
+                _dataList = value ?? new T[0];
+                if (removed > 0)
+                {
+                    OnRowsRemoved(0, removed);
+                }
+                if (_dataList.Count > 0)
+                {
+                    OnRowsInserted(0, _dataList.Count);
+                }
+            }
+        }
+
+        /// <summary>
+        /// The items shown now, disposed together (those that are disposable) when the holder is
+        /// done with them.
+        /// </summary>
+        public IDisposable AllItems
+        {
+            get
+            {
+                var items = new List<T>(_dataList);
+                return new DisposableSource(() =>
+                {
+                    foreach (var item in items.OfType<IDisposable>())
+                    {
+                        item.Dispose();
+                    }
+                });
+            }
         }
 
         public override int RowsCount
@@ -98,6 +140,14 @@ namespace BrivaRix.Common.Screens
         IEnumerator IEnumerable.GetEnumerator()
         {
             return GetEnumerator();
+        }
+
+        /// <summary>
+        /// Disposes the items shown.
+        /// </summary>
+        public void Dispose()
+        {
+            AllItems.Dispose();
         }
     }
 }

@@ -27,7 +27,7 @@ namespace BrivaRix.Common.Utils
             return table;
         }
         
-        public static void CreateScrollBar(TableView table, ISprite sprite)
+        public static void CreateScrollBar(this TableView table, ISprite sprite)
         {
             // Any failure while creating the bar is ignored, and the table then has no vertical
             // bar.

@@ -1,7 +1,10 @@
 using System;
+using System.Collections.Generic;
+using BrivaRix.Common.Utils;
 using Evtero;
 using Evtero.MVC;
 using Evtero.SceneV2.Scroll;
+using Evtero.SceneV2.Widgets;
 using Index = Evtero.MVC.Index;
 
 namespace BrivaRix.Common.Screens.Popups
@@ -14,6 +17,15 @@ namespace BrivaRix.Common.Screens.Popups
         where TSceneItem : ScrollSceneItem
     {
         private Size? _itemSize;
+        private readonly Dictionary<TSceneItem, TData> _map = new Dictionary<TSceneItem, TData>();
+
+        /// <summary>
+        /// The data each item shows now, as set last.
+        /// </summary>
+        protected IReadOnlyDictionary<TSceneItem, TData> Map
+        {
+            get { return _map; }
+        }
 
         /// <summary>
         /// The model whose data was set last, for a subclass to tell of changes.
@@ -42,8 +54,20 @@ namespace BrivaRix.Common.Screens.Popups
         public override bool SetData(Index index, IScrollItem so, object data, int role = 0)
         {
             Model = index.Model as AbstractTableModel;
+            _map[(TSceneItem)so] = (TData)data;
             SetDataOverride((TSceneItem)so, (TData)data, index);
             return true;
+        }
+
+        /// <summary>
+        /// A list of this binding's items in the size given, showing an empty list of data until
+        /// its model's Source is set.
+        /// </summary>
+        public TableView CreateList(Size size)
+        {
+            var table = UIUtils.CreateList(this, size);
+            table.DataModel = new SimpleListModel<TData>(new List<TData>());
+            return table;
         }
 
         /// <summary>

@@ -6,7 +6,6 @@ using Evtero.MVC;
 using Index = Evtero.MVC.Index;
 using Slots.Common;
 using Slots.Common.Authentication.SocialNetwork;
-using BrivaRix.Common.Authentication.Provider;
 using Evtero.Graphics;
 using BrivaRix.Common.Utils;
 

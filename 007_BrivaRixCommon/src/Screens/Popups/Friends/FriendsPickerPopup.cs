@@ -4,12 +4,11 @@ using System.Linq;
 using Evtero;
 using Evtero.Content;
 using Evtero.SceneV2;
-using Evtero.SceneV2.Behaviors;
 using Evtero.SceneV2.Widgets;
 using Evtero.Scene;
 using Evtero.SceneV2.Resource;
-using Evtero.Sound;
 using Slots.Common.Authentication.SocialNetwork;
+using BrivaRix.Common.Utils;
 
 
 namespace BrivaRix.Common.Screens.Popups.Friends
@@ -158,9 +157,16 @@ namespace BrivaRix.Common.Screens.Popups.Friends
 
         private async void LoadFriends()
         {
-            using(LoadingPopup.OpenAndLock())
+            using(Static.OverlayManager.ShowGlobalOverlay())
             {
-                await Sleep(0.2f);
+                await GameTimer.Wait(TimeSpan.FromSeconds(0.2f));
+                // The friends set last fill a list of two columns, as the binding lays them out.
+                _friendsWithCheckboxes = _friends.Select(MakeCheckboxItem).ToList();
+                _model = new WrapSimpleListModel<CheckboxItem<SocialNetworkFriend>>(_friendsWithCheckboxes, 2);
+                _friendsBinding = new FriendsPickerBinding(Static.Game, ContentManager);
+                _friendsUIList = UIUtils.CreateList(_friendsBinding, _placeItem.TouchableArea.Size, 2);
+                _friendsUIList.DataModel = _model;
+                _placeItem.SetSingleChild(_friendsUIList);
             }
         }
 

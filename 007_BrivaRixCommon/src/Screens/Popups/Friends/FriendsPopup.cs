@@ -1,14 +1,11 @@
 using System;
 using System.Linq;
 
-using Lantavex.Android.Services;
-
 using BrivaRix.Common.Stages.Lobby.Friends;
 using BrivaRix.Common.Utils;
 
 using Evtero;
 using Evtero.Content;
-using Evtero.ExtensionMethods.Graphics;
 using Evtero.Graphics;
 using Evtero.MVC;
 using Evtero.Scene;
@@ -16,7 +13,6 @@ using Evtero.SceneV2.Resource;
 using Evtero.SceneV2.Widgets;
 
 using Slots.Common;
-using Slots.Common.MasterDat;
 
 namespace BrivaRix.Common.Screens.Popups.Friends
     {
@@ -184,6 +180,8 @@ namespace BrivaRix.Common.Screens.Popups.Friends
                 scoresDisposable.Dispose();
                 }
 
+            // The list takes the waiting circle's place in its container.
+            _friendsContainer.SetSingleChild(_friendsList, ComponentRemoveMode.CascadeToChildren);
             await _friendsList.InvalidateAndWaitAsync();
             }
 
@@ -199,6 +197,7 @@ namespace BrivaRix.Common.Screens.Popups.Friends
                 scoresDisposable.Dispose();
                 }
 
+            _leaderBoardContainer.SetSingleChild(_leadersList, ComponentRemoveMode.CascadeToChildren);
             await _leadersList.InvalidateAndWaitAsync();
             }
         #endregion
@@ -281,7 +280,7 @@ namespace BrivaRix.Common.Screens.Popups.Friends
         protected override void InitializeComponents()
             {
             base.InitializeComponents();
-            CloseButton = _sceneObject.FindById<Button>("CloseBtn");
+            closeButton = _sceneObject.FindById<Button>("CloseBtn");
             _page = _sceneObject.FindById<SceneObject>("Page");
             _inviteFriendsBtn = _page.FindById<Button>("InviteFriendsBtn");
             _leaderBoardOptions = _page.FindById<SceneObject>("OptionsLeaderBoard");

@@ -1,14 +1,10 @@
-using Lantavex.Android.Services;
-
 using BrivaRix.Common.Stages.Lobby.Friends;
 using BrivaRix.Common.Utils;
 
 using Evtero;
 using Evtero.Content;
+using Evtero.Graphics;
 using Evtero.SceneV2.Scroll;
-using Evtero.ExtensionMethods;
-using Evtero.ExtensionMethods.Graphics;
-using Evtero.IO;
 using Evtero.Scene;
 
 using Slots.Common;

@@ -16,7 +16,7 @@ namespace BrivaRix.Common.Screens.Popups.Friends
         /// <summary>
         /// IsAsync is set in the constructor so it is already on when the binding builds its list.
         /// </summary>
-        public LeadersBinding(SlotsGame game, IContentManager contentManager) : base(game, cellTotalHeight:6, fadeOutLastBar:true)
+        public LeadersBinding(SlotsGame game, IContentManager contentManager) : base(game, 6, 1)
             {
             IsAsync = true;
             _contentManager = contentManager;

@@ -10,7 +10,6 @@ using Evtero;
 using Evtero.MVC;
 using Index = Evtero.MVC.Index;
 using Evtero.Scene;
-using Evtero.Scene.Layouts;
 using Evtero.SceneV2.Widgets;
 using Slots.Common.Lobby.Model.Gifts;
 using Slots.Common.Utils;
@@ -133,7 +132,7 @@ namespace BrivaRix.Common.Screens.Popups.Gift {
             }
 
             // The invite button appears twice in this array.
-            _soundManager.Subscribe(new AbstractButton[] {_inviteFriendsBtn, _sendGiftsBtn, _sendFreeCoinsBtn, _sendFreeSpinsBtn, _inviteFriendsBtn, _collectGiftsInsetBtn, _sendGiftsInsetBtn, _joinFriendsBtn});
+            foreach (var button in new AbstractButton[] {_inviteFriendsBtn, _sendGiftsBtn, _sendFreeCoinsBtn, _sendFreeSpinsBtn, _inviteFriendsBtn, _collectGiftsInsetBtn, _sendGiftsInsetBtn, _joinFriendsBtn}) _soundManager.Subscribe(button);
             _sendGiftsBtn.Clicked += () => SendTabClicked();
             _sendFreeCoinsBtn.Clicked += () => SendGiftClicked(CouponType.Coins);
             _sendFreeSpinsBtn.Clicked += () => SendGiftClicked(CouponType.FreeSpins);
@@ -184,9 +183,9 @@ namespace BrivaRix.Common.Screens.Popups.Gift {
 
         public void RegisterSentCouponTo(String senderId) {
             foreach (GiftData item in _model.Where(g => g.SenderId == senderId)) {
-                // Clears the Sent flag on every gift from this sender and leaves the other flags
-                // unchanged.
-                item.State = item.State & ~GiftState.Sent;
+                // Clears the gift-back flag on every gift from this sender and leaves the other
+                // flags unchanged.
+                item.State = item.State & ~GiftState.CanGiftBack;
             }
 
             Repaint();
@@ -298,27 +297,14 @@ namespace BrivaRix.Common.Screens.Popups.Gift {
             }
 
             _model = new SimpleListModel<GiftData>(_currentCoupons);
-            var gridLayoutInfo = new FlowLayoutInfo();
-            // A very large row count with a single column lays the items out as one vertical list
-            // that does not wrap.
-            gridLayoutInfo.Rows = new Evtero.Scene.Length(100000.0);
-            gridLayoutInfo.Columns = new Evtero.Scene.Length(1.0);
-            gridLayoutInfo.FillOrder = FlowLayoutInfo.FlowFillOrder.ColumnMajor;
-            _model.LayoutInfo = gridLayoutInfo;
-            _giftList = await _sceneBuilder.BuildSceneObjectAsync<TableView>(FastString.Make("root"));
-            _giftList.Model = _model;
+            _binding = new GiftsBinding(_contentManager);
+            _binding.CollectClicked += (item, state) => CollectClicked(item, state);
+            // One column of rows the size of the item slot, with the slider as its scroll bar.
+            _giftList = _binding.CreateList(_placeItem.TouchableArea.Size);
+            _giftList.DataModel = _model;
+            _giftList.CreateScrollBar(_slider.Sprite);
             // The table replaces whatever the item slot held, such as the loading overlay.
             _placeItem.SetSingleChild(_giftList, ComponentRemoveMode.Delete);
-            _giftList.Size = _placeItem.TouchableArea.Size;
-            // Sizing the table must happen after it is attached to the item slot, because the size
-            // is taken from that slot.
-            _giftList.BlockUpdate();
-            _giftList.TouchContainer.Mode = TouchMode.Domain;
-            _giftList.TouchContainer.UpdateMode();
-            // The binding is created after the model is assigned, so it works on the model that
-            // was just built.
-            _binding = new GiftsBinding(_sceneBuilder.CreateNew("giftItem"), _model, Static.NotificationManager, "12/09", (item, state) => CollectClicked(item, state));
-            _binding.Subscribe(_giftList);
         }
 
         public void SetTrsMultiplier(TotalRewardStatusType currentStatus, String text) {

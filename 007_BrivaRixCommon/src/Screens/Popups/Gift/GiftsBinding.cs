@@ -2,7 +2,6 @@ using System;
 using Evtero;
 using Evtero.MVC;
 using Index = Evtero.MVC.Index;
-using Slots.Common.Session;
 using Evtero.Content;
 using Evtero.SceneV2;
 using BrivaRix.Common.Stages.Lobby.Gift;
