@@ -14,7 +14,7 @@ namespace Evtero.SceneV2.Widgets
 		/// </summary>
 		Content,
 		/// <summary>
-		/// Keeps the size it is given, which the view's code may change.
+		/// A row that starts at the size it is given and takes the height of the item it holds.
 		/// </summary>
 		FlexHeight
 	}

@@ -207,9 +207,9 @@ namespace Evtero.SceneV2.Widgets
 		}
 
 		/// <summary>
-		/// For each cell in a Content-mode row or column, the binding's size hint is asked for;
-		/// Size.Empty falls back to the default width and height. Each row and column takes its
-		/// largest hint, so hints of 40, 70 and 55 give a width of 70.
+		/// For each cell in a Content-mode row or column (or a FlexHeight row), the binding's size
+		/// hint is asked for; Size.Empty falls back to the default width and height. Each row and
+		/// column takes its largest hint, so hints of 40, 70 and 55 give a width of 70.
 		/// </summary>
 		void UpdateSeries (AbstractModel model, IDataViewBinding binding)
 		{
@@ -222,7 +222,7 @@ namespace Evtero.SceneV2.Widgets
 					int[] maxColumnWidth = new int[columnsInfo.Count];
 					for (int row = 0; row < rowsInfo.Count; row++) {
 						bool measureRowHeight = false;
-						if (rowsInfo.GetResizeMode (row) == ResizeMode.Content) {
+						if (FollowsItemHeight (row)) {
 							measureRowHeight = true;
 						}
 						for (int column = 0; column < columnsInfo.Count; column++) {
@@ -262,6 +262,12 @@ namespace Evtero.SceneV2.Widgets
 					}
 				}
 			}
+		}
+
+		bool FollowsItemHeight (int row)
+		{
+			var mode = rowsInfo.GetResizeMode (row);
+			return mode == ResizeMode.Content || mode == ResizeMode.FlexHeight;
 		}
 
 		public int ColumnAt (int x)
@@ -389,14 +395,14 @@ namespace Evtero.SceneV2.Widgets
 			//
 			int column = index.Column;
 			int row = index.Row;
-			// Only Content-mode axes follow the measured size. The flag makes EndUpdateContent
-			// relayout once after the pass.
+			// Only Content-mode axes and FlexHeight rows follow the measured size. The flag makes
+			// EndUpdateContent relayout once after the pass.
 			if (columnsInfo.GetResizeMode (column) == ResizeMode.Content && columnsInfo.GetSize(column) != size.Width)
 			{
 				isContentChanged = true;
 				columnsInfo.SetSize (column, size.Width);
 			}
-			if (rowsInfo.GetResizeMode (row) == ResizeMode.Content && rowsInfo.GetSize(row) != size.Height)
+			if (FollowsItemHeight (row) && rowsInfo.GetSize(row) != size.Height)
 			{
 				isContentChanged = true;
 				rowsInfo.SetSize (row, size.Height);

@@ -97,7 +97,11 @@ namespace BrivaRix.Tests.Evtero.Scene
                 var parts = (lone.Mark != null, lone.ItemSize);
                 lone.Dispose();
 
-                var table = new TableView(game, new RowBinding(content)) { DefaultColumnWidth = 16, DefaultRowHeight = 4 };
+                // FlexHeight rows, as the game's lists have them, take their items' height.
+                var table = new TableView(game, new RowBinding(content))
+                {
+                    DefaultColumnWidth = 16, DefaultRowHeight = 2, DefaultRowResizeMode = ResizeMode.FlexHeight
+                };
                 table.Model.Size = new Size(Side, Side);
                 table.DataModel = new Rows();
                 game.ComponentManager.Add(table);
