@@ -1,5 +1,4 @@
 using System;
-using System.IO;
 using System.Threading;
 using Android.App;
 using Android.Content;
@@ -17,10 +16,11 @@ namespace BrivaRix.Tests.BrivaRixAndroid
     /// <summary>
     /// A push as the push service broadcasts it: the manifest's receiver shows it in the status
     /// bar, unless the game in front took it first (its receiver of higher priority refreshes the
-    /// inbox and stops the broadcast).
+    /// inbox and stops the broadcast). The reminder tests switch the player's notifications off
+    /// for a while, so they do not run beside these.
     /// </summary>
-    [Collection("Android data folder")]
-    public class PushTests : IDisposable
+    [Collection("Notifications")]
+    public class PushTests
     {
         class InboxListener : IListener<InboxRefreshEvent>
         {
@@ -28,23 +28,15 @@ namespace BrivaRix.Tests.BrivaRixAndroid
             public void Handle(InboxRefreshEvent message) { Refreshed.Set(); }
         }
 
-        readonly string dataDirectory = Path.Combine(Path.GetTempPath(), "push-" + Guid.NewGuid().ToString("N"));
         readonly Activity context = new Activity();
         readonly NotificationManager notifications;
 
         public PushTests()
         {
-            Context.DataDirectory = dataDirectory;
+            _ = AndroidDataFolder.Folder;
             notifications = (NotificationManager)context.GetSystemService(Context.NotificationService);
             PackageManager.InstallReceiver(typeof(PushInBackgroundBroadcastReceiver),
                 new IntentFilter(NotificationConstants.GetIntentPushMessage(context)) { Priority = 1 });
-        }
-
-        public void Dispose()
-        {
-            Context.DataDirectory = null;
-            if (Directory.Exists(dataDirectory))
-                Directory.Delete(dataDirectory, true);
         }
 
         [Fact]
