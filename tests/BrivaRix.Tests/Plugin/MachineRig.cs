@@ -58,6 +58,9 @@ namespace BrivaRix.Tests.Plugin
 
         static string StartServer()
         {
+            // The client's shared HttpClient takes the proxy on its first request: the run's
+            // stand-in sets it before this rig's first request (loopback still goes direct).
+            _ = GameServerStandIn.World;
             var listener = new TcpListener(IPAddress.Loopback, 0);
             listener.Start();
             var port = ((IPEndPoint)listener.LocalEndpoint).Port;
