@@ -1,4 +1,5 @@
 using System.Threading.Tasks;
+using Slots.Common.Authentication.SocialNetwork;
 using Slots.Common.DeviceInfo;
 using Slots.Common.Events;
 using Slots.Common.Lobby.Model;
@@ -177,6 +178,14 @@ namespace Slots.Common.Lobby
         public Task<CouponMessage> CreateCouponAsync(int couponTypeId, bool forEvent)
         {
             return CouponCall<CouponMessage>("createCoupon", "couponTypeId", couponTypeId, "forEvent", forEvent);
+        }
+
+        /// <summary>
+        /// The coupon type a wall post about this event gives away.
+        /// </summary>
+        public Task<CreateCouponEventResponse> CreateCouponEventAsync(SharingEvent sharingEvent)
+        {
+            return CouponCall<CreateCouponEventResponse>("createCouponEvent", "sharingEvent", sharingEvent.ToString());
         }
 
         public Task SendCoupon(Coupon coupon, string[] receiverIds)
