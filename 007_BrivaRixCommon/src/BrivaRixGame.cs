@@ -1,5 +1,6 @@
 using Evtero;
 using Slots.Common;
+using Slots.Common.Utils;
 
 namespace BrivaRix.Common
 {
@@ -11,6 +12,12 @@ namespace BrivaRix.Common
         public BrivaRixGame(IPlatform platform)
             : base(platform)
         {
+            DeviceScreen = new DeviceScreen();
         }
+
+        /// <summary>
+        /// The screen the game draws on and the coordinate systems of the lobby and the slots.
+        /// </summary>
+        public DeviceScreen DeviceScreen { get; private set; }
     }
 }
