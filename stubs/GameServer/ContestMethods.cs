@@ -142,6 +142,7 @@ namespace GameServer
                         {
                             ["contestInstanceId"] = id, ["gameSubType"] = J.Arr(Contests.MachinesOf(c.World, group)),
                             ["rank"] = rank, ["prize"] = Contests.Prize(group, rank),
+                            ["contestEndTs"] = new DateTimeOffset(Contests.EndOf(id)).ToUnixTimeMilliseconds(),
                         });
                 }
             return list;

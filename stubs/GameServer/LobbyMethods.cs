@@ -82,7 +82,7 @@ namespace GameServer
                 ["readyForUnlockByMoney"] = !m.Upcoming && m.Level > user.Level && !user.BoughtMachines.Contains(m.Id),
                 ["IsFreeSpinEnabled"] = !m.Golden,
             }).ToArray();
-            return new JsonObject { ["games"] = new JsonArray(new JsonObject { ["id"] = 1, ["subGames"] = new JsonArray(subGames) }) };
+            return new JsonObject { ["games"] = new JsonArray(new JsonObject { ["id"] = 1, ["subGames"] = new JsonArray(subGames), ["experienceMultiplier"] = 1 }) };
         }
 
         // The wheel is collected once a day; collecting again within two days of the last collect

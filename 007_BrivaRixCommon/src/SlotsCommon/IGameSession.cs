@@ -1,3 +1,4 @@
+using System;
 using Slots.Common.Authentication;
 using Slots.Common.Authentication.Flow;
 using Slots.Common.DeviceInfo;
@@ -10,6 +11,8 @@ namespace Slots.Common
     /// </summary>
     public interface IGameSession
     {
+        event Action<int> LevelChanged;
+
         AuthenticationState AuthenticationState { get; }
         SessionInfo SessionInfo { get; }
         ClientType ClientType { get; }

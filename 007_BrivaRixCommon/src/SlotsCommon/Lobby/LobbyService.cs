@@ -154,7 +154,7 @@ namespace Slots.Common.Lobby
                 "transactionSource", transactionSource.ToString(), "paymentType", paymentType.ToString(), "clientType", (int)clientType);
         }
 
-        public Task RateAppAsync(RateAction action)
+        public Task<object> RateAppAsync(RateAction action)
         {
             return LobbyCall<object>("rateApp", "action", action.ToString());
         }

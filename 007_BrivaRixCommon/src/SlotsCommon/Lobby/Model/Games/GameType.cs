@@ -9,5 +9,9 @@ namespace Slots.Common.Lobby.Model.Games
     {
         public int id { get; set; }
         public List<GameSubType> subGames { get; set; }
+        /// <summary>
+        /// The experience a coin bet on its machines gives.
+        /// </summary>
+        public double experienceMultiplier { get; set; }
     }
 }

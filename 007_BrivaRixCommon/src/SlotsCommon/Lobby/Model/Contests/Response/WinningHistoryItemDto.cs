@@ -11,5 +11,9 @@ namespace Slots.Common.Lobby.Model.Contests.Response
         public List<int> gameSubType { get; set; }
         public int rank { get; set; }
         public double prize { get; set; }
+        /// <summary>
+        /// When the contest ended, in milliseconds from 1970 (UTC).
+        /// </summary>
+        public long contestEndTs { get; set; }
     }
 }
