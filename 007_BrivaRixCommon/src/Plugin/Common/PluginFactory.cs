@@ -17,8 +17,9 @@ using Slots.Common.Plugin;
 namespace Plugin.Common
 {
     /// <summary>
-    /// Makes the games a stage hosts from the machines' packages the machine manager hands it: a
-    /// machine as a slot plugin, the bonus game a slot won. It makes no slot game of its own.
+    /// Makes the games a stage hosts from the machines' packages the machine manager hands it (the
+    /// packages on the device, the same for every factory): a machine as a slot plugin, the bonus
+    /// game a slot won. It makes no slot game of its own.
     /// </summary>
     public class PluginFactory : IPluginFactory
     {
@@ -28,8 +29,8 @@ namespace Plugin.Common
         protected readonly UserSettings _userSettings;
         protected readonly GameSession _gameSession;
         protected readonly IUserAvatarLoader _userAvatarLoader;
-        private readonly Dictionary<int, ZipFile> _packages = new Dictionary<int, ZipFile>();
-        private readonly Dictionary<int, string> _names = new Dictionary<int, string>();
+        private static readonly Dictionary<int, ZipFile> _packages = new Dictionary<int, ZipFile>();
+        private static readonly Dictionary<int, string> _names = new Dictionary<int, string>();
 
         public PluginFactory(GameService gameService, UserSettings userSettings, GameSession gameSession, IUserAvatarLoader userAvatarLoader)
         {

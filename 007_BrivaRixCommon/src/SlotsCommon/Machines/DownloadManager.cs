@@ -15,12 +15,10 @@ namespace Slots.Common.Machines
     {
         private static readonly HttpClient Client = new HttpClient();
 
-        private readonly DeviceEnvironment _environment;
         private readonly ManualResetEventSlim _running = new ManualResetEventSlim(true);
 
         public DownloadManager(DeviceEnvironment environment)
         {
-            _environment = environment;
         }
 
         public bool IsPaused
