@@ -260,6 +260,8 @@ namespace Plugin.Common.Slot
                 _spinButton.Clicked -= OnSpinClicked;
             if (_paytableButton != null)
                 _paytableButton.Clicked -= OnPaytableClicked;
+            if (_scene != null)
+                RemoveChild(_scene, ComponentRemoveMode.Dispose);
             _environment = null;
             _scene = null;
         }
