@@ -178,7 +178,7 @@ namespace Slots.Common.Lobby
             return LobbyCall<long>("purchasePersonalOffer", "offerId", offerId);
         }
 
-        public Task RateAppAsync(RateAction action)
+        public Task<object> RateAppAsync(RateAction action)
         {
             return LobbyCall<object>("rateApp", "action", action.ToString());
         }
