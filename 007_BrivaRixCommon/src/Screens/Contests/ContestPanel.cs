@@ -13,7 +13,11 @@ namespace BrivaRix.Common.Screens.Contests
 {
     public class ContestPanel : INavigationBackSupport, IDisplayable, IDisposable
     {
-        public enum State { Coming, Running, Ended, Login, None, LevelLimitation, NoRunning }
+        /// <summary>
+        /// A social network player who may not join contests sees the login panel while one runs
+        /// (LoginSocialNetwork) and the no-running panel after it (ReadySocialNetwork).
+        /// </summary>
+        public enum State { Coming, Running, Ended, Login, None, LevelLimitation, NoRunning, LoginSocialNetwork = Login, ReadySocialNetwork = NoRunning }
 
         private readonly IContestPanelEventHandler _eventHandler;
         private readonly FeaturesChecker.FeaturesChecker _featuresChecker;
