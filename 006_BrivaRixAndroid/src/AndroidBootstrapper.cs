@@ -150,7 +150,7 @@ namespace BrivaRix.Android
                                                                 c.Resolve<DynamicConfig>(),
                                                                 c.Resolve<GlobalClientSettings>())));
 
-            Singleton<Slots.Common.Content.IPathResolver>(c => new AndroidFontPathResolver());
+            Singleton<Evtero.IPathResolver>(c => new AndroidFontPathResolver());
             
             Container.Register<IIdService>(c => new AndroidIdService(c.Resolve<IDeviceInfo>(), c.Resolve<UserSettings>(), _activity));
 

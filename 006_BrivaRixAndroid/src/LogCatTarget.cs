@@ -5,7 +5,8 @@ namespace BrivaRix.Android
 
     /// <summary>
     /// An NLog target writing each message to the device's log (logcat) under Tag, at the
-    /// priority matching its level.
+    /// priority matching its level, with the exception logged with it, as logcat shows a
+    /// throwable after its message.
     /// </summary>
     [Target("LogCat")]
     public class LogCatTarget : TargetWithLayout
@@ -14,7 +15,12 @@ namespace BrivaRix.Android
 
         protected override void Write(LogEventInfo logEvent)
         {
-            global::Android.Util.Log.Println(GetPriority(logEvent.Level), this.Tag, this.Layout.Render(logEvent));
+            var message = this.Layout.Render(logEvent);
+            if (logEvent.Exception != null)
+            {
+                message += System.Environment.NewLine + logEvent.Exception;
+            }
+            global::Android.Util.Log.Println(GetPriority(logEvent.Level), this.Tag, message);
         }
 
         private static global::Android.Util.LogPriority GetPriority(LogLevel level)

@@ -15,7 +15,10 @@ namespace Android.Content.PM
 
         internal static readonly PackageManager Instance = new PackageManager();
 
-        /// <summary>Host side: installs a package, as Android's installer would have.</summary>
+        /// <summary>
+        /// Host side: installs a package, as Android's installer would have; as there, the app's
+        /// files folder (which the runtime names the Personal folder) is made with it.
+        /// </summary>
         public static void Install(PackageInfo package)
         {
             lock (installed)
@@ -23,6 +26,7 @@ namespace Android.Content.PM
                 installed.RemoveAll(p => p.PackageName == package.PackageName);
                 installed.Add(package);
             }
+            System.IO.Directory.CreateDirectory(System.Environment.GetFolderPath(System.Environment.SpecialFolder.Personal, System.Environment.SpecialFolderOption.DoNotVerify));
         }
 
         /// <summary>Host side: installs a service that answers intents with this action, as its package's manifest declares.</summary>
