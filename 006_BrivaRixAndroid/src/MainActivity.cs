@@ -11,9 +11,6 @@ namespace BrivaRix.Android
 
     using BrivaRix.Android.BroadcastReceivers;
     using BrivaRix.Common;
-    using BrivaRix.Common.DeveloperTools;
-    using BrivaRix.Common.Stages;
-    using BrivaRix.Common.Stages.PreLobby;
 
     using Evtero;
     using Evtero.Android;
@@ -67,40 +64,28 @@ namespace BrivaRix.Android
         /// <summary>Runs on the game thread when the platform is ready.</summary>
         public override Game CreateGame()
         {
-            var game = new BrivaRixGame(this.Platform);
             this._bootstrapper = new AndroidGoogleBootstrapper(this.Platform, this);
             this._bootstrapper.InitializeEarly();
-            this.StartGame(game);
+            var game = new BrivaRixGame(this.Platform, this._bootstrapper);
+            this.OnStarted(game);
             return game;
         }
 
         /// <summary>
-        /// The services come up (the config download may take a while), then the login opens;
-        /// the awaits come back to the game thread.
+        /// The game brings its services up (the config download may take a while) and opens the
+        /// login; then the broadcasts can reach them. The awaits come back to the game thread.
         /// </summary>
-        private async void StartGame(BrivaRixGame game)
+        private async void OnStarted(BrivaRixGame game)
         {
-            await this._bootstrapper.Initialize(game);
-            var container = this._bootstrapper.Container;
-            BrivaRix.Common.Static.Initialize(game, container);
-            Dev.Initialize(container.Resolve<IGameDevTools>());
-
+            await game.Started;
             lock (this._receivers)
             {
-                this._eventAggregator = container.Resolve<IEventAggregator>();
+                this._eventAggregator = this._bootstrapper.Container.Resolve<IEventAggregator>();
                 if (this._resumed)
                 {
                     this.RegisterReceivers();
                 }
             }
-
-            Log.Info("Services ready, opening the login");
-            var stageManager = container.Resolve<StageManager>();
-            stageManager.PreLobby(new PreLobbyStageParams(PreLobbyStageParams.OpenMode.ApplicationStart)
-            {
-                Target = new LobbyStageTargetPath(),
-                Preloader = stageManager.Factory.LobbyPreloader()
-            });
         }
 
         protected override void OnResume()

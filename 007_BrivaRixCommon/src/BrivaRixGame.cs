@@ -1,23 +1,100 @@
+using System.Threading.Tasks;
+using BrivaRix.Common.Bootstrapper;
+using BrivaRix.Common.DeveloperTools;
+using BrivaRix.Common.Managers;
+using BrivaRix.Common.Stages;
+using BrivaRix.Common.Stages.PreLobby;
 using Evtero;
+using NLog;
 using Slots.Common;
-using Slots.Common.Utils;
 
 namespace BrivaRix.Common
 {
     /// <summary>
-    /// The program's game, made by the activity once its platform is ready.
+    /// The program's game, made by the activity once its platform is ready, with the bootstrapper
+    /// whose InitializeEarly already ran. On its first frame it initializes the bootstrapper and
+    /// Static, then opens the pre-lobby the way every reconnect does; from then on each frame
+    /// updates the stages and sends the queued requests. Pausing and resuming the game are told
+    /// to the stages and services.
     /// </summary>
     public class BrivaRixGame : SlotsGame
     {
-        public BrivaRixGame(IPlatform platform)
+        private static readonly Logger Log = LogManager.GetCurrentClassLogger();
+
+        private readonly BootstrapperBase _bootstrapper;
+        private readonly TaskCompletionSource<bool> _startedSource = new TaskCompletionSource<bool>();
+        private LifecycleManager _lifecycleManager;
+        private TestController _testController;
+        private bool _started;
+
+        public BrivaRixGame(IPlatform platform, BootstrapperBase bootstrapper)
             : base(platform)
         {
-            DeviceScreen = new DeviceScreen();
+            _bootstrapper = bootstrapper;
+            FramePulsate += OnFramePulsate;
         }
 
         /// <summary>
-        /// The screen the game draws on and the coordinate systems of the lobby and the slots.
+        /// Completes once the services are up and the first stage opened.
         /// </summary>
-        public DeviceScreen DeviceScreen { get; private set; }
+        public Task Started
+        {
+            get { return _startedSource.Task; }
+        }
+
+        public Slots.Common.Utils.DeviceScreen DeviceScreen
+        {
+            get { return Static.DeviceScreen; }
+        }
+
+        public override void Pause()
+        {
+            base.Pause();
+            if (_lifecycleManager != null)
+                _lifecycleManager.GamePaused();
+        }
+
+        public override void Resume()
+        {
+            base.Resume();
+            if (_lifecycleManager != null)
+                _lifecycleManager.GameResumed();
+        }
+
+        private void OnFramePulsate(GameTime time)
+        {
+            if (!_started)
+            {
+                _started = true;
+                Start();
+                return;
+            }
+            if (_lifecycleManager != null)
+                _lifecycleManager.Update(time);
+        }
+
+        /// <summary>
+        /// async void: a failure to start goes to the game thread, as any other failure there.
+        /// </summary>
+        private async void Start()
+        {
+            await _bootstrapper.Initialize(this);
+            var container = _bootstrapper.Container;
+            Static.Initialize(this, container);
+            Dev.Initialize(container.Resolve<IGameDevTools>());
+
+            var stageManager = container.Resolve<StageManager>();
+            _lifecycleManager = container.Resolve<LifecycleManager>();
+            // The service menu opens on a long tap from now on.
+            _testController = container.Resolve<TestController>();
+            Log.Info("Game started");
+
+            await stageManager.PreLobby(new PreLobbyStageParams(PreLobbyStageParams.OpenMode.ApplicationStart)
+            {
+                Target = new LobbyStageTargetPath(),
+                Preloader = stageManager.Factory.LobbyPreloader()
+            });
+            _startedSource.SetResult(true);
+        }
     }
 }

@@ -244,7 +244,13 @@ namespace BrivaRix.Common.Bootstrapper
             // NullReferenceException.
             EventAggregator = new EventAggregator();
             Singleton(c => new CacheManager(Path.Combine(FileUtils.GetFolderPath(Environment.SpecialFolder.Personal), "cached_images")));
-            Singleton(c => new ResourceManager(game, _platform, c.Resolve<Evtero.IPathResolver>(), c.Resolve<UserSettings>()));
+            Singleton(c =>
+            {
+                var resourceManager = new ResourceManager(game, _platform, c.Resolve<Evtero.IPathResolver>(), c.Resolve<UserSettings>());
+                // The special assets' downloads are where a seasonal package is switched to.
+                resourceManager.SetSpecialAssetsManager(c.Resolve<ISpecialAssetsManager>());
+                return resourceManager;
+            });
             // One instance is registered under three keys, so IEventAggregator, EventAggregator
             // and IEventPublisher all resolve to the same object. A listener added through one is
             // seen through the others.

@@ -344,7 +344,7 @@ namespace BrivaRix.Common.Screens
             {             
                // Sets the MGAP layout at startup because UpdatePersonalOfferState only posts on a
                // change and so never runs for the initial hidden state.
-               _buyBtn.StateMachine.PostEvent(new ParamEvent<FastString>(BuyButtonState.WideMGAP));
+               _buyBtn.PostStateMachineEvent(BuyButtonState.WideMGAP);
             }
             _saleBtn.Clicked += SaleBtnOnClicked;
             _inboxBtn.Clicked += () => inboxClick();
