@@ -175,11 +175,16 @@ namespace Evtero
             GC.SuppressFinalize(this);
         }
 
-        /// <summary>Takes every object off the component manager and disposes it.</summary>
+        /// <summary>
+        /// Takes every object off the component manager and disposes it. The game counts as
+        /// disposed from the start, so its objects may unload their content on the thread that
+        /// disposes it (the activity's, when it is destroyed), not only on the game thread.
+        /// </summary>
         protected virtual void Dispose(bool disposing)
         {
             if (IsDisposed)
                 return;
+            IsDisposed = true;
             if (disposing)
             {
                 if (running)
@@ -193,7 +198,6 @@ namespace Evtero
                 {
                 }
             }
-            IsDisposed = true;
             if (Static.Game == this)
                 Static.Game = null;
         }

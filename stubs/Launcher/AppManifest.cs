@@ -11,6 +11,9 @@ using Android.Content;
 using Android.Content.PM;
 using Android.Runtime;
 
+// The tests start the app as the launcher does, from its manifest.
+[assembly: System.Runtime.CompilerServices.InternalsVisibleTo("BrivaRix.Tests")]
+
 namespace Launcher
 {
     /// <summary>

@@ -1,4 +1,4 @@
-// Stand-in for the Android host (Mono.Android): android.content.pm.PackageManager. The packages it knows are those the host installed (Install), the first of them being the one this process runs.
+// Stand-in for the Android host (Mono.Android): android.content.pm.PackageManager. The packages it knows are those the host installed (Install), the last installed being the one this process runs.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -73,7 +73,7 @@ namespace Android.Content.PM
             get
             {
                 lock (installed)
-                    return installed.Count == 0 ? null : installed[0].PackageName;
+                    return installed.Count == 0 ? null : installed[installed.Count - 1].PackageName;
             }
         }
 
