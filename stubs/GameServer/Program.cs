@@ -76,6 +76,11 @@
 //   LobbyService.getUnlockMachineCost(clientType, gameSubTypeId) -> Payments.UnlockMachineCurrencyInfo
 //   LobbyService.getPayToReplayCost(clientType) -> Payments.PayToReplayCurrencyInfo
 //   LobbyService.getSBRCost() -> Payments.PaymentPage (CurrencyInfoBase)   LobbyService.rateApp(action) -> null
+//   LobbyService.startPayment(productType, productId, transactionSource, paymentType, clientType) -> the
+//       payment's transaction id (PaymentMethods.cs)
+//   LobbyService.getPersonalOffers() -> PersonalOffers.PersonalOffersResponse
+//   LobbyService.activatePersonalOffer(offerId) -> PersonalOffers.PersonalOffersResponse
+//   LobbyService.purchasePersonalOffer(offerId) -> the offer's transaction id, or -1 (OfferMethods.cs)
 //   BonusService.getUserBonuses() -> Bonus.UserBonusesResponse
 //   BonusService.collectUserBonus(bonusId, bonusType) -> Bonus.CollectBonusResponse
 //   BonusService.getMysteryGiftLevel() -> int   BonusService.createMysteryGiftBonus() -> Bonus.CreateBonusResponse
@@ -113,6 +118,8 @@
 //   GET  .../featured_icons/<gameSubTypeId>.png and the image urls in the answers -> a blank PNG (404 for no machine)
 //   POST /casino-server/payment/callbacks/<store> (JSON: sessionId, productId, purchaseToken) ->
 //        {"valid":true,"balance":N} or {"valid":false,"error":"..."}: a purchase token pays once.
+//        A form (signed_data, signature, transaction_id) pays the same for its transaction's player
+//        (PaymentMethods.cs).
 //   Switches for tests and development: POST /_stub/maintenance?on=true|false; GET /_stub/mail?email=...
 //        -> the last account-restore token sent to that address.
 using System;
@@ -165,6 +172,7 @@ namespace GameServer
                     ContestMethods.Register();
                     PaymentMethods.Register();
                     GameMethods.Register();
+                    OfferMethods.Register();
                 }
             }
             var listener = new HttpListener();
@@ -272,7 +280,7 @@ namespace GameServer
         }
 
         // A store purchase pays once per purchase token: coins packs add their coins and owe a
-        // mini-game, the others start what they sell.
+        // mini-game, a personal offer pays as OfferMethods says, the others start what they sell.
         private static JsonNode Payment(World world, JsonObject purchase)
         {
             User user;
@@ -293,7 +301,7 @@ namespace GameServer
                 user.BoughtMachines.Add(machine);
             else if (product == "sbr_respin")
                 user.RespinBought = true;
-            else if (product != "pay_to_replay")
+            else if (product != "pay_to_replay" && !OfferMethods.Pay(world, user, product))
             {
                 world.UsedPurchaseTokens.Remove(token);
                 return new JsonObject { ["valid"] = false, ["error"] = "unknown product " + product };

@@ -8,6 +8,7 @@ using Com.Android.Vending.Billing;
 using Slots.Android;
 using Slots.Android.Payments;
 using Slots.Common;
+using Slots.Common.Events;
 using Slots.Common.Lobby.Model.Payments;
 using Slots.Common.Payments;
 using Xunit;
@@ -181,7 +182,7 @@ namespace BrivaRix.Tests.Payments
         }
 
         /// <summary>Hands purchase results to the billing service, as the game's activity does.</summary>
-        sealed class GameActivity : Activity
+        internal sealed class GameActivity : Activity
         {
             public IPlayBillingService Billing;
 
