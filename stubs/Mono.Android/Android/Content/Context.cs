@@ -35,6 +35,9 @@ namespace Android.Content
         static readonly ConnectivityManager connectivityManager = new ConnectivityManager();
         static readonly InputMethodManager inputMethodManager = new InputMethodManager();
         static readonly NotificationManager notificationManager = new NotificationManager();
+        // Broadcasts are delivered one after another on a thread of their own, as on Android's main
+        // thread, so a busy thread pool can't hold them back.
+        static readonly System.Collections.Concurrent.BlockingCollection<Action> broadcasts = StartBroadcastThread();
         static readonly Android.Telephony.TelephonyManager telephonyManager = new Android.Telephony.TelephonyManager();
         static readonly Android.Net.Wifi.WifiManager wifiManager = new Android.Net.Wifi.WifiManager();
         static readonly ContentResolver contentResolver = new ContentResolver();
@@ -168,7 +171,7 @@ namespace Android.Content
             // A stable sort: of equal priority, the registered ones first.
             var byPriority = receivers.OrderByDescending(r => r.Value).Select(r => r.Key).ToList();
             var context = ApplicationContext;
-            ThreadPool.QueueUserWorkItem(_ =>
+            broadcasts.Add(() =>
             {
                 foreach (var receiver in byPriority)
                 {
@@ -177,6 +180,17 @@ namespace Android.Content
                         return;
                 }
             });
+        }
+
+        static System.Collections.Concurrent.BlockingCollection<Action> StartBroadcastThread()
+        {
+            var queue = new System.Collections.Concurrent.BlockingCollection<Action>();
+            new Thread(() =>
+            {
+                foreach (var deliver in queue.GetConsumingEnumerable())
+                    deliver();
+            }) { IsBackground = true, Name = "broadcasts" }.Start();
+            return queue;
         }
 
         /// <summary>Registers a receiver for the actions of the filter, until UnregisterReceiver.</summary>
