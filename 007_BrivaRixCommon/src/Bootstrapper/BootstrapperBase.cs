@@ -224,8 +224,19 @@ namespace BrivaRix.Common.Bootstrapper
             return result;
         }
 
+        /// <summary>
+        /// The program logs to the targets its platform gives (the device's log, a file of the
+        /// run), from Info up.
+        /// </summary>
         private void InitLog()
         {
+            var config = new NLog.Config.LoggingConfiguration();
+            foreach (var target in GetPlatformLogTargets())
+            {
+                config.AddTarget(target.Name, target);
+                config.LoggingRules.Add(new NLog.Config.LoggingRule("*", LogLevel.Info, target));
+            }
+            LogManager.Configuration = config;
         }
 
         private void RegisterCommonService(BrivaRixGame game)
