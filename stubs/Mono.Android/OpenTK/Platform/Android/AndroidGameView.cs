@@ -27,6 +27,8 @@ namespace OpenTK.Platform.Android
         readonly GameViewSurfaceHolder holder = new GameViewSurfaceHolder();
         GameWindow window;
         Thread loop;
+        // Held by the GL thread while it runs a frame.
+        readonly object frame = new object();
         long periodTicks = TimeSpan.FromSeconds(1.0 / 60).Ticks;
         volatile bool running;
         volatile bool paused;
@@ -146,9 +148,19 @@ namespace OpenTK.Platform.Android
             }
         }
 
+        /// <summary>
+        /// Stops the frame ticks. As Android's GL view, it returns once the GL thread is out of the
+        /// frame it may be in, so no frame runs after it.
+        /// </summary>
         public void Pause()
         {
             paused = true;
+            if (Thread.CurrentThread != loop)
+            {
+                lock (frame)
+                {
+                }
+            }
         }
 
         public void Resume()
@@ -187,13 +199,16 @@ namespace OpenTK.Platform.Android
             {
                 if (window != null)
                     window.ProcessEvents();
-                if (running && !paused)
+                lock (frame)
                 {
-                    TimeSpan now = clock.Elapsed;
-                    var args = new FrameEventArgs((now - last).TotalSeconds);
-                    last = now;
-                    OnUpdateFrame(args);
-                    OnRenderFrame(args);
+                    if (running && !paused)
+                    {
+                        TimeSpan now = clock.Elapsed;
+                        var args = new FrameEventArgs((now - last).TotalSeconds);
+                        last = now;
+                        OnUpdateFrame(args);
+                        OnRenderFrame(args);
+                    }
                 }
                 next += TimeSpan.FromTicks(Interlocked.Read(ref periodTicks));
                 TimeSpan wait = next - clock.Elapsed;
