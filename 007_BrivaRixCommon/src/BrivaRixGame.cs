@@ -61,6 +61,17 @@ namespace BrivaRix.Common
                 _lifecycleManager.GameResumed();
         }
 
+        /// <summary>
+        /// The game gone, Static no longer names it, so a game made after it (the activity made
+        /// again) starts from an uninitialized Static, not from this one's services.
+        /// </summary>
+        protected override void Dispose(bool disposing)
+        {
+            base.Dispose(disposing);
+            if (Static.Game == this)
+                Static.DeInitialize();
+        }
+
         private void OnFramePulsate(GameTime time)
         {
             if (!_started)

@@ -129,8 +129,6 @@ namespace BrivaRix.Tests.BrivaRix.Common.Stages
         public void Dispose()
         {
             Activity.PerformPause();
-            // The frame the view was drawing when paused ends before the game goes.
-            Thread.Sleep(200);
             Activity.PerformStop();
             Activity.PerformDestroy();
         }
