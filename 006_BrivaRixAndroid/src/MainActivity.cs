@@ -128,6 +128,8 @@ namespace BrivaRix.Android
         protected override void OnDestroy()
         {
             base.OnDestroy();
+            // The game went with the activity: Static hands out its services no more.
+            BrivaRix.Common.Static.DeInitialize();
             // Its services are there once it has initialized (the event aggregator with them).
             if (this._eventAggregator != null)
             {

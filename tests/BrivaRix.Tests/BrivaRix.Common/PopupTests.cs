@@ -22,7 +22,7 @@ namespace BrivaRix.Tests.BrivaRix.Common
     /// build makes), got from the program's ScreenFactory and shown over the screen on top, as the
     /// stages show theirs.
     /// </summary>
-    [Collection("GL")]
+    [Collection("Whole game")]
     public class PopupTests
     {
         static readonly TimeSpan Timeout = TimeSpan.FromSeconds(60);

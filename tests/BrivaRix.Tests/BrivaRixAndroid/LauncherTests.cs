@@ -21,7 +21,7 @@ namespace BrivaRix.Tests.BrivaRixAndroid
     /// the game server stand-in: the main activity is created and resumed, the login offers a
     /// guest's game, and a touch on it logs in and opens the lobby.
     /// </summary>
-    [Collection("GL")]
+    [Collection("Whole game")]
     public class LauncherTests
     {
         static readonly TimeSpan Timeout = TimeSpan.FromSeconds(60);
@@ -49,13 +49,13 @@ namespace BrivaRix.Tests.BrivaRixAndroid
             {
                 Assert.Same(activity, application.MainActivity);
 
-                var guest = Wait("the login's guest button", () => Shown(FastString.Make("GuestBtn")));
+                var guest = Wait("the login's guest button", () => Shown(activity, FastString.Make("GuestBtn")));
                 var button = guest.BoundingRectangle();
                 float x = button.X + button.Width / 2, y = button.Y + button.Height / 2;
                 activity.OnTouchEvent(MotionEvent.Obtain(0, 0, MotionEventActions.Down, x, y, MetaState.None));
                 activity.OnTouchEvent(MotionEvent.Obtain(0, 50, MotionEventActions.Up, x, y, MetaState.None));
 
-                Wait("the lobby", () => OnGameThread(() => Static.Get<StageManager>().CurrentStage as LobbyStage));
+                Wait("the lobby", () => OnGameThread(activity, () => Static.Get<StageManager>().CurrentStage as LobbyStage));
             }
             finally
             {
@@ -66,9 +66,9 @@ namespace BrivaRix.Tests.BrivaRixAndroid
         }
 
         /// <summary>The object of that id in the scene on top, when it and all above it are visible.</summary>
-        static SceneObject Shown(FastString id)
+        static SceneObject Shown(MainActivity activity, FastString id)
         {
-            return OnGameThread(() =>
+            return OnGameThread(activity, () =>
             {
                 var top = Static.Game == null ? null : Static.Game.ComponentManager.Top();
                 var found = top == null ? null : top.FindById<SceneObject>(id);
@@ -81,12 +81,14 @@ namespace BrivaRix.Tests.BrivaRixAndroid
             });
         }
 
-        static T OnGameThread<T>(Func<T> read) where T : class
+        /// <summary>What the activity's game gives on its thread, once Static hands out its services.</summary>
+        static T OnGameThread<T>(MainActivity activity, Func<T> read) where T : class
         {
-            if (!Static.IsInitialized)
+            var game = Static.Game;
+            if (!Static.IsInitialized || game == null || game.Platform != activity.Platform)
                 return null;
             T result = null;
-            Static.Game.Platform.GameThreadEnvironment.SynchronizationContext.Send(_ => result = read(), null);
+            activity.Platform.GameThreadEnvironment.SynchronizationContext.Send(_ => result = read(), null);
             return result;
         }
 
@@ -102,5 +104,15 @@ namespace BrivaRix.Tests.BrivaRixAndroid
             }
             return result;
         }
+    }
+
+    /// <summary>
+    /// The tests that run the whole game run alone: it is the process's app (its package, its
+    /// receivers, Static) and it talks to the one game server stand-in, which other tests switch to
+    /// maintenance or refusals for a while.
+    /// </summary>
+    [CollectionDefinition("Whole game", DisableParallelization = true)]
+    public sealed class WholeGameCollection
+    {
     }
 }

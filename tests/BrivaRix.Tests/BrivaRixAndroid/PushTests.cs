@@ -16,10 +16,11 @@ namespace BrivaRix.Tests.BrivaRixAndroid
     /// <summary>
     /// A push as the push service broadcasts it: the manifest's receiver shows it in the status
     /// bar, unless the game in front took it first (its receiver of higher priority refreshes the
-    /// inbox and stops the broadcast). The reminder tests switch the player's notifications off
-    /// for a while, so they do not run beside these.
+    /// inbox and stops the broadcast). They run apart from the tests that switch the player's
+    /// notifications off (the reminder's) or run an app (the activity's and the launcher's, which
+    /// install another running package and register the game's receivers): all in one collection.
     /// </summary>
-    [Collection("Notifications")]
+    [Collection("GL")]
     public class PushTests
     {
         class InboxListener : IListener<InboxRefreshEvent>

@@ -23,7 +23,7 @@ namespace BrivaRix.Tests.SlotsAndroid
     /// The local reminder as the game schedules it: the processor sets an alarm, the alarm starts
     /// the reminder service, and the service shows the notification (id 1).
     /// </summary>
-    [Collection("Notifications")]
+    [Collection("GL")]
     public class ReminderTests
     {
         readonly Activity context = new Activity();
