@@ -29,13 +29,15 @@ namespace Evtero.Android {
 		
 		private void OnUpdateFrame(object sender, FrameEventArgs args) {
 			// Frames are skipped while the surface is invalid, for example between pause and
-			// resume.
-			if(this.view.Holder.Surface.IsValid)
-				UpdateFrame();
+			// resume, and once the game has let go of the window while a frame was on its way.
+			var update=UpdateFrame;
+			if(this.view.Holder.Surface.IsValid && update!=null)
+				update();
 		}
 		private void OnRenderFrame(object sender, FrameEventArgs args) {
-			if(this.view.Holder.Surface.IsValid)
-				RenderFrame();
+			var render=RenderFrame;
+			if(this.view.Holder.Surface.IsValid && render!=null)
+				render();
 		}
 
 		public void Run() {

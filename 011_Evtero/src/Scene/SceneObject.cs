@@ -513,10 +513,18 @@ namespace Evtero.Scene
 
         public virtual void Update(GameTime time, SceneObjectModel pSceneModel, ImageAdjustModel pImageModel, ModelCollection pCustomModels)
         {
+            // A parent's change moves or tints this object, and so everything below it: its
+            // children see it as this object's own.
             if ((pSceneModel.Dirty | model.Dirty) != SceneObjectModel.DirtyFlags.None)
+            {
+                model.Dirty |= pSceneModel.Dirty;
                 model.CalculateWorldParams(pSceneModel);
+            }
             if (pImageModel.Dirty | imageModel.Dirty)
+            {
+                imageModel.Dirty = true;
                 imageModel.CalculateWorldParams(pImageModel);
+            }
 
             processedCustomModels = pCustomModels;
 

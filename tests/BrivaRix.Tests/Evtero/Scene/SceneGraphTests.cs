@@ -35,6 +35,8 @@ namespace BrivaRix.Tests.Evtero.Scene
             root.Model.Origin = new Vector2D(10, 0);
             var child = Node("child", 20, 5);
             root.AddChild(child);
+            var grandchild = Node("grandchild");
+            child.AddChild(grandchild);
             game.ComponentManager.Add(root);
             Frame();
 
@@ -48,6 +50,8 @@ namespace BrivaRix.Tests.Evtero.Scene
             // Turned a quarter clockwise on the screen, whose y points down: (20, 10) goes to (-10, 20).
             Assert.Equal(-10f, child.Model.WorldPosition.X, 3);
             Assert.Equal(20f, child.Model.WorldPosition.Y, 3);
+            // ... and the children's children with them.
+            Assert.Equal(child.Model.WorldPosition, grandchild.Model.WorldPosition);
             var back = root.TransformWorldToLocal(child.Model.WorldPosition);
             Assert.Equal(20f, back.X, 3);
             Assert.Equal(5f, back.Y, 3);
