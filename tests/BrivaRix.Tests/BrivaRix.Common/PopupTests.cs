@@ -1,6 +1,7 @@
 using System;
 using System.Diagnostics;
 using System.IO;
+using System.Linq;
 using System.Threading;
 using System.Threading.Tasks;
 using Android.Content;
@@ -8,10 +9,14 @@ using Android.Views;
 using BrivaRix.Android;
 using ScreenFactory = BrivaRix.Common.ScreenFactory;
 using BrivaRix.Common.Screens.Popups;
+using BrivaRix.Common.Stages.Lobby.Friends;
+using BrivaRix.Common.Stages.Lobby.Gift;
 using BrivaRix.Common.Stages;
 using Evtero;
 using Evtero.Scene;
 using Launcher;
+using Slots.Common;
+using Slots.Common.Lobby.Model.Gifts;
 using Xunit;
 using Static = BrivaRix.Common.Static;
 
@@ -22,10 +27,13 @@ namespace BrivaRix.Tests.BrivaRix.Common
     /// build makes), got from the program's ScreenFactory and shown over the screen on top, as the
     /// stages show theirs.
     /// </summary>
-    [Collection("GL")]
+    [Collection("Program")]
     public class PopupTests
     {
         static readonly TimeSpan Timeout = TimeSpan.FromSeconds(60);
+
+        /// <summary>The game an earlier start left in Static (nothing takes it out when it ends).</summary>
+        static Game _ended;
 
         /// <summary>
         /// The logout popup opens from its scene and a touch on a button closes it with that
@@ -58,14 +66,95 @@ namespace BrivaRix.Tests.BrivaRix.Common
             }
         }
 
+        /// <summary>
+        /// The gift popup lists the gifts it is given, a row each, and a row's collect button
+        /// reports that row's gift; the friends popup's list takes the waiting circle's place, and
+        /// a row's coins button names that row's friend.
+        /// </summary>
+        [Fact]
+        public void TheGiftAndFriendsListsShowTheirRowsAndARowsButtonNamesItsEntry()
+        {
+            var activity = Start();
+            try
+            {
+                Wait("the login", () => Shown(FastString.Make("GuestBtn")));
+                var factory = OnGameThread(() => Static.Get<ScreenFactory>());
+                var session = OnGameThread(() => Static.Get<GameSession>());
+
+                var gifts = Wait("the gift popup", OnGameThread(() => factory.GiftPopup()));
+                GiftData collected = null;
+                gifts.CollectClicked += (gift, state) => collected = gift;
+                var received = Enumerable.Range(0, 8).Select(i => new GiftData(size => null, session)
+                {
+                    Name = "Sender " + i, SenderId = "s" + i, RawCoupon = new Coupon { couponId = i },
+                    CouponType = CouponType.FreeSpins, State = GiftState.CanCollect
+                }).ToList();
+                var giftsClosed = OnGameThread(() => Static.Get<StageManager>().CurrentStage.Screen.ShowModal(gifts));
+                var count = Wait("the gifts", OnGameThread(() => gifts.UpdateGifts(Task.FromResult(received))));
+                Tap(activity, Row(gifts, "CollectOnlyBtn", 1));
+                Wait("a gift collected", () => collected);
+                Tap(activity, Wait("the gift popup's close", () => Shown(FastString.Make("CloseBtn"))));
+                Wait("the gift popup closed", giftsClosed);
+
+                var friends = Wait("the friends popup", OnGameThread(() => factory.FriendsPopup()));
+                ScoreboardEntryData sentTo = null;
+                friends.SendFreeCoins += entry => sentTo = entry;
+                var entries = Enumerable.Range(0, 8).Select(i => new ScoreboardEntryData(size => null)
+                {
+                    Id = "f" + i, Name = "Friend " + i, Level = 20 - i, Place = i + 1
+                }).ToArray();
+                OnGameThread(() =>
+                {
+                    friends.SetWaitingCircle(true);
+                    friends.FillFriendsAsync(entries);
+                    return Static.Get<StageManager>().CurrentStage.Screen.ShowModal(friends);
+                });
+                Tap(activity, Row(friends, "FreeCoinsBtn", 2));
+                Wait("coins sent", () => sentTo);
+
+                Assert.Equal(8, count);
+                Assert.Same(received[1], collected);
+                Assert.Same(entries[2], sentTo);
+                OnGameThread(() => { gifts.Dispose(); friends.Dispose(); return true; });
+            }
+            finally
+            {
+                activity.PerformPause();
+                activity.PerformStop();
+                activity.PerformDestroy();
+            }
+        }
+
+        /// <summary>The object of that id in a list's row, counted from the top, once shown.</summary>
+        static SceneObject Row(Popup popup, string id, int row)
+        {
+            return Wait("row " + row, () => OnGameThread(() => popup.SceneObject.FindAllById<SceneObject>(FastString.Make(id))
+                .OrderBy(o => o.BoundingRectangle().Y).Skip(row).FirstOrDefault()));
+        }
+
+        /// <summary>Touches the middle of the object once it and all above it are shown at full size.</summary>
+        static void Tap(MainActivity activity, SceneObject button)
+        {
+            var shown = Wait("a shown " + button.Id, () => OnGameThread(() =>
+            {
+                for (var o = button; o != null; o = o.SceneParent)
+                {
+                    if (!o.Visible || o.Model.Scale != new Vector2D(1, 1))
+                        return (object)null;
+                }
+                return button.BoundingRectangle();
+            }));
+            var area = (RectangleF)shown;
+            float x = area.X + area.Width / 2, y = area.Y + area.Height / 2;
+            activity.OnTouchEvent(MotionEvent.Obtain(0, 0, MotionEventActions.Down, x, y, MetaState.None));
+            activity.OnTouchEvent(MotionEvent.Obtain(0, 50, MotionEventActions.Up, x, y, MetaState.None));
+        }
+
         /// <summary>Shows the popup modal over the current stage's screen and touches its button.</summary>
         static T ShowAndTap<T>(MainActivity activity, Popup<T> popup, string button)
         {
             var closed = OnGameThread(() => Static.Get<StageManager>().CurrentStage.Screen.ShowModal(popup));
-            var area = Wait(button, () => Shown(FastString.Make(button))).BoundingRectangle();
-            float x = area.X + area.Width / 2, y = area.Y + area.Height / 2;
-            activity.OnTouchEvent(MotionEvent.Obtain(0, 0, MotionEventActions.Down, x, y, MetaState.None));
-            activity.OnTouchEvent(MotionEvent.Obtain(0, 50, MotionEventActions.Up, x, y, MetaState.None));
+            Tap(activity, Wait(button, () => Shown(FastString.Make(button))));
             return Wait("the popup's result", closed);
         }
 
@@ -75,6 +164,7 @@ namespace BrivaRix.Tests.BrivaRix.Common
                 throw new InvalidOperationException("this test runs the game in an OpenGL window and needs an X display: set DISPLAY");
             _ = AndroidDataFolder.Folder;
             _ = GameServerStandIn.World;
+            _ended = Static.Game;
             var manifest = AppManifest.Read(Path.Combine(AppContext.BaseDirectory, "BrivaRix.Android.apk"), AppContext.BaseDirectory);
             manifest.Install();
             ((MainApplication)manifest.CreateApplication()).OnCreate();
@@ -105,7 +195,7 @@ namespace BrivaRix.Tests.BrivaRix.Common
 
         static T OnGameThread<T>(Func<T> read)
         {
-            if (!Static.IsInitialized)
+            if (!Static.IsInitialized || Static.Game == _ended)
                 return default(T);
             T result = default(T);
             Static.Game.Platform.GameThreadEnvironment.SynchronizationContext.Send(_ => result = read(), null);
@@ -131,5 +221,15 @@ namespace BrivaRix.Tests.BrivaRix.Common
             }
             return result;
         }
+    }
+
+    /// <summary>
+    /// A game started as the program runs apart from the other tests: the engine's last game made
+    /// (Evtero.Static) is the one its screens are placed and built by, and a test's own game would
+    /// take its place.
+    /// </summary>
+    [CollectionDefinition("Program", DisableParallelization = true)]
+    public class ProgramCollection
+    {
     }
 }
