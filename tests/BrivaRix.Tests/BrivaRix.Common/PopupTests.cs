@@ -8,6 +8,7 @@ using Android.Content;
 using Android.Views;
 using BrivaRix.Android;
 using ScreenFactory = BrivaRix.Common.ScreenFactory;
+using BrivaRix.Common.Screens;
 using BrivaRix.Common.Screens.Popups;
 using BrivaRix.Common.Stages.Lobby.Friends;
 using BrivaRix.Common.Stages.Lobby.Gift;
@@ -57,6 +58,50 @@ namespace BrivaRix.Tests.BrivaRix.Common
                 Assert.Equal(LogoutPopupResult.Logout, first);
                 Assert.Same(popup, again);
                 Assert.Equal(LogoutPopupResult.Cancel, second);
+            }
+            finally
+            {
+                activity.PerformPause();
+                activity.PerformStop();
+                activity.PerformDestroy();
+            }
+        }
+
+        /// <summary>
+        /// Every popup and screen the factory makes with nothing to go on (and the simple popups
+        /// the friends and daily bonus stages ask for) loads from its scene in the package: the
+        /// objects its code finds are there, of their types.
+        /// </summary>
+        [Fact]
+        public void EveryPopupTheFactoryMakesLoadsFromItsScene()
+        {
+            var activity = Start();
+            try
+            {
+                Wait("the login", () => Shown(FastString.Make("GuestBtn")));
+                var factory = OnGameThread(() => Static.Get<ScreenFactory>());
+                var simple = typeof(ScreenFactory).GetMethod("GetSimplePopup");
+                var makers = typeof(ScreenFactory).GetMethods()
+                    .Where(m => !m.IsGenericMethod && m.GetParameters().Length == 0 && m.ReturnType.IsGenericType
+                        && m.ReturnType.GetGenericTypeDefinition() == typeof(Task<>)
+                        && typeof(Screen).IsAssignableFrom(m.ReturnType.GetGenericArguments()[0]))
+                    .Concat(new[] { simple.MakeGenericMethod(typeof(JoinYourFriendsPopup)), simple.MakeGenericMethod(typeof(GetMorePopup)) })
+                    .ToList();
+                var failed = makers.Where(maker =>
+                {
+                    var made = OnGameThread(() => (Task)maker.Invoke(factory, null));
+                    try
+                    {
+                        return !made.Wait(Timeout);
+                    }
+                    catch (AggregateException)
+                    {
+                        return true;
+                    }
+                }).Select(maker => maker.ReturnType.GetGenericArguments()[0].Name).ToList();
+
+                Assert.True(makers.Count > 80);
+                Assert.Empty(failed);
             }
             finally
             {
