@@ -10,6 +10,7 @@ using BrivaRix.Android;
 using ScreenFactory = BrivaRix.Common.ScreenFactory;
 using BrivaRix.Common.Screens;
 using BrivaRix.Common.Screens.Popups;
+using BrivaRix.Common.Screens.Popups.Friends;
 using BrivaRix.Common.Stages.Lobby.Friends;
 using BrivaRix.Common.Stages.Lobby.Gift;
 using BrivaRix.Common.Stages;
@@ -17,6 +18,7 @@ using Evtero;
 using Evtero.Scene;
 using Launcher;
 using Slots.Common;
+using Slots.Common.Authentication.SocialNetwork;
 using Slots.Common.Lobby.Model.Gifts;
 using Xunit;
 using Static = BrivaRix.Common.Static;
@@ -114,10 +116,11 @@ namespace BrivaRix.Tests.BrivaRix.Common
         /// <summary>
         /// The gift popup lists the gifts it is given, a row each, and a row's collect button
         /// reports that row's gift; the friends popup's list takes the waiting circle's place, and
-        /// a row's coins button names that row's friend.
+        /// a row's coins button names that row's friend; the friends picker lists the friends set
+        /// in two columns, and OK after a tick closes it with that friend.
         /// </summary>
         [Fact]
-        public void TheGiftAndFriendsListsShowTheirRowsAndARowsButtonNamesItsEntry()
+        public void TheGiftFriendsAndPickerListsShowTheirRowsAndARowsButtonNamesItsEntry()
         {
             var activity = Start();
             try
@@ -157,10 +160,24 @@ namespace BrivaRix.Tests.BrivaRix.Common
                 Tap(activity, Row(friends, "FreeCoinsBtn", 2));
                 Wait("coins sent", () => sentTo);
 
+                var picker = Wait("the friends picker", OnGameThread(() => factory.FriendsPickerPopup()));
+                var pickable = Enumerable.Range(0, 6).Select(i => new SocialNetworkFriend(size => null) { Id = "p" + i, Name = "Pick " + i }).ToArray();
+                var picked = OnGameThread(() =>
+                {
+                    // Over the friends popup, as its invite button shows it.
+                    picker.SetFriends(pickable, "Send", "SEND GIFTS TO FRIENDS");
+                    return friends.ShowModal(picker);
+                });
+                Tap(activity, Row(picker, "ChooseFriend", 2));
+                Tap(activity, Wait("the picker's OK", () => Shown(FastString.Make("OkBtn"))));
+                var selected = Wait("the friends picked", picked);
+
                 Assert.Equal(8, count);
                 Assert.Same(received[1], collected);
                 Assert.Same(entries[2], sentTo);
-                OnGameThread(() => { gifts.Dispose(); friends.Dispose(); return true; });
+                Assert.Equal(FriendsPickerResult.Selected, selected.DialogResult);
+                Assert.Equal(new[] { "p2" }, selected.SelectedFriends.Select(f => f.Id));
+                OnGameThread(() => { gifts.Dispose(); friends.Dispose(); picker.Dispose(); return true; });
             }
             finally
             {
@@ -170,11 +187,11 @@ namespace BrivaRix.Tests.BrivaRix.Common
             }
         }
 
-        /// <summary>The object of that id in a list's row, counted from the top, once shown.</summary>
+        /// <summary>The object of that id in a list's cell, counted from the top left, once shown.</summary>
         static SceneObject Row(Popup popup, string id, int row)
         {
             return Wait("row " + row, () => OnGameThread(() => popup.SceneObject.FindAllById<SceneObject>(FastString.Make(id))
-                .OrderBy(o => o.BoundingRectangle().Y).Skip(row).FirstOrDefault()));
+                .OrderBy(o => o.BoundingRectangle().Y).ThenBy(o => o.BoundingRectangle().X).Skip(row).FirstOrDefault()));
         }
 
         /// <summary>Touches the middle of the object once it and all above it are shown at full size.</summary>
