@@ -10,7 +10,7 @@ namespace BrivaRix.Tests.BrivaRix.Common.Stages
     /// The program on a phone against the game server stand-in: from the pre-lobby through the
     /// lobby, its sub-stages and back.
     /// </summary>
-    [Collection("GL")]
+    [Collection("Program")]
     public class StageFlowTests
     {
         /// <summary>
