@@ -142,9 +142,9 @@ namespace BrivaRix.Common.Managers.Gifts
 
         public async Task ReloadGifts()
         {
-            // Gifts are reloaded only when the user_friends permission is granted; otherwise the
-            // call does nothing.
-            if (await _socialService.IsPermissionsGranted(new List<string> { "user_friends" }))
+            // Gifts are reloaded only for a player logged in to the social network who granted
+            // the user_friends permission; otherwise the call does nothing.
+            if (_socialService.IsLogged() && await _socialService.IsPermissionsGranted(new List<string> { "user_friends" }))
             {
                 try
                 {

@@ -114,6 +114,7 @@ namespace BrivaRix.Common.Stages.Lobby
         {
             try
             {
+                await PostLoadPreload();
                 await _personalOffersService.FetchAndPrepareOffersAsync();
             }
             catch (Exception e)
