@@ -1,6 +1,13 @@
+using System;
+using Android.Views;
+using BrivaRix.Common;
+using BrivaRix.Common.Screens;
 using BrivaRix.Common.Screens.Lobby;
 using BrivaRix.Common.Stages.Lobby;
 using BrivaRix.Common.Stages.PreLobby;
+using Evtero;
+using Evtero.Scene;
+using Slots.Common;
 using Slots.Common.Lobby;
 using Xunit;
 
@@ -24,26 +31,112 @@ namespace BrivaRix.Tests.BrivaRix.Common.Stages
             using (var phone = new Phone())
             {
                 var lobby = EnterLobby(phone);
-                var offers = phone.Resolve<PersonalOffersService>();
 
-                phone.Tap("SpinButton");
-                phone.Tap("CollectCheckbox");
-                // The banner's message comes as a popup too.
-                phone.Tap("CloseBtn");
-                phone.WaitUntil(() => offers.ActiveGameOffer != null);
-
+                phone.WaitUntil(() => phone.Resolve<PersonalOffersService>().ActiveGameOffer != null);
                 Assert.NotNull(((LobbyScreen)lobby.Screen).MarketingAreaHolder);
             }
         }
 
-        /// <summary>A new guest logs in and closes the welcome.</summary>
+        /// <summary>
+        /// The bottom panel's hourly bonus is ready for a new player; collected, the server pays
+        /// it and counts it, and the lobby's balance is the server's.
+        /// </summary>
+        [Fact]
+        public void TheHourlyBonusCollectedInTheBottomPanelIsPaid()
+        {
+            using (var phone = new Phone())
+            {
+                EnterLobby(phone);
+                CloseOffer(phone);
+                var session = phone.Resolve<GameSession>();
+                var player = GameServerStandIn.World.Users[session.SessionInfo.userDbId];
+                var before = player.Coins;
+
+                TapInBottomPanel(phone, "CollectButton");
+                phone.WaitUntil(() => player.HourlyCounter == 1 && session.CurrentCoins == player.Coins);
+
+                Assert.True(player.Coins > before);
+            }
+        }
+
+        /// <summary>
+        /// After four hourly bonuses the bottom panel offers the super bonus: its wheel spins on the
+        /// server, and what it won is paid and comes to the lobby's balance.
+        /// </summary>
+        [Fact]
+        public void TheSuperBonusWheelDueAfterFourHourlyBonusesPays()
+        {
+            using (var phone = new Phone())
+            {
+                phone.WaitForStage<PreLobbyStage>();
+                phone.Tap("GuestBtn");
+                phone.WaitForStage<LobbyStage>();
+                var session = phone.Resolve<GameSession>();
+                var player = GameServerStandIn.World.Users[session.SessionInfo.userDbId];
+                player.HourlyCounter = 4;
+                PassTheWelcome(phone);
+                CloseOffer(phone);
+                var before = player.Coins;
+
+                TapInBottomPanel(phone, "CollectButton");
+                phone.Tap("PlayBtn");
+                phone.Tap("CollectBtn");
+                // The first wheel's info, then the paid re-spin declined twice.
+                phone.Tap("OkBtn");
+                phone.Tap("NoThanksBtn");
+                phone.Tap("CloseBtn");
+                phone.WaitUntil(() => player.HourlyCounter == 0 && session.CurrentCoins == player.Coins);
+
+                Assert.True(player.Coins > before);
+            }
+        }
+
+        /// <summary>A new guest logs in and passes the welcome.</summary>
         static LobbyStage EnterLobby(Phone phone)
         {
             phone.WaitForStage<PreLobbyStage>();
             phone.Tap("GuestBtn");
             var lobby = phone.WaitForStage<LobbyStage>();
-            phone.Tap("CollectBtn");
+            PassTheWelcome(phone);
             return lobby;
+        }
+
+        /// <summary>The welcome, the daily bonus wheel, the banner's message.</summary>
+        static void PassTheWelcome(Phone phone)
+        {
+            phone.Tap("CollectBtn");
+            phone.Tap("SpinButton");
+            phone.Tap("CollectCheckbox");
+            phone.Tap("CloseBtn");
+        }
+
+        static void CloseOffer(Phone phone)
+        {
+            phone.WaitUntil(() => phone.Resolve<PersonalOffersService>().ActiveGameOffer != null);
+            phone.Tap("CloseBtn");
+        }
+
+        /// <summary>
+        /// Touches a button of the bottom panel, which lies under the top panel on the screen's
+        /// stack, where the player sees it.
+        /// </summary>
+        static void TapInBottomPanel(Phone phone, string id)
+        {
+            var panel = ((Screen)phone.Resolve<ScreenFactory>().BottomPanel()).SceneObject;
+            Vector2D middle = new Vector2D(-1, -1);
+            phone.WaitUntil(() =>
+            {
+                var button = panel.FindById<SceneObject>(id);
+                if (button == null || !button.IsTouchable)
+                    return false;
+                var model = button.Model;
+                var at = model.WorldPosition + model.WorldTransform.Transform(new Vector2D(model.Size.Width / 2f, model.Size.Height / 2f) - model.Origin);
+                var still = at == middle;
+                middle = at;
+                return still;
+            });
+            phone.Activity.OnTouchEvent(MotionEvent.Obtain(0, 0, MotionEventActions.Down, middle.X, middle.Y, MetaState.None));
+            phone.Activity.OnTouchEvent(MotionEvent.Obtain(0, 10, MotionEventActions.Up, middle.X, middle.Y, MetaState.None));
         }
     }
 }
