@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using Android.Views;
 using BrivaRix.Common;
 using BrivaRix.Common.Screens;
@@ -88,6 +89,34 @@ namespace BrivaRix.Tests.BrivaRix.Common.Stages
                 phone.WaitUntil(() => player.HourlyCounter == 0 && session.CurrentCoins == player.Coins);
 
                 Assert.True(player.Coins > before);
+            }
+        }
+
+        /// <summary>
+        /// The login offer closed still runs: the top panel's sale button shows it again, with the
+        /// coins and price the server gave it.
+        /// </summary>
+        [Fact]
+        public void TheRunningOfferComesBackFromTheTopPanelsSaleButton()
+        {
+            using (var phone = new Phone())
+            {
+                EnterLobby(phone);
+                CloseOffer(phone);
+                var offer = phone.Resolve<PersonalOffersService>().ActiveGameOffer.Offer;
+
+                phone.Tap("SaleBtn");
+                string coins = null, price = null;
+                phone.WaitUntil(() =>
+                {
+                    var top = global::Evtero.Static.Game.ComponentManager.Top();
+                    coins = top.FindById<TextSceneObject>("CoinsText")?.Text;
+                    price = top.FindById<TextSceneObject>("PriceText")?.Text;
+                    return coins != null;
+                });
+
+                Assert.Equal(((long)offer.offerCoinsAmount).ToString("#,0", CultureInfo.InvariantCulture), coins);
+                Assert.Equal("$" + offer.offerCoinsCost.ToString(CultureInfo.InvariantCulture), price);
             }
         }
 
