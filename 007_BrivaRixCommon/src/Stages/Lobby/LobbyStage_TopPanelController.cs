@@ -93,6 +93,7 @@ namespace BrivaRix.Common.Stages.Lobby
 
             protected async void OnRewardsClick()
             {
+                CollectButton_Clicked();
             }
 
             protected override void OnRelogin(SettingsPopupResultType logout)

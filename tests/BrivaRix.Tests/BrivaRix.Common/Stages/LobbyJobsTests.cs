@@ -120,6 +120,25 @@ namespace BrivaRix.Tests.BrivaRix.Common.Stages
             }
         }
 
+        /// <summary>
+        /// The top panel's rewards button opens Total Reward: with no loyalty account on the
+        /// phone, the game's own popup tells of it.
+        /// </summary>
+        [Fact]
+        public void TheTopPanelsRewardsButtonOpensTotalReward()
+        {
+            using (var phone = new Phone())
+            {
+                EnterLobby(phone);
+                CloseOffer(phone);
+
+                phone.Tap("LeftBtn");
+                phone.Tap("OkBtn");
+
+                phone.WaitUntil(() => global::Evtero.Static.Game.ComponentManager.Top().FindById<SceneObject>("SaleBtn") != null);
+            }
+        }
+
         /// <summary>A new guest logs in and passes the welcome.</summary>
         static LobbyStage EnterLobby(Phone phone)
         {
@@ -152,10 +171,16 @@ namespace BrivaRix.Tests.BrivaRix.Common.Stages
         static void TapInBottomPanel(Phone phone, string id)
         {
             var panel = ((Screen)phone.Resolve<ScreenFactory>().BottomPanel()).SceneObject;
+            TapAt(phone, () => panel.FindById<SceneObject>(id));
+        }
+
+        /// <summary>Touches the middle of the object once it takes touches and stands still.</summary>
+        static void TapAt(Phone phone, Func<SceneObject> find)
+        {
             Vector2D middle = new Vector2D(-1, -1);
             phone.WaitUntil(() =>
             {
-                var button = panel.FindById<SceneObject>(id);
+                var button = find();
                 if (button == null || !button.IsTouchable)
                     return false;
                 var model = button.Model;
