@@ -195,7 +195,7 @@ namespace BrivaRix.Tests.BrivaRix.Common
         }
 
         /// <summary>Touches the middle of the object once it and all above it are shown at full size.</summary>
-        static void Tap(MainActivity activity, SceneObject button)
+        internal static void Tap(MainActivity activity, SceneObject button)
         {
             var shown = Wait("a shown " + button.Id, () => OnGameThread(() =>
             {
@@ -220,7 +220,7 @@ namespace BrivaRix.Tests.BrivaRix.Common
             return Wait("the popup's result", closed);
         }
 
-        static MainActivity Start()
+        internal static MainActivity Start()
         {
             if (string.IsNullOrEmpty(Environment.GetEnvironmentVariable("DISPLAY")))
                 throw new InvalidOperationException("this test runs the game in an OpenGL window and needs an X display: set DISPLAY");
@@ -240,7 +240,7 @@ namespace BrivaRix.Tests.BrivaRix.Common
         }
 
         /// <summary>The object of that id in the scene on top, when it and all above it are visible.</summary>
-        static SceneObject Shown(FastString id)
+        internal static SceneObject Shown(FastString id)
         {
             return OnGameThread(() =>
             {
@@ -255,7 +255,7 @@ namespace BrivaRix.Tests.BrivaRix.Common
             });
         }
 
-        static T OnGameThread<T>(Func<T> read)
+        internal static T OnGameThread<T>(Func<T> read)
         {
             if (!Static.IsInitialized || Static.Game == _ended)
                 return default(T);
@@ -271,7 +271,7 @@ namespace BrivaRix.Tests.BrivaRix.Common
             return task.Result;
         }
 
-        static T Wait<T>(string what, Func<T> condition) where T : class
+        internal static T Wait<T>(string what, Func<T> condition) where T : class
         {
             var clock = Stopwatch.StartNew();
             T result;

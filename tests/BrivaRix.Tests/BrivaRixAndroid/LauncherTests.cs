@@ -1,17 +1,10 @@
-using System;
-using System.Diagnostics;
-using System.IO;
-using System.Threading;
 using Android.App;
-using Android.Content;
-using Android.Views;
 using BrivaRix.Android;
 using BrivaRix.Common.Stages;
 using BrivaRix.Common.Stages.Lobby;
 using Evtero;
-using Evtero.Scene;
-using Launcher;
 using Xunit;
+using PopupTests = BrivaRix.Tests.BrivaRix.Common.PopupTests;
 using Static = BrivaRix.Common.Static;
 
 namespace BrivaRix.Tests.BrivaRixAndroid
@@ -24,38 +17,17 @@ namespace BrivaRix.Tests.BrivaRixAndroid
     [Collection("Whole game")]
     public class LauncherTests
     {
-        static readonly TimeSpan Timeout = TimeSpan.FromSeconds(60);
-
         [Fact]
         public void TheMainActivityStartsTheGameAndAGuestReachesTheLobby()
         {
-            if (string.IsNullOrEmpty(Environment.GetEnvironmentVariable("DISPLAY")))
-                throw new InvalidOperationException("this test runs the game in an OpenGL window and needs an X display: set DISPLAY");
-            _ = AndroidDataFolder.Folder;
-            _ = GameServerStandIn.World;
-            var manifest = AppManifest.Read(Path.Combine(AppContext.BaseDirectory, "BrivaRix.Android.apk"), AppContext.BaseDirectory);
-            Assert.Equal(typeof(MainActivity), manifest.MainActivityType);
-            manifest.Install();
-            var application = (MainApplication)manifest.CreateApplication();
-            application.OnCreate();
-
-            var activity = (MainActivity)Activator.CreateInstance(manifest.MainActivityType);
-            activity.Intent = new Intent(Intent.ActionMain);
-            activity.PerformCreate(null);
-            activity.PerformStart();
-            activity.PerformResume();
-            activity.OnWindowFocusChanged(true);
+            var activity = PopupTests.Start();
             try
             {
-                Assert.Same(activity, application.MainActivity);
+                Assert.Same(activity, ((MainApplication)Application.Context).MainActivity);
 
-                var guest = Wait("the login's guest button", () => Shown(activity, FastString.Make("GuestBtn")));
-                var button = guest.BoundingRectangle();
-                float x = button.X + button.Width / 2, y = button.Y + button.Height / 2;
-                activity.OnTouchEvent(MotionEvent.Obtain(0, 0, MotionEventActions.Down, x, y, MetaState.None));
-                activity.OnTouchEvent(MotionEvent.Obtain(0, 50, MotionEventActions.Up, x, y, MetaState.None));
+                PopupTests.Tap(activity, PopupTests.Wait("the login's guest button", () => PopupTests.Shown(FastString.Make("GuestBtn"))));
 
-                Wait("the lobby", () => OnGameThread(activity, () => Static.Get<StageManager>().CurrentStage as LobbyStage));
+                PopupTests.Wait("the lobby", () => PopupTests.OnGameThread(() => Static.Get<StageManager>().CurrentStage as LobbyStage));
             }
             finally
             {
@@ -63,46 +35,6 @@ namespace BrivaRix.Tests.BrivaRixAndroid
                 activity.PerformStop();
                 activity.PerformDestroy();
             }
-        }
-
-        /// <summary>The object of that id in the scene on top, when it and all above it are visible.</summary>
-        static SceneObject Shown(MainActivity activity, FastString id)
-        {
-            return OnGameThread(activity, () =>
-            {
-                var top = Static.Game == null ? null : Static.Game.ComponentManager.Top();
-                var found = top == null ? null : top.FindById<SceneObject>(id);
-                for (var o = found; o != null; o = o.SceneParent)
-                {
-                    if (!o.Visible)
-                        return null;
-                }
-                return found;
-            });
-        }
-
-        /// <summary>What the activity's game gives on its thread, once Static hands out its services.</summary>
-        static T OnGameThread<T>(MainActivity activity, Func<T> read) where T : class
-        {
-            var game = Static.Game;
-            if (!Static.IsInitialized || game == null || game.Platform != activity.Platform)
-                return null;
-            T result = null;
-            activity.Platform.GameThreadEnvironment.SynchronizationContext.Send(_ => result = read(), null);
-            return result;
-        }
-
-        static T Wait<T>(string what, Func<T> condition) where T : class
-        {
-            var clock = Stopwatch.StartNew();
-            T result;
-            while ((result = condition()) == null)
-            {
-                if (clock.Elapsed > Timeout)
-                    throw new TimeoutException("the game did not show " + what + " in " + Timeout);
-                Thread.Sleep(50);
-            }
-            return result;
         }
     }
 
