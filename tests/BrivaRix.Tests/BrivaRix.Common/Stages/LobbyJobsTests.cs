@@ -22,19 +22,20 @@ namespace BrivaRix.Tests.BrivaRix.Common.Stages
     public class LobbyJobsTests
     {
         /// <summary>
-        /// A new guest's lobby: the first page holds the server's marketing banner, and once the
-        /// welcome and the daily bonus are done, the personal offers the lobby switched on bring
-        /// the server's login offer.
+        /// A new guest's lobby: once the welcome and the daily bonus are done, the personal offers
+        /// the lobby switched on bring the server's login offer; the first page holds the server's
+        /// marketing banner, and touched, it shows its message.
         /// </summary>
         [Fact]
-        public void AGuestsLobbyShowsTheMarketingBannerAndTheLoginOffer()
+        public void AGuestsLobbyShowsTheLoginOfferAndTheMarketingBanner()
         {
             using (var phone = new Phone())
             {
                 var lobby = EnterLobby(phone);
+                CloseOffer(phone);
 
-                phone.WaitUntil(() => phone.Resolve<PersonalOffersService>().ActiveGameOffer != null);
-                Assert.NotNull(((LobbyScreen)lobby.Screen).MarketingAreaHolder);
+                TapAt(phone, () => ((LobbyScreen)lobby.Screen).MarketingAreaHolder);
+                phone.Tap("OkBtn");
             }
         }
 
