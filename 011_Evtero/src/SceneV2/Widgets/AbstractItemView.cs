@@ -225,6 +225,9 @@ namespace Evtero.SceneV2.Widgets
 				if (made)
 				{
 					var data = model.Data(index);
+					// A cell the model holds no data for (past the end of a grid's last row) shows no item.
+					if (data == null)
+						continue;
 					context = binding.CreateItemContext(index, data);
 					items.Add(index, context);
 					binding.SetData(index, context.Item, data);
