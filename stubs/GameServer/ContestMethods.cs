@@ -61,7 +61,7 @@ namespace GameServer
             return new JsonObject
             {
                 ["subContestId"] = instanceId, ["gameSubtypeId"] = J.Arr(Contests.MachinesOf(c.World, group)),
-                ["ttf"] = (double)World.Seconds(Contests.EndOf(instanceId)), ["duration"] = 3600,
+                ["ttf"] = World.Seconds(Contests.EndOf(instanceId)) * 1000d, ["duration"] = 3600000,
                 ["jackpot"] = Contests.Jackpot(group), ["passedEligibilityThreshold"] = Passed(c, instanceId),
                 ["fromLevel"] = Contests.FromLevel(group), ["toLevel"] = 1000,
             };
@@ -116,7 +116,7 @@ namespace GameServer
                 {
                     ["subContestId"] = id, ["name"] = "Contest " + (group + 1), ["jackpot"] = Contests.Jackpot(group),
                     ["passedEligibilityThreshold"] = Passed(c, id), ["eligibilityTh"] = Contests.Threshold,
-                    ["ttf"] = (double)World.Seconds(end), ["duration"] = 3600,
+                    ["ttf"] = World.Seconds(end) * 1000d, ["duration"] = 3600000,
                 },
                 ["userInfoDto"] = Player(c.World, user.DbId, rank, rank >= 0 ? standings[rank].Value : 0),
                 ["highScores"] = Slice(0, 3),

@@ -32,7 +32,7 @@
 // types (named below by their class, relative to that namespace). A field that may hold one of
 // several classes (Bonus.bonusInfo, PaymentPage.currencyInfos, UserInfo.features) gets an object
 // that starts with ServiceStack's "__type": "Slots.Common.Lobby.Model.<class>, BrivaRix.Common".
-// Enums go as their names. Times are whole seconds from now, except XPMultiplier.timeToEnd (ms).
+// Enums go as their names. Times are whole seconds from now, except XPMultiplier.timeToEnd and a contest's ttf and duration (ms).
 // Levels count from 0.
 //
 // Error codes:

@@ -1,0 +1,326 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Text.Json.Nodes;
+using System.Threading;
+using System.Threading.Tasks;
+using Android.Views;
+using BrivaRix.Common;
+using BrivaRix.Common.Stages.Lobby;
+using BrivaRix.Common.Stages.PreLobby;
+using Evtero;
+using Evtero.Scene;
+using Evtero.SceneV2.Widgets;
+using GameServer;
+using Slots.Common;
+using Slots.Common.DeviceInfo;
+using Xunit;
+
+namespace BrivaRix.Tests.BrivaRix.Common.Stages
+{
+    /// <summary>
+    /// The social jobs from the lobby, on a phone against the game server stand-in: the player Ann
+    /// (a guest, or the Facebook user of this test's user file, with her friend Bob) opens gifts,
+    /// friends, contests, settings, shares and follows links.
+    /// </summary>
+    [Collection("Whole game")]
+    public class SocialJobsTests : IDisposable
+    {
+        readonly string userFile = Path.Combine(Path.GetTempPath(), "facebook-user-" + Guid.NewGuid().ToString("N") + ".json");
+        readonly World world = GameServerStandIn.World;
+        readonly string annId = "ann" + Guid.NewGuid().ToString("N");
+        readonly string bobId = "bob" + Guid.NewGuid().ToString("N");
+
+        public SocialJobsTests()
+        {
+            // Each phone is a new device: no Facebook session is open on it.
+            Xamarin.Facebook.Session.ActiveSession = null;
+            Environment.SetEnvironmentVariable("FACEBOOK_USER_FILE", userFile);
+            File.WriteAllText(userFile, "{ \"id\": \"" + annId + "\", \"first_name\": \"Ann\", \"last_name\": \"Lee\", \"email\": \"ann@example.com\"," +
+                " \"friends\": [ { \"id\": \"" + bobId + "\", \"name\": \"Bob Ray\" } ], \"invitable_friends\": [ { \"id\": \"inv1\", \"name\": \"Cid Dunn\" } ] }");
+        }
+
+        public void Dispose()
+        {
+            Xamarin.Facebook.Session.ActiveSession = null;
+            File.Delete(userFile);
+            File.Delete(userFile + ".token");
+        }
+
+        /// <summary>Ann's Facebook account, as the server knows it from an earlier phone.</summary>
+        User Ann()
+        {
+            var ann = world.NewUser(null, annId);
+            ann.FirstName = "Ann";
+            return ann;
+        }
+
+        User Bob()
+        {
+            var bob = world.NewUser(null, bobId);
+            bob.FirstName = "Bob";
+            bob.LastName = "Ray";
+            return bob;
+        }
+
+        /// <summary>
+        /// Logs in (the guest or Facebook button), goes through the lobby's welcome (a new
+        /// player's welcome, the daily bonus wheel collected as it offers, the in-app message) and
+        /// waits for its end.
+        /// </summary>
+        static LobbyStage Lobby(Phone phone, string login, bool newPlayer)
+        {
+            phone.WaitForStage<PreLobbyStage>();
+            phone.Tap(login);
+            var lobby = phone.WaitForStage<LobbyStage>();
+            if (newPlayer)
+                phone.Tap("CollectBtn");
+            phone.Tap("SpinButton");
+            phone.Tap("CollectCheckbox");
+            phone.Tap("CloseBtn");
+            phone.WaitUntil(() => !phone.Resolve<UserSettings>().FirstLobbyRun);
+            return lobby;
+        }
+
+        /// <summary>Touches a button of the lobby's bottom panel, which is not the top object.</summary>
+        static void TapBottomPanel(Phone phone, string id)
+        {
+            var middle = new Vector2D(-1, -1);
+            phone.WaitUntil(() =>
+            {
+                var button = phone.Resolve<ScreenFactory>().BottomPanel().SceneObject.FindById<SceneObject>(id);
+                if (button == null || !button.IsTouchable || !Shown(button))
+                    return false;
+                var model = button.Model;
+                var at = model.WorldPosition + model.WorldTransform.Transform(new Vector2D(model.Size.Width / 2f, model.Size.Height / 2f) - model.Origin);
+                var still = at == middle;
+                middle = at;
+                return still;
+            });
+            phone.Activity.OnTouchEvent(MotionEvent.Obtain(0, 0, MotionEventActions.Down, middle.X, middle.Y, MetaState.None));
+            phone.Activity.OnTouchEvent(MotionEvent.Obtain(0, 10, MotionEventActions.Up, middle.X, middle.Y, MetaState.None));
+        }
+
+        static SceneObject Top()
+        {
+            return global::Evtero.Static.Game.ComponentManager.Top();
+        }
+
+        static bool Shown(SceneObject sceneObject)
+        {
+            for (var shown = sceneObject; shown != null; shown = shown.SceneParent)
+                if (!shown.Visible)
+                    return false;
+            return true;
+        }
+
+        /// <summary>
+        /// J9: Bob's gift of coins is collected and given back from the gifts popup, then the
+        /// compensation bonus the server holds for Ann; both reach her balance, here and there.
+        /// </summary>
+        [Fact]
+        public void GiftsAreCollectedGivenBackAndTheCompensationCollected()
+        {
+            var ann = Ann();
+            var bob = Bob();
+            var gift = world.NewCoupon(bob, 1, 1000, false);
+            gift.Receivers.Add(annId);
+            gift.MaxCollects = 1;
+            world.AddBonus(ann, "COMPENSATION", 700);
+            using (var phone = new Phone())
+            {
+                Lobby(phone, "FacebookBtn", false);
+                var session = phone.Resolve<GameSession>();
+                var before = ann.Coins;
+
+                TapBottomPanel(phone, "GiftsBtn");
+                phone.Tap("ListItemBtn");
+                phone.WaitUntil(() => world.Coupons.Values.Any(k => k.Sender == ann && k.Receivers.Contains(bobId)));
+                phone.Tap("CollectOnlyBtn");
+                phone.WaitUntil(() => session.CurrentCoins == before + 1700);
+
+                Assert.Equal(before + 1700, ann.Coins);
+                Assert.Empty(ann.Bonuses);
+            }
+        }
+
+        /// <summary>
+        /// J10: the running contest Ann plays in stands in the lobby with its prize pool, its
+        /// players and its time left, and the friends popup's leaderboard lists the best players.
+        /// </summary>
+        [Fact]
+        public void TheLobbyShowsTheRunningContestAndTheLeaderboardItsLeaders()
+        {
+            var ann = Ann();
+            var bob = Bob();
+            bob.Experience = World.LevelStart(90);
+            var contest = Contests.InstanceId(Contests.HourOf(DateTime.UtcNow), 0);
+            lock (world.Contests.Scores)
+            {
+                if (!world.Contests.Scores.ContainsKey(contest))
+                    world.Contests.Scores[contest] = new System.Collections.Generic.Dictionary<long, double>();
+                world.Contests.Scores[contest][ann.DbId] = 5000;
+            }
+            using (var phone = new Phone())
+            {
+                var lobby = Lobby(phone, "FacebookBtn", false);
+                // The contest runs until the hour ends: its time counts down in milliseconds.
+                Thread.Sleep(4000);
+                var tiles = phone.OnGameThread(() => lobby.Screen.SceneObject.FindAllById<TextSceneObject>("PrizeText").Where(Shown).Select(t => t.Text).ToList());
+
+                TapBottomPanel(phone, "RightBtn");
+                phone.Tap("LeaderBoardInsetBtn");
+                string leader = null;
+                phone.WaitUntil(() => (leader = Top().FindAllById<TTFSceneObject>("NameText").Where(Shown)
+                    .OrderBy(n => n.Model.WorldPosition.Y).Select(n => n.Text).FirstOrDefault()) != null);
+
+                Assert.Equal(new[] { "$100K" }, tiles);
+                Assert.Equal("Bob Ray", leader);
+            }
+        }
+
+        /// <summary>
+        /// J14: a guest restores an older account with the token it was sent, logs in as that
+        /// player, connects to Facebook from the settings and logs out from them.
+        /// </summary>
+        [Fact]
+        public void SettingsRestoreAnAccountConnectToFacebookAndLogOut()
+        {
+            var ann = Ann();
+            var old = world.NewUser("old-" + annId, null);
+            var token = new Random().Next(100000000, 999999999).ToString();
+            world.RestoreTokens[token] = new RestoreToken { Token = token, Email = "old@example.com", User = old, Created = DateTime.UtcNow };
+            using (var phone = new Phone())
+            {
+                var lobby = Lobby(phone, "GuestBtn", true);
+                var session = phone.Resolve<GameSession>();
+
+                phone.Tap("RightBtn");
+                phone.Tap("OptionsBtn");
+                phone.Tap("EnterTokenBtn");
+                phone.WaitUntil(() => Top().FindById<TTFTextEdit>("EMailText") != null);
+                phone.OnGameThread(() => Top().FindById<TTFTextEdit>("EMailText").Text = token);
+                phone.Tap("SendBtn");
+                phone.Tap("OkBtn");
+                phone.WaitForStage<PreLobbyStage>();
+                var restored = Lobby(phone, "GuestBtn", false);
+                Assert.Equal(old.DbId, session.SessionInfo.userDbId);
+
+                phone.Tap("RightBtn");
+                phone.Tap("OptionsBtn");
+                phone.Tap("ConnectBtn");
+                phone.WaitUntil(() => phone.Stages.CurrentStage is LobbyStage next && next != restored);
+                Assert.Equal(ann.DbId, session.SessionInfo.userDbId);
+
+                phone.Tap("SpinButton");
+                phone.Tap("CollectCheckbox");
+                phone.Tap("CloseBtn");
+                phone.Tap("RightBtn");
+                phone.Tap("OptionsBtn");
+                phone.Tap("SignOutBtn");
+                phone.Tap("LogoutBtn");
+                phone.WaitForStage<PreLobbyStage>();
+                phone.WaitUntil(() => Top() != null && Top().FindById<SceneObject>("GuestBtn") != null);
+                Assert.Null(session.SessionInfo);
+            }
+        }
+
+        /// <summary>
+        /// J16: a new Facebook player shares the daily bonus won on the wheel (a wall post whose
+        /// link carries a coupon for the first five who follow it) and gets the Facebook reward.
+        /// </summary>
+        [Fact]
+        public void ANewFacebookPlayerSharesTheDailyBonusAndGetsTheFacebookReward()
+        {
+            using (var phone = new Phone())
+            {
+                Lobby(phone, "FacebookBtn", true);
+                var session = phone.Resolve<GameSession>();
+                var ann = world.Users[session.SessionInfo.userDbId];
+                var post = ReadWall().Result["data"][0];
+                var shared = world.Coupons.Values.Single(k => k.Sender == ann && k.ForEvent);
+
+                Assert.EndsWith("coupon_token=" + shared.Token, (string)post["link"]);
+                Assert.DoesNotContain(ann.Bonuses, b => b.Type == "FACEBOOK_CONNECT");
+                Assert.Equal(ann.Coins, session.CurrentCoins);
+            }
+        }
+
+        /// <summary>
+        /// J17: Ann sends coins to Bob from her friends list and invites a friend not yet in the
+        /// game through the friends picker.
+        /// </summary>
+        [Fact]
+        public void TheFriendsListSendsCoinsAndInvitesFriends()
+        {
+            var ann = Ann();
+            Bob();
+            using (var phone = new Phone())
+            {
+                Lobby(phone, "FacebookBtn", false);
+
+                TapBottomPanel(phone, "RightBtn");
+                phone.Tap("FreeCoinsBtn");
+                phone.WaitUntil(() => world.Coupons.Values.Any(k => k.Sender == ann && k.TypeId == 1 && k.Receivers.Contains(bobId)));
+                phone.Tap("InviteFriendsBtn");
+                phone.Tap("ChooseAllFriends");
+                phone.Tap("OkBtn");
+                phone.Tap("CloseBtn");
+                phone.WaitUntil(() => Top().FindById<SceneObject>("FreeCoinsBtn") == null);
+            }
+        }
+
+        /// <summary>
+        /// J18: a guest opens the game with the link of a shared post; the lobby asks it to
+        /// connect to Facebook for the gift, and once connected collects the post's coupon.
+        /// </summary>
+        [Fact]
+        public void AGiftLinkOpensTheGameAndItsCouponIsCollectedOnceConnected()
+        {
+            var ann = Ann();
+            var coupon = world.NewCoupon(Bob(), 1, 1000, true);
+            using (var phone = new Phone())
+            {
+                phone.WaitForStage<PreLobbyStage>();
+                // As the activity opened with Facebook's link to the game hands it on.
+                var link = "fb123://authorize?target_url=" + Uri.EscapeDataString("https://apps.facebook.com/lantavex/?ch=fs&et=1&coupon_token=" + coupon.Token);
+                phone.OnGameThread(() => { global::BrivaRix.Common.Static.DeeplinkingService.AppendLink(DeeplinkingService.HandleUrl(new Uri(link))); return true; });
+                phone.Tap("GuestBtn");
+                var lobby = phone.WaitForStage<LobbyStage>();
+                phone.Tap("CollectBtn");
+                phone.Tap("FConnectBtn");
+                phone.WaitUntil(() => phone.Stages.CurrentStage is LobbyStage next && next != lobby);
+                var before = ann.Coins;
+                phone.Tap("CollectBtn");
+                var session = phone.Resolve<GameSession>();
+                phone.WaitUntil(() => session.CurrentCoins == before + 1000);
+
+                Assert.Equal(before + 1000, ann.Coins);
+                Assert.Contains(ann.DbId, coupon.CollectedBy);
+            }
+        }
+
+        /// <summary>The posts on the wall of the Facebook session's user, newest first.</summary>
+        static Task<JsonNode> ReadWall()
+        {
+            var wall = new TaskCompletionSource<JsonNode>();
+            new Xamarin.Facebook.Request(Xamarin.Facebook.Session.ActiveSession, "me/feed", null, Xamarin.Facebook.HttpMethod.Get, new WallCallback(wall)).ExecuteAsync();
+            return wall.Task;
+        }
+
+        sealed class WallCallback : Java.Lang.Object, Xamarin.Facebook.Request.ICallback
+        {
+            readonly TaskCompletionSource<JsonNode> wall;
+
+            public WallCallback(TaskCompletionSource<JsonNode> wall)
+            {
+                this.wall = wall;
+            }
+
+            public void OnCompleted(Xamarin.Facebook.Response response)
+            {
+                wall.SetResult(JsonNode.Parse(response.GraphObject.InnerJSONObject.ToString()));
+            }
+        }
+    }
+}
