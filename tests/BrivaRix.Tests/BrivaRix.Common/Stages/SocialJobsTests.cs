@@ -65,8 +65,8 @@ namespace BrivaRix.Tests.BrivaRix.Common.Stages
 
         /// <summary>
         /// Logs in (the guest or Facebook button), goes through the lobby's welcome (a new
-        /// player's welcome, the daily bonus wheel collected as it offers, the in-app message) and
-        /// waits for its end.
+        /// player's welcome, the daily bonus wheel collected as it offers, the in-app message, the
+        /// login offer) and waits for its end.
         /// </summary>
         static LobbyStage Lobby(Phone phone, string login, bool newPlayer)
         {
@@ -78,8 +78,16 @@ namespace BrivaRix.Tests.BrivaRix.Common.Stages
             phone.Tap("SpinButton");
             phone.Tap("CollectCheckbox");
             phone.Tap("CloseBtn");
+            CloseLoginOffer(phone);
             phone.WaitUntil(() => !phone.Resolve<UserSettings>().FirstLobbyRun);
             return lobby;
+        }
+
+        /// <summary>The offer the server starts at a player's first login here, closed.</summary>
+        static void CloseLoginOffer(Phone phone)
+        {
+            phone.WaitUntil(() => Top().FindById<SceneObject>("StatusPointText") != null);
+            phone.Tap("CloseBtn");
         }
 
         /// <summary>Touches a button of the lobby's bottom panel, which is not the top object.</summary>
@@ -215,6 +223,7 @@ namespace BrivaRix.Tests.BrivaRix.Common.Stages
                 phone.Tap("SpinButton");
                 phone.Tap("CollectCheckbox");
                 phone.Tap("CloseBtn");
+                CloseLoginOffer(phone);
                 phone.Tap("RightBtn");
                 phone.Tap("OptionsBtn");
                 phone.Tap("SignOutBtn");
