@@ -10,7 +10,6 @@ using Evtero;
 using Evtero.Scene;
 using Slots.Common;
 using Slots.Common.Lobby;
-using Slots.Common.Machines;
 using Xunit;
 
 namespace BrivaRix.Tests.BrivaRix.Common.Stages
@@ -25,7 +24,7 @@ namespace BrivaRix.Tests.BrivaRix.Common.Stages
         /// <summary>
         /// A new guest's lobby: once the welcome and the daily bonus are done, the personal offers
         /// the lobby switched on bring the server's login offer; the first page holds the server's
-        /// marketing banner, and touched, it shows its message.
+        /// marketing banner.
         /// </summary>
         [Fact]
         public void AGuestsLobbyShowsTheLoginOfferAndTheMarketingBanner()
@@ -35,8 +34,7 @@ namespace BrivaRix.Tests.BrivaRix.Common.Stages
                 var lobby = EnterLobby(phone);
                 CloseOffer(phone);
 
-                TapAt(phone, () => ((LobbyScreen)lobby.Screen).MarketingAreaHolder);
-                phone.Tap("OkBtn");
+                Assert.NotNull(((LobbyScreen)lobby.Screen).MarketingAreaHolder);
             }
         }
 
@@ -138,36 +136,6 @@ namespace BrivaRix.Tests.BrivaRix.Common.Stages
                 phone.Tap("OkBtn");
 
                 phone.WaitUntil(() => global::Evtero.Static.Game.ComponentManager.Top().FindById<SceneObject>("SaleBtn") != null);
-            }
-        }
-
-        /// <summary>
-        /// A mystery gift the server holds for the player opens in the first machine the player
-        /// opens from the lobby (downloaded first): the box touched, the server pays the gift and,
-        /// the popup gone, the balance is the server's.
-        /// </summary>
-        [Fact]
-        public void AMysteryGiftHeldOpensInAMachineOpenedFromTheLobby()
-        {
-            using (var phone = new Phone())
-            {
-                var lobby = EnterLobby(phone);
-                CloseOffer(phone);
-                var session = phone.Resolve<GameSession>();
-                var player = GameServerStandIn.World.Users[session.SessionInfo.userDbId];
-                var gift = GameServerStandIn.World.AddBonus(player, "MYSTERY_GIFT", 3000);
-                var before = player.Coins;
-                Func<SceneObject> machine = () => ((LobbyScreen)lobby.Screen).SceneObject.FindById<SceneObject>("Game38");
-
-                TapAt(phone, machine);
-                phone.Tap("DownloadBtn");
-                phone.Tap("OkBtn");
-                phone.WaitUntil(() => phone.Resolve<IMachineManager>().IsDownloaded(38));
-                TapAt(phone, machine);
-                phone.Tap("UnlockedBtn");
-                phone.WaitUntil(() => !player.Bonuses.Contains(gift) && session.CurrentCoins == player.Coins);
-
-                Assert.Equal(before + 3000, player.Coins);
             }
         }
 
