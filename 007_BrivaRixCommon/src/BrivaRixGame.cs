@@ -2,6 +2,7 @@ using System.Threading.Tasks;
 using BrivaRix.Common.Bootstrapper;
 using BrivaRix.Common.DeveloperTools;
 using BrivaRix.Common.Managers;
+using BrivaRix.Common.Notifications;
 using BrivaRix.Common.Stages;
 using BrivaRix.Common.Stages.PreLobby;
 using Evtero;
@@ -57,8 +58,10 @@ namespace BrivaRix.Common
         public override void Resume()
         {
             base.Resume();
+            // The activity resumes the game from its own thread; the stages resume on the game
+            // thread, where they load and draw.
             if (_lifecycleManager != null)
-                _lifecycleManager.GameResumed();
+                Static.Dispatcher.ToGameThreadAsync(_lifecycleManager.GameResumed);
         }
 
         /// <summary>
@@ -98,6 +101,8 @@ namespace BrivaRix.Common
             _lifecycleManager = container.Resolve<LifecycleManager>();
             // The service menu opens on a long tap from now on.
             _testController = container.Resolve<TestController>();
+            // The bonus reminders follow the events from now on: one is set as the game pauses.
+            container.Resolve<LocalNotificationsScheduler>();
             Log.Info("Game started");
 
             await stageManager.PreLobby(new PreLobbyStageParams(PreLobbyStageParams.OpenMode.ApplicationStart)

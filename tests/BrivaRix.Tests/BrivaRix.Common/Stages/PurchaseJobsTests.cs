@@ -1,3 +1,8 @@
+using System;
+using System.Diagnostics;
+using System.Threading;
+using Android.App;
+using Android.Content;
 using BrivaRix.Common;
 using BrivaRix.Common.Stages.Lobby;
 using BrivaRix.Common.Stages.PreLobby;
@@ -9,8 +14,8 @@ using Xunit;
 namespace BrivaRix.Tests.BrivaRix.Common.Stages
 {
     /// <summary>
-    /// Purchases and what goes with them, followed from the lobby as the player goes, on a phone
-    /// whose Play billing answers unpaid.
+    /// Purchases, reminders, the game's troubles and its developer tools, followed from the lobby
+    /// as the player goes, on a phone whose Play billing answers unpaid.
     /// </summary>
     [Collection("Whole game")]
     public class PurchaseJobsTests
@@ -25,7 +30,8 @@ namespace BrivaRix.Tests.BrivaRix.Common.Stages
         {
             using (var phone = new Phone())
             {
-                var session = InLobby(phone);
+                var session = LogIn(phone);
+                PastTheWelcome(phone, session);
                 var player = GameServerStandIn.World.Users[session.SessionInfo.userDbId];
                 var before = player.Coins;
 
@@ -41,6 +47,48 @@ namespace BrivaRix.Tests.BrivaRix.Common.Stages
             }
         }
 
+        /// <summary>
+        /// The lobby learns when the next hourly bonus is due; the player leaves the game (the
+        /// activity pauses) and the phone shows the bonus reminder when it is due; the player
+        /// comes back to the lobby.
+        /// </summary>
+        [Fact]
+        public void LeftInTheLobbyThePhoneRemindsOfTheNextHourlyBonus()
+        {
+            using (var phone = new Phone())
+            {
+                var session = LogIn(phone);
+                // Due soon: the lobby's bonus panel loads it once the daily bonus is done.
+                GameServerStandIn.World.Users[session.SessionInfo.userDbId].HourlyReadyAt = DateTime.UtcNow.AddSeconds(8);
+                PastTheWelcome(phone, session);
+
+                phone.Activity.PerformPause();
+                var reminded = Reminder(phone.Activity, "Collect Your Bonus", TimeSpan.FromSeconds(30));
+                phone.Activity.PerformResume();
+                Assert.NotNull(reminded);
+
+                // Back in the lobby, which reloads its bonus, games and messages, and answers.
+                phone.WaitUntil(() => !phone.Stages.Paused);
+                phone.Tap("BuyBtn");
+                phone.Tap("CloseBtn");
+            }
+        }
+
+        /// <summary>The reminder of the title once the phone shows it; null when it did not in time.</summary>
+        static Notification Reminder(Context context, string title, TimeSpan timeout)
+        {
+            var notifications = (NotificationManager)context.GetSystemService(Context.NotificationService);
+            var clock = Stopwatch.StartNew();
+            while (clock.Elapsed < timeout)
+            {
+                var shown = notifications.GetShown(1);
+                if (shown != null && shown.Extras.GetString(Notification.ExtraTitle) == title)
+                    return shown;
+                Thread.Sleep(50);
+            }
+            return null;
+        }
+
         static SceneObject Top()
         {
             return global::Evtero.Static.Game.ComponentManager.Top();
@@ -51,20 +99,24 @@ namespace BrivaRix.Tests.BrivaRix.Common.Stages
             return Top()?.FindById<TextSceneObject>(FastString.Make("title"))?.Text;
         }
 
-        /// <summary>A guest in the lobby once its welcome, daily bonus and marketing message are done.</summary>
-        static GameSession InLobby(Phone phone)
+        /// <summary>A guest logged in, in the lobby.</summary>
+        static GameSession LogIn(Phone phone)
         {
             phone.WaitForStage<PreLobbyStage>();
             phone.Tap("GuestBtn");
             phone.WaitForStage<LobbyStage>();
-            var session = phone.Resolve<GameSession>();
+            return phone.Resolve<GameSession>();
+        }
+
+        /// <summary>The lobby's welcome, daily bonus and marketing message done.</summary>
+        static void PastTheWelcome(Phone phone, GameSession session)
+        {
             var before = session.CurrentCoins;
             phone.Tap("CollectBtn");
             phone.Tap("SpinButton");
             phone.Tap("CollectCheckbox");
             phone.WaitUntil(() => session.CurrentCoins > before);
             phone.Tap("CloseBtn");
-            return session;
         }
     }
 }
