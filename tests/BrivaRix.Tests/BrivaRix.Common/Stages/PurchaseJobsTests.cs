@@ -9,6 +9,8 @@ using BrivaRix.Common.Stages.PreLobby;
 using Evtero;
 using Evtero.Scene;
 using Slots.Common;
+using Slots.Common.DeviceInfo;
+using Slots.Common.Lobby;
 using Xunit;
 
 namespace BrivaRix.Tests.BrivaRix.Common.Stages
@@ -59,7 +61,7 @@ namespace BrivaRix.Tests.BrivaRix.Common.Stages
             {
                 var session = LogIn(phone);
                 // Due soon: the lobby's bonus panel loads it once the daily bonus is done.
-                GameServerStandIn.World.Users[session.SessionInfo.userDbId].HourlyReadyAt = DateTime.UtcNow.AddSeconds(8);
+                GameServerStandIn.World.Users[session.SessionInfo.userDbId].HourlyReadyAt = DateTime.UtcNow.AddSeconds(10);
                 PastTheWelcome(phone, session);
 
                 phone.Activity.PerformPause();
@@ -108,7 +110,7 @@ namespace BrivaRix.Tests.BrivaRix.Common.Stages
             return phone.Resolve<GameSession>();
         }
 
-        /// <summary>The lobby's welcome, daily bonus and marketing message done.</summary>
+        /// <summary>The lobby's welcome done: its bonus, the daily bonus, the marketing message, the login offer.</summary>
         static void PastTheWelcome(Phone phone, GameSession session)
         {
             var before = session.CurrentCoins;
@@ -117,6 +119,9 @@ namespace BrivaRix.Tests.BrivaRix.Common.Stages
             phone.Tap("CollectCheckbox");
             phone.WaitUntil(() => session.CurrentCoins > before);
             phone.Tap("CloseBtn");
+            phone.WaitUntil(() => phone.Resolve<PersonalOffersService>().ActiveGameOffer != null);
+            phone.Tap("CloseBtn");
+            phone.WaitUntil(() => !phone.Resolve<UserSettings>().FirstLobbyRun);
         }
     }
 }
