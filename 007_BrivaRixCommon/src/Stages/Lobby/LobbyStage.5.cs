@@ -246,7 +246,8 @@ namespace BrivaRix.Common.Stages.Lobby
             GiftStageResult result = null;
 
             // Users who are not logged in skip the gift stage and see the Be Social popup instead.
-            // After that popup they still go to free spin mode.
+            // After that popup they still go to free spin mode, unless they chose to connect: the
+            // relogin has ended this stage then.
             if (_gameSession.AuthenticationState == AuthenticationState.UserLoggedIn)
             {
                 result = await ShowSubStage<StageParamsBase, GiftStageResult>(StageFactory.GiftSubStage(),
@@ -264,9 +265,9 @@ namespace BrivaRix.Common.Stages.Lobby
                     return;
                 }
             }
-            else
+            else if (await ShowBeSocialPopup())
             {
-                await ShowBeSocialPopup();
+                return;
             }
 
             GoToFreeSpinMode();

@@ -101,6 +101,21 @@ namespace BrivaRix.Tests.BrivaRix.Common.Stages
             phone.Activity.OnTouchEvent(MotionEvent.Obtain(0, 10, MotionEventActions.Up, middle.X, middle.Y, MetaState.None));
         }
 
+        /// <summary>
+        /// Touches whichever of the buttons the top object shows (the first of them named), until
+        /// done: for popups that come in no fixed order.
+        /// </summary>
+        static void TapThrough(Phone phone, Func<bool> done, params string[] ids)
+        {
+            string id = null;
+            while (!phone.OnGameThread(done))
+            {
+                phone.WaitUntil(() => done() || (id = ids.FirstOrDefault(i => Top() != null && Top().FindById<Button>(i) is Button b && b.IsTouchable && Shown(b))) != null);
+                if (!phone.OnGameThread(done))
+                    phone.Tap(id);
+            }
+        }
+
         static SceneObject Top()
         {
             return global::Evtero.Static.Game.ComponentManager.Top();
@@ -135,7 +150,8 @@ namespace BrivaRix.Tests.BrivaRix.Common.Stages
 
                 TapBottomPanel(phone, "GiftsBtn");
                 phone.Tap("ListItemBtn");
-                phone.WaitUntil(() => world.Coupons.Values.Any(k => k.Sender == ann && k.Receivers.Contains(bobId)));
+                phone.WaitUntil(() => world.Coupons.Values.Any(k => k.Sender == ann && k.Receivers.Contains(bobId))
+                    && Top().FindAllById<Button>("CollectOnlyBtn").Count(Shown) == 1);
                 phone.Tap("CollectOnlyBtn");
                 phone.WaitUntil(() => session.CurrentCoins == before + 1700);
 
@@ -226,23 +242,33 @@ namespace BrivaRix.Tests.BrivaRix.Common.Stages
         }
 
         /// <summary>
-        /// J16: a new Facebook player shares the daily bonus won on the wheel (a wall post whose
-        /// link carries a coupon for the first five who follow it) and gets the Facebook reward.
+        /// J16: a guest opens the gifts and is asked to be social; connected to Facebook, the new
+        /// player gets the Facebook reward and shares the daily bonus won on the wheel (a wall post
+        /// whose link carries a coupon for the first five who follow it).
         /// </summary>
         [Fact]
-        public void ANewFacebookPlayerSharesTheDailyBonusAndGetsTheFacebookReward()
+        public void AGuestConnectsFromTheGiftsGetsTheFacebookRewardAndSharesTheDailyBonus()
         {
             using (var phone = new Phone())
             {
-                Lobby(phone, "FacebookBtn", true);
+                var lobby = Lobby(phone, "GuestBtn", true);
+                TapBottomPanel(phone, "GiftsBtn");
+                phone.Tap("FConnectBtn");
+                phone.WaitUntil(() => phone.Stages.CurrentStage is LobbyStage next && next != lobby);
+                phone.Tap("CollectBtn");
+                phone.Tap("SpinButton");
+                phone.Tap("CollectCheckbox");
+                phone.Tap("CloseBtn");
                 var session = phone.Resolve<GameSession>();
                 var ann = world.Users[session.SessionInfo.userDbId];
-                var post = ReadWall().Result["data"][0];
-                var shared = world.Coupons.Values.Single(k => k.Sender == ann && k.ForEvent);
+                Coupon shared = null;
+                phone.WaitUntil(() => (shared = world.Coupons.Values.SingleOrDefault(k => k.Sender == ann && k.ForEvent)) != null
+                    && !ann.Bonuses.Any() && session.CurrentCoins == ann.Coins);
+                JsonNode post = null;
+                Assert.True(SpinWait.SpinUntil(() => (post = ReadWall().Result["data"].AsArray().FirstOrDefault()) != null, 10000));
 
+                Assert.Equal(annId, ann.SnId);
                 Assert.EndsWith("coupon_token=" + shared.Token, (string)post["link"]);
-                Assert.DoesNotContain(ann.Bonuses, b => b.Type == "FACEBOOK_CONNECT");
-                Assert.Equal(ann.Coins, session.CurrentCoins);
             }
         }
 
@@ -278,7 +304,9 @@ namespace BrivaRix.Tests.BrivaRix.Common.Stages
         public void AGiftLinkOpensTheGameAndItsCouponIsCollectedOnceConnected()
         {
             var ann = Ann();
+            ann.DailyCollectedAt = DateTime.UtcNow;
             var coupon = world.NewCoupon(Bob(), 1, 1000, true);
+            var before = ann.Coins;
             using (var phone = new Phone())
             {
                 phone.WaitForStage<PreLobbyStage>();
@@ -290,10 +318,9 @@ namespace BrivaRix.Tests.BrivaRix.Common.Stages
                 phone.Tap("CollectBtn");
                 phone.Tap("FConnectBtn");
                 phone.WaitUntil(() => phone.Stages.CurrentStage is LobbyStage next && next != lobby);
-                var before = ann.Coins;
-                phone.Tap("CollectBtn");
                 var session = phone.Resolve<GameSession>();
-                phone.WaitUntil(() => session.CurrentCoins == before + 1000);
+                // The gift's popup comes as the lobby's own (its in-app message) may.
+                TapThrough(phone, () => session.CurrentCoins == before + 1000, "CollectBtn", "CloseBtn");
 
                 Assert.Equal(before + 1000, ann.Coins);
                 Assert.Contains(ann.DbId, coupon.CollectedBy);
