@@ -45,7 +45,7 @@ namespace BrivaRix.Common.Screens.Lobby
         public int Id { get; private set; }
 
         /// <summary>
-        /// Takes the contest: its id and the icons of its machines, laid out in a row.
+        /// Takes the contest: its id and the icons of its machines, laid out in a row that fits the tile.
         /// </summary>
         public void Init(ContestUserListDto contest)
         {
@@ -65,6 +65,10 @@ namespace BrivaRix.Common.Screens.Lobby
                 _icons.AddChild(icon);
                 _iconButtons.Add(icon);
             }
+            // A row longer than the tile's icons area is made smaller to fit it, so no icon lies
+            // over the games beside the tile.
+            var scale = x > _icons.Model.Size.Width ? _icons.Model.Size.Width / x : 1f;
+            _icons.Model.Scale = new Vector2D(scale, scale);
         }
 
         /// <summary>

@@ -13,7 +13,7 @@ using Evtero.Scene;
 using Evtero.SceneV2.Widgets;
 using GameServer;
 using Slots.Common;
-using Slots.Common.DeviceInfo;
+using Slots.Common.Lobby;
 using Xunit;
 
 namespace BrivaRix.Tests.BrivaRix.Common.Stages
@@ -64,22 +64,31 @@ namespace BrivaRix.Tests.BrivaRix.Common.Stages
         }
 
         /// <summary>
-        /// Logs in (the guest or Facebook button), goes through the lobby's welcome (a new
-        /// player's welcome, the daily bonus wheel collected as it offers, the in-app message) and
-        /// waits for its end.
+        /// Logs in (the guest or Facebook button) and goes through the lobby's welcome.
         /// </summary>
         static LobbyStage Lobby(Phone phone, string login, bool newPlayer)
         {
             phone.WaitForStage<PreLobbyStage>();
             phone.Tap(login);
             var lobby = phone.WaitForStage<LobbyStage>();
+            Welcome(phone, newPlayer);
+            return lobby;
+        }
+
+        /// <summary>
+        /// A new player's welcome, the daily bonus wheel collected as it offers, the in-app
+        /// message and the login offer closed; then the lobby is the player's.
+        /// </summary>
+        static void Welcome(Phone phone, bool newPlayer)
+        {
             if (newPlayer)
                 phone.Tap("CollectBtn");
             phone.Tap("SpinButton");
             phone.Tap("CollectCheckbox");
             phone.Tap("CloseBtn");
-            phone.WaitUntil(() => !phone.Resolve<UserSettings>().FirstLobbyRun);
-            return lobby;
+            phone.WaitUntil(() => phone.Resolve<PersonalOffersService>().ActiveGameOffer != null);
+            phone.Tap("CloseBtn");
+            phone.WaitUntil(() => Top().FindById<SceneObject>("BuyBtn") != null);
         }
 
         /// <summary>Touches a button of the lobby's bottom panel, which is not the top object.</summary>
@@ -228,9 +237,7 @@ namespace BrivaRix.Tests.BrivaRix.Common.Stages
                 phone.WaitUntil(() => phone.Stages.CurrentStage is LobbyStage next && next != restored);
                 Assert.Equal(ann.DbId, session.SessionInfo.userDbId);
 
-                phone.Tap("SpinButton");
-                phone.Tap("CollectCheckbox");
-                phone.Tap("CloseBtn");
+                Welcome(phone, false);
                 phone.Tap("RightBtn");
                 phone.Tap("OptionsBtn");
                 phone.Tap("SignOutBtn");
@@ -255,10 +262,7 @@ namespace BrivaRix.Tests.BrivaRix.Common.Stages
                 TapBottomPanel(phone, "GiftsBtn");
                 phone.Tap("FConnectBtn");
                 phone.WaitUntil(() => phone.Stages.CurrentStage is LobbyStage next && next != lobby);
-                phone.Tap("CollectBtn");
-                phone.Tap("SpinButton");
-                phone.Tap("CollectCheckbox");
-                phone.Tap("CloseBtn");
+                Welcome(phone, true);
                 var session = phone.Resolve<GameSession>();
                 var ann = world.Users[session.SessionInfo.userDbId];
                 Coupon shared = null;
