@@ -3,6 +3,7 @@ using System.Diagnostics;
 using System.Threading;
 using Android.App;
 using Android.Content;
+using Android.Views;
 using BrivaRix.Common;
 using BrivaRix.Common.Stages.Lobby;
 using BrivaRix.Common.Stages.PreLobby;
@@ -11,6 +12,7 @@ using Evtero.Scene;
 using Slots.Common;
 using Slots.Common.DeviceInfo;
 using Slots.Common.Lobby;
+using Slots.Common.Payments;
 using Xunit;
 
 namespace BrivaRix.Tests.BrivaRix.Common.Stages
@@ -73,6 +75,61 @@ namespace BrivaRix.Tests.BrivaRix.Common.Stages
                 phone.WaitUntil(() => !phone.Stages.Paused);
                 phone.Tap("BuyBtn");
                 phone.Tap("CloseBtn");
+            }
+        }
+
+        /// <summary>
+        /// The server goes into maintenance while the player is in the lobby: the lobby's next
+        /// call (the store's prices) brings the maintenance popup; once the server is back, its
+        /// retry checks the maintenance page and the call goes through to the store's popup.
+        /// </summary>
+        [Fact]
+        public void AMaintenanceMetInTheLobbyWaitsForTheServerAndGoesOn()
+        {
+            using (var phone = new Phone())
+            {
+                PastTheWelcome(phone, LogIn(phone));
+                var world = GameServerStandIn.World;
+                try
+                {
+                    world.Maintenance = true;
+                    phone.Tap("BuyBtn");
+                    phone.WaitUntil(() => Top()?.FindById<SceneObject>(FastString.Make("RetryBtn")) != null);
+                }
+                finally
+                {
+                    world.Maintenance = false;
+                }
+                phone.Tap("RetryBtn");
+                phone.Tap("CloseBtn");
+                phone.WaitUntil(() => Top()?.FindById<SceneObject>(FastString.Make("BuyBtn")) != null);
+            }
+        }
+
+        /// <summary>
+        /// The developer's service menu: a long touch in the screen's top left corner opens it
+        /// over the lobby, and its payment box makes the server's answers to purchases fail (to
+        /// try their restore).
+        /// </summary>
+        [Fact]
+        public void ALongTouchInTheCornerOpensTheServiceMenu()
+        {
+            using (var phone = new Phone())
+            {
+                PastTheWelcome(phone, LogIn(phone));
+                try
+                {
+                    phone.Activity.OnTouchEvent(MotionEvent.Obtain(0, 0, MotionEventActions.Down, 2, 30, MetaState.None));
+                    phone.Activity.OnTouchEvent(MotionEvent.Obtain(0, 1500, MotionEventActions.Up, 2, 30, MetaState.None));
+                    phone.Tap("PaymentFailedCheckbox");
+                    phone.WaitUntil(() => PurchaseValidator.ConfirmPaymentShouldFail);
+                    phone.Tap("CloseBtn");
+                    phone.WaitUntil(() => Top()?.FindById<SceneObject>(FastString.Make("BuyBtn")) != null);
+                }
+                finally
+                {
+                    PurchaseValidator.ConfirmPaymentShouldFail = false;
+                }
             }
         }
 
