@@ -161,15 +161,16 @@ namespace GameServer
 
         public static DateTime Now => DateTime.UtcNow;
 
-        // Level n (0-based) starts at 500 * n * (n + 1) experience.
-        public static long LevelStart(int level) => 500L * level * (level + 1);
+        // Levels count from 1 (the client takes level 0 for no level); level n starts at
+        // 500 * (n - 1) * n experience.
+        public static long LevelStart(int level) => 500L * (level - 1) * level;
         public static int LevelOf(long experience)
         {
-            var level = 0;
+            var level = 1;
             while (LevelStart(level + 1) <= experience) level++;
             return level;
         }
-        public static long LevelReward(int level) => 1000L * (level + 1);
+        public static long LevelReward(int level) => 1000L * level;
 
         public static long Seconds(DateTime until) => Math.Max(0, (long)Math.Ceiling((until - Now).TotalSeconds));
 

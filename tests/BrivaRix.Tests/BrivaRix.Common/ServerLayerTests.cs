@@ -26,6 +26,7 @@ namespace BrivaRix.Tests.BrivaRix.Common
     /// The client's server layer against the game server stand-in, started in this process and
     /// reached through the proxy setting with the built-in Prod config, as the program reaches it.
     /// </summary>
+    [Collection("Whole game")]
     public class ServerLayerTests
     {
         static readonly StandIn.World Server;
@@ -160,7 +161,7 @@ namespace BrivaRix.Tests.BrivaRix.Common
             await device.Run(Task.WhenAll(userInfo, games, dailyBonus));
             Assert.Equal(posts + 1, device.Posts);
             Assert.Equal(0, userInfo.Result.userInfo.timeTillNextDailyBonus);
-            Assert.Equal(0, device.Session.CurrentLevel);
+            Assert.Equal(1, device.Session.CurrentLevel);
             Assert.Equal(Slots.Common.Lobby.Model.UserInfo.FeatureStatus.Enabled, userInfo.Result.userInfo.GetFeature<XPMultiplier>().Status);
             Assert.Contains(games.Result.games[0].subGames, g => g.gameSubTypeId == 52);
             Assert.Same(dailyBonus.Result, device.Session.DailyBonusInfo);

@@ -2,8 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using System.Net;
-using System.Net.Sockets;
 using System.Reflection;
 using System.Threading;
 using System.Threading.Tasks;
@@ -33,15 +31,17 @@ using StandIn = GameServer;
 namespace BrivaRix.Tests.Plugin
 {
     /// <summary>
-    /// A guest's device against a game server stand-in of its own (its config's servers are the
-    /// stand-in's loopback address): the client's server layer, the machine manager with its
-    /// storage in a folder of its own, and the slot factory on a game whose thread is the GL
+    /// A guest's device against the test run's game server stand-in, reached through the proxy
+    /// setting with the built-in Prod config: the client's server layer, the machine manager with
+    /// its storage in a folder of its own, and the slot factory on a game whose thread is the GL
     /// thread; frames update the game and run what the awaits left. Runs on the GL thread.
     /// </summary>
     sealed class MachineRig : IDisposable
     {
-        public static readonly StandIn.World Server = new StandIn.World();
-        static readonly string ServerUri = StartServer();
+        public static StandIn.World Server
+        {
+            get { return GameServerStandIn.World; }
+        }
 
         public readonly GameThread Thread = new GameThread();
         public readonly SlotsGame Game;
@@ -56,27 +56,16 @@ namespace BrivaRix.Tests.Plugin
         readonly SynchronizationContext _hostContext = SynchronizationContext.Current;
         TimeSpan _total;
 
-        static string StartServer()
-        {
-            // The client's shared HttpClient takes the proxy on its first request: the run's
-            // stand-in sets it before this rig's first request (loopback still goes direct).
-            _ = GameServerStandIn.World;
-            var listener = new TcpListener(IPAddress.Loopback, 0);
-            listener.Start();
-            var port = ((IPEndPoint)listener.LocalEndpoint).Port;
-            listener.Stop();
-            StandIn.Program.Start(Server, port.ToString());
-            return "http://127.0.0.1:" + port;
-        }
-
         public MachineRig(GLTestView view)
         {
+            // The stand-in sets the proxy before the rig's first request goes out.
+            _ = Server;
             SynchronizationContext.SetSynchronizationContext(Thread);
             var platform = (TestPlatform)ContentPlatform.Create(view.Device);
             platform.GameThreadEnvironment = Thread;
             Game = new SlotsGame(platform);
 
-            var config = new DynamicConfig(ProdOn(ServerUri));
+            var config = new DynamicConfig(DynamicConfigGenerated.Map);
             config.SetStage("Prod");
             var uris = new UriResolver(config);
             var info = DispatchProxy.Create<IDeviceInfo, DeviceAnswers>();
@@ -98,18 +87,6 @@ namespace BrivaRix.Tests.Plugin
             Machines = new MachineManager(new DeviceSpaceChecker(info), new DownloadManager(new DeviceEnvironment()),
                 new PackageManager(new MemoryStorage()), null, new RemotePackageProvider(uris, info), new FolderStorage(_folder), info,
                 _settings, new ProgressReporter(events), device, Factory);
-        }
-
-        /// <summary>The built-in config with the Prod servers at the stand-in.</summary>
-        static Dictionary<object, object> ProdOn(string uri)
-        {
-            var prod = (Dictionary<object, object>)((Dictionary<object, object>)DynamicConfigGenerated.Map["stage_specific"])["Prod"];
-            var servers = new Dictionary<object, object>((Dictionary<object, object>)prod["servers"]) { ["base_path"] = uri, ["base_php_path"] = uri };
-            return new Dictionary<object, object>
-            {
-                ["stage_specific"] = new Dictionary<object, object> { ["Prod"] = new Dictionary<object, object>(prod) { ["servers"] = servers } },
-                ["common"] = DynamicConfigGenerated.Map["common"]
-            };
         }
 
         public StandIn.User Player

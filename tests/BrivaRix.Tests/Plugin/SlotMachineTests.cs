@@ -15,7 +15,10 @@ using StandIn = GameServer;
 
 namespace BrivaRix.Tests.Plugin
 {
-    /// <summary>A machine's package comes from the game server, and its slot and bonus game play against it.</summary>
+    /// <summary>
+    /// A machine's package comes from the game server, and its bonus game plays against it (the
+    /// download, the slot and its spin from the lobby: SlotFromLobbyTests).
+    /// </summary>
     [Collection("GL")]
     public class SlotMachineTests
     {
@@ -25,32 +28,6 @@ namespace BrivaRix.Tests.Plugin
         public SlotMachineTests(GLTestView view)
         {
             this.view = view;
-        }
-
-        /// <summary>
-        /// The machine the level opened downloads by itself; its slot starts on the server, spins
-        /// at the bet, and the balance moves by the win minus the bet, as on the server.
-        /// </summary>
-        [Fact]
-        public void AMachineDownloadsOpensAndASpinMovesTheBalanceByWinMinusBet()
-        {
-            var (before, bet, win, after, server) = view.Invoke(() =>
-            {
-                using (var rig = new MachineRig(view))
-                {
-                    var slot = Open(rig, rig.LogInAsGuest());
-                    Assert.True(rig.Machines.IsDownloaded(Machine));
-                    Assert.Equal("Lucky Sevens", rig.Factory.GetSlotName(Machine));
-                    var coins = rig.Session.CurrentCoins;
-                    var won = Spin(rig, slot);
-                    return (coins, slot.Bet, won, rig.Session.CurrentCoins, rig.Player.Coins);
-                }
-            });
-
-            Assert.Equal(StandIn.World.GuestStartCoins, before);
-            Assert.Equal(50, bet);
-            Assert.Equal(before - bet + win, after);
-            Assert.Equal(server, after);
         }
 
         /// <summary>

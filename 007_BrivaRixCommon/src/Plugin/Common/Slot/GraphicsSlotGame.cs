@@ -64,6 +64,7 @@ namespace Plugin.Common.Slot
         private SlotConfig _config;
         private StartGameResult _start;
         private SpinResult _lastSpin;
+        private SpinResponse _lastResponse;
         private GameEnvironment _environment;
         private SceneObject _scene;
         private Button _spinButton;
@@ -473,7 +474,7 @@ namespace Plugin.Common.Slot
                     _gameSession.CurrentExperience = _lastSpin.experience;
                 }
                 BetPlaced(_lastSpin.bet);
-                return _responseConverter.Convert<SpinResult, SpinResponse>(_lastSpin);
+                return _lastResponse = _responseConverter.Convert<SpinResult, SpinResponse>(_lastSpin);
             }
             catch (OperationCanceledException)
             {
@@ -589,9 +590,16 @@ namespace Plugin.Common.Slot
             ReelsStates.GoTo(logic, ReelsStates.NextProcess);
         }
 
+        /// <summary>
+        /// The reels ask before each spin; the host hears of it only when the last spin gave gift
+        /// spins (it takes the message for a gain and turns free spin mode on).
+        /// </summary>
         private void OnIsGiftFreeSpinsGained(FreeSpins.IsGiftFreeSpins message)
         {
-            Send(message.Awaiter, message);
+            if (_lastResponse != null && _lastResponse.giftFreeSpins > 0)
+                Send(message.Awaiter, message);
+            else
+                Let(message.Awaiter);
         }
 
         private void OnStartFreeSpins(FreeSpins.Start message)
