@@ -6,6 +6,7 @@ using BrivaRix.Common.Stages.Slot;
 using Evtero;
 using Evtero.Scene;
 using Slots.Common;
+using Slots.Common.Lobby;
 using Slots.Common.Machines;
 using Xunit;
 
@@ -30,10 +31,12 @@ namespace BrivaRix.Tests.BrivaRix.Common.Stages
                 phone.WaitForStage<PreLobbyStage>();
                 phone.Tap("GuestBtn");
                 var lobby = phone.WaitForStage<LobbyStage>();
-                // The welcome, the day's bonus wheel and the in-app message.
+                // The welcome, the day's bonus wheel, the banner's message and the login offer.
                 phone.Tap("CollectBtn");
                 phone.Tap("SpinButton");
                 phone.Tap("CollectCheckbox");
+                phone.Tap("CloseBtn");
+                phone.WaitUntil(() => phone.Resolve<PersonalOffersService>().ActiveGameOffer != null);
                 phone.Tap("CloseBtn");
                 var session = phone.Resolve<GameSession>();
                 var player = GameServerStandIn.World.Users[session.SessionInfo.userDbId];
