@@ -1,3 +1,4 @@
+using System.Linq;
 using Android.Views;
 using BrivaRix.Common.Stages;
 using BrivaRix.Common.Stages.Lobby;
@@ -5,6 +6,8 @@ using BrivaRix.Common.Stages.PreLobby;
 using BrivaRix.Common.Stages.Slot;
 using Evtero;
 using Evtero.Scene;
+using Plugin.Common.Slot;
+using ReelsEngine.BaseGame;
 using Slots.Common;
 using Slots.Common.Lobby;
 using Slots.Common.Machines;
@@ -28,31 +31,15 @@ namespace BrivaRix.Tests.BrivaRix.Common.Stages
         {
             using (var phone = new Phone())
             {
-                phone.WaitForStage<PreLobbyStage>();
-                phone.Tap("GuestBtn");
-                var lobby = phone.WaitForStage<LobbyStage>();
-                // The welcome, the day's bonus wheel, the banner's message and the login offer.
-                phone.Tap("CollectBtn");
-                phone.Tap("SpinButton");
-                phone.Tap("CollectCheckbox");
-                phone.Tap("CloseBtn");
-                phone.WaitUntil(() => phone.Resolve<PersonalOffersService>().ActiveGameOffer != null);
-                phone.Tap("CloseBtn");
+                LobbyStage lobby;
+                var slot = OpenFromLobby(phone, out lobby);
                 var session = phone.Resolve<GameSession>();
                 var player = GameServerStandIn.World.Users[session.SessionInfo.userDbId];
-                var machines = phone.Resolve<IMachineManager>();
-
-                Tap(phone, lobby, "Game" + Machine);
-                phone.Tap("DownloadBtn");
-                phone.Tap("OkBtn");
-                phone.WaitUntil(() => machines.IsDownloaded(Machine));
-                Tap(phone, lobby, "Game" + Machine);
-                var slot = phone.WaitForStage<SlotStage>();
                 var before = session.CurrentCoins;
                 var onServer = player.Coins;
                 var experience = player.Experience;
 
-                Tap(phone, slot, "spin");
+                Spin(phone, slot);
                 phone.WaitUntil(() => player.Experience > experience && session.CurrentCoins == player.Coins);
 
                 Assert.Equal(Machine, slot.CurrentGame.gameSubTypeId);
@@ -63,6 +50,69 @@ namespace BrivaRix.Tests.BrivaRix.Common.Stages
                 LobbyStage back = null;
                 phone.WaitUntil(() => (back = phone.Stages.CurrentStage as LobbyStage) != null && back != lobby);
             }
+        }
+
+        /// <summary>
+        /// A spin that reaches the next level shows the level-up popup, then the machine the level
+        /// opened (not on the phone yet, so only told of); the slot plays on with the level and
+        /// the level's reward, as on the server.
+        /// </summary>
+        [Fact]
+        public void ASpinThatReachesTheNextLevelShowsItAndTheMachineItOpened()
+        {
+            using (var phone = new Phone())
+            {
+                LobbyStage lobby;
+                var slot = OpenFromLobby(phone, out lobby);
+                var session = phone.Resolve<GameSession>();
+                var player = GameServerStandIn.World.Users[session.SessionInfo.userDbId];
+                player.Experience = GameServer.World.LevelStart(2) - 50;
+
+                Spin(phone, slot);
+                phone.Tap("CollectBtn");
+                phone.Tap("PlayNewGameBtn");
+                var experience = player.Experience;
+                Spin(phone, slot);
+                phone.WaitUntil(() => player.Experience > experience && session.CurrentCoins == player.Coins);
+
+                Assert.Same(slot, phone.Stages.CurrentStage);
+                Assert.Equal(2, player.Level);
+                Assert.Equal(2, session.CurrentLevel);
+            }
+        }
+
+        /// <summary>
+        /// A new guest passes the lobby's welcome, taps the lobby's first machine, agrees to its
+        /// download and, once it is on the phone, taps it again: the slot stage opens it.
+        /// </summary>
+        static SlotStage OpenFromLobby(Phone phone, out LobbyStage lobby)
+        {
+            phone.WaitForStage<PreLobbyStage>();
+            phone.Tap("GuestBtn");
+            lobby = phone.WaitForStage<LobbyStage>();
+            // The welcome, the day's bonus wheel, the banner's message and the login offer.
+            phone.Tap("CollectBtn");
+            phone.Tap("SpinButton");
+            phone.Tap("CollectCheckbox");
+            phone.Tap("CloseBtn");
+            phone.WaitUntil(() => phone.Resolve<PersonalOffersService>().ActiveGameOffer != null);
+            phone.Tap("CloseBtn");
+            var machines = phone.Resolve<IMachineManager>();
+
+            Tap(phone, lobby, "Game" + Machine);
+            phone.Tap("DownloadBtn");
+            phone.Tap("OkBtn");
+            phone.WaitUntil(() => machines.IsDownloaded(Machine));
+            Tap(phone, lobby, "Game" + Machine);
+            return phone.WaitForStage<SlotStage>();
+        }
+
+        /// <summary>Touches the slot's spin button once its reels stand still, as they must for a spin.</summary>
+        static void Spin(Phone phone, SlotStage slot)
+        {
+            phone.WaitUntil(() => slot.Screen.SceneObject.Components.All.OfType<GraphicsSlotGame<BaseReelsGame>>()
+                .Any(game => ReelsStates.ActiveStateIs(game.ReelsGame.GameLogic, ReelsStates.Idle)));
+            Tap(phone, slot, "spin");
         }
 
         /// <summary>
