@@ -1,3 +1,4 @@
+using System;
 using System.Linq;
 using Android.Views;
 using BrivaRix.Common.Stages;
@@ -82,14 +83,43 @@ namespace BrivaRix.Tests.BrivaRix.Common.Stages
         }
 
         /// <summary>
+        /// A slot opened while its bonus game is owed offers to finish it; taken, the bonus game
+        /// takes the slot's place, plays its rounds through the server to the end and gives the
+        /// slot back, whose balance holds what the server paid.
+        /// </summary>
+        [Fact]
+        public void ABonusGameCutOffIsOfferedAndPlaysItsRoundsToTheEnd()
+        {
+            using (var phone = new Phone())
+            {
+                LobbyStage lobby;
+                var slot = OpenFromLobby(phone, out lobby, player => GameServer.GameMethods.OweBonus(player, Machine, 100));
+                var session = phone.Resolve<GameSession>();
+                var owed = GameServerStandIn.World.Users[session.SessionInfo.userDbId];
+                var coins = owed.Coins;
+
+                phone.Tap("ContinueBtn");
+                foreach (var pick in new[] { "chest1", "chest2", "collect0" })
+                    Tap(phone, slot, pick);
+                Spin(phone, slot);
+                phone.WaitUntil(() => owed.Coins != coins && session.CurrentCoins == owed.Coins);
+
+                Assert.True(owed.Coins - coins >= 2 * 100 - 50);
+                Assert.Same(slot, phone.Stages.CurrentStage);
+            }
+        }
+
+        /// <summary>
         /// A new guest passes the lobby's welcome, taps the lobby's first machine, agrees to its
         /// download and, once it is on the phone, taps it again: the slot stage opens it.
         /// </summary>
-        static SlotStage OpenFromLobby(Phone phone, out LobbyStage lobby)
+        static SlotStage OpenFromLobby(Phone phone, out LobbyStage lobby, Action<GameServer.User> onServer = null)
         {
             phone.WaitForStage<PreLobbyStage>();
             phone.Tap("GuestBtn");
             lobby = phone.WaitForStage<LobbyStage>();
+            if (onServer != null)
+                onServer(GameServerStandIn.World.Users[phone.Resolve<GameSession>().SessionInfo.userDbId]);
             // The welcome, the day's bonus wheel, the banner's message and the login offer.
             phone.Tap("CollectBtn");
             phone.Tap("SpinButton");
