@@ -1,0 +1,127 @@
+using System;
+using System.Diagnostics;
+using System.Threading;
+using Android.App;
+using Android.Content;
+using BrivaRix.Common;
+using BrivaRix.Common.Stages.Lobby;
+using BrivaRix.Common.Stages.PreLobby;
+using Evtero;
+using Evtero.Scene;
+using Slots.Common;
+using Slots.Common.DeviceInfo;
+using Slots.Common.Lobby;
+using Xunit;
+
+namespace BrivaRix.Tests.BrivaRix.Common.Stages
+{
+    /// <summary>
+    /// Purchases, reminders, the game's troubles and its developer tools, followed from the lobby
+    /// as the player goes, on a phone whose Play billing answers unpaid.
+    /// </summary>
+    [Collection("Whole game")]
+    public class PurchaseJobsTests
+    {
+        /// <summary>
+        /// The top panel's buy button opens the store's popup with the server's coin packs; buying
+        /// one on a phone without Play's billing ends in the popup that asks to update Google Play,
+        /// and the player's coins stay as they were, on the phone and on the server.
+        /// </summary>
+        [Fact]
+        public void BuyingCoinsFromTheLobbyWithoutPlaysBillingCreditsNothing()
+        {
+            using (var phone = new Phone())
+            {
+                var session = LogIn(phone);
+                PastTheWelcome(phone, session);
+                var player = GameServerStandIn.World.Users[session.SessionInfo.userDbId];
+                var before = player.Coins;
+
+                phone.Tap("BuyBtn");
+                phone.Tap("BuyCoinsBtn");
+                phone.WaitUntil(() => Title() == Localization.Get("UpdateGooglePlayStore"));
+                phone.Tap("OkBtn");
+                phone.Tap("CloseBtn");
+                phone.WaitUntil(() => Top()?.FindById<SceneObject>(FastString.Make("BuyBtn")) != null);
+
+                Assert.Equal(before, player.Coins);
+                Assert.Equal(before, session.CurrentCoins);
+            }
+        }
+
+        /// <summary>
+        /// The lobby learns when the next hourly bonus is due; the player leaves the game (the
+        /// activity pauses) and the phone shows the bonus reminder when it is due; the player
+        /// comes back to the lobby.
+        /// </summary>
+        [Fact]
+        public void LeftInTheLobbyThePhoneRemindsOfTheNextHourlyBonus()
+        {
+            using (var phone = new Phone())
+            {
+                var session = LogIn(phone);
+                // Due soon: the lobby's bonus panel loads it once the daily bonus is done.
+                GameServerStandIn.World.Users[session.SessionInfo.userDbId].HourlyReadyAt = DateTime.UtcNow.AddSeconds(10);
+                PastTheWelcome(phone, session);
+
+                phone.Activity.PerformPause();
+                var reminded = Reminder(phone.Activity, "Collect Your Bonus", TimeSpan.FromSeconds(30));
+                phone.Activity.PerformResume();
+                Assert.NotNull(reminded);
+
+                // Back in the lobby, which reloads its bonus, games and messages, and answers.
+                phone.WaitUntil(() => !phone.Stages.Paused);
+                phone.Tap("BuyBtn");
+                phone.Tap("CloseBtn");
+            }
+        }
+
+        /// <summary>The reminder of the title once the phone shows it; null when it did not in time.</summary>
+        static Notification Reminder(Context context, string title, TimeSpan timeout)
+        {
+            var notifications = (NotificationManager)context.GetSystemService(Context.NotificationService);
+            var clock = Stopwatch.StartNew();
+            while (clock.Elapsed < timeout)
+            {
+                var shown = notifications.GetShown(1);
+                if (shown != null && shown.Extras.GetString(Notification.ExtraTitle) == title)
+                    return shown;
+                Thread.Sleep(50);
+            }
+            return null;
+        }
+
+        static SceneObject Top()
+        {
+            return global::Evtero.Static.Game.ComponentManager.Top();
+        }
+
+        static string Title()
+        {
+            return Top()?.FindById<TextSceneObject>(FastString.Make("title"))?.Text;
+        }
+
+        /// <summary>A guest logged in, in the lobby.</summary>
+        static GameSession LogIn(Phone phone)
+        {
+            phone.WaitForStage<PreLobbyStage>();
+            phone.Tap("GuestBtn");
+            phone.WaitForStage<LobbyStage>();
+            return phone.Resolve<GameSession>();
+        }
+
+        /// <summary>The lobby's welcome done: its bonus, the daily bonus, the marketing message, the login offer.</summary>
+        static void PastTheWelcome(Phone phone, GameSession session)
+        {
+            var before = session.CurrentCoins;
+            phone.Tap("CollectBtn");
+            phone.Tap("SpinButton");
+            phone.Tap("CollectCheckbox");
+            phone.WaitUntil(() => session.CurrentCoins > before);
+            phone.Tap("CloseBtn");
+            phone.WaitUntil(() => phone.Resolve<PersonalOffersService>().ActiveGameOffer != null);
+            phone.Tap("CloseBtn");
+            phone.WaitUntil(() => !phone.Resolve<UserSettings>().FirstLobbyRun);
+        }
+    }
+}
