@@ -134,7 +134,11 @@ namespace BrivaRix.Tests.BrivaRix.Common.Stages
             phone.Tap("OkBtn");
             phone.WaitUntil(() => machines.IsDownloaded(Machine));
             Tap(phone, lobby, "Game" + Machine);
-            return phone.WaitForStage<SlotStage>();
+            var slot = phone.WaitForStage<SlotStage>();
+            // The contest running on the machine welcomes the player.
+            phone.WaitUntil(() => global::Evtero.Static.Game.ComponentManager.Top().FindById<SceneObject>("PlayNowBtn") != null);
+            phone.Tap("CloseBtn");
+            return slot;
         }
 
         /// <summary>Touches the slot's spin button once its reels stand still, as they must for a spin.</summary>
