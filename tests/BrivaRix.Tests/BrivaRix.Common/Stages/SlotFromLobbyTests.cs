@@ -1,0 +1,179 @@
+using System;
+using System.Linq;
+using Android.Views;
+using BrivaRix.Common.Stages;
+using BrivaRix.Common.Stages.Lobby;
+using BrivaRix.Common.Stages.PreLobby;
+using BrivaRix.Common.Stages.Slot;
+using Evtero;
+using Evtero.Scene;
+using Plugin.Common.Slot;
+using ReelsEngine.BaseGame;
+using Slots.Common;
+using Slots.Common.Lobby;
+using Slots.Common.Machines;
+using Xunit;
+
+namespace BrivaRix.Tests.BrivaRix.Common.Stages
+{
+    /// <summary>A machine from the lobby: downloaded, opened, played against the game server stand-in, and left.</summary>
+    [Collection("Whole game")]
+    public class SlotFromLobbyTests
+    {
+        const int Machine = 38;
+
+        /// <summary>
+        /// The player taps the lobby's first machine and agrees to its download; once it is on
+        /// the phone, a tap opens it in the slot stage, a spin moves the balance by the win minus
+        /// the bet as on the server, and the slot's back button returns to a new lobby.
+        /// </summary>
+        [Fact]
+        public void AMachineTappedInTheLobbyDownloadsOpensSpinsAndGoesBack()
+        {
+            using (var phone = new Phone())
+            {
+                LobbyStage lobby;
+                var slot = OpenFromLobby(phone, out lobby);
+                var session = phone.Resolve<GameSession>();
+                var player = GameServerStandIn.World.Users[session.SessionInfo.userDbId];
+                var before = session.CurrentCoins;
+                var onServer = player.Coins;
+                var experience = player.Experience;
+
+                Spin(phone, slot);
+                phone.WaitUntil(() => player.Experience > experience && session.CurrentCoins == player.Coins);
+
+                Assert.Equal(Machine, slot.CurrentGame.gameSubTypeId);
+                Assert.Equal(50, player.Experience - experience);
+                Assert.Equal(player.Coins - onServer, session.CurrentCoins - before);
+
+                phone.Tap("LeftBtn");
+                LobbyStage back = null;
+                phone.WaitUntil(() => (back = phone.Stages.CurrentStage as LobbyStage) != null && back != lobby);
+            }
+        }
+
+        /// <summary>
+        /// A spin that reaches the next level shows the level-up popup, then the machine the level
+        /// opened (not on the phone yet, so only told of); the slot plays on with the level and
+        /// the level's reward, as on the server.
+        /// </summary>
+        [Fact]
+        public void ASpinThatReachesTheNextLevelShowsItAndTheMachineItOpened()
+        {
+            using (var phone = new Phone())
+            {
+                LobbyStage lobby;
+                var slot = OpenFromLobby(phone, out lobby);
+                var session = phone.Resolve<GameSession>();
+                var player = GameServerStandIn.World.Users[session.SessionInfo.userDbId];
+                player.Experience = GameServer.World.LevelStart(2) - 50;
+
+                Spin(phone, slot);
+                phone.Tap("CollectBtn");
+                phone.Tap("PlayNewGameBtn");
+                var experience = player.Experience;
+                Spin(phone, slot);
+                phone.WaitUntil(() => player.Experience > experience && session.CurrentCoins == player.Coins);
+
+                Assert.Same(slot, phone.Stages.CurrentStage);
+                Assert.Equal(2, player.Level);
+                Assert.Equal(2, session.CurrentLevel);
+            }
+        }
+
+        /// <summary>
+        /// A slot opened while its bonus game is owed offers to finish it; taken, the bonus game
+        /// takes the slot's place, plays its rounds through the server to the end and gives the
+        /// slot back, whose balance holds what the server paid.
+        /// </summary>
+        [Fact]
+        public void ABonusGameCutOffIsOfferedAndPlaysItsRoundsToTheEnd()
+        {
+            using (var phone = new Phone())
+            {
+                LobbyStage lobby;
+                var slot = OpenFromLobby(phone, out lobby, player => GameServer.GameMethods.OweBonus(player, Machine, 100));
+                var session = phone.Resolve<GameSession>();
+                var owed = GameServerStandIn.World.Users[session.SessionInfo.userDbId];
+                var coins = owed.Coins;
+
+                phone.Tap("ContinueBtn");
+                foreach (var pick in new[] { "chest1", "chest2", "collect0" })
+                    Tap(phone, slot, pick);
+                Spin(phone, slot);
+                phone.WaitUntil(() => owed.Coins != coins && session.CurrentCoins == owed.Coins);
+
+                Assert.True(owed.Coins - coins >= 2 * 100 - 50);
+                Assert.Same(slot, phone.Stages.CurrentStage);
+            }
+        }
+
+        /// <summary>
+        /// A new guest passes the lobby's welcome, taps the lobby's first machine, agrees to its
+        /// download and, once it is on the phone, taps it again: the slot stage opens it.
+        /// </summary>
+        static SlotStage OpenFromLobby(Phone phone, out LobbyStage lobby, Action<GameServer.User> onServer = null)
+        {
+            phone.WaitForStage<PreLobbyStage>();
+            phone.Tap("GuestBtn");
+            lobby = phone.WaitForStage<LobbyStage>();
+            if (onServer != null)
+                onServer(GameServerStandIn.World.Users[phone.Resolve<GameSession>().SessionInfo.userDbId]);
+            // The welcome, the day's bonus wheel, the banner's message and the login offer.
+            phone.Tap("CollectBtn");
+            phone.Tap("SpinButton");
+            phone.Tap("CollectCheckbox");
+            phone.Tap("CloseBtn");
+            phone.WaitUntil(() => phone.Resolve<PersonalOffersService>().ActiveGameOffer != null);
+            phone.Tap("CloseBtn");
+            var machines = phone.Resolve<IMachineManager>();
+
+            Tap(phone, lobby, "Game" + Machine);
+            phone.Tap("DownloadBtn");
+            phone.Tap("OkBtn");
+            phone.WaitUntil(() => machines.IsDownloaded(Machine));
+            Tap(phone, lobby, "Game" + Machine);
+            var slot = phone.WaitForStage<SlotStage>();
+            // The contest running on the machine welcomes the player.
+            phone.WaitUntil(() => global::Evtero.Static.Game.ComponentManager.Top().FindById<SceneObject>("PlayNowBtn") != null);
+            phone.Tap("CloseBtn");
+            return slot;
+        }
+
+        /// <summary>Touches the slot's spin button once its reels stand still, as they must for a spin.</summary>
+        static void Spin(Phone phone, SlotStage slot)
+        {
+            phone.WaitUntil(() => slot.Screen.SceneObject.Components.All.OfType<GraphicsSlotGame<BaseReelsGame>>()
+                .Any(game => ReelsStates.ActiveStateIs(game.ReelsGame.GameLogic, ReelsStates.Idle)));
+            Tap(phone, slot, "spin");
+        }
+
+        /// <summary>
+        /// Touches the middle of the stage's button of the id, once no popup stands over the
+        /// stage and the button shows, stands still and can be touched; the touch goes down the
+        /// screen's stack as the player's would.
+        /// </summary>
+        static void Tap(Phone phone, StageBase stage, string id)
+        {
+            Vector2D middle = new Vector2D(-1, -1);
+            phone.WaitUntil(() =>
+            {
+                var button = stage.Screen.SceneObject.FindById<SceneObject>(id);
+                if (global::Evtero.Static.Game.ComponentManager.Top() is FadeSceneObject || button == null
+                    || !button.IsTouchable || button.Model.Size.Width <= 0)
+                    return false;
+                for (var shown = button; shown != null; shown = shown.SceneParent)
+                    if (!shown.Visible)
+                        return false;
+                var model = button.Model;
+                var at = model.WorldPosition + model.WorldTransform.Transform(new Vector2D(model.Size.Width / 2f, model.Size.Height / 2f) - model.Origin);
+                var still = at == middle;
+                middle = at;
+                return still;
+            });
+            phone.Activity.OnTouchEvent(MotionEvent.Obtain(0, 0, MotionEventActions.Down, middle.X, middle.Y, MetaState.None));
+            phone.Activity.OnTouchEvent(MotionEvent.Obtain(0, 10, MotionEventActions.Up, middle.X, middle.Y, MetaState.None));
+        }
+    }
+}
