@@ -53,7 +53,7 @@ namespace BrivaRix.Tests.BrivaRix.Common.Stages
                 var player = GameServerStandIn.World.Users[session.SessionInfo.userDbId];
                 var before = player.Coins;
 
-                TapInBottomPanel(phone, "CollectButton");
+                phone.TapInBottomPanel("CollectButton");
                 phone.WaitUntil(() => player.HourlyCounter == 1 && session.CurrentCoins == player.Coins);
 
                 Assert.True(player.Coins > before);
@@ -79,7 +79,7 @@ namespace BrivaRix.Tests.BrivaRix.Common.Stages
                 CloseOffer(phone);
                 var before = player.Coins;
 
-                TapInBottomPanel(phone, "CollectButton");
+                phone.TapInBottomPanel("CollectButton");
                 phone.Tap("PlayBtn");
                 phone.Tap("CollectBtn");
                 // The first wheel's info, then the paid re-spin declined twice.
@@ -162,35 +162,6 @@ namespace BrivaRix.Tests.BrivaRix.Common.Stages
         {
             phone.WaitUntil(() => phone.Resolve<PersonalOffersService>().ActiveGameOffer != null);
             phone.Tap("CloseBtn");
-        }
-
-        /// <summary>
-        /// Touches a button of the bottom panel, which lies under the top panel on the screen's
-        /// stack, where the player sees it.
-        /// </summary>
-        static void TapInBottomPanel(Phone phone, string id)
-        {
-            var panel = ((Screen)phone.Resolve<ScreenFactory>().BottomPanel()).SceneObject;
-            TapAt(phone, () => panel.FindById<SceneObject>(id));
-        }
-
-        /// <summary>Touches the middle of the object once it takes touches and stands still.</summary>
-        static void TapAt(Phone phone, Func<SceneObject> find)
-        {
-            Vector2D middle = new Vector2D(-1, -1);
-            phone.WaitUntil(() =>
-            {
-                var button = find();
-                if (button == null || !button.IsTouchable)
-                    return false;
-                var model = button.Model;
-                var at = model.WorldPosition + model.WorldTransform.Transform(new Vector2D(model.Size.Width / 2f, model.Size.Height / 2f) - model.Origin);
-                var still = at == middle;
-                middle = at;
-                return still;
-            });
-            phone.Activity.OnTouchEvent(MotionEvent.Obtain(0, 0, MotionEventActions.Down, middle.X, middle.Y, MetaState.None));
-            phone.Activity.OnTouchEvent(MotionEvent.Obtain(0, 10, MotionEventActions.Up, middle.X, middle.Y, MetaState.None));
         }
     }
 }

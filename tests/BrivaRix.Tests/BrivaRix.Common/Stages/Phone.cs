@@ -104,11 +104,29 @@ namespace BrivaRix.Tests.BrivaRix.Common.Stages
         /// </summary>
         public void Tap(string id)
         {
+            Tap(() =>
+            {
+                var top = global::Evtero.Static.Game.ComponentManager.Top();
+                return top != null ? top.FindById<SceneObject>(id) : null;
+            });
+        }
+
+        /// <summary>Touches a button of the lobby's bottom panel, which lies under the top panel on the screen's stack.</summary>
+        public void TapInBottomPanel(string id)
+        {
+            Tap(() => ((Screen)Resolve<ScreenFactory>().BottomPanel()).SceneObject.FindById<SceneObject>(id));
+        }
+
+        /// <summary>
+        /// Waits until the object found is a touchable button, shown and standing still, and
+        /// touches its middle.
+        /// </summary>
+        public void Tap(Func<SceneObject> find)
+        {
             Vector2D middle = new Vector2D(-1, -1);
             WaitUntil(() =>
             {
-                var top = global::Evtero.Static.Game.ComponentManager.Top();
-                var button = top != null ? top.FindById<SceneObject>(id) : null;
+                var button = find();
                 if (button == null || !button.IsTouchable || button.Model.Size.Width <= 0)
                     return false;
                 for (var shown = button; shown != null; shown = shown.SceneParent)

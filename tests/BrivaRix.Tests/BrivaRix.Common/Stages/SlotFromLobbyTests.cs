@@ -156,24 +156,8 @@ namespace BrivaRix.Tests.BrivaRix.Common.Stages
         /// </summary>
         static void Tap(Phone phone, StageBase stage, string id)
         {
-            Vector2D middle = new Vector2D(-1, -1);
-            phone.WaitUntil(() =>
-            {
-                var button = stage.Screen.SceneObject.FindById<SceneObject>(id);
-                if (global::Evtero.Static.Game.ComponentManager.Top() is FadeSceneObject || button == null
-                    || !button.IsTouchable || button.Model.Size.Width <= 0)
-                    return false;
-                for (var shown = button; shown != null; shown = shown.SceneParent)
-                    if (!shown.Visible)
-                        return false;
-                var model = button.Model;
-                var at = model.WorldPosition + model.WorldTransform.Transform(new Vector2D(model.Size.Width / 2f, model.Size.Height / 2f) - model.Origin);
-                var still = at == middle;
-                middle = at;
-                return still;
-            });
-            phone.Activity.OnTouchEvent(MotionEvent.Obtain(0, 0, MotionEventActions.Down, middle.X, middle.Y, MetaState.None));
-            phone.Activity.OnTouchEvent(MotionEvent.Obtain(0, 10, MotionEventActions.Up, middle.X, middle.Y, MetaState.None));
+            phone.Tap(() => global::Evtero.Static.Game.ComponentManager.Top() is FadeSceneObject ? null
+                : stage.Screen.SceneObject.FindById<SceneObject>(id));
         }
     }
 }

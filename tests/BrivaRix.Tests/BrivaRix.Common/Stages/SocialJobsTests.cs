@@ -91,25 +91,6 @@ namespace BrivaRix.Tests.BrivaRix.Common.Stages
             phone.WaitUntil(() => Top().FindById<SceneObject>("BuyBtn") != null);
         }
 
-        /// <summary>Touches a button of the lobby's bottom panel, which is not the top object.</summary>
-        static void TapBottomPanel(Phone phone, string id)
-        {
-            var middle = new Vector2D(-1, -1);
-            phone.WaitUntil(() =>
-            {
-                var button = phone.Resolve<ScreenFactory>().BottomPanel().SceneObject.FindById<SceneObject>(id);
-                if (button == null || !button.IsTouchable || !Shown(button))
-                    return false;
-                var model = button.Model;
-                var at = model.WorldPosition + model.WorldTransform.Transform(new Vector2D(model.Size.Width / 2f, model.Size.Height / 2f) - model.Origin);
-                var still = at == middle;
-                middle = at;
-                return still;
-            });
-            phone.Activity.OnTouchEvent(MotionEvent.Obtain(0, 0, MotionEventActions.Down, middle.X, middle.Y, MetaState.None));
-            phone.Activity.OnTouchEvent(MotionEvent.Obtain(0, 10, MotionEventActions.Up, middle.X, middle.Y, MetaState.None));
-        }
-
         /// <summary>
         /// Touches whichever of the buttons the top object shows (the first of them named), until
         /// done: for popups that come in no fixed order.
@@ -157,7 +138,7 @@ namespace BrivaRix.Tests.BrivaRix.Common.Stages
                 var session = phone.Resolve<GameSession>();
                 var before = ann.Coins;
 
-                TapBottomPanel(phone, "GiftsBtn");
+                phone.TapInBottomPanel("GiftsBtn");
                 phone.Tap("ListItemBtn");
                 phone.WaitUntil(() => world.Coupons.Values.Any(k => k.Sender == ann && k.Receivers.Contains(bobId))
                     && Top().FindAllById<Button>("CollectOnlyBtn").Count(Shown) == 1);
@@ -193,7 +174,7 @@ namespace BrivaRix.Tests.BrivaRix.Common.Stages
                 Thread.Sleep(4000);
                 var tiles = phone.OnGameThread(() => lobby.Screen.SceneObject.FindAllById<TextSceneObject>("PrizeText").Where(Shown).Select(t => t.Text).ToList());
 
-                TapBottomPanel(phone, "RightBtn");
+                phone.TapInBottomPanel("RightBtn");
                 phone.Tap("LeaderBoardInsetBtn");
                 string leader = null;
                 phone.WaitUntil(() => (leader = Top().FindAllById<TTFSceneObject>("NameText").Where(Shown)
@@ -259,7 +240,7 @@ namespace BrivaRix.Tests.BrivaRix.Common.Stages
             using (var phone = new Phone())
             {
                 var lobby = Lobby(phone, "GuestBtn", true);
-                TapBottomPanel(phone, "GiftsBtn");
+                phone.TapInBottomPanel("GiftsBtn");
                 phone.Tap("FConnectBtn");
                 phone.WaitUntil(() => phone.Stages.CurrentStage is LobbyStage next && next != lobby);
                 Welcome(phone, true);
@@ -289,7 +270,7 @@ namespace BrivaRix.Tests.BrivaRix.Common.Stages
             {
                 Lobby(phone, "FacebookBtn", false);
 
-                TapBottomPanel(phone, "RightBtn");
+                phone.TapInBottomPanel("RightBtn");
                 phone.Tap("FreeCoinsBtn");
                 phone.WaitUntil(() => world.Coupons.Values.Any(k => k.Sender == ann && k.TypeId == 1 && k.Receivers.Contains(bobId)));
                 phone.Tap("InviteFriendsBtn");
