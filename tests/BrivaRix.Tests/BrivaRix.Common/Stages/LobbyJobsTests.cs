@@ -31,8 +31,8 @@ namespace BrivaRix.Tests.BrivaRix.Common.Stages
         {
             using (var phone = new Phone())
             {
-                var lobby = EnterLobby(phone);
-                CloseOffer(phone);
+                var lobby = phone.LogIn();
+                phone.PassTheWelcome();
 
                 Assert.NotNull(((LobbyScreen)lobby.Screen).MarketingAreaHolder);
             }
@@ -47,8 +47,8 @@ namespace BrivaRix.Tests.BrivaRix.Common.Stages
         {
             using (var phone = new Phone())
             {
-                EnterLobby(phone);
-                CloseOffer(phone);
+                phone.LogIn();
+                phone.PassTheWelcome();
                 var session = phone.Resolve<GameSession>();
                 var player = GameServerStandIn.World.Users[session.SessionInfo.userDbId];
                 var before = player.Coins;
@@ -75,8 +75,7 @@ namespace BrivaRix.Tests.BrivaRix.Common.Stages
                 var session = phone.Resolve<GameSession>();
                 var player = GameServerStandIn.World.Users[session.SessionInfo.userDbId];
                 player.HourlyCounter = 4;
-                PassTheWelcome(phone);
-                CloseOffer(phone);
+                phone.PassTheWelcome();
                 var before = player.Coins;
 
                 phone.TapInBottomPanel("CollectButton");
@@ -101,8 +100,8 @@ namespace BrivaRix.Tests.BrivaRix.Common.Stages
         {
             using (var phone = new Phone())
             {
-                EnterLobby(phone);
-                CloseOffer(phone);
+                phone.LogIn();
+                phone.PassTheWelcome();
                 var offer = phone.Resolve<PersonalOffersService>().ActiveGameOffer.Offer;
 
                 phone.Tap("SaleBtn");
@@ -129,39 +128,14 @@ namespace BrivaRix.Tests.BrivaRix.Common.Stages
         {
             using (var phone = new Phone())
             {
-                EnterLobby(phone);
-                CloseOffer(phone);
+                phone.LogIn();
+                phone.PassTheWelcome();
 
                 phone.Tap("LeftBtn");
                 phone.Tap("OkBtn");
 
                 phone.WaitUntil(() => global::Evtero.Static.Game.ComponentManager.Top().FindById<SceneObject>("SaleBtn") != null);
             }
-        }
-
-        /// <summary>A new guest logs in and passes the welcome.</summary>
-        static LobbyStage EnterLobby(Phone phone)
-        {
-            phone.WaitForStage<PreLobbyStage>();
-            phone.Tap("GuestBtn");
-            var lobby = phone.WaitForStage<LobbyStage>();
-            PassTheWelcome(phone);
-            return lobby;
-        }
-
-        /// <summary>The welcome, the daily bonus wheel, the banner's message.</summary>
-        static void PassTheWelcome(Phone phone)
-        {
-            phone.Tap("CollectBtn");
-            phone.Tap("SpinButton");
-            phone.Tap("CollectCheckbox");
-            phone.Tap("CloseBtn");
-        }
-
-        static void CloseOffer(Phone phone)
-        {
-            phone.WaitUntil(() => phone.Resolve<PersonalOffersService>().ActiveGameOffer != null);
-            phone.Tap("CloseBtn");
         }
     }
 }

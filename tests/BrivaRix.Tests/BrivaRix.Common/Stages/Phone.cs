@@ -13,6 +13,8 @@ using BrivaRix.Common.Bootstrapper;
 using BrivaRix.Common.Managers.TotalReward;
 using BrivaRix.Common.Screens;
 using BrivaRix.Common.Stages;
+using BrivaRix.Common.Stages.Lobby;
+using BrivaRix.Common.Stages.PreLobby;
 using Evtero;
 using Evtero.Android;
 using Evtero.Scene;
@@ -25,6 +27,7 @@ using Slots.Common;
 using Slots.Common.AdExchange;
 using Slots.Common.Analytics;
 using Slots.Common.Config;
+using Slots.Common.Lobby;
 using Slots.Common.DeviceInfo;
 using Slots.Common.Machines;
 using Slots.Common.Network;
@@ -76,6 +79,30 @@ namespace BrivaRix.Tests.BrivaRix.Common.Stages
             T stage = null;
             WaitUntil(() => Activity.Game != null && Activity.Game.Started.IsCompleted && (stage = Stages.CurrentStage as T) != null);
             return stage;
+        }
+
+        /// <summary>Logs in with the login's button (the guest's or Facebook's) and waits for the lobby.</summary>
+        public LobbyStage LogIn(string button = "GuestBtn")
+        {
+            WaitForStage<PreLobbyStage>();
+            Tap(button);
+            return WaitForStage<LobbyStage>();
+        }
+
+        /// <summary>
+        /// The lobby's welcome: a new player's bonus, the daily bonus wheel collected, the
+        /// banner's message and the login offer closed, and the lobby's first run over.
+        /// </summary>
+        public void PassTheWelcome(bool newPlayer = true)
+        {
+            if (newPlayer)
+                Tap("CollectBtn");
+            Tap("SpinButton");
+            Tap("CollectCheckbox");
+            Tap("CloseBtn");
+            WaitUntil(() => Resolve<PersonalOffersService>().ActiveGameOffer != null);
+            Tap("CloseBtn");
+            WaitUntil(() => !Resolve<UserSettings>().FirstLobbyRun);
         }
 
         public void WaitUntil(Func<bool> done)

@@ -34,8 +34,9 @@ namespace BrivaRix.Tests.BrivaRix.Common.Stages
         {
             using (var phone = new Phone())
             {
-                var session = LogIn(phone);
-                PastTheWelcome(phone, session);
+                phone.LogIn();
+                var session = phone.Resolve<GameSession>();
+                phone.PassTheWelcome();
                 var player = GameServerStandIn.World.Users[session.SessionInfo.userDbId];
                 var before = player.Coins;
 
@@ -61,10 +62,11 @@ namespace BrivaRix.Tests.BrivaRix.Common.Stages
         {
             using (var phone = new Phone())
             {
-                var session = LogIn(phone);
+                phone.LogIn();
+                var session = phone.Resolve<GameSession>();
                 // Due soon: the lobby's bonus panel loads it once the daily bonus is done.
                 GameServerStandIn.World.Users[session.SessionInfo.userDbId].HourlyReadyAt = DateTime.UtcNow.AddSeconds(10);
-                PastTheWelcome(phone, session);
+                phone.PassTheWelcome();
 
                 phone.Activity.PerformPause();
                 var reminded = Reminder(phone.Activity, "Collect Your Bonus", TimeSpan.FromSeconds(30));
@@ -88,7 +90,8 @@ namespace BrivaRix.Tests.BrivaRix.Common.Stages
         {
             using (var phone = new Phone())
             {
-                PastTheWelcome(phone, LogIn(phone));
+                phone.LogIn();
+                phone.PassTheWelcome();
                 var world = GameServerStandIn.World;
                 try
                 {
@@ -116,7 +119,8 @@ namespace BrivaRix.Tests.BrivaRix.Common.Stages
         {
             using (var phone = new Phone())
             {
-                PastTheWelcome(phone, LogIn(phone));
+                phone.LogIn();
+                phone.PassTheWelcome();
                 try
                 {
                     phone.Activity.OnTouchEvent(MotionEvent.Obtain(0, 0, MotionEventActions.Down, 2, 30, MetaState.None));
@@ -156,29 +160,6 @@ namespace BrivaRix.Tests.BrivaRix.Common.Stages
         static string Title()
         {
             return Top()?.FindById<TextSceneObject>(FastString.Make("title"))?.Text;
-        }
-
-        /// <summary>A guest logged in, in the lobby.</summary>
-        static GameSession LogIn(Phone phone)
-        {
-            phone.WaitForStage<PreLobbyStage>();
-            phone.Tap("GuestBtn");
-            phone.WaitForStage<LobbyStage>();
-            return phone.Resolve<GameSession>();
-        }
-
-        /// <summary>The lobby's welcome done: its bonus, the daily bonus, the marketing message, the login offer.</summary>
-        static void PastTheWelcome(Phone phone, GameSession session)
-        {
-            var before = session.CurrentCoins;
-            phone.Tap("CollectBtn");
-            phone.Tap("SpinButton");
-            phone.Tap("CollectCheckbox");
-            phone.WaitUntil(() => session.CurrentCoins > before);
-            phone.Tap("CloseBtn");
-            phone.WaitUntil(() => phone.Resolve<PersonalOffersService>().ActiveGameOffer != null);
-            phone.Tap("CloseBtn");
-            phone.WaitUntil(() => !phone.Resolve<UserSettings>().FirstLobbyRun);
         }
     }
 }

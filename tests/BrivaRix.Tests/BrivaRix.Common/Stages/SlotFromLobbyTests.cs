@@ -115,18 +115,10 @@ namespace BrivaRix.Tests.BrivaRix.Common.Stages
         /// </summary>
         static SlotStage OpenFromLobby(Phone phone, out LobbyStage lobby, Action<GameServer.User> onServer = null)
         {
-            phone.WaitForStage<PreLobbyStage>();
-            phone.Tap("GuestBtn");
-            lobby = phone.WaitForStage<LobbyStage>();
+            lobby = phone.LogIn();
             if (onServer != null)
                 onServer(GameServerStandIn.World.Users[phone.Resolve<GameSession>().SessionInfo.userDbId]);
-            // The welcome, the day's bonus wheel, the banner's message and the login offer.
-            phone.Tap("CollectBtn");
-            phone.Tap("SpinButton");
-            phone.Tap("CollectCheckbox");
-            phone.Tap("CloseBtn");
-            phone.WaitUntil(() => phone.Resolve<PersonalOffersService>().ActiveGameOffer != null);
-            phone.Tap("CloseBtn");
+            phone.PassTheWelcome();
             var machines = phone.Resolve<IMachineManager>();
 
             Tap(phone, lobby, "Game" + Machine);

@@ -68,9 +68,7 @@ namespace BrivaRix.Tests.BrivaRix.Common.Stages
         /// </summary>
         static LobbyStage Lobby(Phone phone, string login, bool newPlayer)
         {
-            phone.WaitForStage<PreLobbyStage>();
-            phone.Tap(login);
-            var lobby = phone.WaitForStage<LobbyStage>();
+            var lobby = phone.LogIn(login);
             Welcome(phone, newPlayer);
             return lobby;
         }
@@ -81,13 +79,7 @@ namespace BrivaRix.Tests.BrivaRix.Common.Stages
         /// </summary>
         static void Welcome(Phone phone, bool newPlayer)
         {
-            if (newPlayer)
-                phone.Tap("CollectBtn");
-            phone.Tap("SpinButton");
-            phone.Tap("CollectCheckbox");
-            phone.Tap("CloseBtn");
-            phone.WaitUntil(() => phone.Resolve<PersonalOffersService>().ActiveGameOffer != null);
-            phone.Tap("CloseBtn");
+            phone.PassTheWelcome(newPlayer);
             phone.WaitUntil(() => Top().FindById<SceneObject>("BuyBtn") != null);
         }
 
