@@ -33,7 +33,7 @@
 // several classes (Bonus.bonusInfo, PaymentPage.currencyInfos, UserInfo.features) gets an object
 // that starts with ServiceStack's "__type": "Slots.Common.Lobby.Model.<class>, BrivaRix.Common".
 // Enums go as their names. Times are whole seconds from now, except XPMultiplier.timeToEnd and a contest's ttf and duration (ms).
-// Levels count from 0.
+// Levels count from 1.
 //
 // Error codes:
 //   -1000  the server is in maintenance (every call while its switch is on)
