@@ -1,4 +1,4 @@
-// Stand-in for the Android host (Mono.Android): android.content.res.Resources, here only the screen they describe: a landscape 1024x640 display (the size the game's scenes are laid out for) unless the host sets another.
+// Stand-in for the Android host (Mono.Android): android.content.res.Resources, here only the screen they describe: a landscape 1024x768 display (the size the game's scenes are laid out for) unless the host sets another.
 using Android.Graphics.Drawables;
 using Android.Runtime;
 using Android.Util;
@@ -14,7 +14,7 @@ namespace Android.Content.Res
         Resources()
         {
             Configuration = new Configuration { Orientation = Orientation.Landscape };
-            DisplayMetrics = new DisplayMetrics { WidthPixels = 1024, HeightPixels = 640 };
+            DisplayMetrics = new DisplayMetrics { WidthPixels = 1024, HeightPixels = 768 };
         }
 
         public Configuration Configuration { get; }
