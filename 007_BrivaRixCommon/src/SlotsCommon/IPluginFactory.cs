@@ -18,7 +18,8 @@ namespace Slots.Common
         bool IsSlotSupported(GameSubType gameInfo);
 
         /// <summary>
-        /// Whether the factory makes the machine as a slot game of its own (a slot stage plays it).
+        /// Whether the factory holds the machine: a slot factory as a slot game of its own (a slot
+        /// stage plays it), a plugin factory as a plugin (a plugin stage hosts it).
         /// </summary>
         bool ContainsSlotGame(GameSubType gameInfo);
     }

@@ -30,7 +30,7 @@ namespace Plugin.Common
         protected readonly GameSession _gameSession;
         protected readonly IUserAvatarLoader _userAvatarLoader;
         private static readonly Dictionary<int, ZipFile> _packages = new Dictionary<int, ZipFile>();
-        private static readonly Dictionary<int, string> _names = new Dictionary<int, string>();
+        private static readonly Dictionary<int, SlotConfig> _configs = new Dictionary<int, SlotConfig>();
 
         public PluginFactory(GameService gameService, UserSettings userSettings, GameSession gameSession, IUserAvatarLoader userAvatarLoader)
         {
@@ -52,7 +52,7 @@ namespace Plugin.Common
                     old.Release();
                 package.AddReference();
                 _packages[gameSubTypeId] = package;
-                _names.Remove(gameSubTypeId);
+                _configs.Remove(gameSubTypeId);
             }
         }
 
@@ -94,22 +94,26 @@ namespace Plugin.Common
         /// </summary>
         public string GetSlotName(int gameSubTypeId)
         {
+            var config = GetConfig(gameSubTypeId);
+            return config == null || string.IsNullOrEmpty(config.name) ? gameSubTypeId.ToString() : config.name;
+        }
+
+        /// <summary>
+        /// The machine's config, read from its package once it is there; null before.
+        /// </summary>
+        private SlotConfig GetConfig(int gameSubTypeId)
+        {
             lock (_packages)
             {
-                string name;
-                if (_names.TryGetValue(gameSubTypeId, out name))
-                    return name;
+                SlotConfig config;
                 ZipFile package;
-                if (_packages.TryGetValue(gameSubTypeId, out package))
+                if (!_configs.TryGetValue(gameSubTypeId, out config) && _packages.TryGetValue(gameSubTypeId, out package))
                 {
                     using (var stream = package.OpenStream(GraphicsSlotGame<ReelsEngine.BaseGame.BaseReelsGame>.ConfigFile))
                     using (var reader = new StreamReader(stream))
-                        name = JsonSerializer.DeserializeFromString<SlotConfig>(reader.ReadToEnd()).name;
+                        _configs[gameSubTypeId] = config = JsonSerializer.DeserializeFromString<SlotConfig>(reader.ReadToEnd());
                 }
-                name = string.IsNullOrEmpty(name) ? gameSubTypeId.ToString() : name;
-                if (package != null)
-                    _names[gameSubTypeId] = name;
-                return name;
+                return config;
             }
         }
 
@@ -121,9 +125,13 @@ namespace Plugin.Common
             return true;
         }
 
+        /// <summary>
+        /// Whether the machine's package says it is played as a plugin (its config's "plugin").
+        /// </summary>
         public virtual bool ContainsSlotGame(GameSubType gameInfo)
         {
-            return false;
+            var config = GetConfig(gameInfo.gameSubTypeId);
+            return config != null && config.plugin;
         }
 
         /// <summary>

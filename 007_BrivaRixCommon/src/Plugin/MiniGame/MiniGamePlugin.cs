@@ -14,6 +14,7 @@ using MinigameEngine.Infrastructure.Messaging;
 using NLog;
 using Plugin.Common;
 using Plugin.Common.Minigame;
+using Plugin.Common.VideoSlot;
 using Plugin.VideoSlot;
 using Slots.Common.Authentication.SocialNetwork;
 using Slots.Common.Lobby;
@@ -24,7 +25,8 @@ namespace Plugin.MiniGame
     /// A bonus game a slot won, played on the mini-game engine from the machine's package
     /// (bonus/minigame.xml and its rounds' scenes): each pick goes to the server, whose answer plays
     /// the round's win and moves to the next round, the server's last one to the round that ends
-    /// the game. It then reports its win and asks to close.
+    /// the game. It then reports its win and asks to close (with pay-to-replay on, once the host
+    /// offered the game again and the replay was not bought).
     /// </summary>
     public class MiniGamePlugin : IBonusGamePlugin
     {
@@ -39,6 +41,7 @@ namespace Plugin.MiniGame
         private IContentManager _contentManager;
         private IRequestFacade _requestFacade;
         private Rectangle _coordinateSystem;
+        private PluginFeatures _features;
         private MiniGameEngine _engine;
         private long _totalWin;
         private bool _closed;
@@ -56,6 +59,7 @@ namespace Plugin.MiniGame
         public event EventHandler<CountChangedEventArgs> ExperienceChanged = delegate { };
         public event EventHandler<CountChangedEventArgs> ExperienceMultiplierChanged = delegate { };
         public event EventHandler<BonusGameShareEventArgs> ShareBonusGame = delegate { };
+        public event EventHandler<PayToPlayBonusGameEventArgs> PayToPlayBonusGame = delegate { };
 
         public int SubGameId
         {
@@ -99,6 +103,7 @@ namespace Plugin.MiniGame
             _commonContentManager = commonContentManager;
             _requestFacade = requestFacade;
             _coordinateSystem = coordinateSystem;
+            _features = features;
         }
 
         public void CreateLoadingScreen(Game game, IContentManager commonContentManager)
@@ -217,13 +222,29 @@ namespace Plugin.MiniGame
         }
 
         /// <summary>
-        /// The game's win goes to the player, shared when the player asked to and sharing is on, and
-        /// the game closes.
+        /// With pay-to-replay on, the host first offers the game again (its win, bet, machine and
+        /// start) and shows the game's end when the replay is not bought; else the end shows now.
         /// </summary>
         private void OnGameEnded(object sender, IGameMessage e)
         {
+            Action finish = () => Finish(e.IsShare);
+            if (_features != null && _features.IsPayToReplayBonusEnabled)
+                PayToPlayBonusGame(this, new PayToPlayBonusGameEventArgs
+                {
+                    WinAmount = _totalWin, InitialBet = StartParams.Bet, SubGameId = _subGameId, StartParams = StartParams, ShowFinishPopup = finish
+                });
+            else
+                finish();
+        }
+
+        /// <summary>
+        /// The game's win goes to the player, shared when the player asked to and sharing is on, and
+        /// the game closes.
+        /// </summary>
+        private void Finish(bool share)
+        {
             PointsChanged(this, new CountChangedEventArgs(_totalWin, false));
-            if (e.IsShare && _totalWin > 0 && SocialService != null && SocialService.IsSharingEnabled())
+            if (share && _totalWin > 0 && SocialService != null && SocialService.IsSharingEnabled())
                 ShareBonusGame(this, new BonusGameShareEventArgs(_totalWin, _subGameId));
             Close();
         }

@@ -642,6 +642,7 @@ namespace BrivaRix.Common.Stages.Plugin
             if (bonusPlugin != null)
             {
                 bonusPlugin.ShareBonusGame += OnShareBonusGame;
+                bonusPlugin.PayToPlayBonusGame += OnPayToPlayBonusGame;
             }
 
             plugin.CloseRequest += OnCloseRequest;
@@ -908,6 +909,7 @@ namespace BrivaRix.Common.Stages.Plugin
             if (bonusPlugin != null)
             {
                 bonusPlugin.ShareBonusGame -= OnShareBonusGame;
+                bonusPlugin.PayToPlayBonusGame -= OnPayToPlayBonusGame;
             }
 
             plugin.CloseRequest -= OnCloseRequest;

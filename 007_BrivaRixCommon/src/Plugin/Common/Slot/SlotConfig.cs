@@ -6,13 +6,15 @@ namespace Plugin.Common.Slot
     /// <summary>
     /// A machine's slot/config.json as the reels engine reads it: the reels and rows, the symbols'
     /// size, each reel's strip ([reel][position]) and how the reels spin, the same for every kind of
-    /// spin; nothing is anticipated. (The server reads its lines, paytable and bets.)
+    /// spin; nothing is anticipated; "plugin" when the machine is played as a plugin. (The server
+    /// reads its lines, paytable and bets.)
     /// </summary>
     public class SlotConfig : IGameConfig, IStaticConfig
     {
         private static readonly SlotAnticipationConfig NoAnticipation = new SlotAnticipationConfig();
 
         public string name { get; set; }
+        public bool plugin { get; set; }
         public int reels { get; set; }
         public int rows { get; set; }
         public int symbolWidth { get; set; }

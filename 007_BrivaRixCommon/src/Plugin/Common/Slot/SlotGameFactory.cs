@@ -54,9 +54,12 @@ namespace Plugin.Common.Slot
             NeedFixPosition = needFixPosition;
         }
 
+        /// <summary>
+        /// Every machine whose package does not say it is a plugin.
+        /// </summary>
         public override bool ContainsSlotGame(GameSubType gameInfo)
         {
-            return true;
+            return !base.ContainsSlotGame(gameInfo);
         }
 
         /// <summary>
