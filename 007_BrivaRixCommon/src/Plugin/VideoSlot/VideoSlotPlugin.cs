@@ -246,9 +246,12 @@ namespace Plugin.VideoSlot
             PointsChanged(this, new CountChangedEventArgs(win, false));
         }
 
+        /// <summary>
+        /// The host names a big win crit and a mega win maw.
+        /// </summary>
         private void OnExtraWinGained(Awaiter awaiter, ExtraWinType winType, LevelChangedEventArgs e)
         {
-            ExtraWinGained(winType, e);
+            ExtraWinGained(winType == ExtraWinType.BigWin ? ExtraWinType.CritWin : winType == ExtraWinType.MegaWin ? ExtraWinType.MawWin : winType, e);
         }
 
         private void OnFreeXpBigWinReceived(Awaiter awaiter)
