@@ -120,6 +120,8 @@
 //        {"valid":true,"balance":N} or {"valid":false,"error":"..."}: a purchase token pays once.
 //        A form (signed_data, signature, transaction_id) pays the same for its transaction's player
 //        (PaymentMethods.cs).
+//   POST /logs/collect (multipart form: description, log{file}_{part}) -> a text naming the log files and bytes
+//        received (LogCollector.cs).
 //   Switches for tests and development: POST /_stub/maintenance?on=true|false; GET /_stub/mail?email=...
 //        -> the last account-restore token sent to that address.
 using System;
@@ -193,7 +195,7 @@ namespace GameServer
             var request = context.Request;
             var path = request.Url.AbsolutePath;
             string body;
-            using (var reader = new StreamReader(request.InputStream, Encoding.UTF8))
+            using (var reader = new StreamReader(request.InputStream, path == LogCollector.Path ? Encoding.Latin1 : Encoding.UTF8))
                 body = reader.ReadToEnd();
             int status = 200;
             string type = "application/json";
@@ -246,6 +248,11 @@ namespace GameServer
             }
             if (MachinePackages.Serves(path))
                 return MachinePackages.Answer(request, path, ref status, ref type);
+            if (request.HttpMethod == "POST" && path == LogCollector.Path)
+            {
+                type = "text/plain";
+                return Encoding.UTF8.GetBytes(LogCollector.Answer(request.ContentType, body));
+            }
             if (path == "/_stub/maintenance")
             {
                 world.Maintenance = request.QueryString["on"] == "true";

@@ -108,13 +108,11 @@ namespace BrivaRix.Common.Managers
 
             try
             {
-                // The log folder is taken from a private field of the first NLog file target;
-                // First throws if no file target is configured.
+                // The log folder is that of the first NLog file target's file name, rendered and
+                // taken from the program's folder as NLog takes it; First throws if no file target
+                // is configured.
                 var finalTarget = LogManager.Configuration.AllTargets.OfType<FileTarget>().First();
-                var logPath = (string) typeof(FileTarget)
-                    .GetTypeInfo()
-                    .GetDeclaredField("_logPath")
-                    .GetValue(finalTarget);
+                var logPath = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, finalTarget.FileName.Render(LogEventInfo.CreateNullEvent()));
                 var logDirectory = Path.GetDirectoryName(logPath);
                 var logFiles = Directory.GetFiles(logDirectory)
                     .Select(f => new FileInfo(f))
