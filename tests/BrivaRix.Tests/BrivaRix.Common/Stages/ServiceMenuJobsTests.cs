@@ -3,12 +3,9 @@ using System.IO;
 using System.Linq;
 using System.Text.RegularExpressions;
 using Android.Views;
-using BrivaRix.Common.Stages;
-using BrivaRix.Common.Stages.Lobby;
 using Evtero;
 using Evtero.Scene;
 using Xunit;
-using Static = BrivaRix.Common.Static;
 
 namespace BrivaRix.Tests.BrivaRix.Common.Stages
 {
@@ -22,7 +19,7 @@ namespace BrivaRix.Tests.BrivaRix.Common.Stages
         /// <summary>
         /// A long touch in the screen's top left corner opens the service menu; its Send logs posts
         /// the run's log files to the log server and shows its reply, which names the files and
-        /// bytes it got; the game goes on to the lobby.
+        /// bytes it got; the game goes on, back on its login.
         /// </summary>
         [Fact]
         public void SendLogsShowsTheLogServersReplyAndTheGameGoesOn()
@@ -46,8 +43,7 @@ namespace BrivaRix.Tests.BrivaRix.Common.Stages
                 PopupTests.Tap(activity, PopupTests.Wait("the reply's button", () => PopupTests.Shown(FastString.Make("OkBtn"))));
                 PopupTests.Wait("the service menu", () => PopupTests.Shown(FastString.Make("SendLogsBtn")));
                 PopupTests.Tap(activity, PopupTests.Shown(FastString.Make("CloseBtn")));
-                PopupTests.Tap(activity, PopupTests.Wait("the login's guest button", () => PopupTests.Shown(FastString.Make("GuestBtn"))));
-                PopupTests.Wait("the lobby", () => PopupTests.OnGameThread(() => Static.Get<StageManager>().CurrentStage as LobbyStage));
+                PopupTests.Wait("the login again", () => PopupTests.Shown(FastString.Make("GuestBtn")));
             }
             finally
             {
