@@ -1,19 +1,30 @@
 using System;
+using System.Runtime.InteropServices;
+using OpenTK.Graphics;
 using OpenTK.Graphics.ES20;
 
 namespace Evtero.Graphics
 {
 	/// <summary>
 	/// A 2D OpenGL ES texture; the first row of its data is the top of the image (texture
-	/// coordinate v = 0). Made by the device, used on the device's GL thread.
+	/// coordinate v = 0). Made by the device and used on the device's GL thread; one made where
+	/// no GL context is current (content loaded on a worker thread, as screens load theirs) keeps
+	/// its pixels and is made on the GL thread when it is first drawn.
 	/// </summary>
 	public class Texture2D : Texture
 	{
 		private int _id;
+		private bool _deferred;
+		private byte[] _pending;
 
 		internal Texture2D(IGraphicsDevice device, SurfaceFormat format, int width, int height, bool premultipliedAlpha)
 			:base(device, format, width, height, premultipliedAlpha)
 		{
+			if (GraphicsContext.CurrentContext == null)
+			{
+				_deferred = true;
+				return;
+			}
 			_id = GL.GenTexture();
 			GL.BindTexture(All.Texture2D, _id);
 			if (!IsCompressed)
@@ -32,7 +43,28 @@ namespace Evtero.Graphics
 
 		internal int Id
 		{
-			get { return _id; }
+			get
+			{
+				if (_deferred && GraphicsContext.CurrentContext != null)
+				{
+					_deferred = false;
+					_id = GL.GenTexture();
+					GL.BindTexture(All.Texture2D, _id);
+					if (_pending == null)
+					{
+						if (!IsCompressed)
+							Upload(IntPtr.Zero);
+					}
+					else
+					{
+						var pin = GCHandle.Alloc(_pending, GCHandleType.Pinned);
+						Upload(pin.AddrOfPinnedObject());
+						pin.Free();
+						_pending = null;
+					}
+				}
+				return _id;
+			}
 		}
 
 		/// <summary>
@@ -47,6 +79,12 @@ namespace Evtero.Graphics
 		/// </summary>
 		public void SetData(IntPtr data)
 		{
+			if (_deferred)
+			{
+				_pending = new byte[DataSize()];
+				Marshal.Copy(data, _pending, 0, _pending.Length);
+				return;
+			}
 			GL.BindTexture(All.Texture2D, _id);
 			Upload(data);
 			// The texture is now bound to the active unit behind the device's back.
@@ -98,8 +136,30 @@ namespace Evtero.Graphics
 		/// </summary>
 		private void UploadCompressed(All format, int bitsPerPixel, int blockWidth, IntPtr data)
 		{
-			int size = Math.Max(Width, blockWidth) * Math.Max(Height, 8) * bitsPerPixel / 8;
-			GL.CompressedTexImage2D(All.Texture2D, 0, format, Width, Height, 0, size, data);
+			GL.CompressedTexImage2D(All.Texture2D, 0, format, Width, Height, 0, CompressedSize(bitsPerPixel, blockWidth), data);
+		}
+
+		private int CompressedSize(int bitsPerPixel, int blockWidth)
+		{
+			return Math.Max(Width, blockWidth) * Math.Max(Height, 8) * bitsPerPixel / 8;
+		}
+
+		/// <summary>The bytes SetData reads, as Upload hands them to GL.</summary>
+		private int DataSize()
+		{
+			switch (Format)
+			{
+				case SurfaceFormat.RgbPvrtc2:
+				case SurfaceFormat.RgbaPvrtc2: return CompressedSize(2, 16);
+				case SurfaceFormat.RgbPvrtc4:
+				case SurfaceFormat.RgbaPvrtc4: return CompressedSize(4, 8);
+				case SurfaceFormat.Rgb888: return Width * Height * 3;
+				case SurfaceFormat.Rgba8888:
+				case SurfaceFormat.Bgra8888: return Width * Height * 4;
+				case SurfaceFormat.Luminance:
+				case SurfaceFormat.Alpha: return Width * Height;
+				default: return Width * Height * 2;
+			}
 		}
 
 		protected override void Dispose(bool disposing)

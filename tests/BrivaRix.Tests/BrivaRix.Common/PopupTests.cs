@@ -72,7 +72,8 @@ namespace BrivaRix.Tests.BrivaRix.Common
         /// <summary>
         /// Every popup and screen the factory makes with nothing to go on (and the simple popups
         /// the friends and daily bonus stages ask for) loads from its scene in the package: the
-        /// objects its code finds are there, of their types.
+        /// objects its code finds are there, of their types, and its texts found their font, its
+        /// texture made on the GL thread.
         /// </summary>
         [Fact]
         public void EveryPopupTheFactoryMakesLoadsFromItsScene()
@@ -94,7 +95,9 @@ namespace BrivaRix.Tests.BrivaRix.Common
                     var made = OnGameThread(() => (Task)maker.Invoke(factory, null));
                     try
                     {
-                        return !made.Wait(Timeout);
+                        return !made.Wait(Timeout) || OnGameThread(() => ((Screen)made.GetType().GetProperty("Result").GetValue(made)).SceneObject
+                            .FindByType<BaseTextLabel>().Any(t => !string.IsNullOrEmpty(t.FontName) && (t.TextLineRenderer.GlyphMap == null
+                                || !OpenTK.Graphics.ES20.GL.IsTexture(t.TextLineRenderer.GlyphMap.Texture.Id))));
                     }
                     catch (AggregateException)
                     {
