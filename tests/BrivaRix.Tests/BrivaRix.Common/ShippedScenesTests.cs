@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using System.IO.Compression;
 using System.Linq;
+using System.Text.RegularExpressions;
 using BrivaRix.Tests.Evtero.Content;
 using BrivaRix.Tests.Evtero.Graphics;
 using Evtero;
@@ -78,11 +79,12 @@ namespace BrivaRix.Tests.BrivaRix.Common
                             return true;
                         game.ComponentManager.Add(root);
                         view.DrawFrame(game, TimeSpan.FromSeconds(0.1), 32, 32);
-                        // Every glyph-map text found its font.
-                        var fontless = root.FindAllById<TextSceneObject>("BtnName").Any(t => t.TextLineRenderer.GlyphMap == null);
+                        // Every glyph-map text found its font, and says just its words (no "@x,y,w,h" layout).
+                        var faulty = root.FindAllById<TextSceneObject>("BtnName").Any(t => t.TextLineRenderer.GlyphMap == null)
+                            || root.FindByType<BaseTextLabel>().Any(t => Regex.IsMatch(t.Text ?? "", @"@-?\d+,-?\d+,\d+,\d+$"));
                         game.ComponentManager.Remove(root, ComponentRemoveMode.Dispose);
                         content.Dispose();
-                        return fontless;
+                        return faulty;
                     });
                 }).ToList();
                 game.Dispose();
