@@ -137,7 +137,7 @@ namespace GameServer
     public static class Program
     {
         private static readonly byte[] BlankPng = Convert.FromBase64String(
-            "iVBORw0KGgoAAAANSUhEUgAAAAEAAAABCAYAAAAfFcSJAAAADUlEQVR42mNkYPhfDwAChwGA60e6kgAAAABJRU5ErkJggg==");
+            "iVBORw0KGgoAAAANSUhEUgAAAAEAAAABCAYAAAAfFcSJAAAAC0lEQVR4nGNgAAIAAAUAAXpeqz8AAAAASUVORK5CYII=");
         private const string ImagePath = "/telrania/cc_fb_en/b_assets/mobile/";
         private static readonly object Lock = new object();
         private static bool Verbose;
