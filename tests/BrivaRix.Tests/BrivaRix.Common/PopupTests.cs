@@ -220,23 +220,11 @@ namespace BrivaRix.Tests.BrivaRix.Common
             return Wait("the popup's result", closed);
         }
 
+        /// <summary>The game started as the launcher starts it, on a new phone.</summary>
         internal static MainActivity Start()
         {
-            if (string.IsNullOrEmpty(Environment.GetEnvironmentVariable("DISPLAY")))
-                throw new InvalidOperationException("this test runs the game in an OpenGL window and needs an X display: set DISPLAY");
-            _ = AndroidDataFolder.Folder;
-            _ = GameServerStandIn.World;
             _ended = Static.Game;
-            var manifest = AppManifest.Read(Path.Combine(AppContext.BaseDirectory, "BrivaRix.Android.apk"), AppContext.BaseDirectory);
-            manifest.Install();
-            ((MainApplication)manifest.CreateApplication()).OnCreate();
-            var activity = (MainActivity)Activator.CreateInstance(manifest.MainActivityType);
-            activity.Intent = new Intent(Intent.ActionMain);
-            activity.PerformCreate(null);
-            activity.PerformStart();
-            activity.PerformResume();
-            activity.OnWindowFocusChanged(true);
-            return activity;
+            return new Stages.Phone().Activity;
         }
 
         /// <summary>The object of that id in the scene on top, when it and all above it are visible.</summary>

@@ -70,7 +70,6 @@ namespace Slots.Common.Authentication
             finally
             {
                 SessionManager.End();
-                _eventPublisher.SendMessage(new AuthenticationSessionChangedEvent(null));
             }
         }
 

@@ -1,62 +1,57 @@
 using System;
-using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
-using System.IO.Compression;
-using System.Reflection;
 using System.Threading;
-using System.Threading.Tasks;
-using Android.Content.PM;
+using Android.Content;
 using Android.Views;
+using BrivaRix.Android;
 using BrivaRix.Common;
-using BrivaRix.Common.Bootstrapper;
 using BrivaRix.Common.Managers.TotalReward;
 using BrivaRix.Common.Screens;
 using BrivaRix.Common.Stages;
 using BrivaRix.Common.Stages.Lobby;
 using BrivaRix.Common.Stages.PreLobby;
 using Evtero;
-using Evtero.Android;
 using Evtero.Scene;
-using Facebook.Android;
-using NLog.Targets;
-using Slots.Android;
-using Slots.Android.Notifications;
-using Slots.Android.Payments;
-using Slots.Common;
-using Slots.Common.AdExchange;
-using Slots.Common.Analytics;
-using Slots.Common.Config;
-using Slots.Common.Lobby;
+using Launcher;
 using Slots.Common.DeviceInfo;
-using Slots.Common.Machines;
-using Slots.Common.Network;
-using Slots.Common.Notifications;
-using Slots.Common.Payments;
-using Slots.Common.Utils;
-using Facebook;
+using Slots.Common.Lobby;
 
 namespace BrivaRix.Tests.BrivaRix.Common.Stages
 {
     /// <summary>
-    /// A phone running the program: its activity started as Android starts one, the game made on
-    /// the activity's platform with a bootstrapper that registers the phone's services, the game
-    /// server stand-in behind the proxy setting, and the player's finger on the screen.
+    /// A phone running the program as the launcher starts it: the package 006's build makes
+    /// installed, its application created and its main activity created, started, resumed and
+    /// focused, with the program's own bootstrapper and services on the SDK stand-ins and the
+    /// host's display; the game server stand-in behind the proxy setting, and the player's finger
+    /// on the screen. Each phone is a new device: its app data and its storage are a folder of
+    /// its own, so each logs in a new guest.
     /// </summary>
     sealed class Phone : IDisposable
     {
         static readonly TimeSpan Timeout = TimeSpan.FromSeconds(60);
+        static int _made;
 
-        public readonly GameActivity Activity;
+        public readonly MainActivity Activity;
+
+        /// <summary>The game an earlier start left in Static (nothing takes it out when it ends).</summary>
+        readonly Game _before;
 
         public Phone()
         {
             if (string.IsNullOrEmpty(Environment.GetEnvironmentVariable("DISPLAY")))
                 throw new InvalidOperationException("this test draws with OpenGL and needs an X display: set DISPLAY");
             _ = GameServerStandIn.World;
-            _ = AndroidDataFolder.Folder;
-            InstallPackage();
-            Activity = new GameActivity();
+            var device = Path.Combine(AndroidDataFolder.Folder, "phone" + Interlocked.Increment(ref _made));
+            Context.DataDirectory = Path.Combine(device, "data");
+            // The device's storage (the guest's id, downloads, cached images) is its user's documents.
+            Environment.SetEnvironmentVariable("HOME", device);
+            _before = global::BrivaRix.Common.Static.Game;
+            var manifest = AppManifest.Read(Path.Combine(AppContext.BaseDirectory, "BrivaRix.Android.apk"), AppContext.BaseDirectory);
+            manifest.Install();
+            ((MainApplication)manifest.CreateApplication()).OnCreate();
+            Activity = (MainActivity)System.Activator.CreateInstance(manifest.MainActivityType);
+            Activity.Intent = new Intent(Intent.ActionMain);
             Activity.PerformCreate(null);
             Activity.PerformStart();
             Activity.PerformResume();
@@ -65,19 +60,19 @@ namespace BrivaRix.Tests.BrivaRix.Common.Stages
 
         public StageManager Stages
         {
-            get { return Activity.Bootstrapper.Container.Resolve<StageManager>(); }
+            get { return Resolve<StageManager>(); }
         }
 
         public T Resolve<T>()
         {
-            return Activity.Bootstrapper.Container.Resolve<T>();
+            return global::BrivaRix.Common.Static.Get<T>();
         }
 
-        /// <summary>Waits until the stage running is of the given type.</summary>
+        /// <summary>Waits until the game has started and the stage running is of the given type.</summary>
         public T WaitForStage<T>() where T : StageBase
         {
             T stage = null;
-            WaitUntil(() => Activity.Game != null && Activity.Game.Started.IsCompleted && (stage = Stages.CurrentStage as T) != null);
+            WaitUntil(() => global::BrivaRix.Common.Static.Game.Started.IsCompleted && (stage = Stages.CurrentStage as T) != null);
             return stage;
         }
 
@@ -116,12 +111,14 @@ namespace BrivaRix.Tests.BrivaRix.Common.Stages
             }
         }
 
+        /// <summary>Runs on the game thread of this phone's game, once it has started; the default before.</summary>
         public T OnGameThread<T>(Func<T> func)
         {
-            if (!Activity.Started)
+            var game = global::BrivaRix.Common.Static.Game;
+            if (!global::BrivaRix.Common.Static.IsInitialized || game == null || game == _before)
                 return default(T);
             T result = default(T);
-            Activity.Platform.GameThreadEnvironment.SynchronizationContext.Send(s => result = func(), null);
+            game.Platform.GameThreadEnvironment.SynchronizationContext.Send(s => result = func(), null);
             return result;
         }
 
@@ -176,213 +173,6 @@ namespace BrivaRix.Tests.BrivaRix.Common.Stages
             Activity.PerformPause();
             Activity.PerformStop();
             Activity.PerformDestroy();
-        }
-
-        /// <summary>Installs the program's package: 006's assets packed as package.zip in the APK's assets.</summary>
-        static void InstallPackage()
-        {
-            var dir = new DirectoryInfo(AppContext.BaseDirectory);
-            while (!Directory.Exists(Path.Combine(dir.FullName, "006_BrivaRixAndroid", "Assets")))
-                dir = dir.Parent;
-            var package = new MemoryStream();
-            ZipFile.CreateFromDirectory(Path.Combine(dir.FullName, "006_BrivaRixAndroid", "Assets"), package, CompressionLevel.NoCompression, false);
-            Directory.CreateDirectory(AndroidDataFolder.Folder);
-            var apk = Path.Combine(AndroidDataFolder.Folder, "brivarix.apk");
-            File.Delete(apk);
-            using (var zip = ZipFile.Open(apk, ZipArchiveMode.Create))
-            using (var entry = zip.CreateEntry("assets/package.zip", CompressionLevel.NoCompression).Open())
-                entry.Write(package.ToArray());
-            global::Android.Content.PM.PackageManager.Install(new PackageInfo
-            {
-                PackageName = "com.brivarix",
-                ApplicationInfo = new ApplicationInfo { PackageName = "com.brivarix", SourceDir = apk }
-            });
-        }
-
-        public sealed class GameActivity : AndroidActivity
-        {
-            public volatile bool Started;
-            public volatile BrivaRixGame Game;
-            public TestBootstrapper Bootstrapper;
-
-            public override void SetupOptions(AndroidInitOptions options)
-            {
-                options.DisplayMode.Width = 1024;
-                options.DisplayMode.Height = 768;
-            }
-
-            public override Game CreateGame()
-            {
-                Bootstrapper = new TestBootstrapper(Platform, this);
-                Bootstrapper.InitializeEarly();
-                Game = new BrivaRixGame(Platform, Bootstrapper);
-                Started = true;
-                return Game;
-            }
-        }
-
-        /// <summary>
-        /// The phone's services: Android's own (settings, browser, connection, notifications,
-        /// billing, store page, Facebook) where the program has them, and quiet ones for the ad,
-        /// analytics and loyalty SDKs.
-        /// </summary>
-        public sealed class TestBootstrapper : BootstrapperBase
-        {
-            readonly AndroidActivity _activity;
-            readonly IPlatform _platform;
-
-            public TestBootstrapper(IPlatform platform, AndroidActivity activity) : base(platform)
-            {
-                _platform = platform;
-                _activity = activity;
-            }
-
-            protected override IEnumerable<TargetWithLayout> GetPlatformLogTargets()
-            {
-                yield break;
-            }
-
-            protected override PlatformType GetPlatformType()
-            {
-                return PlatformType.Android;
-            }
-
-            protected override string GetPlatformName()
-            {
-                return "Android";
-            }
-
-            protected override void RegisterLightweightServices()
-            {
-                global::BrivaRix.Common.Static.DeviceInfo = DispatchProxy.Create<IDeviceInfo, DeviceAnswers>();
-            }
-
-            protected override void RegisterPlatformServices()
-            {
-                base.RegisterPlatformServices();
-                var context = _activity.ApplicationContext;
-                Container.Register<IDeviceInfo>(c => global::BrivaRix.Common.Static.DeviceInfo);
-                // Each phone is a new device: its settings and the values that name the device
-                // (the guest's id among them) are its own, so each logs in a new guest.
-                var settings = "settings-" + Guid.NewGuid().ToString("N");
-                Container.Register<IKeyValueStorage>(c => new SettingsStorage(context, settings));
-                var device = new DeviceStorage();
-                Container.Register<IConsistentKeyValueStorage>(c => device);
-                Container.Register<IBrowser>(c => new AndroidBrowser(context));
-                Container.Register<IApplicationMarketplace>(c => new AndroidGoogleRateUs(context));
-                Container.Register<INetworkConnectionManager>(c => new AndroidConnectionManager(context, _platform.GameThreadEnvironment));
-                Container.Register<INotificationProcessor>(c => new AndroidNotificationProcessor(context));
-                Container.Register<IPurchaseService>(c => new GooglePurchaseService(new PlayBillingService(_activity, string.Empty)));
-                Container.Register<IFacebook>(c => new AndroidFacebook(_activity));
-                Container.Register<IUriResolver>(c => new UriResolver(c.Resolve<DynamicConfig>()));
-                Container.Register<IStorage>(c => new FolderStorage(Path.Combine(AndroidDataFolder.Folder, "downloads")));
-                Container.Register<IPathResolver>(c => DispatchProxy.Create<IPathResolver, Answers>());
-                Container.Register<IIdService>(c => DispatchProxy.Create<IIdService, Answers>());
-                Container.Register<IAdxService>(c => DispatchProxy.Create<IAdxService, Answers>());
-                Container.Register<IAnalyticsService>(c => DispatchProxy.Create<IAnalyticsService, Answers>());
-                Container.Register<IClipboardManager>(c => DispatchProxy.Create<IClipboardManager, Answers>());
-                Container.Register<ILateInitializer>(c => DispatchProxy.Create<ILateInitializer, Answers>());
-                Container.Register<IOneRewardWidget>(c => DispatchProxy.Create<IOneRewardWidget, Answers>());
-            }
-        }
-
-        sealed class UriResolver : RequestUriResolverBase
-        {
-            public UriResolver(DynamicConfig config) : base(config) { }
-            public override string GetPaymentCallbackUri() => BasePath + DynamicConfig.Get<string>("servers:payment_callback_url_android");
-        }
-
-        /// <summary>An SDK that does nothing: no value, a task already done.</summary>
-        public class Answers : DispatchProxy
-        {
-            protected override object Invoke(MethodInfo method, object[] args)
-            {
-                var type = method.ReturnType;
-                if (type == typeof(Task))
-                    return Task.CompletedTask;
-                if (type.IsGenericType && type.GetGenericTypeDefinition() == typeof(Task<>))
-                {
-                    var result = type.GetGenericArguments()[0];
-                    return typeof(Task).GetMethod("FromResult").MakeGenericMethod(result)
-                        .Invoke(null, new[] { result.IsValueType ? Activator.CreateInstance(result) : null });
-                }
-                if (type == typeof(string))
-                    return method.Name.Replace("get_", "");
-                return type.IsValueType && type != typeof(void) ? Activator.CreateInstance(type) : null;
-            }
-        }
-
-        /// <summary>A phone of version 1.0 with a 1024 by 768 screen.</summary>
-        public class DeviceAnswers : Answers
-        {
-            protected override object Invoke(MethodInfo method, object[] args)
-            {
-                switch (method.Name)
-                {
-                    case "get_ApplicationVersion": return "1.0";
-                    case "get_OsVersion": return "10";
-                    case "get_ResourcesSize": return new Size(1024, 768);
-                    case "get_AvailableDeviceFreeSpace": return 1L << 32;
-                    default: return base.Invoke(method, args);
-                }
-            }
-        }
-
-        /// <summary>The values that name the device, kept for the phone's life.</summary>
-        sealed class DeviceStorage : IConsistentKeyValueStorage
-        {
-            readonly Dictionary<string, object> _values = new Dictionary<string, object>();
-
-            public T Get<T>(string key, T defaultValue = default(T))
-            {
-                lock (_values)
-                    return _values.TryGetValue(key, out var value) ? (T)value : defaultValue;
-            }
-
-            public void Put<T>(string key, T value)
-            {
-                lock (_values)
-                    _values[key] = value;
-            }
-
-            public bool Contains(string key)
-            {
-                lock (_values)
-                    return _values.ContainsKey(key);
-            }
-
-            public void Remove(string key)
-            {
-                lock (_values)
-                    _values.Remove(key);
-            }
-
-            public void Clear()
-            {
-                lock (_values)
-                    _values.Clear();
-            }
-        }
-
-        sealed class FolderStorage : IStorage
-        {
-            readonly string _root;
-
-            public FolderStorage(string root)
-            {
-                _root = root;
-                Directory.CreateDirectory(root);
-            }
-
-            string Full(string path) => Path.Combine(_root, path);
-            public Stream OpenFile(string path) => File.Open(Full(path), FileMode.OpenOrCreate, FileAccess.ReadWrite);
-            public Stream OpenRead(string path) => File.Exists(Full(path)) ? File.OpenRead(Full(path)) : null;
-            public bool FileExists(string path) => File.Exists(Full(path));
-            public int GetFileSize(string path) => File.Exists(Full(path)) ? (int)new FileInfo(Full(path)).Length : 0;
-            public void DeleteFile(string path) => File.Delete(Full(path));
-            public void CopyFile(string srcFile, string dstFile) => File.Copy(Full(srcFile), Full(dstFile));
-            public void RenameFile(string srcFile, string dstFile) => File.Move(Full(srcFile), Full(dstFile));
-            public void ApplyPlatformAttributes(string path) { }
         }
     }
 }
