@@ -7,6 +7,7 @@ using BrivaRix.Common.Stages;
 using BrivaRix.Common.Stages.PreLobby;
 using Evtero;
 using NLog;
+using Plugin.Common.Slot.Events;
 using Slots.Common;
 
 namespace BrivaRix.Common
@@ -65,14 +66,18 @@ namespace BrivaRix.Common
         }
 
         /// <summary>
-        /// The game gone, Static no longer names it, so a game made after it (the activity made
-        /// again) starts from an uninitialized Static, not from this one's services.
+        /// The game gone, Static no longer names it and the slot's channel no longer reaches its
+        /// stages, so a game made after it (the activity made again) starts from an uninitialized
+        /// Static, not from this one's services, and its slot is heard by its own stage alone.
         /// </summary>
         protected override void Dispose(bool disposing)
         {
             base.Dispose(disposing);
             if (Static.Game == this)
+            {
                 Static.DeInitialize();
+                SlotEventModel.Aggregator.Dispose();
+            }
         }
 
         private void OnFramePulsate(GameTime time)

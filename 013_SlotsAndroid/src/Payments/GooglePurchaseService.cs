@@ -59,6 +59,9 @@ namespace Slots.Android.Payments
 
         public async Task Purchase(PaymentInfo paymentInfo)
         {
+            // Whether billing is there is known once the store is set up; a caller that did not
+            // set it up has it set up here.
+            await Initialize();
             if (!_playBillingService.Available)
             {
                 Log.Warn("Purchase failed, billing is unavailable: product '{0}', transactionId = {1}.", paymentInfo.ProductName, paymentInfo.TransactionId);

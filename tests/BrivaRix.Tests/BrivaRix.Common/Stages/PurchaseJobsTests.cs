@@ -53,6 +53,33 @@ namespace BrivaRix.Tests.BrivaRix.Common.Stages
         }
 
         /// <summary>
+        /// The message the lobby shows after the daily bonus offers coins: its OK buys them as BUY
+        /// does, so on a phone without Play's billing it ends in the popup that asks to update
+        /// Google Play, and the player's coins stay as they were.
+        /// </summary>
+        [Fact]
+        public void TheLobbysMessageBuysItsCoinsAsBuyDoes()
+        {
+            using (var phone = new Phone())
+            {
+                phone.LogIn();
+                var session = phone.Resolve<GameSession>();
+                var player = GameServerStandIn.World.Users[session.SessionInfo.userDbId];
+                phone.Tap("CollectBtn");
+                phone.Tap("SpinButton");
+                phone.Tap("CollectCheckbox");
+                phone.Tap("OkBtn");
+                phone.WaitUntil(() => Title() == Localization.Get("UpdateGooglePlayStore"));
+                var before = player.Coins;
+                phone.Tap("OkBtn");
+                phone.WaitUntil(() => Top()?.FindById<SceneObject>(FastString.Make("BuyBtn")) != null);
+
+                Assert.Equal(before, player.Coins);
+                Assert.Equal(before, session.CurrentCoins);
+            }
+        }
+
+        /// <summary>
         /// The lobby learns when the next hourly bonus is due; the player leaves the game (the
         /// activity pauses) and the phone shows the bonus reminder when it is due; the player
         /// comes back to the lobby.
