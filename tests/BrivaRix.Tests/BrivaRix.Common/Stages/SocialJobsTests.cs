@@ -250,6 +250,54 @@ namespace BrivaRix.Tests.BrivaRix.Common.Stages
         }
 
         /// <summary>
+        /// A guest who has played connects from the bottom panel's CONNECT: the lobby logs in
+        /// again with Facebook as the Be Social popup's connect does, the server offers to merge
+        /// the guest into Ann's account, and the lobby that opens is hers with the guest's
+        /// progress.
+        /// </summary>
+        [Fact]
+        public void AGuestConnectsFromTheBottomPanelAndMergesIntoItsFacebookAccount()
+        {
+            var ann = Ann();
+            using (var phone = new Phone())
+            {
+                var lobby = Lobby(phone, "GuestBtn", true);
+                var session = phone.Resolve<GameSession>();
+                world.Users[session.SessionInfo.userDbId].Experience = 100;
+
+                phone.TapInBottomPanel("RightBtn");
+                phone.Tap("MergeBtn");
+                phone.WaitUntil(() => phone.Stages.CurrentStage is LobbyStage next && next != lobby);
+
+                Assert.Equal(ann.DbId, session.SessionInfo.userDbId);
+                Assert.Equal(100, ann.Experience);
+            }
+        }
+
+        /// <summary>
+        /// A guest backs out of Facebook's login from the bottom panel's CONNECT: the lobby stays
+        /// as it was, the guest's.
+        /// </summary>
+        [Fact]
+        public void AGuestBackingOutOfConnectingFromTheBottomPanelStaysInTheLobby()
+        {
+            File.WriteAllText(userFile, "{ \"id\": \"" + annId + "\", \"first_name\": \"Ann\", \"cancel_login\": true }");
+            using (var phone = new Phone())
+            {
+                var lobby = Lobby(phone, "GuestBtn", true);
+                var guest = phone.Resolve<GameSession>().SessionInfo.userDbId;
+
+                phone.TapInBottomPanel("RightBtn");
+                phone.Tap("BuyBtn");
+                phone.Tap("CloseBtn");
+                phone.WaitUntil(() => Top().FindById<SceneObject>("BuyBtn") != null);
+
+                Assert.Same(lobby, phone.Stages.CurrentStage);
+                Assert.Equal(guest, phone.Resolve<GameSession>().SessionInfo.userDbId);
+            }
+        }
+
+        /// <summary>
         /// J17: Ann sends coins to Bob from her friends list and invites a friend not yet in the
         /// game through the friends picker.
         /// </summary>

@@ -104,11 +104,15 @@ namespace Slots.Common.Authentication.Flow
         }
 
         /// <summary>
-        /// A social login over the current screen, as the lobby's connect button asks for.
+        /// A social login over the current screen, as the lobby's connect button asks for: the
+        /// stage shown logs in again with the social network, as the Be Social popup's connect
+        /// does (the pre-lobby with its merge offer, then the player's account); a login that
+        /// fails or that the player backs out of leaves it as it was.
         /// </summary>
-        public Task<LoginFlowResult> ModalLogin()
+        public Task ModalLogin()
         {
-            return LoginWithAsync(CredentialType.Facebook);
+            _eventAggregator.SendMessage(new SocialNetworkLoginRequestedEvent());
+            return Task.CompletedTask;
         }
 
         /// <summary>
