@@ -190,9 +190,8 @@ namespace BrivaRix.Common.Screens
 
             if (_lockAnimation.Parent != null)
             {
-                // Disposing here may leave _lockAnimation unusable on the next call. Check the
-                // Dispose semantics of this remove mode before relying on reuse.
-                _lockAnimation.SceneParent.RemoveChild(_lockAnimation, ComponentRemoveMode.Dispose);
+                // Taken off without disposing it: the next call shows it again.
+                _lockAnimation.SceneParent.RemoveChild(_lockAnimation, ComponentRemoveMode.Deinitialize);
             }
 
             var levelText = _lockAnimation.FindById<TextSceneObject>((FastString)"LevelText");
@@ -205,7 +204,7 @@ namespace BrivaRix.Common.Screens
             // The animation is removed only if this run was not superseded while awaiting.
             if (!token.IsCancellationRequested && _lockAnimation != null && _lockAnimation.SceneParent != null)
             {
-                _lockAnimation.SceneParent.RemoveChild(_lockAnimation, ComponentRemoveMode.Dispose);
+                _lockAnimation.SceneParent.RemoveChild(_lockAnimation, ComponentRemoveMode.Deinitialize);
             }
         }
     }

@@ -80,6 +80,33 @@ namespace BrivaRix.Tests.BrivaRix.Common.Stages
         }
 
         /// <summary>
+        /// Machines above the player's level can be unlocked with money: UNLOCK on an icon opens
+        /// its offer, whose UNLOCK ends, on a phone without Play's billing, in the popup that asks
+        /// to update Google Play; that and the offer closed, the lobby is as it was (its top
+        /// panel's BUY opens the store), and the next machine's UNLOCK goes the same way.
+        /// </summary>
+        [Fact]
+        public void MachinesNotUnlockedWithoutPlaysBillingLeaveTheLobbyAsItWas()
+        {
+            using (var phone = new Phone())
+            {
+                var lobby = phone.LogIn();
+                phone.PassTheWelcome();
+
+                foreach (var machine in new[] { "Game57", "Game53" })
+                {
+                    phone.Tap(() => lobby.Screen.SceneObject.FindById<SceneObject>(FastString.Make(machine)));
+                    phone.Tap("UnlockGameBtn");
+                    phone.WaitUntil(() => Title() == Localization.Get("UpdateGooglePlayStore"));
+                    phone.Tap("OkBtn");
+                    phone.Tap("CloseBtn");
+                    phone.Tap("BuyBtn");
+                    phone.Tap("CloseBtn");
+                }
+            }
+        }
+
+        /// <summary>
         /// The lobby learns when the next hourly bonus is due; the player leaves the game (the
         /// activity pauses) and the phone shows the bonus reminder when it is due; the player
         /// comes back to the lobby.
