@@ -1,6 +1,7 @@
 using System;
 using System.Diagnostics;
 using System.IO;
+using System.Linq;
 using System.Threading;
 using Android.Content;
 using Android.Views;
@@ -128,44 +129,60 @@ namespace BrivaRix.Tests.BrivaRix.Common.Stages
         /// </summary>
         public void Tap(string id)
         {
-            Tap(() =>
-            {
-                var top = global::Evtero.Static.Game.ComponentManager.Top();
-                return top != null ? top.FindById<SceneObject>(id) : null;
-            });
+            Tap(() => global::Evtero.Static.Game.ComponentManager.Top(), id);
         }
 
         /// <summary>Touches a button of the lobby's bottom panel, which lies under the top panel on the screen's stack.</summary>
         public void TapInBottomPanel(string id)
         {
-            Tap(() => ((Screen)Resolve<ScreenFactory>().BottomPanel()).SceneObject.FindById<SceneObject>(id));
+            Tap(() => ((Screen)Resolve<ScreenFactory>().BottomPanel()).SceneObject, id);
         }
 
         /// <summary>
-        /// Waits until the object found is a touchable button, shown and standing still, and
-        /// touches its middle.
+        /// Waits until the object found holds a touchable button of the id shown on the screen
+        /// (a list may hold one of that id beyond the screen's edge too), and touches its middle.
+        /// </summary>
+        public void Tap(Func<SceneObject> within, string id)
+        {
+            Tap(() =>
+            {
+                var found = within();
+                return found != null ? found.FindAllById<SceneObject>(id).FirstOrDefault(button => Middle(button) != null) : null;
+            });
+        }
+
+        /// <summary>
+        /// Waits until the object found is a touchable button, shown on the screen and standing
+        /// still, and touches its middle.
         /// </summary>
         public void Tap(Func<SceneObject> find)
         {
-            Vector2D middle = new Vector2D(-1, -1);
+            Vector2D? middle = null;
             WaitUntil(() =>
             {
                 var button = find();
-                if (button == null || !button.IsTouchable || button.Model.Size.Width <= 0)
-                    return false;
-                for (var shown = button; shown != null; shown = shown.SceneParent)
-                    if (!shown.Visible)
-                        return false;
-                // Where the button's middle is on screen; a popup still growing in moves it, so
-                // the finger waits until it stands still.
-                var model = button.Model;
-                var at = model.WorldPosition + model.WorldTransform.Transform(new Vector2D(model.Size.Width / 2f, model.Size.Height / 2f) - model.Origin);
-                var still = at == middle;
+                var at = button != null ? Middle(button) : null;
+                // A popup still growing in moves its buttons, so the finger waits until it stands still.
+                var still = at != null && at == middle;
                 middle = at;
                 return still;
             });
-            Activity.OnTouchEvent(MotionEvent.Obtain(0, 0, MotionEventActions.Down, middle.X, middle.Y, MetaState.None));
-            Activity.OnTouchEvent(MotionEvent.Obtain(0, 10, MotionEventActions.Up, middle.X, middle.Y, MetaState.None));
+            Activity.OnTouchEvent(MotionEvent.Obtain(0, 0, MotionEventActions.Down, middle.Value.X, middle.Value.Y, MetaState.None));
+            Activity.OnTouchEvent(MotionEvent.Obtain(0, 10, MotionEventActions.Up, middle.Value.X, middle.Value.Y, MetaState.None));
+        }
+
+        /// <summary>Where the middle of a touchable button is on the screen; null when it is hidden or beyond the screen's edge.</summary>
+        Vector2D? Middle(SceneObject button)
+        {
+            if (!button.IsTouchable || button.Model.Size.Width <= 0)
+                return null;
+            for (var shown = button; shown != null; shown = shown.SceneParent)
+                if (!shown.Visible)
+                    return null;
+            var model = button.Model;
+            var at = model.WorldPosition + model.WorldTransform.Transform(new Vector2D(model.Size.Width / 2f, model.Size.Height / 2f) - model.Origin);
+            var screen = Activity.Resources.DisplayMetrics;
+            return at.X >= 0 && at.Y >= 0 && at.X < screen.WidthPixels && at.Y < screen.HeightPixels ? at : (Vector2D?)null;
         }
 
         public void Dispose()

@@ -95,7 +95,7 @@ namespace BrivaRix.Tests.BrivaRix.Common.Stages
 
                 foreach (var machine in new[] { "Game57", "Game53" })
                 {
-                    phone.Tap(() => lobby.Screen.SceneObject.FindById<SceneObject>(FastString.Make(machine)));
+                    phone.Tap(() => lobby.Screen.SceneObject, machine);
                     phone.Tap("UnlockGameBtn");
                     phone.WaitUntil(() => Title() == Localization.Get("UpdateGooglePlayStore"));
                     phone.Tap("OkBtn");

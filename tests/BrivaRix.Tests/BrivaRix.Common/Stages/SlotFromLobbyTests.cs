@@ -149,7 +149,7 @@ namespace BrivaRix.Tests.BrivaRix.Common.Stages
         static void Tap(Phone phone, StageBase stage, string id)
         {
             phone.Tap(() => global::Evtero.Static.Game.ComponentManager.Top() is FadeSceneObject ? null
-                : stage.Screen.SceneObject.FindById<SceneObject>(id));
+                : stage.Screen.SceneObject, id);
         }
     }
 }
