@@ -115,6 +115,23 @@ namespace BrivaRix.Android
             base.OnPause();
         }
 
+        /// <summary>
+        /// The back key goes to the game's views on the game thread, the one shown last first (a
+        /// popup, a machine, the lobby's panels); when none uses it, the activity finishes, as
+        /// Android's own back press does.
+        /// </summary>
+        public override void OnBackPressed()
+        {
+            this.Platform.GameThreadEnvironment.SynchronizationContext.Post(state =>
+            {
+                var navigationStack = BrivaRix.Common.Static.NavigationStack;
+                if (navigationStack == null || !navigationStack.NavigateBack())
+                {
+                    this.Finish();
+                }
+            }, null);
+        }
+
         /// <summary>A purchase's result comes back here from the store's activity.</summary>
         protected override void OnActivityResult(int requestCode, Result resultCode, Intent data)
         {

@@ -1,6 +1,7 @@
 // Launcher stand-in: plays Android's part for the app built beside it: installs its package file, starts its application and main activity, hands them the window's input and the intents typed on stdin.
 using System;
 using System.Collections.Concurrent;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Text.RegularExpressions;
@@ -19,7 +20,8 @@ namespace Launcher
     /// The launcher's thread is the app's main thread: it creates the application (OnCreate) and
     /// the main activity (Create, Start, Resume, window focus), then runs what comes in: the game
     /// window's left mouse button as touches (OnTouchEvent), Escape as the back key (the view's
-    /// OnKeyPreIme, then DispatchKeyEvent), and these lines on stdin, sent as intents:
+    /// OnKeyPreIme, then DispatchKeyEvent), the characters typed, Backspace and Enter as the
+    /// on-screen keyboard's keys (DispatchKeyEvent), and these lines on stdin, sent as intents:
     ///   broadcast ACTION [EXTRA...]   to the receivers whose intent filter takes ACTION, one after
     ///                                 another by priority, as the push service sends its pushes
     ///   service CLASS [EXTRA...]      starts the service of that class name
@@ -115,8 +117,19 @@ namespace Launcher
                 down = false;
                 Touch(activity, downTime, MotionEventActions.Up, e.X, e.Y);
             };
-            window.KeyDown += (s, e) => Key(view, activity, e.Key, KeyEventActions.Down);
-            window.KeyUp += (s, e) => Key(view, activity, e.Key, KeyEventActions.Up);
+            var keysDown = new HashSet<Key>();
+            window.KeyDown += (s, e) =>
+            {
+                keysDown.Add(e.Key);
+                Key(view, activity, e.Key, KeyEventActions.Down);
+            };
+            // A key comes up once after it went down, as a phone's do (X may tell a release twice).
+            window.KeyUp += (s, e) =>
+            {
+                if (keysDown.Remove(e.Key))
+                    Key(view, activity, e.Key, KeyEventActions.Up);
+            };
+            window.KeyPress += (s, e) => Type(activity, e.KeyChar);
             window.Closing += (s, e) =>
             {
                 // The window goes with the activity's view when the activity is destroyed.
@@ -131,9 +144,15 @@ namespace Launcher
             mainThread.Add(() => activity.OnTouchEvent(motion));
         }
 
-        /// <summary>A phone's keyboard is on its screen: of the keys a phone has, Escape gives the back key.</summary>
+        /// <summary>
+        /// A phone's keyboard is on its screen: of the keys a phone has, Escape gives the back key
+        /// (from the system: the view sees it before the input method does); Backspace and Enter
+        /// give the on-screen keyboard's Del and Enter.
+        /// </summary>
         static void Key(View view, Activity activity, Key key, KeyEventActions action)
         {
+            if (key == OpenTK.Input.Key.BackSpace || key == OpenTK.Input.Key.Enter || key == OpenTK.Input.Key.KeypadEnter)
+                mainThread.Add(() => activity.DispatchKeyEvent(new KeyEvent(action, key == OpenTK.Input.Key.BackSpace ? Keycode.Del : Keycode.Enter)));
             if (key != OpenTK.Input.Key.Escape)
                 return;
             var e = new KeyEvent(action, Keycode.Back) { Flags = KeyEventFlags.FromSystem };
@@ -141,6 +160,20 @@ namespace Launcher
             {
                 if (!view.OnKeyPreIme(e.KeyCode, e))
                     activity.DispatchKeyEvent(e);
+            });
+        }
+
+        /// <summary>A character typed: the on-screen keyboard sends its key down and up to the activity, digits and letters with their key code.</summary>
+        static void Type(Activity activity, char c)
+        {
+            if (char.IsControl(c))
+                return;
+            var lower = char.ToLowerInvariant(c);
+            var code = c >= '0' && c <= '9' ? Keycode.Num0 + (c - '0') : lower >= 'a' && lower <= 'z' ? Keycode.A + (lower - 'a') : Keycode.Unknown;
+            mainThread.Add(() =>
+            {
+                activity.DispatchKeyEvent(new KeyEvent(KeyEventActions.Down, code) { UnicodeChar = c });
+                activity.DispatchKeyEvent(new KeyEvent(KeyEventActions.Up, code) { UnicodeChar = c });
             });
         }
 

@@ -1,0 +1,113 @@
+using System;
+using Android.Views;
+using BrivaRix.Common.Stages.Lobby;
+using BrivaRix.Common.Stages.PreLobby;
+using BrivaRix.Common.Stages.Slot;
+using Evtero;
+using Evtero.Scene;
+using Evtero.SceneV2.Widgets;
+using GameServer;
+using Slots.Common.Machines;
+using Xunit;
+
+namespace BrivaRix.Tests.BrivaRix.Common.Stages
+{
+    /// <summary>
+    /// The phone's own parts in the game's jobs, on a phone against the game server stand-in: its
+    /// back key and its on-screen keyboard, as they reach the main activity.
+    /// </summary>
+    [Collection("Whole game")]
+    public class DeviceJobsTests
+    {
+        static SceneObject Top()
+        {
+            return global::Evtero.Static.Game.ComponentManager.Top();
+        }
+
+        /// <summary>The back key pressed and let go, as the system sends it to the activity.</summary>
+        static void Back(Phone phone)
+        {
+            phone.Activity.DispatchKeyEvent(new KeyEvent(KeyEventActions.Down, Keycode.Back) { Flags = KeyEventFlags.FromSystem });
+            phone.Activity.DispatchKeyEvent(new KeyEvent(KeyEventActions.Up, Keycode.Back) { Flags = KeyEventFlags.FromSystem });
+        }
+
+        /// <summary>A key of the on-screen keyboard, down and up, as it sends them to the activity.</summary>
+        static void Key(Phone phone, Keycode code, char typed = '\0')
+        {
+            phone.Activity.DispatchKeyEvent(new KeyEvent(KeyEventActions.Down, code) { UnicodeChar = typed });
+            phone.Activity.DispatchKeyEvent(new KeyEvent(KeyEventActions.Up, code) { UnicodeChar = typed });
+        }
+
+        static void Type(Phone phone, string digits)
+        {
+            foreach (var digit in digits)
+                Key(phone, Keycode.Num0 + (digit - '0'), digit);
+        }
+
+        /// <summary>
+        /// In a machine the back key first closes the contest's welcome popup, then goes back to
+        /// the lobby; in the lobby with nothing open it ends the activity, as Android's back does.
+        /// </summary>
+        [Fact]
+        public void TheBackKeyClosesAPopupLeavesAMachineAndEndsTheGameInTheLobby()
+        {
+            using (var phone = new Phone())
+            {
+                var lobby = phone.LogIn();
+                phone.PassTheWelcome();
+                Func<SceneObject> machine = () => Top() is FadeSceneObject ? null : lobby.Screen.SceneObject.FindById<SceneObject>("Game38");
+                phone.Tap(machine);
+                phone.Tap("DownloadBtn");
+                phone.Tap("OkBtn");
+                phone.WaitUntil(() => phone.Resolve<IMachineManager>().IsDownloaded(38));
+                phone.Tap(machine);
+                phone.WaitForStage<SlotStage>();
+                phone.WaitUntil(() => Top().FindById<SceneObject>("PlayNowBtn") != null);
+
+                Back(phone);
+                phone.WaitUntil(() => Top().FindById<SceneObject>("PlayNowBtn") == null);
+                Assert.IsType<SlotStage>(phone.Stages.CurrentStage);
+                Back(phone);
+                LobbyStage back = null;
+                phone.WaitUntil(() => (back = phone.Stages.CurrentStage as LobbyStage) != null && back != lobby && Top().FindById<SceneObject>("BuyBtn") != null);
+                Assert.False(phone.Activity.IsFinishing);
+
+                Back(phone);
+                phone.WaitUntil(() => phone.Activity.IsFinishing);
+            }
+        }
+
+        /// <summary>
+        /// MENU, SETTINGS, ENTER TOKEN: the token typed on the phone's keyboard (a slip taken back
+        /// with Del, Enter to close the keyboard) goes to the server with RESTORE, which restores
+        /// the account it was sent for onto this phone.
+        /// </summary>
+        [Fact]
+        public void ATokenTypedOnThePhonesKeyboardRestoresItsAccount()
+        {
+            var world = GameServerStandIn.World;
+            var token = new Random().Next(100000000, 999999999).ToString();
+            var restored = new RestoreToken { Token = token, Email = "old@example.com", User = world.NewUser("old-" + token, null), Created = DateTime.UtcNow };
+            world.RestoreTokens[token] = restored;
+            using (var phone = new Phone())
+            {
+                phone.LogIn();
+                phone.PassTheWelcome();
+                phone.Tap("RightBtn");
+                phone.Tap("OptionsBtn");
+                phone.Tap("EnterTokenBtn");
+                phone.WaitUntil(() => Top().FindById<TTFTextEdit>("EMailText") != null);
+
+                Type(phone, token.Substring(0, 4) + "7");
+                Key(phone, Keycode.Del);
+                Type(phone, token.Substring(4));
+                Key(phone, Keycode.Enter);
+                phone.Tap("SendBtn");
+                phone.Tap("OkBtn");
+
+                phone.WaitForStage<PreLobbyStage>();
+                Assert.True(restored.Used);
+            }
+        }
+    }
+}
