@@ -29,7 +29,9 @@ namespace Launcher
     ///                                 Android hands a link to an activity already started
     /// where an EXTRA is --es KEY TEXT, --ei KEY INT, --el KEY LONG or --ez KEY BOOL, "@PACKAGE_NAME@"
     /// stands for the package name and "double quotes" hold spaces. When the window is closed, the
-    /// activity finishes or Ctrl+C comes, the activity is paused, stopped and destroyed.
+    /// activity finishes or Ctrl+C comes, the activity is paused, stopped and destroyed. As the
+    /// phone's status bar it shows each notification posted, and as its browser and store the
+    /// links the app opens (LinkViewer), on its standard error.
     /// </summary>
     static class Program
     {
@@ -56,8 +58,13 @@ namespace Launcher
                 return 1;
             }
             manifest.Install();
+            LinkViewer.Install();
 
             var application = manifest.CreateApplication();
+            // The status bar shows each notification's title and text as it is posted.
+            ((NotificationManager)application.GetSystemService(Context.NotificationService)).Posted += (id, notification) =>
+                Console.Error.WriteLine("launcher: notification {0}: {1}: {2}", id,
+                    notification.Extras.GetString(Notification.ExtraTitle), notification.Extras.GetString(Notification.ExtraText));
             application.OnCreate();
 
             var activity = (Activity)Activator.CreateInstance(manifest.MainActivityType);

@@ -100,16 +100,17 @@ namespace Android.App
         }
 
         /// <summary>
-        /// Host side: starts the activity class an intent names, later, as Android does on its
-        /// main thread.
+        /// Host side: starts the activity class an intent names, or else the installed activity
+        /// that takes it, later, as Android does on its main thread.
         /// </summary>
         internal static void Start(Intent intent, Activity resultTo, int requestCode)
         {
-            if (intent.ComponentType == null)
+            var type = intent.ComponentType ?? PackageManager.ResolveActivity(intent);
+            if (type == null)
                 throw new ActivityNotFoundException("No Activity found to handle Intent { act=" + intent.Action + " }");
             Task.Run(() =>
             {
-                var activity = (Activity)Activator.CreateInstance(intent.ComponentType);
+                var activity = (Activity)Activator.CreateInstance(type);
                 activity.Intent = intent;
                 activity.resultTo = resultTo;
                 activity.resultRequestCode = requestCode;

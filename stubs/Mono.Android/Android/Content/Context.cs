@@ -129,7 +129,7 @@ namespace Android.Content
             }
         }
 
-        /// <summary>Starts the activity class the intent names; no activity here answers other intents.</summary>
+        /// <summary>Starts the activity class the intent names, or else the installed activity of another app that takes it.</summary>
         public virtual void StartActivity(Intent intent)
         {
             Activity.Start(intent, null, 0);

@@ -1,4 +1,4 @@
-// Stand-in for the Android host (Mono.Android): android.content.IntentFilter, the actions a receiver answers.
+// Stand-in for the Android host (Mono.Android): android.content.IntentFilter, the actions a receiver answers and the link schemes an activity opens.
 using System.Collections.Generic;
 using Android.Runtime;
 
@@ -8,6 +8,7 @@ namespace Android.Content
     public class IntentFilter : Java.Lang.Object
     {
         readonly List<string> actions = new List<string>();
+        readonly List<string> schemes = new List<string>();
 
         public IntentFilter()
         {
@@ -30,6 +31,18 @@ namespace Android.Content
         public bool MatchAction(string action)
         {
             return action != null && actions.Contains(action);
+        }
+
+        public void AddDataScheme(string scheme)
+        {
+            if (!schemes.Contains(scheme))
+                schemes.Add(scheme);
+        }
+
+        /// <summary>Host side: whether the filter takes the intent: its action, and its link's scheme when the filter names schemes.</summary>
+        internal bool Matches(Intent intent)
+        {
+            return MatchAction(intent.Action) && (schemes.Count == 0 || intent.Data != null && schemes.Contains(intent.Data.Scheme));
         }
     }
 }

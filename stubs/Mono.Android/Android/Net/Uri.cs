@@ -18,6 +18,16 @@ namespace Android.Net
             return new Uri(uriString);
         }
 
+        /// <summary>The part before the first colon, null for a relative link.</summary>
+        public string Scheme
+        {
+            get
+            {
+                var colon = uriString.IndexOf(':');
+                return colon > 0 ? uriString.Substring(0, colon) : null;
+            }
+        }
+
         public override string ToString()
         {
             return uriString;

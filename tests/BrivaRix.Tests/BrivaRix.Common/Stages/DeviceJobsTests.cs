@@ -1,4 +1,9 @@
 using System;
+using System.Collections.Concurrent;
+using System.Linq;
+using Android.App;
+using Android.Content;
+using Android.OS;
 using Android.Views;
 using BrivaRix.Common.Stages.Lobby;
 using BrivaRix.Common.Stages.PreLobby;
@@ -14,11 +19,31 @@ namespace BrivaRix.Tests.BrivaRix.Common.Stages
 {
     /// <summary>
     /// The phone's own parts in the game's jobs, on a phone against the game server stand-in: its
-    /// back key and its on-screen keyboard, as they reach the main activity.
+    /// back key, its on-screen keyboard and its browser, as they reach the main activity.
     /// </summary>
     [Collection("Whole game")]
     public class DeviceJobsTests
     {
+        static DeviceJobsTests()
+        {
+            var filter = new IntentFilter(Intent.ActionView);
+            filter.AddDataScheme("http");
+            filter.AddDataScheme("https");
+            global::Android.Content.PM.PackageManager.InstallActivity(typeof(Browser), filter);
+        }
+
+        /// <summary>The phone's browser: it opens the links it is started with and the player comes back.</summary>
+        sealed class Browser : Activity
+        {
+            public static readonly ConcurrentQueue<string> Opened = new ConcurrentQueue<string>();
+
+            protected override void OnCreate(Bundle savedInstanceState)
+            {
+                Opened.Enqueue(Intent.Data.ToString());
+                Finish();
+            }
+        }
+
         static SceneObject Top()
         {
             return global::Evtero.Static.Game.ComponentManager.Top();
@@ -107,6 +132,31 @@ namespace BrivaRix.Tests.BrivaRix.Common.Stages
 
                 phone.WaitForStage<PreLobbyStage>();
                 Assert.True(restored.Used);
+            }
+        }
+
+        /// <summary>
+        /// MENU, ABOUT: PRIVACY and TERMS open their pages in the phone's browser, and the popup
+        /// stays for the next touch.
+        /// </summary>
+        [Fact]
+        public void TheAboutLinksOpenInThePhonesBrowser()
+        {
+            using (var phone = new Phone())
+            {
+                phone.LogIn();
+                phone.PassTheWelcome();
+                phone.Tap("RightBtn");
+                phone.Tap("AboutBtn");
+                var opened = Browser.Opened.Count;
+
+                phone.Tap("PrivacyPolicyBtn");
+                phone.WaitUntil(() => Browser.Opened.Count == opened + 1);
+                phone.Tap("TermsOfServiceBtn");
+                phone.WaitUntil(() => Browser.Opened.Count == opened + 2);
+
+                Assert.Equal(new[] { "http://company.example/privacy-policy.html", "http://company.example/terms-of-service.html" },
+                    Browser.Opened.Skip(opened));
             }
         }
     }

@@ -12,6 +12,7 @@ namespace Android.Content.PM
         static readonly List<PackageInfo> installed = new List<PackageInfo>();
         static readonly List<ResolveInfo> services = new List<ResolveInfo>();
         static readonly List<KeyValuePair<Type, IntentFilter>> receivers = new List<KeyValuePair<Type, IntentFilter>>();
+        static readonly List<KeyValuePair<Type, IntentFilter>> activities = new List<KeyValuePair<Type, IntentFilter>>();
 
         internal static readonly PackageManager Instance = new PackageManager();
 
@@ -66,6 +67,23 @@ namespace Android.Content.PM
             lock (receivers)
                 return receivers.Where(r => r.Value.MatchAction(intent.Action)).OrderByDescending(r => r.Value.Priority)
                     .GroupBy(r => r.Key).Select(g => new KeyValuePair<Type, int>(g.Key, g.First().Value.Priority)).ToList();
+        }
+
+        /// <summary>
+        /// Host side: an activity of another app on the device (a phone's browser, its store) with
+        /// the intent filter its manifest declares; it answers the intents that name no class.
+        /// </summary>
+        public static void InstallActivity(Type activity, IntentFilter filter)
+        {
+            lock (activities)
+                activities.Add(new KeyValuePair<Type, IntentFilter>(activity, filter));
+        }
+
+        /// <summary>The installed activity whose filter takes the intent, or null.</summary>
+        internal static Type ResolveActivity(Intent intent)
+        {
+            lock (activities)
+                return activities.Where(a => a.Value.Matches(intent)).Select(a => a.Key).FirstOrDefault();
         }
 
         internal static string RunningPackageName
