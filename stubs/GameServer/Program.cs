@@ -5,7 +5,8 @@
 // request and its own rules. Start: `GameServer [PORT]` (or GAMESERVER_PORT; default 8085), then
 // run the program with HTTP_PROXY=http://127.0.0.1:PORT. GAMESERVER_MIN_VERSION sets the lowest
 // client version let in; GAMESERVER_DISABLED_FEATURES lists feature ids the feature checker
-// leaves off (comma-separated).
+// leaves off (comma-separated); GAMESERVER_PLAYERS names a Facebook user file (stubs/Facebook's
+// form) whose friends, who use the app, are players here from the start.
 //
 // ============================== The RPC wire protocol ==============================
 // The client's RequestManager and DtoFormatter follow this; nothing else fixes it.
@@ -150,6 +151,15 @@ namespace GameServer
                 world.MinClientVersion = min;
             foreach (var id in (Environment.GetEnvironmentVariable("GAMESERVER_DISABLED_FEATURES") ?? "").Split(',', StringSplitOptions.RemoveEmptyEntries))
                 world.DisabledFeatures.Add(int.Parse(id));
+            var players = Environment.GetEnvironmentVariable("GAMESERVER_PLAYERS");
+            if (!string.IsNullOrEmpty(players))
+                foreach (var friend in JsonNode.Parse(File.ReadAllText(players))["friends"]?.AsArray() ?? new JsonArray())
+                {
+                    var name = (friend["name"]?.ToString() ?? "").Split(' ', 2);
+                    var player = world.NewUser(null, friend["id"].ToString());
+                    player.FirstName = name[0];
+                    player.LastName = name.Length > 1 ? name[1] : null;
+                }
             Verbose = true;
             Start(world, port);
             Console.WriteLine($"game server stand-in listening on port {port}");
