@@ -135,7 +135,8 @@ namespace GameServer
         public readonly HashSet<int> ClientTypesSeen = new HashSet<int>();
         public readonly HashSet<string> UsedPurchaseTokens = new HashSet<string>();
         public readonly Contests Contests = new Contests();
-        public readonly Random Random = new Random();
+        /// <summary>The draws of reel stops, wheels and gifts; a test may set its own.</summary>
+        public Random Random = new Random();
         public bool Maintenance;
         public Version MinClientVersion = new Version(0, 0);
         public readonly HashSet<int> DisabledFeatures = new HashSet<int>();

@@ -21,6 +21,43 @@ namespace BrivaRix.Tests
             get { return world.Value; }
         }
 
+        /// <summary>
+        /// Until disposed, the stand-in's draws (reel stops among them) all fall at this position,
+        /// so that a test knows what its spins win and no big win or bonus game comes unasked.
+        /// </summary>
+        public static IDisposable DrawsAt(int position)
+        {
+            var random = World.Random;
+            World.Random = new Fixed(position);
+            return new Restore(() => World.Random = random);
+        }
+
+        sealed class Fixed : Random
+        {
+            readonly int position;
+
+            public Fixed(int position)
+            {
+                this.position = position;
+            }
+
+            public override int Next(int maxValue) => position % maxValue;
+
+            public override int Next(int minValue, int maxValue) => minValue + position % (maxValue - minValue);
+        }
+
+        sealed class Restore : IDisposable
+        {
+            readonly Action restore;
+
+            public Restore(Action restore)
+            {
+                this.restore = restore;
+            }
+
+            public void Dispose() => restore();
+        }
+
         static StandIn.World Start()
         {
             var listener = new TcpListener(IPAddress.Loopback, 0);

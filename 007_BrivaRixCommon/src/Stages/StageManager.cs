@@ -18,7 +18,7 @@ namespace BrivaRix.Common.Stages
     /// transitions between the two; when the stage completes, its result decides which stage
     /// opens next. A stage that another one replaced before it completed leads nowhere.
     /// </summary>
-    public class StageManager : IStageManager, IListener<GamePausedEvent>, IListener<GameResumedEvent>, IListener<SocialNetworkLoginRequestedEvent>
+    public class StageManager : IStageManager, IListener<GamePausedEvent>, IListener<GameResumedEvent>
     {
         private static readonly Logger Log = LogManager.GetCurrentClassLogger();
 
@@ -91,17 +91,6 @@ namespace BrivaRix.Common.Stages
         {
             Paused = false;
             _currentStage.Resume();
-        }
-
-        /// <summary>
-        /// The stage shown logs in again with the social network, as after the Be Social popup's
-        /// connect.
-        /// </summary>
-        async void IListener<SocialNetworkLoginRequestedEvent>.Handle(SocialNetworkLoginRequestedEvent message)
-        {
-            var stage = _currentStage as IReloginable;
-            if (stage != null)
-                await stage.ReloginInSocialNetworkMode();
         }
 
         /// <summary>

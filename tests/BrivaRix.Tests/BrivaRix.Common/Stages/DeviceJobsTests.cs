@@ -80,12 +80,11 @@ namespace BrivaRix.Tests.BrivaRix.Common.Stages
             {
                 var lobby = phone.LogIn();
                 phone.PassTheWelcome();
-                Func<SceneObject> machine = () => Top() is FadeSceneObject ? null : lobby.Screen.SceneObject.FindById<SceneObject>("Game38");
-                phone.Tap(machine);
+                phone.Tap(lobby, "Game38");
                 phone.Tap("DownloadBtn");
                 phone.Tap("OkBtn");
                 phone.WaitUntil(() => phone.Resolve<IMachineManager>().IsDownloaded(38));
-                phone.Tap(machine);
+                phone.Tap(lobby, "Game38");
                 phone.WaitForStage<SlotStage>();
                 phone.WaitUntil(() => Top().FindById<SceneObject>("PlayNowBtn") != null);
 

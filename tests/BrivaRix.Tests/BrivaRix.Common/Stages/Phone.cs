@@ -139,6 +139,15 @@ namespace BrivaRix.Tests.BrivaRix.Common.Stages
         }
 
         /// <summary>
+        /// Touches the stage's button of the id, once no fade stands over the stage and the button
+        /// shows on the screen; the touch goes down the screen's stack as the player's would.
+        /// </summary>
+        public void Tap(StageBase stage, string id)
+        {
+            Tap(() => global::Evtero.Static.Game.ComponentManager.Top() is FadeSceneObject ? null : stage.Screen.SceneObject, id);
+        }
+
+        /// <summary>
         /// Waits until the object found holds a touchable button of the id shown on the screen
         /// (a list may hold one of that id beyond the screen's edge too), and touches its middle.
         /// </summary>

@@ -34,11 +34,11 @@ namespace BrivaRix.Tests.BrivaRix.Common.Stages
                 var lobby = phone.LogIn();
                 phone.PassTheWelcome();
                 var machines = phone.Resolve<IMachineManager>();
-                Tap(phone, lobby, "Game" + Machine);
+                phone.Tap(lobby, "Game" + Machine);
                 phone.Tap("DownloadBtn");
                 phone.Tap("OkBtn");
                 phone.WaitUntil(() => machines.IsDownloaded(Machine));
-                Tap(phone, lobby, "Game" + Machine);
+                phone.Tap(lobby, "Game" + Machine);
                 var stage = phone.WaitForStage<PluginStage>();
                 var session = phone.Resolve<GameSession>();
                 var player = GameServerStandIn.World.Users[session.SessionInfo.userDbId];
@@ -47,14 +47,14 @@ namespace BrivaRix.Tests.BrivaRix.Common.Stages
 
                 phone.WaitUntil(() => stage.Screen.SceneObject.Components.All.OfType<GraphicsSlotGame<BaseReelsGame>>()
                     .Any(game => ReelsStates.ActiveStateIs(game.ReelsGame.GameLogic, ReelsStates.Idle)));
-                Tap(phone, stage, "spin");
+                phone.Tap(stage, "spin");
                 phone.WaitUntil(() => stage.IsBonusGame);
                 Assert.Equal(player.Coins - onServer, session.CurrentCoins - before);
                 Assert.Equal(Machine, stage.CurrentGame.gameSubTypeId);
 
                 var won = player.Coins;
-                Tap(phone, stage, "card2");
-                Tap(phone, stage, "collect0");
+                phone.Tap(stage, "card2");
+                phone.Tap(stage, "collect0");
                 phone.Tap("tryBtn");
                 phone.WaitUntil(() => Top()?.FindById<TextSceneObject>(FastString.Make("title"))?.Text == Localization.Get("UpdateGooglePlayStore"));
                 phone.Tap("OkBtn");
@@ -70,12 +70,6 @@ namespace BrivaRix.Tests.BrivaRix.Common.Stages
         static SceneObject Top()
         {
             return global::Evtero.Static.Game.ComponentManager.Top();
-        }
-
-        /// <summary>Touches the stage's button of the id once no fade stands over the stage.</summary>
-        static void Tap(Phone phone, StageBase stage, string id)
-        {
-            phone.Tap(() => Top() is FadeSceneObject ? null : stage.Screen.SceneObject.FindById<SceneObject>(id));
         }
     }
 }

@@ -22,6 +22,9 @@ namespace BrivaRix.Tests.BrivaRix.Common.Stages
     {
         const int Machine = 38;
 
+        /// <summary>Where the machine's reels stop: two lines win, neither a big win nor a bonus game.</summary>
+        const int Stop = 13;
+
         /// <summary>
         /// The player taps the lobby's first machine and agrees to its download; once it is on
         /// the phone, a tap opens it in the slot stage, a spin moves the balance by the win minus
@@ -30,6 +33,7 @@ namespace BrivaRix.Tests.BrivaRix.Common.Stages
         [Fact]
         public void AMachineTappedInTheLobbyDownloadsOpensSpinsAndGoesBack()
         {
+            using (GameServerStandIn.DrawsAt(Stop))
             using (var phone = new Phone())
             {
                 LobbyStage lobby;
@@ -61,6 +65,7 @@ namespace BrivaRix.Tests.BrivaRix.Common.Stages
         [Fact]
         public void ASpinThatReachesTheNextLevelShowsItAndTheMachineItOpened()
         {
+            using (GameServerStandIn.DrawsAt(Stop))
             using (var phone = new Phone())
             {
                 LobbyStage lobby;
@@ -90,6 +95,7 @@ namespace BrivaRix.Tests.BrivaRix.Common.Stages
         [Fact]
         public void ABonusGameCutOffIsOfferedAndPlaysItsRoundsToTheEnd()
         {
+            using (GameServerStandIn.DrawsAt(Stop))
             using (var phone = new Phone())
             {
                 LobbyStage lobby;
@@ -100,7 +106,7 @@ namespace BrivaRix.Tests.BrivaRix.Common.Stages
 
                 phone.Tap("ContinueBtn");
                 foreach (var pick in new[] { "chest1", "chest2", "collect0" })
-                    Tap(phone, slot, pick);
+                    phone.Tap(slot, pick);
                 Spin(phone, slot);
                 phone.WaitUntil(() => owed.Coins != coins && session.CurrentCoins == owed.Coins);
 
@@ -121,11 +127,11 @@ namespace BrivaRix.Tests.BrivaRix.Common.Stages
             phone.PassTheWelcome();
             var machines = phone.Resolve<IMachineManager>();
 
-            Tap(phone, lobby, "Game" + Machine);
+            phone.Tap(lobby, "Game" + Machine);
             phone.Tap("DownloadBtn");
             phone.Tap("OkBtn");
             phone.WaitUntil(() => machines.IsDownloaded(Machine));
-            Tap(phone, lobby, "Game" + Machine);
+            phone.Tap(lobby, "Game" + Machine);
             var slot = phone.WaitForStage<SlotStage>();
             // The contest running on the machine welcomes the player.
             phone.WaitUntil(() => global::Evtero.Static.Game.ComponentManager.Top().FindById<SceneObject>("PlayNowBtn") != null);
@@ -138,18 +144,7 @@ namespace BrivaRix.Tests.BrivaRix.Common.Stages
         {
             phone.WaitUntil(() => slot.Screen.SceneObject.Components.All.OfType<GraphicsSlotGame<BaseReelsGame>>()
                 .Any(game => ReelsStates.ActiveStateIs(game.ReelsGame.GameLogic, ReelsStates.Idle)));
-            Tap(phone, slot, "spin");
-        }
-
-        /// <summary>
-        /// Touches the middle of the stage's button of the id, once no popup stands over the
-        /// stage and the button shows, stands still and can be touched; the touch goes down the
-        /// screen's stack as the player's would.
-        /// </summary>
-        static void Tap(Phone phone, StageBase stage, string id)
-        {
-            phone.Tap(() => global::Evtero.Static.Game.ComponentManager.Top() is FadeSceneObject ? null
-                : stage.Screen.SceneObject, id);
+            phone.Tap(slot, "spin");
         }
     }
 }

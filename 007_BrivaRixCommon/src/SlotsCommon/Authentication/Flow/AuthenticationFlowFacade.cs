@@ -1,5 +1,6 @@
 using System;
 using System.Threading.Tasks;
+using BrivaRix.Common.Stages;
 using Slots.Common.Authentication.SocialNetwork;
 using Slots.Common.DeviceInfo;
 using Slots.Common.Events;
@@ -111,8 +112,7 @@ namespace Slots.Common.Authentication.Flow
         /// </summary>
         public Task ModalLogin()
         {
-            _eventAggregator.SendMessage(new SocialNetworkLoginRequestedEvent());
-            return Task.CompletedTask;
+            return ((IReloginable)BrivaRix.Common.Static.Get<StageManager>().CurrentStage).ReloginInSocialNetworkMode();
         }
 
         /// <summary>
