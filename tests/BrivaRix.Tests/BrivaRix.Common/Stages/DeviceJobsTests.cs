@@ -12,7 +12,6 @@ using Evtero;
 using Evtero.Scene;
 using Evtero.SceneV2.Widgets;
 using GameServer;
-using Slots.Common.Machines;
 using Xunit;
 
 namespace BrivaRix.Tests.BrivaRix.Common.Stages
@@ -80,12 +79,7 @@ namespace BrivaRix.Tests.BrivaRix.Common.Stages
             {
                 var lobby = phone.LogIn();
                 phone.PassTheWelcome();
-                phone.Tap(lobby, "Game38");
-                phone.Tap("DownloadBtn");
-                phone.Tap("OkBtn");
-                phone.WaitUntil(() => phone.Resolve<IMachineManager>().IsDownloaded(38));
-                phone.Tap(lobby, "Game38");
-                phone.WaitForStage<SlotStage>();
+                phone.OpenMachine<SlotStage>(lobby, 38);
                 phone.WaitUntil(() => Top().FindById<SceneObject>("PlayNowBtn") != null);
 
                 Back(phone);

@@ -15,8 +15,11 @@ using BrivaRix.Common.Stages.PreLobby;
 using Evtero;
 using Evtero.Scene;
 using Launcher;
+using Plugin.Common.Slot;
+using ReelsEngine.BaseGame;
 using Slots.Common.DeviceInfo;
 using Slots.Common.Lobby;
+using Slots.Common.Machines;
 
 namespace BrivaRix.Tests.BrivaRix.Common.Stages
 {
@@ -99,6 +102,28 @@ namespace BrivaRix.Tests.BrivaRix.Common.Stages
             WaitUntil(() => Resolve<PersonalOffersService>().ActiveGameOffer != null);
             Tap("CloseBtn");
             WaitUntil(() => !Resolve<UserSettings>().FirstLobbyRun);
+        }
+
+        /// <summary>
+        /// Taps the lobby's machine and agrees to its download; once it is on the phone, taps it
+        /// again and waits for the stage that opens it.
+        /// </summary>
+        public T OpenMachine<T>(LobbyStage lobby, int machine) where T : StageBase
+        {
+            Tap(lobby, "Game" + machine);
+            Tap("DownloadBtn");
+            Tap("OkBtn");
+            WaitUntil(() => Resolve<IMachineManager>().IsDownloaded(machine));
+            Tap(lobby, "Game" + machine);
+            return WaitForStage<T>();
+        }
+
+        /// <summary>Touches the machine's spin button once its reels stand still, as they must for a spin.</summary>
+        public void Spin(StageBase stage)
+        {
+            WaitUntil(() => stage.Screen.SceneObject.Components.All.OfType<GraphicsSlotGame<BaseReelsGame>>()
+                .Any(game => ReelsStates.ActiveStateIs(game.ReelsGame.GameLogic, ReelsStates.Idle)));
+            Tap(stage, "spin");
         }
 
         public void WaitUntil(Func<bool> done)

@@ -1,14 +1,10 @@
-using System.Linq;
 using BrivaRix.Common;
 using BrivaRix.Common.Stages;
 using BrivaRix.Common.Stages.Lobby;
 using BrivaRix.Common.Stages.Plugin;
 using Evtero;
 using Evtero.Scene;
-using Plugin.Common.Slot;
-using ReelsEngine.BaseGame;
 using Slots.Common;
-using Slots.Common.Machines;
 using Xunit;
 
 namespace BrivaRix.Tests.BrivaRix.Common.Stages
@@ -33,21 +29,13 @@ namespace BrivaRix.Tests.BrivaRix.Common.Stages
             {
                 var lobby = phone.LogIn();
                 phone.PassTheWelcome();
-                var machines = phone.Resolve<IMachineManager>();
-                phone.Tap(lobby, "Game" + Machine);
-                phone.Tap("DownloadBtn");
-                phone.Tap("OkBtn");
-                phone.WaitUntil(() => machines.IsDownloaded(Machine));
-                phone.Tap(lobby, "Game" + Machine);
-                var stage = phone.WaitForStage<PluginStage>();
+                var stage = phone.OpenMachine<PluginStage>(lobby, Machine);
                 var session = phone.Resolve<GameSession>();
                 var player = GameServerStandIn.World.Users[session.SessionInfo.userDbId];
                 var before = session.CurrentCoins;
                 var onServer = player.Coins;
 
-                phone.WaitUntil(() => stage.Screen.SceneObject.Components.All.OfType<GraphicsSlotGame<BaseReelsGame>>()
-                    .Any(game => ReelsStates.ActiveStateIs(game.ReelsGame.GameLogic, ReelsStates.Idle)));
-                phone.Tap(stage, "spin");
+                phone.Spin(stage);
                 phone.WaitUntil(() => stage.IsBonusGame);
                 Assert.Equal(player.Coins - onServer, session.CurrentCoins - before);
                 Assert.Equal(Machine, stage.CurrentGame.gameSubTypeId);

@@ -7,11 +7,8 @@ using BrivaRix.Common.Stages.PreLobby;
 using BrivaRix.Common.Stages.Slot;
 using Evtero;
 using Evtero.Scene;
-using Plugin.Common.Slot;
-using ReelsEngine.BaseGame;
 using Slots.Common;
 using Slots.Common.Lobby;
-using Slots.Common.Machines;
 using Xunit;
 
 namespace BrivaRix.Tests.BrivaRix.Common.Stages
@@ -44,7 +41,7 @@ namespace BrivaRix.Tests.BrivaRix.Common.Stages
                 var onServer = player.Coins;
                 var experience = player.Experience;
 
-                Spin(phone, slot);
+                phone.Spin(slot);
                 phone.WaitUntil(() => player.Experience > experience && session.CurrentCoins == player.Coins);
 
                 Assert.Equal(Machine, slot.CurrentGame.gameSubTypeId);
@@ -74,11 +71,11 @@ namespace BrivaRix.Tests.BrivaRix.Common.Stages
                 var player = GameServerStandIn.World.Users[session.SessionInfo.userDbId];
                 player.Experience = GameServer.World.LevelStart(2) - 50;
 
-                Spin(phone, slot);
+                phone.Spin(slot);
                 phone.Tap("CollectBtn");
                 phone.Tap("PlayNewGameBtn");
                 var experience = player.Experience;
-                Spin(phone, slot);
+                phone.Spin(slot);
                 phone.WaitUntil(() => player.Experience > experience && session.CurrentCoins == player.Coins);
 
                 Assert.Same(slot, phone.Stages.CurrentStage);
@@ -107,7 +104,7 @@ namespace BrivaRix.Tests.BrivaRix.Common.Stages
                 phone.Tap("ContinueBtn");
                 foreach (var pick in new[] { "chest1", "chest2", "collect0" })
                     phone.Tap(slot, pick);
-                Spin(phone, slot);
+                phone.Spin(slot);
                 phone.WaitUntil(() => owed.Coins != coins && session.CurrentCoins == owed.Coins);
 
                 Assert.True(owed.Coins - coins >= 2 * 100 - 50);
@@ -125,26 +122,11 @@ namespace BrivaRix.Tests.BrivaRix.Common.Stages
             if (onServer != null)
                 onServer(GameServerStandIn.World.Users[phone.Resolve<GameSession>().SessionInfo.userDbId]);
             phone.PassTheWelcome();
-            var machines = phone.Resolve<IMachineManager>();
-
-            phone.Tap(lobby, "Game" + Machine);
-            phone.Tap("DownloadBtn");
-            phone.Tap("OkBtn");
-            phone.WaitUntil(() => machines.IsDownloaded(Machine));
-            phone.Tap(lobby, "Game" + Machine);
-            var slot = phone.WaitForStage<SlotStage>();
+            var slot = phone.OpenMachine<SlotStage>(lobby, Machine);
             // The contest running on the machine welcomes the player.
             phone.WaitUntil(() => global::Evtero.Static.Game.ComponentManager.Top().FindById<SceneObject>("PlayNowBtn") != null);
             phone.Tap("CloseBtn");
             return slot;
-        }
-
-        /// <summary>Touches the slot's spin button once its reels stand still, as they must for a spin.</summary>
-        static void Spin(Phone phone, SlotStage slot)
-        {
-            phone.WaitUntil(() => slot.Screen.SceneObject.Components.All.OfType<GraphicsSlotGame<BaseReelsGame>>()
-                .Any(game => ReelsStates.ActiveStateIs(game.ReelsGame.GameLogic, ReelsStates.Idle)));
-            phone.Tap(slot, "spin");
         }
     }
 }
