@@ -104,6 +104,13 @@ namespace BrivaRix.Tests.BrivaRix.Common.Stages
             WaitUntil(() => !Resolve<UserSettings>().FirstLobbyRun);
         }
 
+        /// <summary>A long touch in the screen's top left corner: the developer's service menu opens.</summary>
+        public void OpenTheServiceMenu()
+        {
+            Activity.OnTouchEvent(MotionEvent.Obtain(0, 0, MotionEventActions.Down, 2, 30, MetaState.None));
+            Activity.OnTouchEvent(MotionEvent.Obtain(0, 1500, MotionEventActions.Up, 2, 30, MetaState.None));
+        }
+
         /// <summary>
         /// Taps the lobby's machine and agrees to its download; once it is on the phone, taps it
         /// again and waits for the stage that opens it.

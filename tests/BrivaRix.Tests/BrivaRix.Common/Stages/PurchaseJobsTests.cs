@@ -177,8 +177,7 @@ namespace BrivaRix.Tests.BrivaRix.Common.Stages
                 phone.PassTheWelcome();
                 try
                 {
-                    phone.Activity.OnTouchEvent(MotionEvent.Obtain(0, 0, MotionEventActions.Down, 2, 30, MetaState.None));
-                    phone.Activity.OnTouchEvent(MotionEvent.Obtain(0, 1500, MotionEventActions.Up, 2, 30, MetaState.None));
+                    phone.OpenTheServiceMenu();
                     phone.Tap("PaymentFailedCheckbox");
                     phone.WaitUntil(() => PurchaseValidator.ConfirmPaymentShouldFail);
                     phone.Tap("CloseBtn");

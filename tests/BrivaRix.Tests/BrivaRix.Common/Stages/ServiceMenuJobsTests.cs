@@ -2,7 +2,8 @@ using System;
 using System.IO;
 using System.Linq;
 using System.Text.RegularExpressions;
-using Android.Views;
+using BrivaRix.Common.Stages.Lobby;
+using BrivaRix.Common.Stages.PreLobby;
 using Evtero;
 using Evtero.Scene;
 using Xunit;
@@ -19,38 +20,37 @@ namespace BrivaRix.Tests.BrivaRix.Common.Stages
         /// <summary>
         /// A long touch in the screen's top left corner opens the service menu; its Send logs posts
         /// the run's log files to the log server and shows its reply, which names the files and
-        /// bytes it got; the game goes on, back on its login.
+        /// bytes it got; the game goes on: from its login, the guest reaches the lobby.
         /// </summary>
         [Fact]
         public void SendLogsShowsTheLogServersReplyAndTheGameGoesOn()
         {
-            var activity = PopupTests.Start();
-            try
+            using (var phone = new Phone())
             {
-                PopupTests.Wait("the login's guest button", () => PopupTests.Shown(FastString.Make("GuestBtn")));
-                activity.OnTouchEvent(MotionEvent.Obtain(0, 0, MotionEventActions.Down, 2, 30, MetaState.None));
-                activity.OnTouchEvent(MotionEvent.Obtain(0, 1500, MotionEventActions.Up, 2, 30, MetaState.None));
-                PopupTests.Tap(activity, PopupTests.Wait("Send logs", () => PopupTests.Shown(FastString.Make("SendLogsBtn"))));
+                phone.WaitForStage<PreLobbyStage>();
+                phone.WaitUntil(() => Top() != null && Top().FindById<SceneObject>("GuestBtn") != null);
+                phone.OpenTheServiceMenu();
+                phone.Tap("SendLogsBtn");
 
-                var reply = PopupTests.Wait("the log server's reply", () => PopupTests.OnGameThread(() =>
-                    (PopupTests.Shown(FastString.Make("line0")) as TextSceneObject)?.Text is string text && text.Length > 0 ? text : null));
+                string reply = null;
+                phone.WaitUntil(() => !string.IsNullOrEmpty(reply = Top().FindById<TextSceneObject>("line0")?.Text));
                 var runLog = new DirectoryInfo(Path.Combine(AppContext.BaseDirectory, "BrivaRix", "Log")).GetFiles()
                     .OrderByDescending(f => f.CreationTime).First();
                 var got = Regex.Match(reply, @"^Received \d log file\(s\), \d+ bytes, from .*: log0 (\d+) bytes");
                 Assert.True(got.Success, reply);
                 Assert.InRange(long.Parse(got.Groups[1].Value), 1, runLog.Length);
 
-                PopupTests.Tap(activity, PopupTests.Wait("the reply's button", () => PopupTests.Shown(FastString.Make("OkBtn"))));
-                PopupTests.Wait("the service menu", () => PopupTests.Shown(FastString.Make("SendLogsBtn")));
-                PopupTests.Tap(activity, PopupTests.Shown(FastString.Make("CloseBtn")));
-                PopupTests.Wait("the login again", () => PopupTests.Shown(FastString.Make("GuestBtn")));
+                phone.Tap("OkBtn");
+                phone.WaitUntil(() => Top().FindById<SceneObject>("SendLogsBtn") != null);
+                phone.Tap("CloseBtn");
+                phone.Tap("GuestBtn");
+                phone.WaitForStage<LobbyStage>();
             }
-            finally
-            {
-                activity.PerformPause();
-                activity.PerformStop();
-                activity.PerformDestroy();
-            }
+        }
+
+        static SceneObject Top()
+        {
+            return global::Evtero.Static.Game.ComponentManager.Top();
         }
     }
 }
