@@ -13,6 +13,7 @@ using Evtero.Scene;
 using Evtero.SceneV2.Widgets;
 using GameServer;
 using Slots.Common;
+using Slots.Common.DeviceInfo;
 using Slots.Common.Lobby;
 using Xunit;
 
@@ -218,6 +219,7 @@ namespace BrivaRix.Tests.BrivaRix.Common.Stages
                 phone.WaitForStage<PreLobbyStage>();
                 phone.WaitUntil(() => Top() != null && Top().FindById<SceneObject>("GuestBtn") != null);
                 Assert.Null(session.SessionInfo);
+                Assert.Null(phone.Resolve<UserSettings>().SocialNetworkUserInfo);
             }
         }
 

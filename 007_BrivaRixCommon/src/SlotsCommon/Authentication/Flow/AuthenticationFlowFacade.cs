@@ -116,7 +116,8 @@ namespace Slots.Common.Authentication.Flow
         }
 
         /// <summary>
-        /// Ends the session and the social login; the next start lets the player choose again.
+        /// Ends the session and the social login, with the profile kept from it; the next start
+        /// lets the player choose again.
         /// The device keeps its guest id, so its guest account stays its own.
         /// </summary>
         public async Task LogoutAsync()
@@ -132,6 +133,7 @@ namespace Slots.Common.Authentication.Flow
             }
             if (_socialService.IsLogged())
                 await _socialService.Logout();
+            _userSettings.SocialNetworkUserInfo = null;
             _gameSession.SessionInfo = null;
             _gameSession.AuthenticationState = AuthenticationState.NotLogged;
             _eventAggregator.SendMessage(new AuthenticationStateChangedEvent(AuthenticationState.NotLogged));
