@@ -71,9 +71,9 @@ namespace BrivaRix.Tests.BrivaRix.Common
 
         /// <summary>
         /// Every popup and screen the factory makes with nothing to go on (and the simple popups
-        /// the friends and daily bonus stages ask for) loads from its scene in the package: the
-        /// objects its code finds are there, of their types, and its texts found their font, its
-        /// texture made on the GL thread.
+        /// the friends and daily bonus stages ask for, and the loading overlay) loads from its scene
+        /// in the package: the objects its code finds are there, of their types, and its texts found
+        /// their font, its texture made on the GL thread.
         /// </summary>
         [Fact]
         public void EveryPopupTheFactoryMakesLoadsFromItsScene()
@@ -90,14 +90,15 @@ namespace BrivaRix.Tests.BrivaRix.Common
                         && typeof(Screen).IsAssignableFrom(m.ReturnType.GetGenericArguments()[0]))
                     .Concat(new[] { simple.MakeGenericMethod(typeof(JoinYourFriendsPopup)), simple.MakeGenericMethod(typeof(GetMorePopup)) })
                     .ToList();
+                Func<Screen, bool> textWithoutFont = screen => OnGameThread(() => screen.SceneObject
+                    .FindByType<BaseTextLabel>().Any(t => !string.IsNullOrEmpty(t.FontName) && (t.TextLineRenderer.GlyphMap == null
+                        || !OpenTK.Graphics.ES20.GL.IsTexture(t.TextLineRenderer.GlyphMap.Texture.Id))));
                 var failed = makers.Where(maker =>
                 {
                     var made = OnGameThread(() => (Task)maker.Invoke(factory, null));
                     try
                     {
-                        return !made.Wait(Timeout) || OnGameThread(() => ((Screen)made.GetType().GetProperty("Result").GetValue(made)).SceneObject
-                            .FindByType<BaseTextLabel>().Any(t => !string.IsNullOrEmpty(t.FontName) && (t.TextLineRenderer.GlyphMap == null
-                                || !OpenTK.Graphics.ES20.GL.IsTexture(t.TextLineRenderer.GlyphMap.Texture.Id))));
+                        return !made.Wait(Timeout) || textWithoutFont((Screen)made.GetType().GetProperty("Result").GetValue(made));
                     }
                     catch (AggregateException)
                     {
@@ -105,8 +106,16 @@ namespace BrivaRix.Tests.BrivaRix.Common
                     }
                 }).Select(maker => maker.ReturnType.GetGenericArguments()[0].Name).ToList();
 
+                var overlay = OnGameThread(() =>
+                {
+                    var overlays = new LoadingOverlayManager();
+                    overlays.Initialize();
+                    return overlays.CreateNew();
+                });
+
                 Assert.True(makers.Count > 80);
                 Assert.Empty(failed);
+                Assert.False(textWithoutFont(overlay));
             }
             finally
             {
