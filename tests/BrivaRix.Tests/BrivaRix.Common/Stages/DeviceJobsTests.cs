@@ -43,11 +43,6 @@ namespace BrivaRix.Tests.BrivaRix.Common.Stages
             }
         }
 
-        static SceneObject Top()
-        {
-            return global::Evtero.Static.Game.ComponentManager.Top();
-        }
-
         /// <summary>The back key pressed and let go, as the system sends it to the activity.</summary>
         static void Back(Phone phone)
         {
@@ -80,14 +75,14 @@ namespace BrivaRix.Tests.BrivaRix.Common.Stages
                 var lobby = phone.LogIn();
                 phone.PassTheWelcome();
                 phone.OpenMachine<SlotStage>(lobby, 38);
-                phone.WaitUntil(() => Top().FindById<SceneObject>("PlayNowBtn") != null);
+                phone.WaitUntil(() => Phone.Top().FindById<SceneObject>("PlayNowBtn") != null);
 
                 Back(phone);
-                phone.WaitUntil(() => Top().FindById<SceneObject>("PlayNowBtn") == null);
+                phone.WaitUntil(() => Phone.Top().FindById<SceneObject>("PlayNowBtn") == null);
                 Assert.IsType<SlotStage>(phone.Stages.CurrentStage);
                 Back(phone);
                 LobbyStage back = null;
-                phone.WaitUntil(() => (back = phone.Stages.CurrentStage as LobbyStage) != null && back != lobby && Top().FindById<SceneObject>("BuyBtn") != null);
+                phone.WaitUntil(() => (back = phone.Stages.CurrentStage as LobbyStage) != null && back != lobby && Phone.Top().FindById<SceneObject>("BuyBtn") != null);
                 Assert.False(phone.Activity.IsFinishing);
 
                 Back(phone);
@@ -114,7 +109,7 @@ namespace BrivaRix.Tests.BrivaRix.Common.Stages
                 phone.Tap("RightBtn");
                 phone.Tap("OptionsBtn");
                 phone.Tap("EnterTokenBtn");
-                phone.WaitUntil(() => Top().FindById<TTFTextEdit>("EMailText") != null);
+                phone.WaitUntil(() => Phone.Top().FindById<TTFTextEdit>("EMailText") != null);
 
                 Type(phone, token.Substring(0, 4) + "7");
                 Key(phone, Keycode.Del);

@@ -108,7 +108,7 @@ namespace BrivaRix.Tests.BrivaRix.Common.Stages
                 string coins = null, price = null;
                 phone.WaitUntil(() =>
                 {
-                    var top = global::Evtero.Static.Game.ComponentManager.Top();
+                    var top = Phone.Top();
                     coins = top.FindById<TextSceneObject>("CoinsText")?.Text;
                     price = top.FindById<TextSceneObject>("PriceText")?.Text;
                     return coins != null;
@@ -134,7 +134,7 @@ namespace BrivaRix.Tests.BrivaRix.Common.Stages
                 phone.Tap("LeftBtn");
                 phone.Tap("OkBtn");
 
-                phone.WaitUntil(() => global::Evtero.Static.Game.ComponentManager.Top().FindById<SceneObject>("SaleBtn") != null);
+                phone.WaitUntil(() => Phone.Top().FindById<SceneObject>("SaleBtn") != null);
             }
         }
     }

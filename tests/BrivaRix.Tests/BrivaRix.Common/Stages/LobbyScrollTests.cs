@@ -35,7 +35,7 @@ namespace BrivaRix.Tests.BrivaRix.Common.Stages
 
                 phone.WaitUntil(OnScreen);
                 phone.Tap(Machine);
-                phone.WaitUntil(() => global::Evtero.Static.Game.ComponentManager.Top().FindById<SceneObject>("UnlockGameBtn") != null);
+                phone.WaitUntil(() => Phone.Top().FindById<SceneObject>("UnlockGameBtn") != null);
                 Assert.True(phone.OnGameThread(OnScreen));
             }
         }

@@ -161,7 +161,7 @@ namespace BrivaRix.Tests.BrivaRix.Common.Stages
         /// </summary>
         public void Tap(string id)
         {
-            Tap(() => global::Evtero.Static.Game.ComponentManager.Top(), id);
+            Tap(Top, id);
         }
 
         /// <summary>Touches a button of the lobby's bottom panel, which lies under the top panel on the screen's stack.</summary>
@@ -176,7 +176,7 @@ namespace BrivaRix.Tests.BrivaRix.Common.Stages
         /// </summary>
         public void Tap(StageBase stage, string id)
         {
-            Tap(() => global::Evtero.Static.Game.ComponentManager.Top() is FadeSceneObject ? null : stage.Screen.SceneObject, id);
+            Tap(() => Top() is FadeSceneObject ? null : stage.Screen.SceneObject, id);
         }
 
         /// <summary>
@@ -212,14 +212,26 @@ namespace BrivaRix.Tests.BrivaRix.Common.Stages
             Activity.OnTouchEvent(MotionEvent.Obtain(0, 10, MotionEventActions.Up, middle.Value.X, middle.Value.Y, MetaState.None));
         }
 
+        /// <summary>The screen's top object: the popup shown, else the stage's screen.</summary>
+        public static SceneObject Top()
+        {
+            return global::Evtero.Static.Game.ComponentManager.Top();
+        }
+
+        /// <summary>Whether the object and all it lies in are visible.</summary>
+        public static bool Shown(SceneObject sceneObject)
+        {
+            for (var shown = sceneObject; shown != null; shown = shown.SceneParent)
+                if (!shown.Visible)
+                    return false;
+            return true;
+        }
+
         /// <summary>Where the middle of a touchable button is on the screen; null when it is hidden or beyond the screen's edge.</summary>
         Vector2D? Middle(SceneObject button)
         {
-            if (!button.IsTouchable || button.Model.Size.Width <= 0)
+            if (!button.IsTouchable || button.Model.Size.Width <= 0 || !Shown(button))
                 return null;
-            for (var shown = button; shown != null; shown = shown.SceneParent)
-                if (!shown.Visible)
-                    return null;
             var model = button.Model;
             var at = model.WorldPosition + model.WorldTransform.Transform(new Vector2D(model.Size.Width / 2f, model.Size.Height / 2f) - model.Origin);
             var screen = Activity.Resources.DisplayMetrics;

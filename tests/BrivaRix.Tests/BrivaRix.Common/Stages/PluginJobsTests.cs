@@ -44,7 +44,7 @@ namespace BrivaRix.Tests.BrivaRix.Common.Stages
                 phone.Tap(stage, "card2");
                 phone.Tap(stage, "collect0");
                 phone.Tap("tryBtn");
-                phone.WaitUntil(() => Top()?.FindById<TextSceneObject>(FastString.Make("title"))?.Text == Localization.Get("UpdateGooglePlayStore"));
+                phone.WaitUntil(() => Phone.Top()?.FindById<TextSceneObject>(FastString.Make("title"))?.Text == Localization.Get("UpdateGooglePlayStore"));
                 phone.Tap("OkBtn");
                 phone.WaitUntil(() => !stage.IsBonusGame && session.CurrentCoins == player.Coins);
                 Assert.True(player.Coins > won);
@@ -53,11 +53,6 @@ namespace BrivaRix.Tests.BrivaRix.Common.Stages
                 LobbyStage back = null;
                 phone.WaitUntil(() => (back = phone.Stages.CurrentStage as LobbyStage) != null && back != lobby);
             }
-        }
-
-        static SceneObject Top()
-        {
-            return global::Evtero.Static.Game.ComponentManager.Top();
         }
     }
 }

@@ -45,7 +45,7 @@ namespace BrivaRix.Tests.BrivaRix.Common.Stages
                 phone.WaitUntil(() => Title() == Localization.Get("UpdateGooglePlayStore"));
                 phone.Tap("OkBtn");
                 phone.Tap("CloseBtn");
-                phone.WaitUntil(() => Top()?.FindById<SceneObject>(FastString.Make("BuyBtn")) != null);
+                phone.WaitUntil(() => Phone.Top()?.FindById<SceneObject>(FastString.Make("BuyBtn")) != null);
 
                 Assert.Equal(before, player.Coins);
                 Assert.Equal(before, session.CurrentCoins);
@@ -72,7 +72,7 @@ namespace BrivaRix.Tests.BrivaRix.Common.Stages
                 phone.WaitUntil(() => Title() == Localization.Get("UpdateGooglePlayStore"));
                 var before = player.Coins;
                 phone.Tap("OkBtn");
-                phone.WaitUntil(() => Top()?.FindById<SceneObject>(FastString.Make("BuyBtn")) != null);
+                phone.WaitUntil(() => Phone.Top()?.FindById<SceneObject>(FastString.Make("BuyBtn")) != null);
 
                 Assert.Equal(before, player.Coins);
                 Assert.Equal(before, session.CurrentCoins);
@@ -151,7 +151,7 @@ namespace BrivaRix.Tests.BrivaRix.Common.Stages
                 {
                     world.Maintenance = true;
                     phone.Tap("BuyBtn");
-                    phone.WaitUntil(() => Top()?.FindById<SceneObject>(FastString.Make("RetryBtn")) != null);
+                    phone.WaitUntil(() => Phone.Top()?.FindById<SceneObject>(FastString.Make("RetryBtn")) != null);
                 }
                 finally
                 {
@@ -159,7 +159,7 @@ namespace BrivaRix.Tests.BrivaRix.Common.Stages
                 }
                 phone.Tap("RetryBtn");
                 phone.Tap("CloseBtn");
-                phone.WaitUntil(() => Top()?.FindById<SceneObject>(FastString.Make("BuyBtn")) != null);
+                phone.WaitUntil(() => Phone.Top()?.FindById<SceneObject>(FastString.Make("BuyBtn")) != null);
             }
         }
 
@@ -181,7 +181,7 @@ namespace BrivaRix.Tests.BrivaRix.Common.Stages
                     phone.Tap("PaymentFailedCheckbox");
                     phone.WaitUntil(() => PurchaseValidator.ConfirmPaymentShouldFail);
                     phone.Tap("CloseBtn");
-                    phone.WaitUntil(() => Top()?.FindById<SceneObject>(FastString.Make("BuyBtn")) != null);
+                    phone.WaitUntil(() => Phone.Top()?.FindById<SceneObject>(FastString.Make("BuyBtn")) != null);
                 }
                 finally
                 {
@@ -205,14 +205,9 @@ namespace BrivaRix.Tests.BrivaRix.Common.Stages
             return null;
         }
 
-        static SceneObject Top()
-        {
-            return global::Evtero.Static.Game.ComponentManager.Top();
-        }
-
         static string Title()
         {
-            return Top()?.FindById<TextSceneObject>(FastString.Make("title"))?.Text;
+            return Phone.Top()?.FindById<TextSceneObject>(FastString.Make("title"))?.Text;
         }
     }
 }

@@ -28,12 +28,12 @@ namespace BrivaRix.Tests.BrivaRix.Common.Stages
             using (var phone = new Phone())
             {
                 phone.WaitForStage<PreLobbyStage>();
-                phone.WaitUntil(() => Top() != null && Top().FindById<SceneObject>("GuestBtn") != null);
+                phone.WaitUntil(() => Phone.Top() != null && Phone.Top().FindById<SceneObject>("GuestBtn") != null);
                 phone.OpenTheServiceMenu();
                 phone.Tap("SendLogsBtn");
 
                 string reply = null;
-                phone.WaitUntil(() => !string.IsNullOrEmpty(reply = Top().FindById<TextSceneObject>("line0")?.Text));
+                phone.WaitUntil(() => !string.IsNullOrEmpty(reply = Phone.Top().FindById<TextSceneObject>("line0")?.Text));
                 var runLog = new DirectoryInfo(Path.Combine(AppContext.BaseDirectory, "BrivaRix", "Log")).GetFiles()
                     .OrderByDescending(f => f.CreationTime).First();
                 var got = Regex.Match(reply, @"^Received \d log file\(s\), \d+ bytes, from .*: log0 (\d+) bytes");
@@ -41,16 +41,11 @@ namespace BrivaRix.Tests.BrivaRix.Common.Stages
                 Assert.InRange(long.Parse(got.Groups[1].Value), 1, runLog.Length);
 
                 phone.Tap("OkBtn");
-                phone.WaitUntil(() => Top().FindById<SceneObject>("SendLogsBtn") != null);
+                phone.WaitUntil(() => Phone.Top().FindById<SceneObject>("SendLogsBtn") != null);
                 phone.Tap("CloseBtn");
                 phone.Tap("GuestBtn");
                 phone.WaitForStage<LobbyStage>();
             }
-        }
-
-        static SceneObject Top()
-        {
-            return global::Evtero.Static.Game.ComponentManager.Top();
         }
     }
 }

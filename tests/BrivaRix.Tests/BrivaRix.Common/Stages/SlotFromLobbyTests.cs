@@ -124,7 +124,7 @@ namespace BrivaRix.Tests.BrivaRix.Common.Stages
             phone.PassTheWelcome();
             var slot = phone.OpenMachine<SlotStage>(lobby, Machine);
             // The contest running on the machine welcomes the player.
-            phone.WaitUntil(() => global::Evtero.Static.Game.ComponentManager.Top().FindById<SceneObject>("PlayNowBtn") != null);
+            phone.WaitUntil(() => Phone.Top().FindById<SceneObject>("PlayNowBtn") != null);
             phone.Tap("CloseBtn");
             return slot;
         }

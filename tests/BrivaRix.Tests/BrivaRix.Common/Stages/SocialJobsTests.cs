@@ -81,7 +81,7 @@ namespace BrivaRix.Tests.BrivaRix.Common.Stages
         static void Welcome(Phone phone, bool newPlayer)
         {
             phone.PassTheWelcome(newPlayer);
-            phone.WaitUntil(() => Top().FindById<SceneObject>("BuyBtn") != null);
+            phone.WaitUntil(() => Phone.Top().FindById<SceneObject>("BuyBtn") != null);
         }
 
         /// <summary>
@@ -93,23 +93,10 @@ namespace BrivaRix.Tests.BrivaRix.Common.Stages
             string id = null;
             while (!phone.OnGameThread(done))
             {
-                phone.WaitUntil(() => done() || (id = ids.FirstOrDefault(i => Top() != null && Top().FindById<Button>(i) is Button b && b.IsTouchable && Shown(b))) != null);
+                phone.WaitUntil(() => done() || (id = ids.FirstOrDefault(i => Phone.Top() != null && Phone.Top().FindById<Button>(i) is Button b && b.IsTouchable && Phone.Shown(b))) != null);
                 if (!phone.OnGameThread(done))
                     phone.Tap(id);
             }
-        }
-
-        static SceneObject Top()
-        {
-            return global::Evtero.Static.Game.ComponentManager.Top();
-        }
-
-        static bool Shown(SceneObject sceneObject)
-        {
-            for (var shown = sceneObject; shown != null; shown = shown.SceneParent)
-                if (!shown.Visible)
-                    return false;
-            return true;
         }
 
         /// <summary>
@@ -134,7 +121,7 @@ namespace BrivaRix.Tests.BrivaRix.Common.Stages
                 phone.TapInBottomPanel("GiftsBtn");
                 phone.Tap("ListItemBtn");
                 phone.WaitUntil(() => world.Coupons.Values.Any(k => k.Sender == ann && k.Receivers.Contains(bobId))
-                    && Top().FindAllById<Button>("CollectOnlyBtn").Count(Shown) == 1);
+                    && Phone.Top().FindAllById<Button>("CollectOnlyBtn").Count(Phone.Shown) == 1);
                 phone.Tap("CollectOnlyBtn");
                 phone.WaitUntil(() => session.CurrentCoins == before + 1700);
 
@@ -165,12 +152,12 @@ namespace BrivaRix.Tests.BrivaRix.Common.Stages
                 var lobby = Lobby(phone, "FacebookBtn", false);
                 // The contest runs until the hour ends: its time counts down in milliseconds.
                 Thread.Sleep(4000);
-                var tiles = phone.OnGameThread(() => lobby.Screen.SceneObject.FindAllById<TextSceneObject>("PrizeText").Where(Shown).Select(t => t.Text).ToList());
+                var tiles = phone.OnGameThread(() => lobby.Screen.SceneObject.FindAllById<TextSceneObject>("PrizeText").Where(Phone.Shown).Select(t => t.Text).ToList());
 
                 phone.TapInBottomPanel("RightBtn");
                 phone.Tap("LeaderBoardInsetBtn");
                 string leader = null;
-                phone.WaitUntil(() => (leader = Top().FindAllById<TTFSceneObject>("NameText").Where(Shown)
+                phone.WaitUntil(() => (leader = Phone.Top().FindAllById<TTFSceneObject>("NameText").Where(Phone.Shown)
                     .OrderBy(n => n.Model.WorldPosition.Y).Select(n => n.Text).FirstOrDefault()) != null);
 
                 Assert.Equal(new[] { "$100K" }, tiles);
@@ -197,8 +184,8 @@ namespace BrivaRix.Tests.BrivaRix.Common.Stages
                 phone.Tap("RightBtn");
                 phone.Tap("OptionsBtn");
                 phone.Tap("EnterTokenBtn");
-                phone.WaitUntil(() => Top().FindById<TTFTextEdit>("EMailText") != null);
-                phone.OnGameThread(() => Top().FindById<TTFTextEdit>("EMailText").Text = token);
+                phone.WaitUntil(() => Phone.Top().FindById<TTFTextEdit>("EMailText") != null);
+                phone.OnGameThread(() => Phone.Top().FindById<TTFTextEdit>("EMailText").Text = token);
                 phone.Tap("SendBtn");
                 phone.Tap("OkBtn");
                 phone.WaitForStage<PreLobbyStage>();
@@ -217,7 +204,7 @@ namespace BrivaRix.Tests.BrivaRix.Common.Stages
                 phone.Tap("SignOutBtn");
                 phone.Tap("LogoutBtn");
                 phone.WaitForStage<PreLobbyStage>();
-                phone.WaitUntil(() => Top() != null && Top().FindById<SceneObject>("GuestBtn") != null);
+                phone.WaitUntil(() => Phone.Top() != null && Phone.Top().FindById<SceneObject>("GuestBtn") != null);
                 Assert.Null(session.SessionInfo);
                 Assert.Null(phone.Resolve<UserSettings>().SocialNetworkUserInfo);
             }
@@ -292,7 +279,7 @@ namespace BrivaRix.Tests.BrivaRix.Common.Stages
                 phone.TapInBottomPanel("RightBtn");
                 phone.Tap("BuyBtn");
                 phone.Tap("CloseBtn");
-                phone.WaitUntil(() => Top().FindById<SceneObject>("BuyBtn") != null);
+                phone.WaitUntil(() => Phone.Top().FindById<SceneObject>("BuyBtn") != null);
 
                 Assert.Same(lobby, phone.Stages.CurrentStage);
                 Assert.Equal(guest, phone.Resolve<GameSession>().SessionInfo.userDbId);
@@ -319,7 +306,7 @@ namespace BrivaRix.Tests.BrivaRix.Common.Stages
                 phone.Tap("ChooseAllFriends");
                 phone.Tap("OkBtn");
                 phone.Tap("CloseBtn");
-                phone.WaitUntil(() => Top().FindById<SceneObject>("FreeCoinsBtn") == null);
+                phone.WaitUntil(() => Phone.Top().FindById<SceneObject>("FreeCoinsBtn") == null);
             }
         }
 
