@@ -57,7 +57,10 @@ namespace Evtero.States
             get { return framePulse; }
         }
 
-        /// <summary>Enters the machine and its initial states. Does nothing when running.</summary>
+        /// <summary>
+        /// Enters the machine and its initial states, then handles the events posted while it was not
+        /// running. Does nothing when running.
+        /// </summary>
         public void Start()
         {
             if (machineState == MachineState.Running)
@@ -73,15 +76,16 @@ namespace Evtero.States
         }
 
         /// <summary>
-        /// Exits every active state, the machine last, and drops the events still waiting.
+        /// Exits every active state, the machine last, and drops the events still waiting, those
+        /// posted while it was not running too.
         /// </summary>
         public void Stop()
         {
+            events.Clear();
             if (machineState != MachineState.Running)
                 return;
 
             machineState = MachineState.NotRunning;
-            events.Clear();
             Exit(this, null);
 
             // What is left entered no state, so no exit has interrupted it.
@@ -89,14 +93,15 @@ namespace Evtero.States
                 Interrupt(pending[0]);
         }
 
-        /// <summary>Ignored while the machine is not running.</summary>
+        /// <summary>
+        /// Posted while the machine is not running, the event waits for its start, handled once the
+        /// initial states are entered: a scene object shows the state posted to it before it shows.
+        /// </summary>
         public void PostEvent(Event e)
         {
-            if (machineState != MachineState.Running)
-                return;
-
             events.Enqueue(e);
-            RunToCompletion(null);
+            if (machineState == MachineState.Running)
+                RunToCompletion(null);
         }
 
         /// <summary>Takes a handler made by ActionTransition.CreateHandler off the sender's event.</summary>

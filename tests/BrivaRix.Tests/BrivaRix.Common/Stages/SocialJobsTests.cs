@@ -6,6 +6,7 @@ using System.Threading;
 using System.Threading.Tasks;
 using Android.Views;
 using BrivaRix.Common;
+using BrivaRix.Common.Screens;
 using BrivaRix.Common.Stages.Lobby;
 using BrivaRix.Common.Stages.PreLobby;
 using Evtero;
@@ -208,6 +209,54 @@ namespace BrivaRix.Tests.BrivaRix.Common.Stages
                 Assert.Null(session.SessionInfo);
                 Assert.Null(phone.Resolve<UserSettings>().SocialNetworkUserInfo);
             }
+        }
+
+        /// <summary>
+        /// The settings and the bottom panel show the account as it is: Ann, logged in with
+        /// Facebook, sees her name and no CONNECT in the settings and FRIENDS on the panel; after
+        /// she logs out, the guest who plays sees no name and no picture, and CONNECT with its bonus.
+        /// </summary>
+        [Fact]
+        public void TheSettingsAndTheBottomPanelShowTheAccountAsItIs()
+        {
+            Ann();
+            using (var phone = new Phone())
+            {
+                Lobby(phone, "FacebookBtn", false);
+                var panel = phone.OnGameThread(() => Shows(((Screen)phone.Resolve<ScreenFactory>().BottomPanel()).SceneObject.FindById<Button>("RightBtn")));
+                var ann = Settings(phone);
+                phone.Tap("SignOutBtn");
+                phone.Tap("LogoutBtn");
+                Lobby(phone, "GuestBtn", true);
+                var guestsPanel = phone.OnGameThread(() => Shows(((Screen)phone.Resolve<ScreenFactory>().BottomPanel()).SceneObject.FindById<Button>("RightBtn")));
+                var guest = Settings(phone);
+                var picture = phone.OnGameThread(() => Phone.Shown(Phone.Top().FindById<SceneObject>("UserAva")));
+
+                Assert.Equal("FRIENDS", panel);
+                Assert.Contains("Ann Lee", ann);
+                Assert.DoesNotContain("CONNECT", ann);
+                Assert.StartsWith("CONNECT + $", guestsPanel);
+                Assert.DoesNotContain("Ann", guest);
+                Assert.Contains("CONNECT + $", guest);
+                Assert.False(picture);
+            }
+        }
+
+        /// <summary>Opens the settings from the lobby's menu and tells what they show.</summary>
+        static string Settings(Phone phone)
+        {
+            phone.Tap("RightBtn");
+            phone.Tap("OptionsBtn");
+            phone.WaitUntil(() => Phone.Top().FindById<Button>("SignOutBtn") != null);
+            return phone.OnGameThread(() => Shows(Phone.Top()));
+        }
+
+        /// <summary>The words the object shows: the texts of its labels shown.</summary>
+        static string Shows(SceneObject within)
+        {
+            var texts = within.FindByType<BaseTextLabel>().Where(Phone.Shown).Select(t => t.Text)
+                .Concat(within.FindByType<TTFSceneObject>().Where(Phone.Shown).Select(t => t.Text));
+            return string.Join(" ", texts.Where(t => !string.IsNullOrEmpty(t)));
         }
 
         /// <summary>

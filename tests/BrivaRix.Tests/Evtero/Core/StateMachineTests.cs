@@ -65,19 +65,22 @@ namespace BrivaRix.Tests.Evtero.Core
         }
 
         [Fact]
-        public void EventsPostedWhileStoppedAreDropped()
+        public void AnEventPostedWhileStoppedIsHandledAtTheStartUnlessStopDropsIt()
         {
-            var a = new State(machine);
-            var b = new State(machine);
+            var a = Watch(new State(machine), "a");
+            var b = Watch(new State(machine), "b");
             On("next", a, b);
             machine.InitialState = a;
 
             Post("next");
+            Assert.Empty(log);
             machine.Start();
-            Assert.Equal(new AbstractState[] { a }, machine.ActiveStates);
+            Assert.Equal(new AbstractState[] { b }, machine.ActiveStates);
+            Assert.Equal(new[] { "a entering", "a entered", "a exited", "b entering", "b entered" }, log);
 
             machine.Stop();
-            Assert.Empty(machine.ActiveStates);
+            Post("next");
+            machine.Stop();
             machine.Start();
             Assert.Equal(new AbstractState[] { a }, machine.ActiveStates);
         }
