@@ -1,5 +1,6 @@
 // Game server stand-in: LobbyService, the player's profile, games, daily and gradual bonuses, mini-games after purchase, messages and prices.
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using System.Text.Json.Nodes;
 
@@ -10,6 +11,7 @@ namespace GameServer
         public const string DailyBonusType = "whell_fortune";
         private static readonly long[] DailySegments = { 500, 750, 1000, 1250, 1500, 2000, 2500, 3000, 4000, 5000, 7500, 10000 };
         private static readonly double[] CoinPackPrices = { 1.99, 4.99, 9.99, 19.99, 49.99, 99.99 };
+        private const double XpMultiplierCost = 2.99, PayToReplayCost = 0.99, SbrCost = 0.99;
         private static readonly TimeSpan GradualInterval = TimeSpan.FromMinutes(10);
         private const int GradualMaxIntervals = 12;
         public const int XpMultiplierMinutes = 60;
@@ -28,13 +30,13 @@ namespace GameServer
             Rpc.Add("LobbyService", "getInAppMessages", InAppMessages);
             Rpc.Add("LobbyService", "getHighScores", HighScores);
             Rpc.Add("LobbyService", "getCurrencyCosts", CurrencyCosts);
-            Rpc.Add("LobbyService", "getXPMultiplierCost", c => Price(c, "xp_multiplier", 2.99, ("durationInMinutes", XpMultiplierMinutes)));
+            Rpc.Add("LobbyService", "getXPMultiplierCost", c => Price(c, "xp_multiplier", XpMultiplierCost, ("durationInMinutes", XpMultiplierMinutes)));
             Rpc.Add("LobbyService", "getUnlockMachineCost", UnlockMachineCost);
-            Rpc.Add("LobbyService", "getPayToReplayCost", c => Price(c, "pay_to_replay", 0.99));
+            Rpc.Add("LobbyService", "getPayToReplayCost", c => Price(c, "pay_to_replay", PayToReplayCost));
             Rpc.Add("LobbyService", "getSBRCost", c =>
             {
                 var page = Page(c);
-                page["currencyInfos"] = new JsonArray(new JsonObject { ["productId"] = "sbr_respin", ["cost"] = 0.99 });
+                page["currencyInfos"] = new JsonArray(new JsonObject { ["productId"] = "sbr_respin", ["cost"] = SbrCost });
                 return page;
             });
             Rpc.Add("LobbyService", "rateApp", c => { c.User.RateAction = c.Str("action"); return null; });
@@ -273,8 +275,19 @@ namespace GameServer
             var machine = c.World.Machine(c.Int("gameSubTypeId")) ?? throw new ApiError(-1001, "unknown machine");
             if (machine.Level <= c.User.Level || c.User.BoughtMachines.Contains(machine.Id))
                 throw new ApiError(2008, "machine already open");
-            return Price(c, "unlock_" + machine.Id, 0.99 + 0.5 * (machine.Level / 10),
+            return Price(c, "unlock_" + machine.Id, UnlockCost(machine),
                 ("gameSubTypeId", machine.Id), ("machineName", machine.Name));
         }
+
+        private static double UnlockCost(Machine machine) => 0.99 + 0.5 * (machine.Level / 10);
+
+        /// <summary>
+        /// What the lobby sells in the store, at the prices it asks: the coin packs, double XP, a
+        /// replay, the super bonus's respin and each machine's unlock.
+        /// </summary>
+        public static IEnumerable<(string ProductId, double Cost)> Products(World world) =>
+            CoinPackPrices.Select((cost, i) => ("coins_" + (i + 1), cost))
+                .Append(("xp_multiplier", XpMultiplierCost)).Append(("pay_to_replay", PayToReplayCost)).Append(("sbr_respin", SbrCost))
+                .Concat(world.Machines.Select(m => ("unlock_" + m.Id, UnlockCost(m))));
     }
 }

@@ -1,5 +1,6 @@
 // Game server stand-in: personal offers: the deal a player's level earns at each trigger, the one running, the cooldown after it, and its purchase.
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using System.Runtime.CompilerServices;
 using System.Text.Json.Nodes;
@@ -56,6 +57,9 @@ namespace GameServer
         // The ids change with the level, so an earlier level's deal can't be started.
         private static int OfferId(User user, int deal) => (user.Level + 1) * 100 + deal + 1;
         private static string ProductOf(int deal) => "personal_offer_" + (Deals[deal].Pack + 1);
+        /// <summary>The offers' store products, at the prices the offers ask.</summary>
+        public static IEnumerable<(string ProductId, double Cost)> Products() => Deals.Select((deal, i) => (ProductOf(i), deal.Cost)).Distinct();
+
         private static long Coins(User user, int deal) => LobbyMethods.CoinPackQuantity(user, Deals[deal].Pack) * 2;
 
         private static JsonObject Offer(Call c, int offerId, int deal, long coins, long timeToEnd) => new JsonObject

@@ -125,6 +125,8 @@
 //        received (LogCollector.cs).
 //   Switches for tests and development: POST /_stub/maintenance?on=true|false; GET /_stub/mail?email=...
 //        -> the last account-restore token sent to that address.
+//   GET  /_stub/products -> [{productId, cost}]: what it sells in the store, at its prices, as the store
+//        stand-in (stubs/PlayBilling) is to list them, as Play lists the products an app's developer gave it.
 using System;
 using System.IO;
 using System.Linq;
@@ -268,6 +270,9 @@ namespace GameServer
                 world.Maintenance = request.QueryString["on"] == "true";
                 return Json(new JsonObject { ["maintenance"] = world.Maintenance });
             }
+            if (path == "/_stub/products")
+                return Json(J.Arr(LobbyMethods.Products(world).Concat(OfferMethods.Products())
+                    .Select(p => new JsonObject { ["productId"] = p.ProductId, ["cost"] = p.Cost })));
             if (path == "/_stub/mail")
                 return Json(new JsonObject { ["token"] = world.Mailbox.TryGetValue(request.QueryString["email"] ?? "", out var token) ? token : null });
             status = 404;

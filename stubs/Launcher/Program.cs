@@ -31,7 +31,8 @@ namespace Launcher
     /// stands for the package name and "double quotes" hold spaces. When the window is closed, the
     /// activity finishes or Ctrl+C comes, the activity is paused, stopped and destroyed. As the
     /// phone's status bar it shows each notification posted, and as its browser and store the
-    /// links the app opens (LinkViewer), on its standard error.
+    /// links the app opens (LinkViewer), on its standard error. It has Google Play's billing
+    /// (PlayStore), where nobody pays.
     /// </summary>
     static class Program
     {
@@ -59,6 +60,7 @@ namespace Launcher
             }
             manifest.Install();
             LinkViewer.Install();
+            PlayStore.Install();
 
             var application = manifest.CreateApplication();
             // The status bar shows each notification's title and text as it is posted.

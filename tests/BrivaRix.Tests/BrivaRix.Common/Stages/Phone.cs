@@ -12,6 +12,7 @@ using BrivaRix.Common.Screens;
 using BrivaRix.Common.Stages;
 using BrivaRix.Common.Stages.Lobby;
 using BrivaRix.Common.Stages.PreLobby;
+using Com.Android.Vending.Billing;
 using Evtero;
 using Evtero.Scene;
 using Launcher;
@@ -29,7 +30,8 @@ namespace BrivaRix.Tests.BrivaRix.Common.Stages
     /// focused, with the program's own bootstrapper and services on the SDK stand-ins and the
     /// host's display; the game server stand-in behind the proxy setting, and the player's finger
     /// on the screen. Each phone is a new device: its app data and its storage are a folder of
-    /// its own, so each logs in a new guest.
+    /// its own, so each logs in a new guest. Play's billing is on it when asked, as the launcher
+    /// installs it; without it, the phone's Play is too old to buy.
     /// </summary>
     sealed class Phone : IDisposable
     {
@@ -41,7 +43,9 @@ namespace BrivaRix.Tests.BrivaRix.Common.Stages
         /// <summary>The game an earlier start left in Static (nothing takes it out when it ends).</summary>
         readonly Game _before;
 
-        public Phone()
+        readonly bool _playStore;
+
+        public Phone(bool playStore = false)
         {
             if (string.IsNullOrEmpty(Environment.GetEnvironmentVariable("DISPLAY")))
                 throw new InvalidOperationException("this test draws with OpenGL and needs an X display: set DISPLAY");
@@ -53,6 +57,9 @@ namespace BrivaRix.Tests.BrivaRix.Common.Stages
             _before = global::BrivaRix.Common.Static.Game;
             var manifest = AppManifest.Read(Path.Combine(AppContext.BaseDirectory, "BrivaRix.Android.apk"), AppContext.BaseDirectory);
             manifest.Install();
+            _playStore = playStore;
+            if (playStore)
+                PlayStore.Install();
             ((MainApplication)manifest.CreateApplication()).OnCreate();
             Activity = (MainActivity)System.Activator.CreateInstance(manifest.MainActivityType);
             Activity.Intent = new Intent(Intent.ActionMain);
@@ -243,6 +250,8 @@ namespace BrivaRix.Tests.BrivaRix.Common.Stages
             Activity.PerformPause();
             Activity.PerformStop();
             Activity.PerformDestroy();
+            if (_playStore)
+                InAppBillingService.Uninstall();
         }
     }
 }

@@ -9,6 +9,7 @@ using BrivaRix.Common.Stages.Lobby;
 using BrivaRix.Common.Stages.PreLobby;
 using Evtero;
 using Evtero.Scene;
+using Slots.Android.Payments;
 using Slots.Common;
 using Slots.Common.DeviceInfo;
 using Slots.Common.Lobby;
@@ -19,7 +20,8 @@ namespace BrivaRix.Tests.BrivaRix.Common.Stages
 {
     /// <summary>
     /// Purchases, reminders, the game's troubles and its developer tools, followed from the lobby
-    /// as the player goes, on a phone whose Play billing answers unpaid.
+    /// as the player goes, on a phone without Play's billing or with it as the launcher installs
+    /// it, where nobody pays.
     /// </summary>
     [Collection("Whole game")]
     public class PurchaseJobsTests
@@ -103,6 +105,35 @@ namespace BrivaRix.Tests.BrivaRix.Common.Stages
                     phone.Tap("BuyBtn");
                     phone.Tap("CloseBtn");
                 }
+            }
+        }
+
+        /// <summary>
+        /// On a phone with Play's billing as the launcher installs it, the top panel's 2X opens the
+        /// double-XP offer with the server's price; its BUY opens the store's buy screen for the
+        /// product at that price, the buyer leaves without paying, and with the offer closed the
+        /// player has no double XP.
+        /// </summary>
+        [Fact]
+        public void TheDoubleXpOfferOpensWithItsPriceAndItsBuyEndsUnpaid()
+        {
+            using (var phone = new Phone(playStore: true))
+            {
+                phone.LogIn();
+                var session = phone.Resolve<GameSession>();
+                phone.PassTheWelcome();
+                var player = GameServerStandIn.World.Users[session.SessionInfo.userDbId];
+
+                phone.Tap("DoubleXPBtn");
+                phone.WaitUntil(() => Phone.Top()?.FindById<TextSceneObject>(FastString.Make("PriceText"))?.Text == "$2.99");
+                phone.Tap("CollectBtn");
+                var store = phone.Resolve<IPlayBillingService>();
+                phone.WaitUntil(() => store.GetPriceInStore("xp_multiplier") == "2.99");
+                phone.Tap("CloseBtn");
+                phone.WaitUntil(() => Phone.Top()?.FindById<SceneObject>(FastString.Make("BuyBtn")) != null);
+
+                Assert.False(player.Paying);
+                Assert.True(player.XpMultiplierEnd < DateTime.UtcNow);
             }
         }
 

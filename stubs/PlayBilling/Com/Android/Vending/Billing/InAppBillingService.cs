@@ -1,4 +1,4 @@
-// Stand-in for Google Play's billing service, which can't be had here: it is on the device only once a test installs it, it charges nobody, and a purchase goes through only where a test queued one.
+// Stand-in for Google Play's billing service, which can't be had here: it is on the device once the launcher or a test installs it, it charges nobody, and a purchase goes through only where a test queued one.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -14,7 +14,7 @@ namespace Com.Android.Vending.Billing
 {
     /// <summary>
     /// The store's side: its one-time products, the purchases tests queued and what each package
-    /// owns. The static members are the host's and the tests' (Install, AddProduct, QueuePurchase).
+    /// owns. The static members are the launcher's (Install, AddProduct) and the tests' (QueuePurchase too).
     /// </summary>
     public class InAppBillingService : Service
     {
