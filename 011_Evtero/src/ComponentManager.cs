@@ -34,6 +34,8 @@ namespace Evtero
             if (i >= 0)
                 entries.RemoveAt(i);
             entries.Add(new Entry { SceneObject = sceneObject, Option = option ?? new ComponentOption() });
+            // One taken off inactive (LeaveWithInactiveStatus, Disable) is updated again.
+            sceneObject.Active = true;
             if (!sceneObject.IsInitialized)
                 sceneObject.Initialize();
         }

@@ -7,7 +7,7 @@ namespace Evtero
     /// </summary>
     public interface IComponentManager
     {
-        /// <summary>Puts the object on top and initializes it; an object already in is moved to the top.</summary>
+        /// <summary>Puts the object on top, active, and initializes it; an object already in is moved to the top.</summary>
         void Add(SceneObject sceneObject, ComponentOption option = null);
 
         /// <summary>Takes the object off, and then does with it as the mode says (see SceneObject).</summary>

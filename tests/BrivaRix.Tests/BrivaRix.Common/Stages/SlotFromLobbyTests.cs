@@ -7,6 +7,7 @@ using BrivaRix.Common.Stages.PreLobby;
 using BrivaRix.Common.Stages.Slot;
 using Evtero;
 using Evtero.Scene;
+using ReelsEngine.ReelsSceneObjects;
 using Slots.Common;
 using Slots.Common.Lobby;
 using Xunit;
@@ -51,6 +52,35 @@ namespace BrivaRix.Tests.BrivaRix.Common.Stages
                 phone.Tap("LeftBtn");
                 LobbyStage back = null;
                 phone.WaitUntil(() => (back = phone.Stages.CurrentStage as LobbyStage) != null && back != lobby);
+            }
+        }
+
+        /// <summary>
+        /// The machine opened again after the lobby (the same slot stage, loaded again) plays as
+        /// on its first entry: a spin moves the balance as on the server and draws its win lines.
+        /// </summary>
+        [Fact]
+        public void AMachineOpenedAgainAfterTheLobbySpinsAndDrawsItsWinLines()
+        {
+            using (GameServerStandIn.DrawsAt(Stop))
+            using (var phone = new Phone())
+            {
+                LobbyStage lobby;
+                OpenFromLobby(phone, out lobby);
+                phone.Tap("LeftBtn");
+                phone.WaitUntil(() => (lobby = phone.Stages.CurrentStage as LobbyStage) != null);
+                phone.Tap(lobby, "Game" + Machine);
+                var slot = phone.WaitForStage<SlotStage>();
+                var session = phone.Resolve<GameSession>();
+                var player = GameServerStandIn.World.Users[session.SessionInfo.userDbId];
+                var before = session.CurrentCoins;
+                var onServer = player.Coins;
+
+                phone.Spin(slot);
+                var lines = phone.OnGameThread(() => slot.Screen.SceneObject.FindById<SceneObject>("reels").Components.All.OfType<LinesSceneObject>().Single());
+                phone.WaitUntil(() => lines.DrawableLines.Count > 0 && player.Coins != onServer && session.CurrentCoins == player.Coins);
+
+                Assert.Equal(player.Coins - onServer, session.CurrentCoins - before);
             }
         }
 
