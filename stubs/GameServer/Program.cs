@@ -117,6 +117,7 @@
 //        name, url, version, size}]}: for resource_type "machines" the machines it has packages of, else none.
 //   GET  /telrania/mobile_assets/machines/<gameSubTypeId>.zip -> the machine's package (its folder under Machines/).
 //   GET  .../featured_icons/<gameSubTypeId>.png and the image urls in the answers -> a blank PNG (404 for no machine)
+//   GET  .../<snId>/picture (Facebook's graph: a player's picture) -> a blank PNG
 //   POST /casino-server/payment/callbacks/<store> (JSON: sessionId, productId, purchaseToken) ->
 //        {"valid":true,"balance":N} or {"valid":false,"error":"..."}: a purchase token pays once.
 //        A form (signed_data, signature, transaction_id) pays the same for its transaction's player
@@ -252,7 +253,7 @@ namespace GameServer
                 body = PaymentMethods.ToPurchase(world, body);
             if (path.StartsWith("/casino-server/payment/callbacks/"))
                 return Json(Payment(world, JsonNode.Parse(body) as JsonObject ?? throw new FormatException("not a purchase")));
-            if (path.EndsWith(".png") && (path.StartsWith(ImagePath) ||
+            if (path.EndsWith("/picture") || path.EndsWith(".png") && (path.StartsWith(ImagePath) ||
                 path.Contains("/featured_icons/") && int.TryParse(Path.GetFileNameWithoutExtension(path), out var id) && world.Machine(id) != null))
             {
                 type = "image/png";
