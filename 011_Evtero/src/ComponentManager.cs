@@ -10,7 +10,8 @@ namespace Evtero
     /// <summary>
     /// The game's stack of scenes. It also takes the touches of the touch panel and sends them down
     /// the stack as touch events, from the top, until one is accepted or reaches an object that
-    /// lets none through (see <see cref="Mode"/>).
+    /// lets none through (see <see cref="Mode"/>). A touch held still while the frames run for
+    /// <see cref="LongTouchEvent.Duration"/> is sent as a long touch too, once.
     /// </summary>
     public class ComponentManager : IComponentManager, ITouchListener
     {
@@ -22,6 +23,12 @@ namespace Evtero
 
         readonly Game game;
         readonly List<Entry> entries = new List<Entry>();
+        // The touch down, if any, and the game time it came down at; held until it moves away,
+        // ends or is sent as a long touch. now is the game time of the last update.
+        Touch down;
+        bool held;
+        TimeSpan downAt;
+        TimeSpan now;
 
         public ComponentManager(Game game)
         {
@@ -80,6 +87,12 @@ namespace Evtero
         /// <summary>Updates the active objects, the bottom one first.</summary>
         internal void Update(GameTime time)
         {
+            now = time.TotalTime;
+            if (held && now - downAt >= LongTouchEvent.Duration)
+            {
+                held = false;
+                SendEvent(new LongTouchEvent(down));
+            }
             var all = entries.ToArray();
             for (int i = 0; i < all.Length; i++)
             {
@@ -120,23 +133,34 @@ namespace Evtero
 
         public void Begin(Touch begin)
         {
+            down = begin;
+            held = true;
+            downAt = now;
             SendEvent(new TouchEvent(begin));
         }
 
         public void Move(Touch begin, Touch move)
         {
+            if (Math.Abs(move.Location.X - begin.Location.X) > LongTouchEvent.Tolerance || Math.Abs(move.Location.Y - begin.Location.Y) > LongTouchEvent.Tolerance)
+                held = false;
             SendEvent(new MoveEvent(begin, move));
         }
 
         public void End(Touch begin, Touch up)
         {
+            down = null;
+            held = false;
             SendEvent(new UpEvent(begin, up));
         }
 
-        /// <summary>ITouchListener's Cancel names no touch: the event carries none.</summary>
+        /// <summary>The touch down is cancelled: the objects under it let go.</summary>
         public void Cancel()
         {
-            SendEvent(new CancelTouchEvent(null));
+            var begin = down;
+            down = null;
+            held = false;
+            if (begin != null)
+                SendEvent(new CancelTouchEvent(begin));
         }
 
         int IndexOf(SceneObject sceneObject)

@@ -1,22 +1,18 @@
 using System;
 using System.Threading;
 using Evtero;
+using Evtero.Events;
 using Evtero.Input;
 
 namespace BrivaRix.Common.Managers.Test
 {
     /// <summary>
     /// Gestures recognised on a touch panel. A gesture is watched while something retains it; its
-    /// listener's events are raised on the given context.
+    /// listener's events are raised on the given context. A long tap is a touch the engine takes
+    /// for a long touch (see <see cref="LongTouchEvent"/>), told when it ends.
     /// </summary>
     public class GesturesGroup : ITouchListener
     {
-        /// <summary>
-        /// A touch held at least this long without moving farther than the tolerance is a long tap.
-        /// </summary>
-        private static readonly TimeSpan LongTapDuration = TimeSpan.FromSeconds(1);
-        private const int LongTapTolerance = 20;
-
         private readonly SynchronizationContext _context;
         private ITouchPanel _touchPanel;
         private bool _listening;
@@ -66,7 +62,7 @@ namespace BrivaRix.Common.Managers.Test
 
         void ITouchListener.Move(Touch begin, Touch move)
         {
-            if (Math.Abs(move.Location.X - begin.Location.X) > LongTapTolerance || Math.Abs(move.Location.Y - begin.Location.Y) > LongTapTolerance)
+            if (Math.Abs(move.Location.X - begin.Location.X) > LongTouchEvent.Tolerance || Math.Abs(move.Location.Y - begin.Location.Y) > LongTouchEvent.Tolerance)
             {
                 _moved = true;
             }
@@ -74,7 +70,7 @@ namespace BrivaRix.Common.Managers.Test
 
         void ITouchListener.End(Touch begin, Touch up)
         {
-            if (!_moved && up.Time - begin.Time >= LongTapDuration)
+            if (!_moved && up.Time - begin.Time >= LongTouchEvent.Duration)
             {
                 _context.Post(state => LongTap.Listener.OnLongTap(begin), null);
             }

@@ -12,7 +12,7 @@ namespace Evtero.SceneV2.Widgets
 	/// <remarks>
 	/// A captured button that the touch leaves is let go: in <see cref="ButtonMode.Normal"/> it is
 	/// pressed again when the touch comes back, in <see cref="ButtonMode.LostWhenOutSide"/> it is
-	/// lost for that touch. A cancelled touch lets it go without a click.
+	/// lost for that touch. A cancelled touch lets it go without a click; a long touch keeps it.
 	/// </remarks>
 	public abstract class AbstractButton : SceneObject
 	{
@@ -66,7 +66,7 @@ namespace Evtero.SceneV2.Widgets
 					captured = false;
 				SetPressed(inside && captured);
 			}
-			else
+			else if (!(e is LongTouchEvent))
 			{
 				captured = false;
 				SetPressed(false);

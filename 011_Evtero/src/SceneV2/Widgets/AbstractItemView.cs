@@ -323,6 +323,8 @@ namespace Evtero.SceneV2.Widgets
 
 		void OnHookTouch(SceneObject hook, AbstractTouchEvent e)
 		{
+			if (e is LongTouchEvent)
+				return;
 			var start = LocalPoint(e.Touch.Location);
 			if (e is TouchEvent)
 			{

@@ -1,5 +1,6 @@
 using System;
 using System.Globalization;
+using System.Linq;
 using Android.Views;
 using BrivaRix.Common;
 using BrivaRix.Common.Screens;
@@ -9,7 +10,9 @@ using BrivaRix.Common.Stages.PreLobby;
 using Evtero;
 using Evtero.Scene;
 using Slots.Common;
+using Slots.Common.DeviceInfo;
 using Slots.Common.Lobby;
+using Slots.Common.Machines;
 using Xunit;
 
 namespace BrivaRix.Tests.BrivaRix.Common.Stages
@@ -135,6 +138,32 @@ namespace BrivaRix.Tests.BrivaRix.Common.Stages
                 phone.Tap("OkBtn");
 
                 phone.WaitUntil(() => Phone.Top().FindById<SceneObject>("SaleBtn") != null);
+            }
+        }
+
+        /// <summary>
+        /// MANAGE MACHINES: a downloaded machine held in the lobby asks, by its name, to be removed;
+        /// confirmed, its package leaves the phone and its icon offers the download again.
+        /// </summary>
+        [Fact]
+        public void AMachineHeldInTheLobbyIsRemovedFromThePhone()
+        {
+            using (var phone = new Phone())
+            {
+                var lobby = phone.LogIn();
+                phone.PassTheWelcome();
+                phone.DownloadMachine(lobby, 38);
+                var package = phone.Resolve<UserSettings>().GetPackageLocalFileName("machine_38.zip");
+                Assert.True(phone.Resolve<IStorage>().FileExists(package));
+
+                phone.Tap(lobby, "Game38", hold: true);
+                phone.WaitUntil(() => Phone.Top().FindById<TextSceneObject>("MachineName")?.Text == "Lucky Sevens");
+                phone.Tap("RemoveBtn");
+
+                phone.WaitUntil(() => lobby.Screen.SceneObject.FindAllById<SceneObject>("Game38")
+                    .Any(icon => Phone.Shown(icon) && icon.FindById<SceneObject>("DownloadIcon") != null));
+                Assert.False(phone.Resolve<IMachineManager>().IsDownloaded(38));
+                Assert.False(phone.Resolve<IStorage>().FileExists(package));
             }
         }
     }

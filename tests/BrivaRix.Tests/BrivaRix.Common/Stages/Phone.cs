@@ -107,20 +107,34 @@ namespace BrivaRix.Tests.BrivaRix.Common.Stages
         /// <summary>A long touch in the screen's top left corner: the developer's service menu opens.</summary>
         public void OpenTheServiceMenu()
         {
-            Activity.OnTouchEvent(MotionEvent.Obtain(0, 0, MotionEventActions.Down, 2, 30, MetaState.None));
-            Activity.OnTouchEvent(MotionEvent.Obtain(0, 1500, MotionEventActions.Up, 2, 30, MetaState.None));
+            LongTouch(new Vector2D(2, 30));
         }
 
         /// <summary>
-        /// Taps the lobby's machine and agrees to its download; once it is on the phone, taps it
-        /// again and waits for the stage that opens it.
+        /// The finger held still for 1.5 s while the game runs its frames, then lifted 1.5 s after
+        /// it came down by the events' times too: the engine's long touch (held as the frames run)
+        /// and the service menu's long tap (timed by the events) both take it.
         /// </summary>
-        public T OpenMachine<T>(LobbyStage lobby, int machine) where T : StageBase
+        void LongTouch(Vector2D at)
+        {
+            Activity.OnTouchEvent(MotionEvent.Obtain(0, 0, MotionEventActions.Down, at.X, at.Y, MetaState.None));
+            Thread.Sleep(1500);
+            Activity.OnTouchEvent(MotionEvent.Obtain(0, 1500, MotionEventActions.Up, at.X, at.Y, MetaState.None));
+        }
+
+        /// <summary>Taps the lobby's machine and agrees to its download; waits until it is on the phone.</summary>
+        public void DownloadMachine(LobbyStage lobby, int machine)
         {
             Tap(lobby, "Game" + machine);
             Tap("DownloadBtn");
             Tap("OkBtn");
             WaitUntil(() => Resolve<IMachineManager>().IsDownloaded(machine));
+        }
+
+        /// <summary>Downloads the lobby's machine, taps it again and waits for the stage that opens it.</summary>
+        public T OpenMachine<T>(LobbyStage lobby, int machine) where T : StageBase
+        {
+            DownloadMachine(lobby, machine);
             Tap(lobby, "Game" + machine);
             return WaitForStage<T>();
         }
@@ -174,29 +188,29 @@ namespace BrivaRix.Tests.BrivaRix.Common.Stages
         /// Touches the stage's button of the id, once no fade stands over the stage and the button
         /// shows on the screen; the touch goes down the screen's stack as the player's would.
         /// </summary>
-        public void Tap(StageBase stage, string id)
+        public void Tap(StageBase stage, string id, bool hold = false)
         {
-            Tap(() => Top() is FadeSceneObject ? null : stage.Screen.SceneObject, id);
+            Tap(() => Top() is FadeSceneObject ? null : stage.Screen.SceneObject, id, hold);
         }
 
         /// <summary>
         /// Waits until the object found holds a touchable button of the id shown on the screen
         /// (a list may hold one of that id beyond the screen's edge too), and touches its middle.
         /// </summary>
-        public void Tap(Func<SceneObject> within, string id)
+        public void Tap(Func<SceneObject> within, string id, bool hold = false)
         {
             Tap(() =>
             {
                 var found = within();
                 return found != null ? found.FindAllById<SceneObject>(id).FirstOrDefault(button => Middle(button) != null) : null;
-            });
+            }, hold);
         }
 
         /// <summary>
         /// Waits until the object found is a touchable button, shown on the screen and standing
-        /// still, and touches its middle.
+        /// still, and touches its middle; a hold is a long touch there.
         /// </summary>
-        public void Tap(Func<SceneObject> find)
+        public void Tap(Func<SceneObject> find, bool hold = false)
         {
             Vector2D? middle = null;
             WaitUntil(() =>
@@ -208,6 +222,11 @@ namespace BrivaRix.Tests.BrivaRix.Common.Stages
                 middle = at;
                 return still;
             });
+            if (hold)
+            {
+                LongTouch(middle.Value);
+                return;
+            }
             Activity.OnTouchEvent(MotionEvent.Obtain(0, 0, MotionEventActions.Down, middle.Value.X, middle.Value.Y, MetaState.None));
             Activity.OnTouchEvent(MotionEvent.Obtain(0, 10, MotionEventActions.Up, middle.Value.X, middle.Value.Y, MetaState.None));
         }

@@ -1,6 +1,5 @@
 using System;
 using Evtero;
-using Evtero.Events;
 using Evtero.Input;
 using Evtero.Scene;
 using Evtero.SceneV2.Widgets;
@@ -175,18 +174,35 @@ namespace BrivaRix.Tests.Evtero.Scene
             Assert.Equal(1, clicks);
             Assert.Equal(1, clicksBelow);
 
-            // A cancelled touch lets go without a click.
-            touches.Begin(At(15, 15));
-            button.SendEvent(new CancelTouchEvent(At(15, 15)));
-            Assert.False(button.Pressed);
-            touches.End(At(15, 15), At(15, 15));
-            Assert.Equal(1, clicks);
-
             button.IsTouchable = false;
             touches.Begin(At(15, 15));
             touches.End(At(15, 15), At(15, 15));
             Assert.Equal(1, clicks);
             Assert.Equal(2, clicksBelow);
+        }
+
+        /// <summary>
+        /// A touch the system takes back (Android's ACTION_CANCEL, which the touch panel tells as
+        /// Cancel) lets go of the button it pressed, with no click.
+        /// </summary>
+        [Fact]
+        public void ACancelledTouchLetsGoOfItsButtonWithoutAClick()
+        {
+            var button = new Button(game, content);
+            button.Model.Size = new Size(20, 10);
+            game.ComponentManager.Add(button);
+            Frame();
+            int clicks = 0;
+            button.Clicked += () => clicks++;
+            var touches = (ITouchListener)game.ComponentManager;
+            var touch = new Touch(new Point(5, 5), total);
+
+            touches.Begin(touch);
+            Assert.True(button.Pressed);
+            touches.Cancel();
+
+            Assert.False(button.Pressed);
+            Assert.Equal(0, clicks);
         }
 
         [Fact]
