@@ -28,6 +28,10 @@ namespace Evtero
             this.game = game;
         }
 
+        /// <summary>
+        /// Puts the object on top, active: one taken off with LeaveWithInactiveStatus (the slot
+        /// stage's screen, which the stage keeps for its next machine) runs again.
+        /// </summary>
         public void Add(SceneObject sceneObject, ComponentOption option = null)
         {
             int i = IndexOf(sceneObject);
@@ -36,6 +40,7 @@ namespace Evtero
             entries.Add(new Entry { SceneObject = sceneObject, Option = option ?? new ComponentOption() });
             if (!sceneObject.IsInitialized)
                 sceneObject.Initialize();
+            sceneObject.Active = true;
         }
 
         public bool Remove(SceneObject sceneObject, ComponentRemoveMode mode = ComponentRemoveMode.Deinitialize)

@@ -8,7 +8,10 @@ namespace GameServer
 {
     /// <summary>
     /// Three contests run at a time, each for one clock hour (UTC), on its own group of machines.
-    /// An instance's id is its hour number times ten plus its group. Scores come from play.
+    /// An instance's id is its hour number times ten plus its group. Scores come from play: a win
+    /// on a machine of a running contest the player's level may enter is as many points there.
+    /// A player is ranked once the score reaches the threshold; a contest that ended pays its top
+    /// three their share of the jackpot.
     /// </summary>
     public class Contests
     {
@@ -16,6 +19,7 @@ namespace GameServer
         public const double Threshold = 1000;
         public static readonly double[] PrizeShares = { 0.5, 0.3, 0.2 };
         public readonly Dictionary<int, Dictionary<long, double>> Scores = new Dictionary<int, Dictionary<long, double>>();
+        private readonly HashSet<int> _paid = new HashSet<int>();
 
         public static long HourOf(DateTime time) => (long)(time - DateTime.UnixEpoch).TotalHours;
         public static int InstanceId(long hour, int group) => (int)hour * 10 + group;
@@ -27,14 +31,46 @@ namespace GameServer
         public static List<int> MachinesOf(World world, int group) =>
             world.Machines.Where(m => !m.Upcoming && m.Index % Groups == group).Select(m => m.Id).ToList();
 
+        // The players ranked: those whose score reached the threshold, best first.
         public List<KeyValuePair<long, double>> Standings(int instanceId) =>
             Scores.TryGetValue(instanceId, out var scores)
-                ? scores.OrderByDescending(s => s.Value).ThenBy(s => s.Key).ToList()
+                ? scores.Where(s => s.Value >= Threshold).OrderByDescending(s => s.Value).ThenBy(s => s.Key).ToList()
                 : new List<KeyValuePair<long, double>>();
+
+        public double ScoreOf(int instanceId, User user) =>
+            Scores.TryGetValue(instanceId, out var scores) && scores.TryGetValue(user.DbId, out var score) ? score : 0;
 
         public int RankOf(int instanceId, User user) => Standings(instanceId).FindIndex(s => s.Key == user.DbId);
 
         public static double Prize(int group, int rank) => rank >= 0 && rank < PrizeShares.Length ? Jackpot(group) * PrizeShares[rank] : 0;
+
+        /// <summary>
+        /// A win on the machine, as points in the contest running on it now.
+        /// </summary>
+        public void Score(World world, User user, int machineId, long win)
+        {
+            var machine = world.Machine(machineId);
+            if (machine == null || win <= 0 || user.Level < FromLevel(machine.Index % Groups))
+                return;
+            var id = InstanceId(HourOf(World.Now), machine.Index % Groups);
+            if (!Scores.TryGetValue(id, out var scores))
+                Scores[id] = scores = new Dictionary<long, double>();
+            scores[user.DbId] = ScoreOf(id, user) + win;
+        }
+
+        /// <summary>
+        /// Each contest that has ended pays its top three their prize into their balance, once.
+        /// </summary>
+        public void PayEnded(World world)
+        {
+            foreach (var id in Scores.Keys.Where(id => EndOf(id) <= World.Now && _paid.Add(id)).ToList())
+            {
+                var standings = Standings(id);
+                for (var rank = 0; rank < Math.Min(PrizeShares.Length, standings.Count); rank++)
+                    if (world.Users.TryGetValue(standings[rank].Key, out var user))
+                        user.Coins += (long)Prize(GroupOf(id), rank);
+            }
+        }
     }
 
     public static class ContestMethods
@@ -67,7 +103,7 @@ namespace GameServer
             };
         }
 
-        private static int Passed(Call c, int instanceId) => c.World.Contests.Standings(instanceId).Count(s => s.Value >= Contests.Threshold);
+        private static int Passed(Call c, int instanceId) => c.World.Contests.Standings(instanceId).Count;
 
         // The contests running now that the given level may enter.
         private static JsonNode GetContests(Call c)
@@ -118,7 +154,7 @@ namespace GameServer
                     ["passedEligibilityThreshold"] = Passed(c, id), ["eligibilityTh"] = Contests.Threshold,
                     ["ttf"] = World.Seconds(end) * 1000d, ["duration"] = 3600000,
                 },
-                ["userInfoDto"] = Player(c.World, user.DbId, rank, rank >= 0 ? standings[rank].Value : 0),
+                ["userInfoDto"] = Player(c.World, user.DbId, rank, c.World.Contests.ScoreOf(id, user)),
                 ["highScores"] = Slice(0, 3),
                 ["prevUsers"] = rank >= 0 ? Slice(rank - 2, rank) : new JsonArray(),
                 ["nextUsers"] = rank >= 0 ? Slice(rank + 1, rank + 3) : new JsonArray(),

@@ -92,6 +92,7 @@ namespace GameServer
             var view = machine.View(machine.RandomStops(c.World.Random));
             var lines = machine.WinLines(view, bet, out var win);
             user.Coins += win;
+            c.World.Contests.Score(c.World, user, machine.Id, win);
             JsonNode levelRewards = null;
             if (user.Level > level)
             {
@@ -130,6 +131,7 @@ namespace GameServer
             if (finished)
             {
                 c.User.Coins += owed.Total;
+                c.World.Contests.Score(c.World, c.User, machine.Id, owed.Total);
                 Bonuses.GetOrCreateValue(c.User).Remove(machine.Id);
             }
             return new JsonObject

@@ -1,4 +1,4 @@
-// Game server stand-in: the machine packages it serves (each a zip of its folder under Machines/) and the assets batch list that names them.
+// Game server stand-in: the machine packages it serves (each a zip of its folder under Machines/, or of its kind's machine's folder) and the assets batch list that names them.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -14,17 +14,26 @@ namespace GameServer
     {
         public const string PackagePath = "/telrania/mobile_assets/machines/";
         public const string MachinesResourceType = "machines";
+        public const string ConfigFile = "slot/config.json";
 
         private static readonly Dictionary<int, SlotMachine> Loaded = LoadMachines();
         private static readonly Dictionary<int, byte[]> Zips = new Dictionary<int, byte[]>();
 
+        /// <summary>
+        /// The machines with a folder of their own, and every other machine listed played on the
+        /// folder of its kind's machine (a plugin's 45's, a reels slot's 38's) under its own id.
+        /// </summary>
         private static Dictionary<int, SlotMachine> LoadMachines()
         {
             var root = Path.Combine(AppContext.BaseDirectory, "Machines");
-            return Directory.Exists(root)
+            var machines = Directory.Exists(root)
                 ? Directory.GetDirectories(root).Where(d => int.TryParse(Path.GetFileName(d), out _))
                     .Select(d => new SlotMachine(int.Parse(Path.GetFileName(d)), d)).ToDictionary(m => m.Id)
                 : new Dictionary<int, SlotMachine>();
+            foreach (var id in World.MachineIds.Where(id => !machines.ContainsKey(id)))
+                if (machines.TryGetValue(World.PluginMachineIds.Contains(id) ? 45 : 38, out var kind))
+                    machines[id] = new SlotMachine(id, kind.Folder);
+            return machines;
         }
 
         public static SlotMachine Find(int id) => Loaded.TryGetValue(id, out var machine) ? machine : null;
@@ -33,7 +42,8 @@ namespace GameServer
 
         /// <summary>
         /// The batch list names the packages of the resource type asked for (only the machines' are
-        /// kept here); a package is its machine's folder zipped, entries named by their path in it.
+        /// kept here); a package is its machine's folder zipped, entries named by their path in it,
+        /// its config naming the machine.
         /// </summary>
         public static byte[] Answer(HttpListenerRequest request, string path, ref int status, ref string type)
         {
@@ -72,7 +82,18 @@ namespace GameServer
                 {
                     using (var archive = new ZipArchive(stream, ZipArchiveMode.Create, true))
                         foreach (var file in Directory.GetFiles(folder, "*", SearchOption.AllDirectories).OrderBy(f => f))
-                            archive.CreateEntryFromFile(file, Path.GetRelativePath(folder, file).Replace('\\', '/'));
+                        {
+                            var name = Path.GetRelativePath(folder, file).Replace('\\', '/');
+                            if (name != ConfigFile || Path.GetFileName(folder) == id.ToString())
+                            {
+                                archive.CreateEntryFromFile(file, name);
+                                continue;
+                            }
+                            var config = JsonNode.Parse(File.ReadAllText(file));
+                            config["name"] = World.MachineName(id);
+                            using (var entry = new StreamWriter(archive.CreateEntry(name).Open()))
+                                entry.Write(config.ToJsonString());
+                        }
                     return Zips[id] = stream.ToArray();
                 }
             }

@@ -97,6 +97,8 @@
 //   ContestService.getContests(level, gameTypeId) -> Contests.Response.ContestUserListDto[] (game type 1, the slots, has them)
 //   ContestService.getContestInfo(gameSubTypeId, contestInstanceId, level) -> Contests.Response.ContestInfoResponseDto
 //   ContestService.getWinnings() -> Contests.Response.WinningHistoryItemDto[]
+//   A win (a spin's, a bonus game's total) on a machine of a running contest is its points there; a score that
+//   reached the threshold is ranked; an ended contest pays its top three into their balance (ContestMethods.cs).
 //   GameService.startGame(gameSubTypeId) -> {balance, bets, bet, reels ([row][reel], the rows that show),
 //       viewReels ([reel][row], with the row after them), bonus: null | {miniGameId, bet, round, totalWin}}
 //   GameService.spin(gameSubTypeId, bet) -> {viewReels, winLines: [{lineIndex (from 1), iconsIndexes (row * reels + reel),
@@ -114,8 +116,10 @@
 //   GET  .../mobile_maintenance.php -> {"maintenance":true|false}
 //   GET  .../GlobalClientSettings.json -> {"IsPerionEnabled":false}
 //   GET  .../getAssetsBatchURL.php?device=&screen_resolution=WxH&resource_type=&lang= -> {"packages":[{gameSubTypeId,
-//        name, url, version, size}]}: for resource_type "machines" the machines it has packages of, else none.
-//   GET  /telrania/mobile_assets/machines/<gameSubTypeId>.zip -> the machine's package (its folder under Machines/).
+//        name, url, version, size}]}: for resource_type "machines" every machine listed, else none.
+//   GET  /telrania/mobile_assets/machines/<gameSubTypeId>.zip -> the machine's package (its folder under Machines/,
+//        or its kind's machine's, 45's for a plugin, 38's for a reels slot, its config naming the machine).
+//   Every answer closes its connection (Connection: close).
 //   GET  .../featured_icons/<gameSubTypeId>.png and the image urls in the answers -> a blank PNG (404 for no machine)
 //   POST /casino-server/payment/callbacks/<store> (JSON: sessionId, productId, purchaseToken) ->
 //        {"valid":true,"balance":N} or {"valid":false,"error":"..."}: a purchase token pays once.
@@ -229,6 +233,10 @@ namespace GameServer
                 Console.WriteLine($"{request.HttpMethod} {request.Url} -> {status}");
             context.Response.StatusCode = status;
             context.Response.ContentType = type;
+            // Each answer closes its connection (Connection: close). HttpListener resets a kept-alive
+            // connection idle for 15 s, while .NET's pool keeps one for a minute: a request sent on it
+            // as the reset came failed with "Connection reset by peer".
+            context.Response.KeepAlive = false;
             context.Response.OutputStream.Write(answer);
             context.Response.Close();
         }

@@ -73,6 +73,7 @@ namespace GameServer
             if (!(batch["calls"] is JsonArray calls))
                 throw new FormatException("no calls");
             var answers = new JsonArray();
+            world.Contests.PayEnded(world);
             foreach (var item in calls)
             {
                 var call = item as JsonObject ?? throw new FormatException("a call is not an object");

@@ -100,7 +100,7 @@ namespace GameServer
     {
         public int Id, Level, Index;
         public bool Golden, New, Featured, Upcoming;
-        public string Name => "Slot " + Id;
+        public string Name => World.MachineName(Id);
     }
 
     public class RestoreToken
@@ -125,6 +125,9 @@ namespace GameServer
         public static readonly TimeSpan HourlyInterval = TimeSpan.FromMinutes(60);
         public static readonly TimeSpan SessionIdle = TimeSpan.FromHours(2);
         public static readonly int[] MachineIds = { 38, 45, 49, 50, 51, 52, 53, 54, 55, 57, 58, 59, 60, 61, 62, 63, 65, 66, 67, 68, 72, 73, 74, 75, 76, 78, 82, 84, 85 };
+        // The machines played as plugins, as 45 is: those the slot stage sets nothing of its own
+        // for (its listener provider's plain group); the others are reels slots, as 38 is.
+        public static readonly int[] PluginMachineIds = { 45, 49, 50, 51 };
 
         public readonly Dictionary<long, User> Users = new Dictionary<long, User>();
         public readonly Dictionary<string, Session> Sessions = new Dictionary<string, Session>();
@@ -160,7 +163,12 @@ namespace GameServer
             }
         }
 
-        public static DateTime Now => DateTime.UtcNow;
+        /// <summary>How far a test moved the stand-in's clock past the machine's.</summary>
+        public static TimeSpan ClockAhead;
+
+        public static DateTime Now => DateTime.UtcNow + ClockAhead;
+
+        public static string MachineName(int id) => "Slot " + id;
 
         // Levels count from 1 (the client takes level 0 for no level); level n starts at
         // 500 * (n - 1) * n experience.

@@ -32,6 +32,14 @@ namespace BrivaRix.Tests
             return new Restore(() => World.Random = random);
         }
 
+        /// <summary>Until disposed, the stand-in's clock runs this far ahead of the machine's.</summary>
+        public static IDisposable ClockAhead(TimeSpan ahead)
+        {
+            var before = StandIn.World.ClockAhead;
+            StandIn.World.ClockAhead = ahead;
+            return new Restore(() => StandIn.World.ClockAhead = before);
+        }
+
         sealed class Fixed : Random
         {
             readonly int position;

@@ -133,12 +133,13 @@ namespace BrivaRix.Tests.BrivaRix.Common.Stages
             Tap(stage, "spin");
         }
 
-        public void WaitUntil(Func<bool> done)
+        /// <summary>Waits until done holds on the game thread, for a minute unless told how long.</summary>
+        public void WaitUntil(Func<bool> done, TimeSpan? timeout = null)
         {
             var clock = Stopwatch.StartNew();
             while (!OnGameThread(done))
             {
-                if (clock.Elapsed > Timeout)
+                if (clock.Elapsed > (timeout ?? Timeout))
                     throw new TimeoutException("the program did not get there");
                 Thread.Sleep(20);
             }

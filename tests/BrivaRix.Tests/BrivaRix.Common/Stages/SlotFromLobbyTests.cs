@@ -1,12 +1,14 @@
 using System;
 using System.Linq;
 using Android.Views;
+using BrivaRix.Common.Managers.Contests;
 using BrivaRix.Common.Stages;
 using BrivaRix.Common.Stages.Lobby;
 using BrivaRix.Common.Stages.PreLobby;
 using BrivaRix.Common.Stages.Slot;
 using Evtero;
 using Evtero.Scene;
+using GameServer;
 using Slots.Common;
 using Slots.Common.Lobby;
 using Xunit;
@@ -25,7 +27,8 @@ namespace BrivaRix.Tests.BrivaRix.Common.Stages
         /// <summary>
         /// The player taps the lobby's first machine and agrees to its download; once it is on
         /// the phone, a tap opens it in the slot stage, a spin moves the balance by the win minus
-        /// the bet as on the server, and the slot's back button returns to a new lobby.
+        /// the bet as on the server and the score of the contest running on the machine by the
+        /// win, and the slot's back button returns to a new lobby.
         /// </summary>
         [Fact]
         public void AMachineTappedInTheLobbyDownloadsOpensSpinsAndGoesBack()
@@ -47,6 +50,8 @@ namespace BrivaRix.Tests.BrivaRix.Common.Stages
                 Assert.Equal(Machine, slot.CurrentGame.gameSubTypeId);
                 Assert.Equal(50, player.Experience - experience);
                 Assert.Equal(player.Coins - onServer, session.CurrentCoins - before);
+                var score = player.Coins - onServer + 50 + " / 1,000 PTS";
+                phone.WaitUntil(() => slot.Screen.SceneObject.FindById<TextSceneObject>("ScoreText")?.Text == score);
 
                 phone.Tap("LeftBtn");
                 LobbyStage back = null;
@@ -57,11 +62,13 @@ namespace BrivaRix.Tests.BrivaRix.Common.Stages
         /// <summary>
         /// A spin that reaches the next level shows the level-up popup, then the machine the level
         /// opened (not on the phone yet, so only told of); the slot plays on with the level and
-        /// the level's reward, as on the server.
+        /// the level's reward, as on the server. Back in the lobby the machine opened (a reels
+        /// slot with listeners of its own) downloads, opens in the slot stage and plays.
         /// </summary>
         [Fact]
         public void ASpinThatReachesTheNextLevelShowsItAndTheMachineItOpened()
         {
+            const int Opened = 59;
             using (GameServerStandIn.DrawsAt(Stop))
             using (var phone = new Phone())
             {
@@ -69,7 +76,8 @@ namespace BrivaRix.Tests.BrivaRix.Common.Stages
                 var slot = OpenFromLobby(phone, out lobby);
                 var session = phone.Resolve<GameSession>();
                 var player = GameServerStandIn.World.Users[session.SessionInfo.userDbId];
-                player.Experience = GameServer.World.LevelStart(2) - 50;
+                var level = GameServerStandIn.World.Machine(Opened).Level;
+                player.Experience = GameServer.World.LevelStart(level) - 50;
 
                 phone.Spin(slot);
                 phone.Tap("CollectBtn");
@@ -79,8 +87,47 @@ namespace BrivaRix.Tests.BrivaRix.Common.Stages
                 phone.WaitUntil(() => player.Experience > experience && session.CurrentCoins == player.Coins);
 
                 Assert.Same(slot, phone.Stages.CurrentStage);
-                Assert.Equal(2, player.Level);
-                Assert.Equal(2, session.CurrentLevel);
+                Assert.Equal(level, player.Level);
+                Assert.Equal(level, session.CurrentLevel);
+
+                phone.Tap("LeftBtn");
+                LobbyStage back = null;
+                phone.WaitUntil(() => (back = phone.Stages.CurrentStage as LobbyStage) != null && back != lobby);
+                var opened = phone.OpenMachine<SlotStage>(back, Opened);
+                experience = player.Experience;
+                phone.Spin(opened);
+                phone.WaitUntil(() => player.Experience > experience && session.CurrentCoins == player.Coins);
+                Assert.Equal(Opened, opened.CurrentGame.gameSubTypeId);
+            }
+        }
+
+        /// <summary>
+        /// A spin passes the threshold of the contest running on the machine (the player stood a
+        /// spin short of it, alone in an hour of the stand-in's clock); when the contest ends the
+        /// player, first, is told of the win and its prize, which the server paid into the balance.
+        /// </summary>
+        [Fact]
+        public void AContestThatEndsWithThePlayerFirstShowsTheWinAndPaysItsPrize()
+        {
+            var world = GameServerStandIn.World;
+            using (GameServerStandIn.ClockAhead(TimeSpan.FromHours(1)))
+            using (GameServerStandIn.DrawsAt(Stop))
+            using (var phone = new Phone())
+            {
+                var contest = Contests.InstanceId(Contests.HourOf(GameServer.World.Now), 0);
+                GameServer.User player = null;
+                LobbyStage lobby;
+                var slot = OpenFromLobby(phone, out lobby, p => world.Contests.Score(world, player = p, Machine, (long)Contests.Threshold - 100));
+
+                phone.Spin(slot);
+                phone.WaitUntil(() => phone.Resolve<ContestsManager>().IsEnvolved(contest));
+                var coins = player.Coins;
+                GameServer.World.ClockAhead += Contests.EndOf(contest) - GameServer.World.Now;
+                // The player's results come once the prizes are paid: the client asks each minute.
+                phone.WaitUntil(() => Phone.Top().FindById<TextSceneObject>("line2") != null, TimeSpan.FromMinutes(2));
+
+                Assert.Equal("You won: 50,000", phone.OnGameThread(() => Phone.Top().FindById<TextSceneObject>("line2").Text));
+                Assert.Equal(coins + (long)Contests.Prize(0, 0), player.Coins);
             }
         }
 
