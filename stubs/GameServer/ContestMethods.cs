@@ -63,8 +63,10 @@ namespace GameServer
         /// </summary>
         public void PayEnded(World world)
         {
-            foreach (var id in Scores.Keys.Where(id => EndOf(id) <= World.Now && _paid.Add(id)).ToList())
+            foreach (var id in Scores.Keys.Where(id => EndOf(id) <= World.Now).ToList())
             {
+                if (!_paid.Add(id))
+                    continue;
                 var standings = Standings(id);
                 for (var rank = 0; rank < Math.Min(PrizeShares.Length, standings.Count); rank++)
                     if (world.Users.TryGetValue(standings[rank].Key, out var user))

@@ -80,9 +80,9 @@ namespace BrivaRix.Common.Managers.SocialSharing
         #region Implementation of ISocialSharingService
         public bool SendSharingsAsync(IViewContext viewContext)
         {
-            // On NotLogged nothing is started, but a sharing set by TryShare stays in
-            // _lastSharing. The next call made while logged in will post it.
-            if (_gameSession.AuthenticationState == AuthenticationState.NotLogged)
+            // Not logged in to the social network (a guest too) nothing is started, but a sharing
+            // set by TryShare stays in _lastSharing. The next call made while logged in will post it.
+            if (_gameSession.AuthenticationState != AuthenticationState.SocialNetwork)
             {
                 return false;
             }

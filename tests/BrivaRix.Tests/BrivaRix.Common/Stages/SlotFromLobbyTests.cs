@@ -103,8 +103,10 @@ namespace BrivaRix.Tests.BrivaRix.Common.Stages
 
         /// <summary>
         /// A spin passes the threshold of the contest running on the machine (the player stood a
-        /// spin short of it, alone in an hour of the stand-in's clock); when the contest ends the
-        /// player, first, is told of the win and its prize, which the server paid into the balance.
+        /// spin short of it, alone in an hour of the stand-in's clock) and the panel ranks the
+        /// player with the points; when the contest ends the player, first, is told of the win and
+        /// its prize, which the server paid into the balance; the popup closed, a guest is asked
+        /// to connect to share the win.
         /// </summary>
         [Fact]
         public void AContestThatEndsWithThePlayerFirstShowsTheWinAndPaysItsPrize()
@@ -120,7 +122,8 @@ namespace BrivaRix.Tests.BrivaRix.Common.Stages
                 var slot = OpenFromLobby(phone, out lobby, p => world.Contests.Score(world, player = p, Machine, (long)Contests.Threshold - 100));
 
                 phone.Spin(slot);
-                phone.WaitUntil(() => phone.Resolve<ContestsManager>().IsEnvolved(contest));
+                phone.WaitUntil(() => phone.Resolve<ContestsManager>().IsEnvolved(contest)
+                    && slot.Screen.SceneObject.FindAllById<TextSceneObject>("PtsText").Any(points => points.Text == "1,010 PTS"));
                 var coins = player.Coins;
                 GameServer.World.ClockAhead += Contests.EndOf(contest) - GameServer.World.Now;
                 // The player's results come once the prizes are paid: the client asks each minute.
@@ -128,6 +131,9 @@ namespace BrivaRix.Tests.BrivaRix.Common.Stages
 
                 Assert.Equal("You won: 50,000", phone.OnGameThread(() => Phone.Top().FindById<TextSceneObject>("line2").Text));
                 Assert.Equal(coins + (long)Contests.Prize(0, 0), player.Coins);
+                // Closed with its share box ticked, the guest is asked to connect to Facebook to share.
+                phone.Tap("CloseBtn");
+                phone.WaitUntil(() => Phone.Top().FindById<SceneObject>("FConnectBtn") != null);
             }
         }
 
