@@ -21,14 +21,15 @@ namespace GameServer
             Rpc.Add("CouponService", "getTodayRecievers", c => J.Arr(GiftedToday(c.User)));
         }
 
-        // Coins gifts grow with the sender's level; spins gifts are counted in spins.
+        // Coins gifts grow with the sender's level; spins gifts are counted in spins (a friend's,
+        // as its row in the gifts popup tells, five).
         public static long GiftValue(int typeId, User sender)
         {
             switch (typeId)
             {
                 case 1: return 1000L * (1 + sender.Level / 5);
-                case 2: case 4: return 10;
-                case 3: return 5;
+                case 4: return 10;
+                case 2: case 3: return 5;
                 case 5: return 25;
                 case 6: return 1;
                 case 7: return 5000;

@@ -1,4 +1,4 @@
-// Game server stand-in: GameService, the slot machines' start-game, spin and bonus-game picks, played on the machines MachinePackages serves.
+// Game server stand-in: GameService, the slot machines' start-game, spin (free spins, re-spins, gifts' spins) and bonus-game picks, played on the machines MachinePackages serves.
 using System.Collections.Generic;
 using System.Linq;
 using System.Runtime.CompilerServices;
@@ -19,6 +19,18 @@ namespace GameServer
 
         private static readonly ConditionalWeakTable<User, Dictionary<int, OwedBonus>> Bonuses =
             new ConditionalWeakTable<User, Dictionary<int, OwedBonus>>();
+
+        // The free spins (won or gifted) and re-spins the player holds on a machine, played before
+        // any paid spin at the bet that won them (a gift's at the machine's least bet).
+        private class Series
+        {
+            public long Bet, Win;                  // the spins' bet; what its free spins won
+            public int Free, Gift, ReSpins, Total; // the free, gifted and re-spins left; the free spins given in all
+            public bool Ended => Free + Gift + ReSpins == 0;
+        }
+
+        private static readonly ConditionalWeakTable<User, Dictionary<int, Series>> Held =
+            new ConditionalWeakTable<User, Dictionary<int, Series>>();
 
         public static void Register()
         {
@@ -47,6 +59,35 @@ namespace GameServer
         private static OwedBonus Owed(Call c, SlotMachine machine) =>
             Bonuses.GetOrCreateValue(c.User).TryGetValue(machine.Id, out var owed) ? owed : null;
 
+        private static Series HeldOn(Call c, SlotMachine machine) =>
+            Held.GetOrCreateValue(c.User).TryGetValue(machine.Id, out var series) ? series : null;
+
+        // The spins of the gifts the player collected start a series on a machine that takes free
+        // spins (not the golden room's) once it holds nothing else; null when they do not.
+        private static Series TakeGift(Call c, SlotMachine machine, Series series)
+        {
+            var user = c.User;
+            if (series != null && !series.Ended || user.FreeSpins <= 0 || c.World.Machine(machine.Id).Golden || Owed(c, machine) != null)
+                return null;
+            series = new Series { Bet = machine.Bets[0], Gift = (int)user.FreeSpins, Total = (int)user.FreeSpins };
+            user.FreeSpins = 0;
+            return Held.GetOrCreateValue(user)[machine.Id] = series;
+        }
+
+        // What the series holds after a spin, the one that began it saying so.
+        private static JsonObject Put(JsonObject spin, Series series, bool begun)
+        {
+            var s = series ?? new Series();
+            spin["currentFreeSpins"] = s.Free + s.Gift;
+            spin["totalFreeSpins"] = s.Total;
+            spin["freeSpinsAmount"] = s.Win;
+            spin["giftFreeSpins"] = s.Gift;
+            spin["isNextSpinWillBeGift"] = s.ReSpins == 0 && s.Free == 0 && s.Gift > 0;
+            spin["freeSpins"] = new JsonObject { ["isBegin"] = begun, ["isGift"] = s.Free == 0 && s.Gift > 0, ["count"] = s.Free + s.Gift };
+            spin["reSpinCount"] = s.ReSpins;
+            return spin;
+        }
+
         private static JsonArray Rows(int[][] rows) => J.Arr(rows.Select(r => J.Arr(r)));
 
         private static JsonNode BonusInfo(OwedBonus owed) => owed == null ? null : new JsonObject
@@ -55,10 +96,14 @@ namespace GameServer
         };
 
         // The reels start on a random stop: the rows that show ([row][reel]) and the same view per
-        // reel with the row after it, as a spin gives it.
+        // reel with the row after it, as a spin gives it; a series held (or begun by gifts' spins)
+        // goes on.
         private static JsonNode StartGame(Call c)
         {
             var machine = Machine(c);
+            var series = HeldOn(c, machine);
+            var gift = TakeGift(c, machine, series);
+            series = gift ?? series;
             var view = machine.View(machine.RandomStops(c.World.Random));
             var rows = Enumerable.Range(0, machine.Rows).Select(row => view.Select(reel => reel[row]).ToArray()).ToArray();
             return new JsonObject
@@ -69,12 +114,17 @@ namespace GameServer
                 ["reels"] = Rows(rows),
                 ["viewReels"] = Rows(view),
                 ["bonus"] = BonusInfo(Owed(c, machine)),
+                ["series"] = series == null || series.Ended ? null
+                    : Put(new JsonObject { ["viewReels"] = Rows(view), ["winLines"] = new JsonArray() }, series, gift != null),
             };
         }
 
-        // The bet is taken, the reels stop at random and the lines pay (25 bets and more a mega win,
-        // 10 a big one); enough bonus symbols owe a bonus game, which must be played before the
-        // next spin. The bet is also experience; a level reached pays its reward.
+        // A spin of a series held is free, at its bet: its re-spins first, then its free spins, then
+        // a gift's. Else the bet is taken; it is also experience, and a level reached pays its
+        // reward. The reels stop at random and the lines pay (25 bets and more a mega win, 10 a big
+        // one), and so does the machine's scatter. A paid spin's symbols may win the bonus game
+        // (played before the next spin), else free spins, else re-spins; gifts' spins collected
+        // start once nothing else is held.
         private static JsonNode Spin(Call c)
         {
             var machine = Machine(c);
@@ -84,29 +134,61 @@ namespace GameServer
                 throw new ApiError(-1001, "bad argument bet");
             if (Owed(c, machine) != null)
                 throw new ApiError(2011, "the bonus game is to be played first");
-            if (user.Coins < bet)
+            var series = HeldOn(c, machine);
+            var free = series != null && !series.Ended;
+            var reSpin = free && series.ReSpins > 0;
+            if (free)
+            {
+                bet = series.Bet;
+                if (reSpin)
+                    series.ReSpins--;
+                else if (series.Free > 0)
+                    series.Free--;
+                else
+                    series.Gift--;
+            }
+            else if (user.Coins < bet)
                 throw new ApiError(2009, "not enough coins");
-            user.Coins -= bet;
+            var taken = free ? 0 : bet;
+            user.Coins -= taken;
             var level = user.Level;
-            user.Experience += bet;
-            var view = machine.View(machine.RandomStops(c.World.Random));
+            user.Experience += taken;
+            var view = machine.View(c.World.Stops.Count > 0 ? c.World.Stops.Dequeue() : machine.RandomStops(c.World.Random));
             var lines = machine.WinLines(view, bet, out var win);
+            var scatter = machine.Scatter?.Won(machine, view);
+            if (scatter != null)
+            {
+                lines.Add(new JsonObject { ["lineIndex"] = 0, ["iconsIndexes"] = J.Arr(scatter), ["winAmount"] = machine.Scatter.Pays * bet });
+                win += machine.Scatter.Pays * bet;
+            }
             user.Coins += win;
+            if (free && !reSpin)
+                series.Win += win;
             JsonNode levelRewards = null;
             if (user.Level > level)
             {
                 user.Coins += World.LevelReward(user.Level);
                 levelRewards = new JsonObject { ["rewardCointAmount"] = World.LevelReward(user.Level) };
             }
-            var bonus = machine.BonusSymbols(view) >= machine.BonusCount;
+            var bonus = !free && machine.Bonus.Won(machine, view) != null;
+            var freeSpins = !free && !bonus && machine.FreeSpins?.Won(machine, view) != null;
+            var reSpins = !free && !bonus && !freeSpins && machine.ReSpins?.Won(machine, view) != null;
             if (bonus)
                 Bonuses.GetOrCreateValue(user)[machine.Id] = new OwedBonus { Bet = bet };
-            return new JsonObject
+            if (freeSpins || reSpins)
+                series = Held.GetOrCreateValue(user)[machine.Id] = freeSpins
+                    ? new Series { Bet = bet, Free = machine.FreeSpins.Spins, Total = machine.FreeSpins.Spins }
+                    : new Series { Bet = bet, ReSpins = machine.ReSpins.Spins };
+            var gift = TakeGift(c, machine, series);
+            series = gift ?? series;
+            if (series != null && series.Ended)
+                Held.GetOrCreateValue(user).Remove(machine.Id);
+            return Put(new JsonObject
             {
                 ["viewReels"] = Rows(view),
                 ["winLines"] = lines,
                 ["winAmount"] = win,
-                ["bet"] = bet,
+                ["bet"] = taken,
                 ["balance"] = user.Coins,
                 ["experience"] = user.Experience,
                 ["level"] = user.Level,
@@ -114,7 +196,9 @@ namespace GameServer
                 ["levelRewards"] = levelRewards,
                 ["isBonus"] = bonus,
                 ["miniGameId"] = bonus ? MiniGameId : 0,
-            };
+                ["isScatter"] = freeSpins || scatter != null,
+                ["scatterType"] = freeSpins ? "FREE_SPINS" : scatter != null ? "PAYING" : null,
+            }, series, freeSpins || gift != null);
         }
 
         // Each round's pick holds the bet times one of the machine's pick values; the last round

@@ -98,11 +98,18 @@
 //   ContestService.getContestInfo(gameSubTypeId, contestInstanceId, level) -> Contests.Response.ContestInfoResponseDto
 //   ContestService.getWinnings() -> Contests.Response.WinningHistoryItemDto[]
 //   GameService.startGame(gameSubTypeId) -> {balance, bets, bet, reels ([row][reel], the rows that show),
-//       viewReels ([reel][row], with the row after them), bonus: null | {miniGameId, bet, round, totalWin}}
-//   GameService.spin(gameSubTypeId, bet) -> {viewReels, winLines: [{lineIndex (from 1), iconsIndexes (row * reels + reel),
-//       winAmount}], winAmount, bet, balance, experience, level, winType: null|BigWin|MegaWin, levelRewards: null |
-//       {rewardCointAmount}, isBonus, miniGameId}: the bet is taken, the machine's lines pay, a level reached pays its
-//       reward; a bonus game won is played (pickBonus) before the next spin.
+//       viewReels ([reel][row], with the row after them), bonus: null | {miniGameId, bet, round, totalWin},
+//       series: null | a spin's result (below) of the free spins or re-spins held, which go on}: the spins of the gifts
+//       collected (User.FreeSpins) begin a series on a machine outside the golden room that holds none.
+//   GameService.spin(gameSubTypeId, bet) -> {viewReels, winLines: [{lineIndex (from 1; 0 the scatter's pay), iconsIndexes
+//       (row * reels + reel), winAmount}], winAmount, bet (taken: 0 in a series), balance, experience, level, winType:
+//       null|BigWin|MegaWin, levelRewards: null | {rewardCointAmount}, isBonus, miniGameId, isScatter, scatterType:
+//       null|FREE_SPINS|PAYING, currentFreeSpins, totalFreeSpins, freeSpinsAmount, giftFreeSpins, isNextSpinWillBeGift,
+//       freeSpins: {isBegin, isGift, count}, reSpinCount}: a series held plays first, free, at its bet (re-spins, then free
+//       spins, then a gift's; currentFreeSpins and reSpinCount are those left after the spin, totalFreeSpins those given,
+//       freeSpinsAmount their win so far); else the bet is taken and a level reached pays its reward. The machine's
+//       lines and scatter pay; a paid spin's symbols may win, as its config's features say (Feature.cs), the bonus game
+//       (played, pickBonus, before the next spin), else free spins (isScatter, FREE_SPINS), else re-spins.
 //   GameService.pickBonus(gameSubTypeId) -> {round, win, totalWin, finished, balance}: the last round pays the total.
 //   A machine plays from its package's slot/config.json (MachinePackages.cs); 2009 not enough coins, 2010 no such
 //   machine or locked, 2011 a bonus game is owed.

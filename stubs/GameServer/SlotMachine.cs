@@ -1,4 +1,4 @@
-// Game server stand-in: a machine's reels, lines and paytable as its package's slot/config.json gives them, and the spins and bonus picks played on them.
+// Game server stand-in: a machine's reels, lines, paytable and features as its package's slot/config.json gives them, and the spins and bonus picks played on them.
 using System;
 using System.IO;
 using System.Linq;
@@ -15,8 +15,10 @@ namespace GameServer
         public readonly int[][] Lines;      // [line][reel] = row
         public readonly long[][] Pays;      // [symbol][in a row - 1] = times the line bet
         public readonly long[] Bets;
-        public readonly int BonusSymbol, BonusCount, BonusRounds;
+        public readonly int BonusRounds;
         public readonly long[] BonusPicks;  // times the bet a pick may hold
+        // What enough of a symbol win: the bonus game, free spins, re-spins, a scatter's pay (null: none).
+        public readonly Feature Bonus, FreeSpins, ReSpins, Scatter;
 
         public SlotMachine(int id, string folder)
         {
@@ -30,8 +32,10 @@ namespace GameServer
             Pays = ((JsonArray)config["pays"]).Select(p => ((JsonArray)p).Select(v => (long)v).ToArray()).ToArray();
             Bets = ((JsonArray)config["bets"]).Select(v => (long)v).ToArray();
             var bonus = config["bonus"];
-            BonusSymbol = (int)bonus["symbol"];
-            BonusCount = (int)bonus["count"];
+            Bonus = Feature.Read(config, "bonus");
+            FreeSpins = Feature.Read(config, "freeSpins");
+            ReSpins = Feature.Read(config, "reSpins");
+            Scatter = Feature.Read(config, "scatter");
             BonusRounds = (int)bonus["rounds"];
             BonusPicks = ((JsonArray)bonus["picks"]).Select(v => (long)v).ToArray();
         }
@@ -77,10 +81,5 @@ namespace GameServer
             }
             return lines;
         }
-
-        /// <summary>
-        /// The bonus symbols that show, anywhere on the reels.
-        /// </summary>
-        public int BonusSymbols(int[][] view) => view.Sum(reel => reel.Take(Rows).Count(s => s == BonusSymbol));
     }
 }

@@ -48,7 +48,7 @@ namespace GameServer
         public DateTime GiftDay;
         public int CouponsCollectedToday;
         public DateTime CouponDay;
-        public long FreeSpins;
+        public long FreeSpins;         // spins of gifts collected, played on the next machine started
 
         public int Level => World.LevelOf(Experience);
         public bool IsSocial => SnId != null;
@@ -137,6 +137,8 @@ namespace GameServer
         public readonly Contests Contests = new Contests();
         /// <summary>The draws of reel stops, wheels and gifts; a test may set its own.</summary>
         public Random Random = new Random();
+        /// <summary>The reel stops of the next spins, in turn, before any are drawn (a test's own).</summary>
+        public readonly Queue<int[]> Stops = new Queue<int[]>();
         public bool Maintenance;
         public Version MinClientVersion = new Version(0, 0);
         public readonly HashSet<int> DisabledFeatures = new HashSet<int>();

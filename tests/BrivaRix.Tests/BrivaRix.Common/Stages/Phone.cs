@@ -1,7 +1,9 @@
 using System;
+using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Threading;
 using Android.Content;
 using Android.Views;
@@ -216,6 +218,30 @@ namespace BrivaRix.Tests.BrivaRix.Common.Stages
         public static SceneObject Top()
         {
             return global::Evtero.Static.Game.ComponentManager.Top();
+        }
+
+        /// <summary>
+        /// The screen's stack, top first: a popup shown over a stage may lie under a panel the stage
+        /// raised over it.
+        /// </summary>
+        public static IEnumerable<SceneObject> Stack()
+        {
+            var entries = (System.Collections.IEnumerable)typeof(ComponentManager)
+                .GetField("entries", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(global::Evtero.Static.Game.ComponentManager);
+            return entries.Cast<object>().Select(entry => (SceneObject)entry.GetType().GetField("SceneObject").GetValue(entry)).Reverse().ToList();
+        }
+
+        /// <summary>The topmost object of the id shown on the screen; null when none is.</summary>
+        public static T OnScreen<T>(string id) where T : SceneObject
+        {
+            return Stack().SelectMany(o => o.FindAllById<T>(id)).FirstOrDefault(Shown);
+        }
+
+        /// <summary>The text of the topmost text of the id shown on the screen; null when none is.</summary>
+        public static string Text(string id)
+        {
+            var text = OnScreen<TextSceneObject>(id);
+            return text != null ? text.Text : null;
         }
 
         /// <summary>Whether the object and all it lies in are visible.</summary>

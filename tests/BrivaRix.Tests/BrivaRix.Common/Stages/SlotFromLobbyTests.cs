@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using Android.Views;
 using BrivaRix.Common.Stages;
@@ -109,6 +110,72 @@ namespace BrivaRix.Tests.BrivaRix.Common.Stages
 
                 Assert.True(owed.Coins - coins >= 2 * 100 - 50);
                 Assert.Same(slot, phone.Stages.CurrentStage);
+            }
+        }
+
+        /// <summary>
+        /// Three BONUS off the lines win five free spins: their popup shows them and, started, they
+        /// play by themselves, free, their count going down on the slot, to the popup of their
+        /// total; the balance holds the bet taken once and all they won, as on the server.
+        /// </summary>
+        [Fact]
+        public void ThreeBonusSymbolsWinFreeSpinsThatPlayByThemselvesToTheirTotal()
+        {
+            using (GameServerStandIn.DrawsAt(Stop))
+            using (var phone = new Phone())
+            {
+                LobbyStage lobby;
+                var slot = OpenFromLobby(phone, out lobby);
+                var session = phone.Resolve<GameSession>();
+                var player = GameServerStandIn.World.Users[session.SessionInfo.userDbId];
+                var coins = player.Coins;
+                GameServerStandIn.World.Stops.Enqueue(new[] { 8, 3, 7 });
+
+                phone.Spin(slot);
+                phone.WaitUntil(() => Phone.Text("freespin_text") == "5");
+                phone.Tap(() => Phone.OnScreen<SceneObject>("start_button"));
+                var counts = new List<string>();
+                phone.WaitUntil(() =>
+                {
+                    var count = Phone.Text("freespins_indicator");
+                    if (!string.IsNullOrEmpty(count) && !counts.Contains(count))
+                        counts.Add(count);
+                    return Phone.Text("spinsWin_text") == "5";
+                });
+
+                Assert.Equal(new[] { "FREE SPINS: 5", "FREE SPINS: 4", "FREE SPINS: 3", "FREE SPINS: 2", "FREE SPINS: 1" }, counts);
+                Assert.Equal("550", Phone.Text("totalwin_text"));
+                Assert.Equal(coins - 50 + 5 * 110, player.Coins);
+                phone.Tap(() => Phone.OnScreen<SceneObject>("back_button"));
+                phone.Spin(slot);
+                phone.WaitUntil(() => player.Coins == coins - 50 + 5 * 110 - 50 + 110 && session.CurrentCoins == player.Coins);
+            }
+        }
+
+        /// <summary>
+        /// Two BONUS on a line win two re-spins: their popup, started, sends the reels round again
+        /// for free, the last one told as such, and the slot stands still again once they are
+        /// played, its balance as on the server.
+        /// </summary>
+        [Fact]
+        public void TwoBonusSymbolsOnALineWinReSpinsThatPlayAndEnd()
+        {
+            using (GameServerStandIn.DrawsAt(Stop))
+            using (var phone = new Phone())
+            {
+                LobbyStage lobby;
+                var slot = OpenFromLobby(phone, out lobby);
+                var session = phone.Resolve<GameSession>();
+                var player = GameServerStandIn.World.Users[session.SessionInfo.userDbId];
+                var coins = player.Coins;
+                GameServerStandIn.World.Stops.Enqueue(new[] { 7, 3, 13 });
+
+                phone.Spin(slot);
+                phone.WaitUntil(() => Phone.Text("respin_text") == "2");
+                phone.Tap(() => Phone.OnScreen<SceneObject>("start_button"));
+                phone.WaitUntil(() => Phone.Text("respin_text") == "1" && Phone.OnScreen<SceneObject>("LastTitle") != null);
+                phone.Spin(slot);
+                phone.WaitUntil(() => player.Coins == coins - 50 + 10 + 2 * 110 - 50 + 110 && session.CurrentCoins == player.Coins);
             }
         }
 

@@ -131,6 +131,41 @@ namespace BrivaRix.Tests.BrivaRix.Common.Stages
         }
 
         /// <summary>
+        /// Bob's gift of free spins, collected from the gifts popup, has Ann choose a machine; there
+        /// the gift's spins are told, play by themselves for free and end with their total, which
+        /// her balance holds, here and on the server.
+        /// </summary>
+        [Fact]
+        public void AFriendsGiftOfFreeSpinsIsCollectedAndPlayedOnTheMachineChosen()
+        {
+            var ann = Ann();
+            var gift = world.NewCoupon(Bob(), 2, CouponMethods.GiftValue(2, ann), false);
+            gift.Receivers.Add(annId);
+            gift.MaxCollects = 1;
+            using (GameServerStandIn.DrawsAt(13))
+            using (var phone = new Phone())
+            {
+                var lobby = Lobby(phone, "FacebookBtn", false);
+                var session = phone.Resolve<GameSession>();
+
+                phone.TapInBottomPanel("GiftsBtn");
+                phone.Tap("ListItemBtn");
+                phone.WaitUntil(() => ann.FreeSpins == 5);
+                phone.Tap("CloseBtn");
+                var coins = ann.Coins;
+                phone.OpenMachine<global::BrivaRix.Common.Stages.Slot.SlotStage>(lobby, 38);
+                TapThrough(phone, () => Phone.Text("freeSpins") == "5", "CloseBtn");
+                TapThrough(phone, () => Phone.Text("freespins_indicator") == "FREE SPINS: 4", "StartBtn", "CloseBtn");
+                phone.WaitUntil(() => Phone.Text("spinsWin_text") == "5");
+
+                Assert.Equal("550", Phone.Text("totalwin_text"));
+                Assert.Equal(coins + 5 * 110, ann.Coins);
+                Assert.Equal(ann.Coins, session.CurrentCoins);
+                Assert.Equal(0, ann.FreeSpins);
+            }
+        }
+
+        /// <summary>
         /// J10: the running contest Ann plays in stands in the lobby with its prize pool, its
         /// players and its time left, and the friends popup's leaderboard lists the best players.
         /// </summary>

@@ -25,6 +25,7 @@ using ReelsEngine.BaseGame.Config;
 using ReelsEngine.BaseGame.ReelNetAPI;
 using ReelsEngine.BaseGame.SlotBehavior;
 using ReelsEngine.EventArgs;
+using ReelsEngine.EventArgs.Win;
 using ReelsEngine.Lines;
 using ReelsEngine.ReelsSceneObjects;
 using ServiceStack.Text;
@@ -194,7 +195,9 @@ namespace Plugin.Common.Slot
                 BuildResources(_start.reels, _start.viewReels);
                 if (RegisterListeners != null)
                     RegisterListeners();
-                ReelsGame.StartGame(_environment, _responseConverter.Convert<StartGameResult, StartGameResponse>(_start));
+                var start = _responseConverter.Convert<StartGameResult, StartGameResponse>(_start);
+                _lastResponse = start.SpinResponse;
+                ReelsGame.StartGame(_environment, start);
             });
         }
 
@@ -274,7 +277,7 @@ namespace Plugin.Common.Slot
         }
 
         /// <summary>
-        /// The free spins indicator moves aside for the contest panel; this machine has none.
+        /// The free spins indicator (the scene's, when it has one) moves aside for the contest panel.
         /// </summary>
         public void FixFreeSpinIndicatorPosition(Vector2D offset)
         {
@@ -493,6 +496,10 @@ namespace Plugin.Common.Slot
             ReelsGame.StartFreeSpins += OnStartFreeSpins;
             ReelsGame.EndFreeSpins += OnEndFreeSpins;
             ReelsGame.FreeSpinRecovery += OnFreeSpinRecovery;
+            ReelsGame.OnUpdateFreeSpinCount += OnUpdateFreeSpinCount;
+            ReelsGame.ReSpinStart += OnReSpinStart;
+            ReelsGame.LastReSpin += OnLastReSpin;
+            ReelsGame.StartScatter += OnStartScatter;
             ReelsGame.AutoSpinsStarted += OnAutoSpinsStarted;
             ReelsGame.AutoSpinsFinished += OnAutoSpinsFinished;
         }
@@ -591,13 +598,18 @@ namespace Plugin.Common.Slot
         }
 
         /// <summary>
-        /// The reels ask before each spin; the host hears of it only when the last spin gave gift
-        /// spins (it takes the message for a gain and turns free spin mode on).
+        /// The reels ask before each spin; the host hears of it only when the last spin (or the
+        /// start) began a gift's spins, how many (it takes the message for a gain and turns free spin
+        /// mode on).
         /// </summary>
         private void OnIsGiftFreeSpinsGained(FreeSpins.IsGiftFreeSpins message)
         {
-            if (_lastResponse != null && _lastResponse.giftFreeSpins > 0)
+            var gift = _lastResponse != null ? _lastResponse.FreeSpins : null;
+            if (gift != null && gift.IsBegin && gift.IsGift)
+            {
+                ResponseWrapper.CountFreeSpinsStarted = gift.Count;
                 Send(message.Awaiter, message);
+            }
             else
                 Let(message.Awaiter);
         }
@@ -610,7 +622,50 @@ namespace Plugin.Common.Slot
 
         private void OnEndFreeSpins(FreeSpins.End message)
         {
+            ShowFreeSpinsLeft(0);
             SlotEventModel.Aggregator.SendMessage(message);
+        }
+
+        private void OnUpdateFreeSpinCount(FreeSpins.UpdateCount message)
+        {
+            ShowFreeSpinsLeft(message.CurrentFreeSpins);
+        }
+
+        /// <summary>
+        /// The free spins left show on the scene's indicator, when it has one, until they end.
+        /// </summary>
+        private void ShowFreeSpinsLeft(int left)
+        {
+            var indicator = _scene != null ? _scene.FindById<TextSceneObject>("freespins_indicator") : null;
+            if (indicator != null)
+                indicator.Text = left > 0 ? "FREE SPINS: " + left : "";
+        }
+
+        private void OnReSpinStart(ReSpins.Start message)
+        {
+            SlotEventModel.Aggregator.SendMessage(message);
+        }
+
+        private void OnLastReSpin(ReSpins.Last message)
+        {
+            SlotEventModel.Aggregator.SendMessage(message);
+        }
+
+        /// <summary>
+        /// The scatter game: the host shows what the spin's scatter (its line 0) paid, on the
+        /// scatter's symbol, and the slot goes on from it once the host let the awaiter go.
+        /// </summary>
+        private async void OnStartScatter(List<List<int>> viewReels)
+        {
+            var logic = _environment.GameLogic;
+            var scatter = _lastResponse.WinLines.FirstOrDefault(line => line.LineIndex == 0);
+            var icon = scatter != null ? scatter.IconsIndexes[0] : 0;
+            SlotEventModel.Aggregator.SendMessage(new ScatterIsStarted());
+            var awaiter = new Awaiter();
+            Send(awaiter, new EndScatterGame(awaiter, scatter != null ? scatter.WinAmount : 0, viewReels[icon % _config.reels][icon / _config.reels]));
+            await awaiter;
+            SlotEventModel.Aggregator.SendMessage(new ScatterIsFinished());
+            ReelsStates.GoTo(logic, ReelsStates.NextProcess);
         }
 
         private void OnFreeSpinRecovery(FreeSpins.Recovery message)

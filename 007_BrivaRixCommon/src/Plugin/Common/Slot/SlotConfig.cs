@@ -6,8 +6,8 @@ namespace Plugin.Common.Slot
     /// <summary>
     /// A machine's slot/config.json as the reels engine reads it: the reels and rows, the symbols'
     /// size, each reel's strip ([reel][position]) and how the reels spin, the same for every kind of
-    /// spin; nothing is anticipated; "plugin" when the machine is played as a plugin. (The server
-    /// reads its lines, paytable and bets.)
+    /// spin; nothing is anticipated; "plugin" when the machine is played as a plugin; its re-spins.
+    /// (The server reads its lines, paytable, bets and what its symbols win.)
     /// </summary>
     public class SlotConfig : IGameConfig, IStaticConfig
     {
@@ -21,6 +21,7 @@ namespace Plugin.Common.Slot
         public int symbolHeight { get; set; }
         public int[][] strips { get; set; }
         public SlotSpinConfig spin { get; set; }
+        public SlotReSpinsConfig reSpins { get; set; }
 
         IStaticConfig IGameConfig.StaticConfig
         {

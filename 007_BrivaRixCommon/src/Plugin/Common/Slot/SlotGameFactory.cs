@@ -63,13 +63,17 @@ namespace Plugin.Common.Slot
         }
 
         /// <summary>
-        /// The machine's slot game; it starts once the host initializes it.
+        /// The machine's slot game, its re-spins in series of the config's count; it starts once the
+        /// host initializes it.
         /// </summary>
         public SceneObject CreateSlotGame(GameSubType gameInfo)
         {
             return new GraphicsSlotGame<BaseReelsGame>(_game, CreateContentManager(gameInfo.gameSubTypeId, _game, CommonContentManager),
-                gameInfo.gameSubTypeId, config => new BaseReelsGame(config), _gameService, _gameSession, RequestFacade,
-                () => _coordinateSystem);
+                gameInfo.gameSubTypeId, config =>
+                {
+                    var reSpins = ((SlotConfig)config).reSpins;
+                    return new BaseReelsGame(config, reSpins != null ? reSpins.spins : 0);
+                }, _gameService, _gameSession, RequestFacade, () => _coordinateSystem);
         }
 
         /// <summary>

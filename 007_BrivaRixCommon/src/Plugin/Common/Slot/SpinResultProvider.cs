@@ -19,7 +19,17 @@ namespace Plugin.Common.Slot
                 WinAmount = obj.winAmount,
                 IsBonus = obj.isBonus,
                 miniGameId = obj.miniGameId,
-                Bet = new Bet { Value = (int)obj.bet }
+                Bet = new Bet { Value = (int)obj.bet },
+                IsScatter = obj.isScatter,
+                ScatterType = obj.scatterType,
+                CurrentFreeSpins = obj.currentFreeSpins,
+                TotalFreeSpins = obj.totalFreeSpins,
+                FreeSpinsAmount = obj.freeSpinsAmount,
+                giftFreeSpins = obj.giftFreeSpins,
+                IsNextSpinWillBeGift = obj.isNextSpinWillBeGift,
+                FreeSpins = obj.freeSpins == null ? new FreeSpin()
+                    : new FreeSpin { IsBegin = obj.freeSpins.isBegin, IsGift = obj.freeSpins.isGift, Count = obj.freeSpins.count },
+                ReSpinCount = obj.reSpinCount
             };
         }
     }

@@ -4,8 +4,11 @@ namespace Slots.Common.Plugin.Model
 {
     /// <summary>
     /// GameService.spin: where the reels stopped ([reel][row], with the row after the ones that
-    /// show), the lines won, the bet taken and the balance and experience after it, an outstanding
-    /// win's kind (BigWin, MegaWin), the rewards of a level reached and whether a bonus game was won.
+    /// show), the lines won (line 0 the scatter's pay), the bet taken (none in free spins and
+    /// re-spins) and the balance and experience after it, an outstanding win's kind (BigWin,
+    /// MegaWin), the rewards of a level reached, whether a bonus game was won, whether a scatter
+    /// came (FREE_SPINS: free spins won; PAYING: its pay), and the free spins left of all given
+    /// and what they won, those of a gift and the re-spins left.
     /// </summary>
     public class SpinResult
     {
@@ -20,5 +23,14 @@ namespace Slots.Common.Plugin.Model
         public LevelRewards levelRewards { get; set; }
         public bool isBonus { get; set; }
         public int miniGameId { get; set; }
+        public bool isScatter { get; set; }
+        public string scatterType { get; set; }
+        public int currentFreeSpins { get; set; }
+        public int totalFreeSpins { get; set; }
+        public long freeSpinsAmount { get; set; }
+        public long giftFreeSpins { get; set; }
+        public bool isNextSpinWillBeGift { get; set; }
+        public FreeSpinsInfo freeSpins { get; set; }
+        public int reSpinCount { get; set; }
     }
 }

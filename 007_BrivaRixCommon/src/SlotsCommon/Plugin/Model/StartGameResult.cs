@@ -4,8 +4,8 @@ namespace Slots.Common.Plugin.Model
 {
     /// <summary>
     /// GameService.startGame: the balance, the bets the machine takes and the one to start with, the
-    /// symbols the reels start on ([row][reel]; viewReels [reel][row] with the row after them) and a
-    /// bonus game left unfinished.
+    /// symbols the reels start on ([row][reel]; viewReels [reel][row] with the row after them), a
+    /// bonus game left unfinished and a series of free spins or re-spins held, as a spin tells it.
     /// </summary>
     public class StartGameResult
     {
@@ -15,5 +15,6 @@ namespace Slots.Common.Plugin.Model
         public List<List<int>> reels { get; set; }
         public List<List<int>> viewReels { get; set; }
         public BonusGameInfo bonus { get; set; }
+        public SpinResult series { get; set; }
     }
 }
