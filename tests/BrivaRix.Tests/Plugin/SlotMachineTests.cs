@@ -38,6 +38,8 @@ namespace BrivaRix.Tests.Plugin
         [Fact]
         public void ABonusGamePlaysItsRoundsToTheEndAndTheSlotComesBackWithItsWin()
         {
+            // The reels stop where no feature of the machine comes, whose popups no stage here shows.
+            using var draws = GameServerStandIn.DrawsAt(13);
             var (closed, forced, reported, paid, balance, server) = view.Invoke(() =>
             {
                 using (var rig = new MachineRig(view))
