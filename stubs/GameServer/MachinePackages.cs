@@ -55,7 +55,7 @@ namespace GameServer
                         ["gameSubTypeId"] = id,
                         ["name"] = "machine_" + id + ".zip",
                         ["url"] = "http://" + request.Url.Authority + PackagePath + id + ".zip",
-                        ["version"] = 1,
+                        ["version"] = Version(id),
                         ["size"] = Zip(id).Length,
                     }).ToArray()
                     : new JsonNode[0];
@@ -70,6 +70,13 @@ namespace GameServer
             type = "application/zip";
             return Zip(machine);
         }
+
+        /// <summary>
+        /// A package's version is the time its folder last changed (Unix seconds), so a phone holding
+        /// one from before a change is offered the update.
+        /// </summary>
+        private static int Version(int id) =>
+            (int)new DateTimeOffset(Directory.GetFiles(Find(id).Folder, "*", SearchOption.AllDirectories).Max(File.GetLastWriteTimeUtc)).ToUnixTimeSeconds();
 
         private static byte[] Zip(int id)
         {

@@ -123,7 +123,8 @@
 //   GET  .../mobile_maintenance.php -> {"maintenance":true|false}
 //   GET  .../GlobalClientSettings.json -> {"IsPerionEnabled":false}
 //   GET  .../getAssetsBatchURL.php?device=&screen_resolution=WxH&resource_type=&lang= -> {"packages":[{gameSubTypeId,
-//        name, url, version, size}]}: for resource_type "machines" every machine listed, else none.
+//        name, url, version (when its folder last changed, Unix seconds), size}]}: for resource_type "machines"
+//        every machine listed, else none.
 //   GET  /telrania/mobile_assets/machines/<gameSubTypeId>.zip -> the machine's package (its folder under Machines/,
 //        or its kind's machine's, 45's for a plugin, 38's for a reels slot, its config naming the machine).
 //   Every answer closes its connection (Connection: close).

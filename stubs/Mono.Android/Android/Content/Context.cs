@@ -85,7 +85,7 @@ namespace Android.Content
         /// <summary>A named set of preferences, kept in a file of the app's data folder.</summary>
         public virtual ISharedPreferences GetSharedPreferences(string name, FileCreationMode mode)
         {
-            var directory = DataDirectory ?? Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), PackageName ?? "app");
+            var directory = DataDirectory ?? Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData, Environment.SpecialFolderOption.Create), PackageName ?? "app");
             return SharedPreferences.Open(directory, name);
         }
 
