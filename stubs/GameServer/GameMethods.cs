@@ -120,11 +120,11 @@ namespace GameServer
         }
 
         // A spin of a series held is free, at its bet: its re-spins first, then its free spins, then
-        // a gift's. Else the bet is taken; it is also experience, and a level reached pays its
-        // reward. The reels stop at random and the lines pay (25 bets and more a mega win, 10 a big
-        // one), and so does the machine's scatter. A paid spin's symbols may win the bonus game
-        // (played before the next spin), else free spins, else re-spins; gifts' spins collected
-        // start once nothing else is held.
+        // a gift's. Else the bet is taken; it is also experience (twice while double XP runs), and a
+        // level reached pays its reward. The reels stop at random and the lines pay (25 bets and
+        // more a mega win, 10 a big one), and so does the machine's scatter. A paid spin's symbols
+        // may win the bonus game (played before the next spin), else free spins, else re-spins;
+        // gifts' spins collected start once nothing else is held.
         private static JsonNode Spin(Call c)
         {
             var machine = Machine(c);
@@ -152,7 +152,8 @@ namespace GameServer
             var taken = free ? 0 : bet;
             user.Coins -= taken;
             var level = user.Level;
-            user.Experience += taken;
+            var xpMultiplier = user.XpMultiplier;
+            user.Experience += taken * xpMultiplier;
             var view = machine.View(c.World.Stops.Count > 0 ? c.World.Stops.Dequeue() : machine.RandomStops(c.World.Random));
             var lines = machine.WinLines(view, bet, out var win);
             var scatter = machine.Scatter?.Won(machine, view);
@@ -192,6 +193,7 @@ namespace GameServer
                 ["bet"] = taken,
                 ["balance"] = user.Coins,
                 ["experience"] = user.Experience,
+                ["experienceMultiplier"] = xpMultiplier,
                 ["level"] = user.Level,
                 ["winType"] = win >= 25 * bet ? "MegaWin" : win >= 10 * bet ? "BigWin" : null,
                 ["levelRewards"] = levelRewards,

@@ -104,7 +104,8 @@
 //       series: null | a spin's result (below) of the free spins or re-spins held, which go on}: the spins of the gifts
 //       collected (User.FreeSpins) begin a series on a machine outside the golden room that holds none.
 //   GameService.spin(gameSubTypeId, bet) -> {viewReels, winLines: [{lineIndex (from 1; 0 the scatter's pay), iconsIndexes
-//       (row * reels + reel), winAmount}], winAmount, bet (taken: 0 in a series), balance, experience, level, winType:
+//       (row * reels + reel), winAmount}], winAmount, bet (taken: 0 in a series), balance, experience, experienceMultiplier
+//       (the bet counts as experience that many times: 2 while the player's double XP runs, else 1), level, winType:
 //       null|BigWin|MegaWin, levelRewards: null | {rewardCointAmount}, isBonus, miniGameId, isScatter, scatterType:
 //       null|FREE_SPINS|PAYING, currentFreeSpins, totalFreeSpins, freeSpinsAmount, giftFreeSpins, isNextSpinWillBeGift,
 //       freeSpins: {isBegin, isGift, count}, reSpinCount}: a series held plays first, free, at its bet (re-spins, then free

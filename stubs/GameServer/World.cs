@@ -51,6 +51,7 @@ namespace GameServer
         public long FreeSpins;         // spins of gifts collected, played on the next machine started
 
         public int Level => World.LevelOf(Experience);
+        public int XpMultiplier => XpMultiplierEnd > World.Now ? 2 : 1;   // a bet's experience: doubled while double XP runs
         public bool IsSocial => SnId != null;
     }
 

@@ -4,6 +4,9 @@ using System.Threading.Tasks;
 using Evtero;
 using Evtero.Content;
 using Evtero.Scene;
+using Evtero.SceneV2.Widgets;
+using BrivaRix.Common;
+using BrivaRix.Common.Stages;
 using BrivaRix.Common.Stages.Slot;
 using Plugin.Common;
 using Plugin.Common.Minigame;
@@ -13,19 +16,28 @@ using Plugin.Common.VideoSlot;
 using Plugin.MiniGame;
 using ReelsEngine;
 using ReelsEngine.BaseGame;
+using ReelsEngine.BaseGame.Config;
+using ReelsEngine.EventArgs;
+using ReelsEngine.EventArgs.Win;
 using Slots.Common;
 using Slots.Common.Authentication.SocialNetwork;
 using Slots.Common.Lobby;
+using Slots.Common.Plugin.Model;
 
 namespace Plugin.VideoSlot
 {
     /// <summary>
     /// A machine's slot game as a plugin a plugin stage hosts: the stage keeps the coins and
     /// experience from what the plugin reports, plays the bonus games the slot asks for and tells
-    /// the slot when they are over.
+    /// the slot when they are over. The slot's own popups (its free spins' start and end, its
+    /// scatter's pay) come from its package over the host's screen, and the host hears when they
+    /// closed; a gift's popup is the host's.
     /// </summary>
-    public class VideoSlotPlugin : ISlotPlugin, IListener<OnBonus>, IListener<OutOfCoinsPopup>
+    public class VideoSlotPlugin : ISlotPlugin, IListener<OnBonus>, IListener<OutOfCoinsPopup>, IListener<FreeSpins.Start>,
+        IListener<FreeSpins.End>, IListener<FreeSpins.IsGiftFreeSpins>, IListener<EndScatterGame>
     {
+        private const string CloseButton = "close";
+
         private readonly int _subGameId;
         private readonly PluginFactory _factory;
         private readonly GameService _gameService;
@@ -34,6 +46,7 @@ namespace Plugin.VideoSlot
         private GraphicsSlotGame<BaseReelsGame> _slot;
         private Awaiter<bool> _bonusAwaiter;
         private bool _loaded;
+        private Button _closeButton;
 
         public VideoSlotPlugin(int subGameId, PluginFactory factory, GameService gameService, GameSession gameSession)
         {
@@ -91,7 +104,7 @@ namespace Plugin.VideoSlot
             CancellationToken cancellationToken, IRequestFacade requestFacade)
         {
             _slot = new GraphicsSlotGame<BaseReelsGame>(game, _factory.CreateContentManager(_subGameId, game, commonContentManager),
-                _subGameId, config => new BaseReelsGame(config), _gameService, _gameSession, requestFacade, () => CoordinateSystem)
+                _subGameId, CreateReelsGame, _gameService, _gameSession, requestFacade, () => CoordinateSystem)
             {
                 KeepsCoins = false
             };
@@ -136,9 +149,16 @@ namespace Plugin.VideoSlot
             _loaded = true;
         }
 
+        /// <summary>
+        /// The slot hears its messages, and its scene's close button (built again after a bonus
+        /// game) asks the host to close it.
+        /// </summary>
         public void Start()
         {
             SlotEventModel.Aggregator.AddListener(this);
+            _closeButton = _slot.Tickable != null ? _slot.Tickable.FindById<Button>(CloseButton) : null;
+            if (_closeButton != null)
+                _closeButton.Clicked += OnCloseClicked;
         }
 
         public void Pause(bool pause)
@@ -149,6 +169,9 @@ namespace Plugin.VideoSlot
         public void Stop()
         {
             SlotEventModel.Aggregator.RemoveListener(this);
+            if (_closeButton != null)
+                _closeButton.Clicked -= OnCloseClicked;
+            _closeButton = null;
         }
 
         public void Unload()
@@ -228,6 +251,127 @@ namespace Plugin.VideoSlot
             if (message.Action != null)
                 args.FixBetEvent = (sender, e) => message.Action();
             BuyCoinsHandler(this, args);
+        }
+
+        /// <summary>
+        /// The free spins' start popup; the spins begin once the player started them.
+        /// </summary>
+        public async void Handle(FreeSpins.Start message)
+        {
+            try
+            {
+                var popup = await Screens.StartFreeSpinsPopup(_slot.SlotContentManager);
+                popup.Init(message.FreeSpinsAmount, message.CurrentFreeSpins);
+                await ShowPopup(popup);
+            }
+            catch (OperationCanceledException)
+            {
+            }
+            finally
+            {
+                message.Awaiter.Release();
+            }
+        }
+
+        /// <summary>
+        /// The free spins' end popup with their total; once closed, the slot is back at its regular
+        /// spins and the host hears whether the player shares it.
+        /// </summary>
+        public async void Handle(FreeSpins.End message)
+        {
+            var share = false;
+            try
+            {
+                var popup = await Screens.EndFreeSpinsPopup(_slot.SlotContentManager);
+                popup.Init(message.WinAmount, message.TotalFreeSpins);
+                share = await ShowPopup(popup);
+            }
+            catch (OperationCanceledException)
+            {
+            }
+            finally
+            {
+                _slot.FreeSpinsEnded();
+                message.Awaiter.Release();
+            }
+            FreeSpinsPopupClosed(this, new FreeSpinsEventArgs { Share = share, RateStatus = RateStatus.None });
+        }
+
+        /// <summary>
+        /// A gift's spins began: the host shows its popup (how many, and whether they play now, in
+        /// auto spins).
+        /// </summary>
+        public void Handle(FreeSpins.IsGiftFreeSpins message)
+        {
+            var wrapper = _slot.ResponseWrapper;
+            GiftsPopupObtained(this, new GiftsFreeSpinsEventArgs(wrapper.CountFreeSpinsStarted, wrapper.CurrentSpinsState == SpinsState.AutoSpins));
+        }
+
+        /// <summary>
+        /// The scatter's pay popup; once closed, the slot goes on and the host hears its win, on
+        /// which machine and symbol, and whether the player shares it.
+        /// </summary>
+        public async void Handle(EndScatterGame message)
+        {
+            message.Awaiter.AddRef();
+            var share = false;
+            try
+            {
+                var popup = await Screens.EndScatterPopup(_slot.SlotContentManager);
+                popup.Init(message.TotalWin);
+                share = await ShowPopup(popup);
+            }
+            catch (OperationCanceledException)
+            {
+            }
+            finally
+            {
+                message.Awaiter.Release();
+            }
+            ScatterPopupClosed(this, new ScatterEventArgs { WinAmount = message.TotalWin, GameId = _subGameId, IconId = message.IconId, Share = share });
+        }
+
+        private static ScreenFactory Screens
+        {
+            get { return BrivaRix.Common.Static.Get<ScreenFactory>(); }
+        }
+
+        /// <summary>
+        /// One of the slot's popups over the host's screen until the player closes it; what the
+        /// player chose.
+        /// </summary>
+        private static async Task<bool> ShowPopup(BrivaRix.Common.Screens.Popups.Popup<bool> popup)
+        {
+            try
+            {
+                return await BrivaRix.Common.Static.Get<StageManager>().CurrentStage.Screen.ShowNormal(popup, CancellationToken.None, 0.35f, Mode.Add);
+            }
+            finally
+            {
+                popup.Dispose();
+            }
+        }
+
+        /// <summary>
+        /// The machine's reels, their re-spins in series of the config's count; a change of the
+        /// experience multiplier (double XP bought or ended) reaches the host.
+        /// </summary>
+        private BaseReelsGame CreateReelsGame(IGameConfig config)
+        {
+            var reSpins = ((SlotConfig)config).reSpins;
+            var game = new BaseReelsGame(config, reSpins != null ? reSpins.spins : 0);
+            game.ExperienceMultiplierChanged += OnExperienceMultiplierChanged;
+            return game;
+        }
+
+        private void OnExperienceMultiplierChanged(double multiplier)
+        {
+            ExperienceMultiplierChanged(this, new CountChangedEventArgs(multiplier, false));
+        }
+
+        private void OnCloseClicked()
+        {
+            CloseRequest(this, new CloseRequestEventArgs(false));
         }
 
         private void OnSpin()

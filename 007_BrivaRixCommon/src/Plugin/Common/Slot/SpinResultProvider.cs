@@ -20,6 +20,7 @@ namespace Plugin.Common.Slot
                 IsBonus = obj.isBonus,
                 miniGameId = obj.miniGameId,
                 Bet = new Bet { Value = (int)obj.bet },
+                ExperienceMultiplier = obj.experienceMultiplier,
                 IsScatter = obj.isScatter,
                 ScatterType = obj.scatterType,
                 CurrentFreeSpins = obj.currentFreeSpins,

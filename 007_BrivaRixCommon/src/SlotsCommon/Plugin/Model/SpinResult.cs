@@ -18,6 +18,8 @@ namespace Slots.Common.Plugin.Model
         public long bet { get; set; }
         public long balance { get; set; }
         public long experience { get; set; }
+        /// <summary>The player's experience multiplier, by which the bet counted as experience: 2 while double XP runs.</summary>
+        public double experienceMultiplier { get; set; }
         public int level { get; set; }
         public string winType { get; set; }
         public LevelRewards levelRewards { get; set; }
