@@ -1,4 +1,4 @@
-// Game server stand-in: the machine packages it serves (each a zip of its folder under Machines/, or of its kind's machine's folder) and the assets batch list that names them.
+// Game server stand-in: the machine packages it serves (each a zip of its folder under Machines/, or of its kind's machine's folder, with the files of Machines/Shared it has no own copy of) and the assets batch list that names them.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -16,6 +16,7 @@ namespace GameServer
         public const string MachinesResourceType = "machines";
         public const string ConfigFile = "slot/config.json";
 
+        private static readonly string Root = Path.Combine(AppContext.BaseDirectory, "Machines");
         private static readonly Dictionary<int, SlotMachine> Loaded = LoadMachines();
         private static readonly Dictionary<int, byte[]> Zips = new Dictionary<int, byte[]>();
 
@@ -25,9 +26,8 @@ namespace GameServer
         /// </summary>
         private static Dictionary<int, SlotMachine> LoadMachines()
         {
-            var root = Path.Combine(AppContext.BaseDirectory, "Machines");
-            var machines = Directory.Exists(root)
-                ? Directory.GetDirectories(root).Where(d => int.TryParse(Path.GetFileName(d), out _))
+            var machines = Directory.Exists(Root)
+                ? Directory.GetDirectories(Root).Where(d => int.TryParse(Path.GetFileName(d), out _))
                     .Select(d => new SlotMachine(int.Parse(Path.GetFileName(d)), d)).ToDictionary(m => m.Id)
                 : new Dictionary<int, SlotMachine>();
             foreach (var id in World.MachineIds.Where(id => !machines.ContainsKey(id)))
@@ -76,7 +76,20 @@ namespace GameServer
         /// one from before a change is offered the update.
         /// </summary>
         private static int Version(int id) =>
-            (int)new DateTimeOffset(Directory.GetFiles(Find(id).Folder, "*", SearchOption.AllDirectories).Max(File.GetLastWriteTimeUtc)).ToUnixTimeSeconds();
+            (int)new DateTimeOffset(Files(Find(id).Folder).Values.Max(File.GetLastWriteTimeUtc)).ToUnixTimeSeconds();
+
+        /// <summary>
+        /// A package's files by their path in it: the machine folder's, and those of the shared
+        /// folder (the slot's popups every machine shows) it has no own copy of.
+        /// </summary>
+        private static SortedDictionary<string, string> Files(string folder)
+        {
+            var files = new SortedDictionary<string, string>(StringComparer.Ordinal);
+            foreach (var from in new[] { Path.Combine(Root, "Shared"), folder }.Where(Directory.Exists))
+                foreach (var file in Directory.GetFiles(from, "*", SearchOption.AllDirectories))
+                    files[Path.GetRelativePath(from, file).Replace('\\', '/')] = file;
+            return files;
+        }
 
         private static byte[] Zip(int id)
         {
@@ -88,9 +101,8 @@ namespace GameServer
                 using (var stream = new MemoryStream())
                 {
                     using (var archive = new ZipArchive(stream, ZipArchiveMode.Create, true))
-                        foreach (var file in Directory.GetFiles(folder, "*", SearchOption.AllDirectories).OrderBy(f => f))
+                        foreach (var (name, file) in Files(folder))
                         {
-                            var name = Path.GetRelativePath(folder, file).Replace('\\', '/');
                             if (name != ConfigFile || Path.GetFileName(folder) == id.ToString())
                             {
                                 archive.CreateEntryFromFile(file, name);
