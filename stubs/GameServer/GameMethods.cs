@@ -122,9 +122,11 @@ namespace GameServer
         // A spin of a series held is free, at its bet: its re-spins first, then its free spins, then
         // a gift's. Else the bet is taken; it is also experience, and a level reached pays its
         // reward. The reels stop at random and the lines pay (25 bets and more a mega win, 10 a big
-        // one), and so does the machine's scatter. A paid spin's symbols may win the bonus game
-        // (played before the next spin), else free spins, else re-spins; gifts' spins collected
-        // start once nothing else is held.
+        // one, else a line of the machine's five of a kind in a row), and so does the machine's
+        // scatter. A paid spin's symbols may win the bonus game (played before the next spin), else
+        // free spins, else re-spins; gifts' spins collected start once nothing else is held. Until
+        // the player agreed or refused to rate the app, a level reached asks for it (Available) and
+        // so does a big or mega win (SpecialWinRateUs).
         private static JsonNode Spin(Call c)
         {
             var machine = Machine(c);
@@ -155,6 +157,7 @@ namespace GameServer
             user.Experience += taken;
             var view = machine.View(c.World.Stops.Count > 0 ? c.World.Stops.Dequeue() : machine.RandomStops(c.World.Random));
             var lines = machine.WinLines(view, bet, out var win);
+            var inRow = lines.Select(line => ((JsonArray)line["iconsIndexes"]).Count).DefaultIfEmpty().Max();
             var scatter = machine.Scatter?.Won(machine, view);
             if (scatter != null)
             {
@@ -171,6 +174,8 @@ namespace GameServer
                 user.Coins += World.LevelReward(user.Level);
                 levelRewards = new JsonObject { ["rewardCointAmount"] = World.LevelReward(user.Level) };
             }
+            var winType = win >= 25 * bet ? "MegaWin" : win >= 10 * bet ? "BigWin" : inRow >= machine.KindInRow ? "FivekWin" : null;
+            var rate = user.RateAction != "Agree" && user.RateAction != "NeverRespond";
             var bonus = !free && machine.Bonus.Won(machine, view) != null;
             var freeSpins = !free && !bonus && machine.FreeSpins?.Won(machine, view) != null;
             var reSpins = !free && !bonus && !freeSpins && machine.ReSpins?.Won(machine, view) != null;
@@ -193,8 +198,9 @@ namespace GameServer
                 ["balance"] = user.Coins,
                 ["experience"] = user.Experience,
                 ["level"] = user.Level,
-                ["winType"] = win >= 25 * bet ? "MegaWin" : win >= 10 * bet ? "BigWin" : null,
+                ["winType"] = winType,
                 ["levelRewards"] = levelRewards,
+                ["rateStatus"] = !rate ? "None" : levelRewards != null ? "Available" : winType == "BigWin" || winType == "MegaWin" ? "SpecialWinRateUs" : "None",
                 ["isBonus"] = bonus,
                 ["miniGameId"] = bonus ? MiniGameId : 0,
                 ["isScatter"] = freeSpins || scatter != null,

@@ -16,6 +16,15 @@ namespace GameServer
         public const string MachinesResourceType = "machines";
         public const string ConfigFile = "slot/config.json";
 
+        // Config keys of their own for machines played on their kind's folder: 59 counts three of a
+        // kind in a row as its five of a kind (its N of a kind), 74 shows its big and mega wins in
+        // its own scene.
+        private static readonly Dictionary<int, JsonObject> Own = new Dictionary<int, JsonObject>
+        {
+            [59] = new JsonObject { ["kindInRow"] = 3 },
+            [74] = new JsonObject { ["customWin"] = "slot/popups/win/scene.object" },
+        };
+
         private static readonly Dictionary<int, SlotMachine> Loaded = LoadMachines();
         private static readonly Dictionary<int, byte[]> Zips = new Dictionary<int, byte[]>();
 
@@ -38,12 +47,27 @@ namespace GameServer
 
         public static SlotMachine Find(int id) => Loaded.TryGetValue(id, out var machine) ? machine : null;
 
+        /// <summary>
+        /// A machine's config, as played and served: its folder's, naming the machine when the folder
+        /// is its kind's, with the keys of its own.
+        /// </summary>
+        public static JsonNode Config(int id, string folder)
+        {
+            var config = JsonNode.Parse(File.ReadAllText(Path.Combine(folder, ConfigFile)));
+            if (Path.GetFileName(folder) != id.ToString())
+                config["name"] = World.MachineName(id);
+            if (Own.TryGetValue(id, out var own))
+                foreach (var key in own)
+                    config[key.Key] = key.Value.DeepClone();
+            return config;
+        }
+
         public static bool Serves(string path) => path.EndsWith("/getAssetsBatchURL.php") || path.StartsWith(PackagePath) && path.EndsWith(".zip");
 
         /// <summary>
         /// The batch list names the packages of the resource type asked for (only the machines' are
         /// kept here); a package is its machine's folder zipped, entries named by their path in it,
-        /// its config naming the machine.
+        /// its config the machine's.
         /// </summary>
         public static byte[] Answer(HttpListenerRequest request, string path, ref int status, ref string type)
         {
@@ -77,22 +101,21 @@ namespace GameServer
             {
                 if (Zips.TryGetValue(id, out var zip))
                     return zip;
-                var folder = Find(id).Folder;
+                var machine = Find(id);
+                var folder = machine.Folder;
                 using (var stream = new MemoryStream())
                 {
                     using (var archive = new ZipArchive(stream, ZipArchiveMode.Create, true))
                         foreach (var file in Directory.GetFiles(folder, "*", SearchOption.AllDirectories).OrderBy(f => f))
                         {
                             var name = Path.GetRelativePath(folder, file).Replace('\\', '/');
-                            if (name != ConfigFile || Path.GetFileName(folder) == id.ToString())
+                            if (name != ConfigFile)
                             {
                                 archive.CreateEntryFromFile(file, name);
                                 continue;
                             }
-                            var config = JsonNode.Parse(File.ReadAllText(file));
-                            config["name"] = World.MachineName(id);
                             using (var entry = new StreamWriter(archive.CreateEntry(name).Open()))
-                                entry.Write(config.ToJsonString());
+                                entry.Write(machine.Config.ToJsonString());
                         }
                     return Zips[id] = stream.ToArray();
                 }

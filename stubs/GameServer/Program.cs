@@ -105,7 +105,9 @@
 //       collected (User.FreeSpins) begin a series on a machine outside the golden room that holds none.
 //   GameService.spin(gameSubTypeId, bet) -> {viewReels, winLines: [{lineIndex (from 1; 0 the scatter's pay), iconsIndexes
 //       (row * reels + reel), winAmount}], winAmount, bet (taken: 0 in a series), balance, experience, level, winType:
-//       null|BigWin|MegaWin, levelRewards: null | {rewardCointAmount}, isBonus, miniGameId, isScatter, scatterType:
+//       null|BigWin|MegaWin|FivekWin (a line of five, or the config's kindInRow, of a kind in a row), levelRewards:
+//       null | {rewardCointAmount}, rateStatus: None|Available (a level reached)|SpecialWinRateUs (a big or mega win)
+//       until the player agreed or refused to rate the app (rateApp), isBonus, miniGameId, isScatter, scatterType:
 //       null|FREE_SPINS|PAYING, currentFreeSpins, totalFreeSpins, freeSpinsAmount, giftFreeSpins, isNextSpinWillBeGift,
 //       freeSpins: {isBegin, isGift, count}, reSpinCount}: a series held plays first, free, at its bet (re-spins, then free
 //       spins, then a gift's; currentFreeSpins and reSpinCount are those left after the spin, totalFreeSpins those given,
@@ -125,7 +127,8 @@
 //   GET  .../getAssetsBatchURL.php?device=&screen_resolution=WxH&resource_type=&lang= -> {"packages":[{gameSubTypeId,
 //        name, url, version, size}]}: for resource_type "machines" every machine listed, else none.
 //   GET  /telrania/mobile_assets/machines/<gameSubTypeId>.zip -> the machine's package (its folder under Machines/,
-//        or its kind's machine's, 45's for a plugin, 38's for a reels slot, its config naming the machine).
+//        or its kind's machine's, 45's for a plugin, 38's for a reels slot, its config naming the machine,
+//        with keys of its own for some: MachinePackages.cs).
 //   Every answer closes its connection (Connection: close).
 //   GET  .../featured_icons/<gameSubTypeId>.png and the image urls in the answers -> a blank PNG (404 for no machine)
 //   GET  .../<snId>/picture (Facebook's graph: a player's picture) -> a blank PNG

@@ -1,6 +1,5 @@
 // Game server stand-in: a machine's reels, lines, paytable and features as its package's slot/config.json gives them, and the spins and bonus picks played on them.
 using System;
-using System.IO;
 using System.Linq;
 using System.Text.Json.Nodes;
 
@@ -11,6 +10,7 @@ namespace GameServer
         public readonly int Id;
         public readonly string Folder;
         public readonly int Reels, Rows;
+        public readonly int KindInRow;      // how many of a kind in a row make its five of a kind
         public readonly int[][] Strips;     // [reel][position]
         public readonly int[][] Lines;      // [line][reel] = row
         public readonly long[][] Pays;      // [symbol][in a row - 1] = times the line bet
@@ -19,13 +19,16 @@ namespace GameServer
         public readonly long[] BonusPicks;  // times the bet a pick may hold
         // What enough of a symbol win: the bonus game, free spins, re-spins, a scatter's pay (null: none).
         public readonly Feature Bonus, FreeSpins, ReSpins, Scatter;
+        // Its package's config (MachinePackages.Config).
+        public readonly JsonNode Config;
 
         public SlotMachine(int id, string folder)
         {
             Id = id;
             Folder = folder;
-            var config = JsonNode.Parse(File.ReadAllText(Path.Combine(folder, "slot", "config.json")));
+            var config = Config = MachinePackages.Config(id, folder);
             Reels = (int)config["reels"];
+            KindInRow = (int?)config["kindInRow"] ?? 5;
             Rows = (int)config["rows"];
             Strips = Ints(config["strips"]);
             Lines = Ints(config["lines"]);

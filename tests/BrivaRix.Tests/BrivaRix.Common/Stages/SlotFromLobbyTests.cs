@@ -10,6 +10,8 @@ using BrivaRix.Common.Stages.Slot;
 using Evtero;
 using Evtero.Scene;
 using GameServer;
+using Plugin.Common.Slot;
+using ReelsEngine.BaseGame;
 using ReelsEngine.ReelsSceneObjects;
 using Slots.Common;
 using Slots.Common.Lobby;
@@ -259,6 +261,94 @@ namespace BrivaRix.Tests.BrivaRix.Common.Stages
                 phone.WaitUntil(() => Phone.Text("respin_text") == "1" && Phone.OnScreen<SceneObject>("LastTitle") != null);
                 phone.Spin(slot);
                 phone.WaitUntil(() => player.Coins == coins - 50 + 10 + 2 * 110 - 50 + 110 && session.CurrentCoins == player.Coins);
+            }
+        }
+
+        /// <summary>
+        /// AUTO spins the machine by itself, a spin at the bet after another, until its ten spins
+        /// are played and the reels stand still; started again, SPIN stops it before they are.
+        /// </summary>
+        [Fact]
+        public void AutoSpinsByItselfUntilItsCountEndsOrSpinStopsIt()
+        {
+            using (GameServerStandIn.DrawsAt(Stop))
+            using (var phone = new Phone())
+            {
+                LobbyStage lobby;
+                var slot = OpenFromLobby(phone, out lobby);
+                var player = GameServerStandIn.World.Users[phone.Resolve<GameSession>().SessionInfo.userDbId];
+                var experience = player.Experience;
+                Func<bool> standsStill = () => slot.Screen.SceneObject.Components.All.OfType<GraphicsSlotGame<BaseReelsGame>>()
+                    .Any(game => !game.SlotState.IsAutoSpins && ReelsStates.ActiveStateIs(game.ReelsGame.GameLogic, ReelsStates.Idle));
+
+                phone.Tap(slot, "auto");
+                phone.WaitUntil(() => player.Experience > experience);
+                phone.WaitUntil(standsStill);
+                Assert.Equal(10 * 50, player.Experience - experience);
+
+                experience = player.Experience;
+                phone.Tap(slot, "auto");
+                phone.WaitUntil(() => player.Experience >= experience + 2 * 50);
+                phone.Tap(slot, "spin");
+                phone.WaitUntil(standsStill);
+                Assert.InRange(player.Experience - experience, 2 * 50, 9 * 50);
+            }
+        }
+
+        /// <summary>
+        /// Machine 59 counts three of a kind in a row as its five of a kind: a spin that lines up
+        /// three BARs shows its own popup of N of a kind, with three.
+        /// </summary>
+        [Fact]
+        public void ALineOfTheMachinesNOfAKindShowsItsPopup()
+        {
+            const int Machine59 = 59;
+            using (GameServerStandIn.DrawsAt(Stop))
+            using (var phone = new Phone())
+            {
+                LobbyStage lobby;
+                OpenFromLobby(phone, out lobby);
+                var player = GameServerStandIn.World.Users[phone.Resolve<GameSession>().SessionInfo.userDbId];
+                player.Experience = GameServer.World.LevelStart(GameServerStandIn.World.Machine(Machine59).Level);
+                phone.Tap("LeftBtn");
+                LobbyStage back = null;
+                phone.WaitUntil(() => (back = phone.Stages.CurrentStage as LobbyStage) != null && back != lobby);
+                var slot = phone.OpenMachine<SlotStage>(back, Machine59);
+
+                phone.Spin(slot);
+                phone.WaitUntil(() => Phone.OnScreen<TextSceneObject>("kind3") != null);
+                Assert.Null(Phone.OnScreen<TextSceneObject>("kind5"));
+            }
+        }
+
+        /// <summary>
+        /// A big win asks the player to rate the app, as the server says until the player agreed
+        /// or refused: LATER reaches the server; reaching level 8 asks again, and NO THANKS reaches
+        /// it too.
+        /// </summary>
+        [Fact]
+        public void ABigWinAndLevelEightAskToRateTheAppAndTheAnswersReachTheServer()
+        {
+            using (GameServerStandIn.DrawsAt(Stop))
+            using (var phone = new Phone())
+            {
+                LobbyStage lobby;
+                var slot = OpenFromLobby(phone, out lobby);
+                var player = GameServerStandIn.World.Users[phone.Resolve<GameSession>().SessionInfo.userDbId];
+                player.Experience = GameServer.World.LevelStart(8) - 2 * 50;
+                // Three SEVEN on a line: a big win (free double experience is offered first), and their scatter's pay.
+                GameServerStandIn.World.Stops.Enqueue(new[] { 3, 6, 4 });
+
+                phone.Spin(slot);
+                phone.Tap("StartSpinningBtn");
+                phone.Tap("LaterBtn");
+                phone.WaitUntil(() => player.RateAction == "RespondLater");
+                phone.Tap(() => Phone.OnScreen<SceneObject>("back_button"));
+                phone.Spin(slot);
+                phone.Tap("CollectBtn");
+                phone.Tap("NoThanksBtn");
+                phone.WaitUntil(() => player.RateAction == "NeverRespond");
+                Assert.Equal(8, player.Level);
             }
         }
 

@@ -50,6 +50,7 @@ namespace Plugin.Common.Slot
         private const string LineTexture = "slot/line.pvr";
         private const string AnimationName = "win";
         private const float LineWidth = 4f;
+        private const long AutoSpins = 10;
 
         private static readonly Logger Log = LogManager.GetCurrentClassLogger();
 
@@ -70,6 +71,8 @@ namespace Plugin.Common.Slot
         private SceneObject _scene;
         private Button _spinButton;
         private Button _paytableButton;
+        private Button _autoButton;
+        private bool _autoSpinning;
 
         public GraphicsSlotGame(Game game, IContentManager slotContentManager, int gameSubTypeId, Func<IGameConfig, T> createGame,
             GameService gameService, GameSession gameSession, IRequestFacade requestFacade, Func<Rectangle> coordinateSystem)
@@ -264,6 +267,8 @@ namespace Plugin.Common.Slot
                 _spinButton.Clicked -= OnSpinClicked;
             if (_paytableButton != null)
                 _paytableButton.Clicked -= OnPaytableClicked;
+            if (_autoButton != null)
+                _autoButton.Clicked -= OnAutoClicked;
             if (_scene != null)
                 RemoveChild(_scene, ComponentRemoveMode.Dispose);
             _environment = null;
@@ -313,23 +318,34 @@ namespace Plugin.Common.Slot
         }
 
         /// <summary>
-        /// A spin at the bet, when the reels stand still; with too few coins the host is asked to
-        /// sell some instead.
+        /// A spin at the bet, when the reels stand still and the coins cover it.
         /// </summary>
         public void DoSpin()
         {
-            if (_environment == null || !ReelsStates.ActiveStateIs(_environment.GameLogic, ReelsStates.Idle))
-                return;
-            if (_gameSession.CurrentCoins < Bet)
+            if (IsIdle() && CoinsCoverBet())
             {
-                var awaiter = new Awaiter();
-                awaiter.AddRef();
-                SlotEventModel.Aggregator.SendMessage(new OutOfCoinsPopup(awaiter, null));
-                awaiter.Release();
-                return;
+                Spin();
+                ReelsGame.DoSpin();
             }
-            Spin();
-            ReelsGame.DoSpin();
+        }
+
+        private bool IsIdle()
+        {
+            return _environment != null && ReelsStates.ActiveStateIs(_environment.GameLogic, ReelsStates.Idle);
+        }
+
+        /// <summary>
+        /// Whether the player's coins cover the bet; with too few the host is asked to sell some.
+        /// </summary>
+        private bool CoinsCoverBet()
+        {
+            if (_gameSession.CurrentCoins >= Bet)
+                return true;
+            var awaiter = new Awaiter();
+            awaiter.AddRef();
+            SlotEventModel.Aggregator.SendMessage(new OutOfCoinsPopup(awaiter, null));
+            awaiter.Release();
+            return false;
         }
 
         protected override void UpdateSelf(GameTime time)
@@ -414,6 +430,12 @@ namespace Plugin.Common.Slot
             _paytableButton = _scene.FindById<Button>("paytable");
             if (_paytableButton != null)
                 _paytableButton.Clicked += OnPaytableClicked;
+            _autoButton = _scene.FindById<Button>("auto");
+            if (_autoButton != null)
+            {
+                _autoButton.Visible = _features.IsAutoSpinEnabled;
+                _autoButton.Clicked += OnAutoClicked;
+            }
 
             AddChild(_scene);
             _environment = environment;
@@ -451,9 +473,39 @@ namespace Plugin.Common.Slot
                    ?? new BaseSoundSceneObject(Game, ContentManager, null, ComponentLifeMode.Manual) { Id = id };
         }
 
+        /// <summary>
+        /// SPIN spins, or stops the auto spins running.
+        /// </summary>
         private void OnSpinClicked()
         {
-            DoSpin();
+            if (_autoSpinning)
+                ReelsGame.StopAutoSpin();
+            else
+                DoSpin();
+        }
+
+        /// <summary>
+        /// AUTO: the slot spins by itself, AutoSpins times, when a spin may start.
+        /// </summary>
+        private void OnAutoClicked()
+        {
+            if (IsIdle() && CoinsCoverBet())
+                ReelsGame.StartAutoSpin(AutoSpins);
+        }
+
+        /// <summary>
+        /// The reels ask for each auto spin: a spin at the bet while the coins cover it, else the
+        /// auto spins stop.
+        /// </summary>
+        private void OnAutoSpin(long left)
+        {
+            if (CoinsCoverBet())
+            {
+                Spin();
+                ReelsGame.DoSpin();
+            }
+            else
+                ReelsGame.StopAutoSpin();
         }
 
         private void OnPaytableClicked()
@@ -501,6 +553,7 @@ namespace Plugin.Common.Slot
             ReelsGame.LastReSpin += OnLastReSpin;
             ReelsGame.StartScatter += OnStartScatter;
             ReelsGame.AutoSpinsStarted += OnAutoSpinsStarted;
+            ReelsGame.AutoSpin += OnAutoSpin;
             ReelsGame.AutoSpinsFinished += OnAutoSpinsFinished;
         }
 
@@ -534,7 +587,7 @@ namespace Plugin.Common.Slot
 
         /// <summary>
         /// After the reels stopped: the outstanding win the server named, then a level reached,
-        /// each shown by the host before the slot goes on.
+        /// each shown before the slot goes on, with the rate status the server gave.
         /// </summary>
         private async void OnEndSpin(Awaiter<bool> awaiter)
         {
@@ -544,13 +597,13 @@ namespace Plugin.Common.Slot
                 var spin = _lastSpin;
                 if (spin == null)
                     return;
+                var args = new Plugin.LevelChangedEventArgs(spin.levelRewards, spin.rateStatus);
                 ExtraWinType winType;
                 if (spin.winType != null && Enum.TryParse(spin.winType, out winType) && IsShown(winType))
                 {
                     var shown = new Awaiter();
                     shown.AddRef();
-                    ExtraWinGained(shown, winType, new Plugin.LevelChangedEventArgs(spin.levelRewards, RateStatus.None));
-                    FreeXpBigWinReceived(shown);
+                    ShowExtraWin(shown, winType, args);
                     shown.Release();
                     await shown;
                 }
@@ -559,7 +612,7 @@ namespace Plugin.Common.Slot
                 {
                     var level = new Awaiter<bool>();
                     level.AddRef();
-                    levelChanged(level, new Plugin.LevelChangedEventArgs(spin.levelRewards, RateStatus.None));
+                    levelChanged(level, args);
                     await level;
                 }
             }
@@ -572,7 +625,37 @@ namespace Plugin.Common.Slot
         private bool IsShown(ExtraWinType winType)
         {
             return winType == ExtraWinType.BigWin && _features.IsBigWinEnabled
-                   || winType == ExtraWinType.MegaWin && _features.IsMegaWinEnabled;
+                   || winType == ExtraWinType.MegaWin && _features.IsMegaWinEnabled
+                   || winType == ExtraWinType.FivekWin && _features.IsFiveOfKindEnabled;
+        }
+
+        /// <summary>
+        /// Five of a kind in a row shows on the slot's channel as such, or as the machine's N of a
+        /// kind when its line is shorter, and to the host. A big or mega win shows in the machine's
+        /// own scene, from the state of the win's name, when its config names one (the machine's
+        /// listener lets the awaiter go), else the host shows it; the host checks for free double
+        /// experience.
+        /// </summary>
+        private void ShowExtraWin(Awaiter shown, ExtraWinType winType, Plugin.LevelChangedEventArgs args)
+        {
+            if (winType == ExtraWinType.FivekWin)
+            {
+                var inRow = _lastSpin.winLines.Where(line => line.lineIndex > 0).Select(line => line.iconsIndexes.Count).DefaultIfEmpty().Max();
+                if (inRow >= 5)
+                    Send(shown, new FiveOfKinde(shown));
+                else
+                    Send(shown, new NKindeInRow(shown, inRow));
+                ExtraWinGained(shown, winType, args);
+                return;
+            }
+            if (_config.customWin != null)
+            {
+                shown.AddRef();
+                SlotEventModel.Aggregator.SendMessage(new CustomExtraWin(shown, _config.customWin, winType.ToString()));
+            }
+            else
+                ExtraWinGained(shown, winType, args);
+            FreeXpBigWinReceived(shown);
         }
 
         private void OnBonus()
@@ -676,12 +759,14 @@ namespace Plugin.Common.Slot
 
         private void OnAutoSpinsStarted(long count)
         {
+            _autoSpinning = true;
             ResponseWrapper.CurrentSpinsState = SpinsState.AutoSpins;
             SlotEventModel.Aggregator.SendMessage(new Start());
         }
 
         private void OnAutoSpinsFinished(long count)
         {
+            _autoSpinning = false;
             ResponseWrapper.CurrentSpinsState = SpinsState.SimpleSpins;
             SlotEventModel.Aggregator.SendMessage(new End());
         }

@@ -6,7 +6,8 @@ namespace Plugin.Common.Slot
     /// <summary>
     /// A machine's slot/config.json as the reels engine reads it: the reels and rows, the symbols'
     /// size, each reel's strip ([reel][position]) and how the reels spin, the same for every kind of
-    /// spin; nothing is anticipated; "plugin" when the machine is played as a plugin; its re-spins.
+    /// spin; nothing is anticipated; "plugin" when the machine is played as a plugin; its re-spins;
+    /// "customWin", the scene of its own where it shows its big and mega wins, when it has one.
     /// (The server reads its lines, paytable, bets and what its symbols win.)
     /// </summary>
     public class SlotConfig : IGameConfig, IStaticConfig
@@ -22,6 +23,7 @@ namespace Plugin.Common.Slot
         public int[][] strips { get; set; }
         public SlotSpinConfig spin { get; set; }
         public SlotReSpinsConfig reSpins { get; set; }
+        public string customWin { get; set; }
 
         IStaticConfig IGameConfig.StaticConfig
         {

@@ -6,7 +6,8 @@ namespace Slots.Common.Plugin.Model
     /// GameService.spin: where the reels stopped ([reel][row], with the row after the ones that
     /// show), the lines won (line 0 the scatter's pay), the bet taken (none in free spins and
     /// re-spins) and the balance and experience after it, an outstanding win's kind (BigWin,
-    /// MegaWin), the rewards of a level reached, whether a bonus game was won, whether a scatter
+    /// MegaWin, FivekWin: a line of five, or the machine's N, of a kind in a row), the rewards of a
+    /// level reached, whether to ask the player to rate the app, whether a bonus game was won, whether a scatter
     /// came (FREE_SPINS: free spins won; PAYING: its pay), and the free spins left of all given
     /// and what they won, those of a gift and the re-spins left.
     /// </summary>
@@ -21,6 +22,7 @@ namespace Slots.Common.Plugin.Model
         public int level { get; set; }
         public string winType { get; set; }
         public LevelRewards levelRewards { get; set; }
+        public RateStatus rateStatus { get; set; }
         public bool isBonus { get; set; }
         public int miniGameId { get; set; }
         public bool isScatter { get; set; }
