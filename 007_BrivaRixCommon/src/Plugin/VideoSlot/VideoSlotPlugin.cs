@@ -294,7 +294,7 @@ namespace Plugin.VideoSlot
                 _slot.FreeSpinsEnded();
                 message.Awaiter.Release();
             }
-            FreeSpinsPopupClosed(this, new FreeSpinsEventArgs { Share = share, RateStatus = RateStatus.None });
+            FreeSpinsPopupClosed(this, new FreeSpinsEventArgs { Share = share, RateStatus = _slot.RateStatus });
         }
 
         /// <summary>

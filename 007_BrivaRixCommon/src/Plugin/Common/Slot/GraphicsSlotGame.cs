@@ -144,6 +144,14 @@ namespace Plugin.Common.Slot
         public long Bet { get; private set; }
 
         /// <summary>
+        /// Whether the server asks to rate the app after the last spin.
+        /// </summary>
+        public RateStatus RateStatus
+        {
+            get { return _lastSpin != null ? _lastSpin.rateStatus : RateStatus.None; }
+        }
+
+        /// <summary>
         /// Whether the slot keeps the player's coins and experience on the game session itself (a
         /// host that keeps them from BetPlaced and PointsChanged turns it off).
         /// </summary>
