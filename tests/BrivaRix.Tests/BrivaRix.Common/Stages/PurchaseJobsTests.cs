@@ -110,7 +110,8 @@ namespace BrivaRix.Tests.BrivaRix.Common.Stages
 
         /// <summary>
         /// On a phone with Play's billing as the launcher installs it, the top panel's 2X opens the
-        /// double-XP offer with the server's price; its BUY opens the store's buy screen for the
+        /// double-XP offer with the server's price (and no purchase bonus of status points, as total
+        /// rewards are off); its BUY opens the store's buy screen for the
         /// product at that price, the buyer leaves without paying, and with the offer closed the
         /// player has no double XP.
         /// </summary>
@@ -126,6 +127,7 @@ namespace BrivaRix.Tests.BrivaRix.Common.Stages
 
                 phone.Tap("DoubleXPBtn");
                 phone.WaitUntil(() => Phone.Top()?.FindById<TextSceneObject>(FastString.Make("PriceText"))?.Text == "$2.99");
+                Assert.False(phone.OnGameThread(() => Phone.Shown(Phone.Top().FindById<SceneObject>(FastString.Make("StatusPointsText")))));
                 phone.Tap("CollectBtn");
                 var store = phone.Resolve<IPlayBillingService>();
                 phone.WaitUntil(() => store.GetPriceInStore("xp_multiplier") == "2.99");
