@@ -277,6 +277,7 @@ namespace BrivaRix.Common.Stages.Plugin
             this._endedContest = this._runningContest;
             this._runningContest = null;
 
+            this._currentContestUpdateTimer.Elapsed -= UpdateRunningContest;
             this._currentContestUpdateTimer = null;
 
             this._contestPanel.SwitchToState(ContestPanel.State.Ended);
@@ -289,6 +290,10 @@ namespace BrivaRix.Common.Stages.Plugin
             _runningContest = null;
             _endedContest = null;
 
+            if (this._currentContestUpdateTimer != null)
+            {
+                this._currentContestUpdateTimer.Elapsed -= UpdateRunningContest;
+            }
             this._currentContestUpdateTimer = null;
 
             this.ClosePopups();

@@ -139,7 +139,7 @@ namespace BrivaRix.Tests.BrivaRix.Common.Stages
         /// spin short of it, alone in an hour of the stand-in's clock) and the panel ranks the
         /// player with the points; when the contest ends the player, first, is told of the win and
         /// its prize, which the server paid into the balance; the popup closed, a guest is asked
-        /// to connect to share the win.
+        /// to connect to share the win. From the end on, the contests controller logs no error.
         /// </summary>
         [Fact]
         public void AContestThatEndsWithThePlayerFirstShowsTheWinAndPaysItsPrize()
@@ -158,6 +158,9 @@ namespace BrivaRix.Tests.BrivaRix.Common.Stages
                 phone.WaitUntil(() => phone.Resolve<ContestsManager>().IsEnvolved(contest)
                     && slot.Screen.SceneObject.FindAllById<TextSceneObject>("PtsText").Any(points => points.Text == "1,010 PTS"));
                 var coins = player.Coins;
+                var errors = new NLog.Targets.MemoryTarget { Layout = "${logger}: ${message} ${exception}" };
+                NLog.LogManager.Configuration.AddRule(NLog.LogLevel.Error, NLog.LogLevel.Fatal, errors, "*ContestsController");
+                NLog.LogManager.ReconfigExistingLoggers();
                 GameServer.World.ClockAhead += Contests.EndOf(contest) - GameServer.World.Now;
                 // The player's results come once the prizes are paid: the client asks each minute.
                 phone.WaitUntil(() => Phone.Top().FindById<TextSceneObject>("line2") != null, TimeSpan.FromMinutes(2));
@@ -167,6 +170,7 @@ namespace BrivaRix.Tests.BrivaRix.Common.Stages
                 // Closed with its share box ticked, the guest is asked to connect to Facebook to share.
                 phone.Tap("CloseBtn");
                 phone.WaitUntil(() => Phone.Top().FindById<SceneObject>("FConnectBtn") != null);
+                Assert.Empty(errors.Logs);
             }
         }
 
