@@ -173,7 +173,8 @@ namespace BrivaRix.Tests.BrivaRix.Common.Stages
         /// <summary>
         /// A slot opened while its bonus game is owed offers to finish it; taken, the bonus game
         /// takes the slot's place, plays its rounds through the server to the end and gives the
-        /// slot back, whose balance holds what the server paid.
+        /// slot back, whose balance holds what the server paid, beside its contest panel as on
+        /// entry, whose score still rises with a win.
         /// </summary>
         [Fact]
         public void ABonusGameCutOffIsOfferedAndPlaysItsRoundsToTheEnd()
@@ -186,6 +187,9 @@ namespace BrivaRix.Tests.BrivaRix.Common.Stages
                 var session = phone.Resolve<GameSession>();
                 var owed = GameServerStandIn.World.Users[session.SessionInfo.userDbId];
                 var coins = owed.Coins;
+                Func<string> placed = () => string.Join(" ", new[] { "TitleText", "spin" }
+                    .Select(id => slot.Screen.SceneObject.FindById<SceneObject>(id)).Select(o => o == null ? "none" : o.Model.WorldPosition.ToString()));
+                var onEntry = phone.OnGameThread(placed);
 
                 phone.Tap("ContinueBtn");
                 foreach (var pick in new[] { "chest1", "chest2", "collect0" })
@@ -195,6 +199,9 @@ namespace BrivaRix.Tests.BrivaRix.Common.Stages
 
                 Assert.True(owed.Coins - coins >= 2 * 100 - 50);
                 Assert.Same(slot, phone.Stages.CurrentStage);
+                Assert.Equal(onEntry, phone.OnGameThread(placed));
+                // The panel's score: the bonus game's pay and the spin's win.
+                phone.WaitUntil(() => slot.Screen.SceneObject.FindById<TextSceneObject>("ScoreText")?.Text == owed.Coins - coins + 50 + " / 1,000 PTS");
             }
         }
 

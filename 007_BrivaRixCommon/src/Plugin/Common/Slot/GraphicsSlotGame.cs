@@ -204,6 +204,7 @@ namespace Plugin.Common.Slot
             Game.Marshal(() =>
             {
                 BuildResources(_start.reels, _start.viewReels);
+                Fit(_scene);
                 if (RegisterListeners != null)
                     RegisterListeners();
                 var start = _responseConverter.Convert<StartGameResult, StartGameResponse>(_start);
@@ -214,7 +215,8 @@ namespace Plugin.Common.Slot
 
         /// <summary>
         /// Builds again what ClearScreen took (the scene, the reels on the symbols they last
-        /// showed), started where the game stands: back at its regular spins.
+        /// showed), started where the game stands: back at its regular spins; the slot stays where
+        /// it was laid out as it started.
         /// </summary>
         public void InitializeResourceComponents()
         {
@@ -286,6 +288,16 @@ namespace Plugin.Common.Slot
         public override void Deinitialize()
         {
             base.Deinitialize();
+            DeinitializeResourceComponents();
+        }
+
+        /// <summary>
+        /// The host disposes the slot with the screen's children while a bonus game shows and puts
+        /// it back after (SlotStage's ClearScreen): only its scene and reels are let go; what the
+        /// host put on it (the contest panel, the host's to dispose) stays on it as it was.
+        /// </summary>
+        protected override void Dispose(bool disposing)
+        {
             DeinitializeResourceComponents();
         }
 
@@ -368,14 +380,12 @@ namespace Plugin.Common.Slot
         }
 
         /// <summary>
-        /// The scene on the coordinate system the factory has now, its reels with their symbols and
-        /// lines, the logic and the plans that move them.
+        /// The scene, its reels with their symbols and lines, the logic and the plans that move them.
         /// </summary>
         private void BuildResources(List<List<int>> initialReels, List<List<int>> viewReels)
         {
             var builder = new SceneBuilder(Game, ContentManager);
             _scene = builder.BuildSceneObject<SceneObject>(RootId, ContentManager.Load<SceneResource>(SceneFile));
-            Fit(_scene);
 
             var icons = _scene.FindById<SceneObject>("icons");
             icons.Hidden = true;
@@ -450,7 +460,8 @@ namespace Plugin.Common.Slot
         }
 
         /// <summary>
-        /// The scene centred in the coordinate system, scaled down to fit it whole.
+        /// The scene centred in the coordinate system the factory has as the slot starts, scaled
+        /// down to fit it whole.
         /// </summary>
         private void Fit(SceneObject scene)
         {
