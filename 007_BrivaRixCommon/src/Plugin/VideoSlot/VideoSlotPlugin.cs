@@ -353,13 +353,12 @@ namespace Plugin.VideoSlot
         }
 
         /// <summary>
-        /// The machine's reels, their re-spins in series of the config's count; a change of the
+        /// The machine's reels, as the factory makes them; a change of the
         /// experience multiplier (double XP bought or ended) reaches the host.
         /// </summary>
         private BaseReelsGame CreateReelsGame(IGameConfig config)
         {
-            var reSpins = ((SlotConfig)config).reSpins;
-            var game = new BaseReelsGame(config, reSpins != null ? reSpins.spins : 0);
+            var game = SlotGameFactory.CreateReelsGame(config);
             game.ExperienceMultiplierChanged += OnExperienceMultiplierChanged;
             return game;
         }

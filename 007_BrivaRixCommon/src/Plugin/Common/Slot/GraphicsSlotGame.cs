@@ -342,11 +342,20 @@ namespace Plugin.Common.Slot
         /// </summary>
         public void DoSpin()
         {
-            if (IsIdle() && CoinsCoverBet())
-            {
-                Spin();
-                ReelsGame.DoSpin();
-            }
+            if (IsIdle())
+                SpinIfCoinsCoverBet();
+        }
+
+        /// <summary>
+        /// A spin at the bet, when the coins cover it; whether it started.
+        /// </summary>
+        private bool SpinIfCoinsCoverBet()
+        {
+            if (!CoinsCoverBet())
+                return false;
+            Spin();
+            ReelsGame.DoSpin();
+            return true;
         }
 
         private bool IsIdle()
@@ -518,12 +527,7 @@ namespace Plugin.Common.Slot
         /// </summary>
         private void OnAutoSpin(long left)
         {
-            if (CoinsCoverBet())
-            {
-                Spin();
-                ReelsGame.DoSpin();
-            }
-            else
+            if (!SpinIfCoinsCoverBet())
                 ReelsGame.StopAutoSpin();
         }
 

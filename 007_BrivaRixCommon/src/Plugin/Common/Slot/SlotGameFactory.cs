@@ -4,6 +4,7 @@ using Evtero.Content;
 using Evtero.Scene;
 using Plugin.MiniGame;
 using ReelsEngine.BaseGame;
+using ReelsEngine.BaseGame.Config;
 using Slots.Common;
 using Slots.Common.DeviceInfo;
 using Slots.Common.Lobby;
@@ -69,11 +70,16 @@ namespace Plugin.Common.Slot
         public SceneObject CreateSlotGame(GameSubType gameInfo)
         {
             return new GraphicsSlotGame<BaseReelsGame>(_game, CreateContentManager(gameInfo.gameSubTypeId, _game, CommonContentManager),
-                gameInfo.gameSubTypeId, config =>
-                {
-                    var reSpins = ((SlotConfig)config).reSpins;
-                    return new BaseReelsGame(config, reSpins != null ? reSpins.spins : 0);
-                }, _gameService, _gameSession, RequestFacade, () => _coordinateSystem);
+                gameInfo.gameSubTypeId, CreateReelsGame, _gameService, _gameSession, RequestFacade, () => _coordinateSystem);
+        }
+
+        /// <summary>
+        /// A machine's reels, their re-spins in series of the config's count.
+        /// </summary>
+        public static BaseReelsGame CreateReelsGame(IGameConfig config)
+        {
+            var reSpins = ((SlotConfig)config).reSpins;
+            return new BaseReelsGame(config, reSpins != null ? reSpins.spins : 0);
         }
 
         /// <summary>
