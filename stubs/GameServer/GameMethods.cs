@@ -126,7 +126,8 @@ namespace GameServer
         // so does the machine's scatter. A paid spin's symbols may win the bonus game (played before
         // the next spin), else free spins, else re-spins; gifts' spins collected start once nothing
         // else is held. Until the player agreed or refused to rate the app, a level reached asks for
-        // it (Available) and so does a big or mega win (SpecialWinRateUs).
+        // it (Available) and so does a big or mega win (Request on a plugin machine, as the plugin
+        // stage reads it, else SpecialWinRateUs).
         private static JsonNode Spin(Call c)
         {
             var machine = Machine(c);
@@ -202,7 +203,8 @@ namespace GameServer
                 ["level"] = user.Level,
                 ["winType"] = winType,
                 ["levelRewards"] = levelRewards,
-                ["rateStatus"] = !rate ? "None" : levelRewards != null ? "Available" : winType == "BigWin" || winType == "MegaWin" ? "SpecialWinRateUs" : "None",
+                ["rateStatus"] = !rate ? "None" : levelRewards != null ? "Available" : winType == "BigWin" || winType == "MegaWin"
+                    ? (World.PluginMachineIds.Contains(machine.Id) ? "Request" : "SpecialWinRateUs") : "None",
                 ["isBonus"] = bonus,
                 ["miniGameId"] = bonus ? MiniGameId : 0,
                 ["isScatter"] = freeSpins || scatter != null,

@@ -107,9 +107,9 @@
 //       (row * reels + reel), winAmount}], winAmount, bet (taken: 0 in a series), balance, experience, experienceMultiplier
 //       (the bet counts as experience that many times: 2 while the player's double XP runs, else 1), level, winType:
 //       null|BigWin|MegaWin|FivekWin (a line of five, or the config's kindInRow, of a kind in a row), levelRewards:
-//       null | {rewardCointAmount}, rateStatus: None|Available (a level reached)|SpecialWinRateUs (a big or mega win)
-//       until the player agreed or refused to rate the app (rateApp), isBonus, miniGameId, isScatter, scatterType:
-//       null|FREE_SPINS|PAYING, currentFreeSpins, totalFreeSpins, freeSpinsAmount, giftFreeSpins, isNextSpinWillBeGift,
+//       null | {rewardCointAmount}, rateStatus: None|Available (a level reached)|SpecialWinRateUs (a big or mega win;
+//       Request on a plugin machine) until the player agreed or refused to rate the app (rateApp), isBonus, miniGameId,
+//       isScatter, scatterType: null|FREE_SPINS|PAYING, currentFreeSpins, totalFreeSpins, freeSpinsAmount, giftFreeSpins, isNextSpinWillBeGift,
 //       freeSpins: {isBegin, isGift, count}, reSpinCount}: a series held plays first, free, at its bet (re-spins, then free
 //       spins, then a gift's; currentFreeSpins and reSpinCount are those left after the spin, totalFreeSpins those given,
 //       freeSpinsAmount their win so far); else the bet is taken and a level reached pays its reward. The machine's

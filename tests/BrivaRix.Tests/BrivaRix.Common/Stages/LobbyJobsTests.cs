@@ -65,7 +65,8 @@ namespace BrivaRix.Tests.BrivaRix.Common.Stages
 
         /// <summary>
         /// After four hourly bonuses the bottom panel offers the super bonus: its wheel spins on the
-        /// server, and what it won is paid and comes to the lobby's balance.
+        /// server, and what it won is paid and comes to the lobby's balance; its paid re-spin shows
+        /// the server's price.
         /// </summary>
         [Fact]
         public void TheSuperBonusWheelDueAfterFourHourlyBonusesPays()
@@ -86,6 +87,8 @@ namespace BrivaRix.Tests.BrivaRix.Common.Stages
                 phone.Tap("CollectBtn");
                 // The first wheel's info, then the paid re-spin declined twice.
                 phone.Tap("OkBtn");
+                phone.WaitUntil(() => Phone.Text("SpineAgainBtnTxt") == string.Format("SPIN AGAIN FOR ${0}",
+                    GameServer.LobbyMethods.Products(GameServerStandIn.World).Single(p => p.ProductId == "sbr_respin").Cost));
                 phone.Tap("NoThanksBtn");
                 phone.Tap("CloseBtn");
                 phone.WaitUntil(() => player.HourlyCounter == 0 && session.CurrentCoins == player.Coins);

@@ -96,6 +96,28 @@ namespace BrivaRix.Tests.BrivaRix.Common.Stages
             }
         }
 
+        /// <summary>
+        /// A big win on the plugin machine (three of the scatter's symbol on a line) asks the player,
+        /// after its popup, to rate the app, as the server says, and LATER reaches the server.
+        /// </summary>
+        [Fact]
+        public void APluginMachinesBigWinAsksToRateTheAppAndTheAnswerReachesTheServer()
+        {
+            using (GameServerStandIn.DrawsAt(Stop))
+            using (var phone = new Phone())
+            {
+                var lobby = phone.LogIn();
+                phone.PassTheWelcome();
+                var stage = phone.OpenMachine<PluginStage>(lobby, Machine);
+                var player = GameServerStandIn.World.Users[phone.Resolve<GameSession>().SessionInfo.userDbId];
+                GameServerStandIn.World.Stops.Enqueue(new[] { 5, 6, 5 });
+
+                phone.Spin(stage);
+                phone.Tap("LaterBtn");
+                phone.WaitUntil(() => player.RateAction == "RespondLater");
+            }
+        }
+
         /// <summary>The plugin machine's own close button goes back to the lobby, as back does.</summary>
         [Fact]
         public void APluginMachinesCloseButtonGoesBackToTheLobby()

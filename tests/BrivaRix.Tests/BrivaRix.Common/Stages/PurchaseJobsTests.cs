@@ -1,5 +1,6 @@
 using System;
 using System.Diagnostics;
+using System.Linq;
 using System.Threading;
 using Android.App;
 using Android.Content;
@@ -83,7 +84,7 @@ namespace BrivaRix.Tests.BrivaRix.Common.Stages
 
         /// <summary>
         /// Machines above the player's level can be unlocked with money: UNLOCK on an icon opens
-        /// its offer, whose UNLOCK ends, on a phone without Play's billing, in the popup that asks
+        /// its offer, whose UNLOCK shows the server's price and ends, on a phone without Play's billing, in the popup that asks
         /// to update Google Play; that and the offer closed, the lobby is as it was (its top
         /// panel's BUY opens the store), and the next machine's UNLOCK goes the same way.
         /// </summary>
@@ -98,6 +99,8 @@ namespace BrivaRix.Tests.BrivaRix.Common.Stages
                 foreach (var machine in new[] { "Game57", "Game53" })
                 {
                     phone.Tap(() => lobby.Screen.SceneObject, machine);
+                    var cost = GameServer.LobbyMethods.Products(GameServerStandIn.World).Single(p => p.ProductId == "unlock_" + machine.Substring(4)).Cost;
+                    phone.WaitUntil(() => Phone.Text("BtnName") == string.Format("UNLOCK FOR ${0}", cost));
                     phone.Tap("UnlockGameBtn");
                     phone.WaitUntil(() => Title() == Localization.Get("UpdateGooglePlayStore"));
                     phone.Tap("OkBtn");
