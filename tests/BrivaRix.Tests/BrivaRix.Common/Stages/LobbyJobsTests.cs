@@ -66,7 +66,7 @@ namespace BrivaRix.Tests.BrivaRix.Common.Stages
         /// <summary>
         /// After four hourly bonuses the bottom panel offers the super bonus: its wheel spins on the
         /// server, and what it won is paid and comes to the lobby's balance; its paid re-spin shows
-        /// the server's price.
+        /// only once offered, with the server's price.
         /// </summary>
         [Fact]
         public void TheSuperBonusWheelDueAfterFourHourlyBonusesPays()
@@ -84,6 +84,8 @@ namespace BrivaRix.Tests.BrivaRix.Common.Stages
 
                 phone.TapInBottomPanel("CollectButton");
                 phone.Tap("PlayBtn");
+                // The paid re-spin shows only once it is offered, with its price.
+                Assert.Null(Phone.Text("SpineAgainBtnTxt"));
                 phone.Tap("CollectBtn");
                 // The first wheel's info, then the paid re-spin declined twice.
                 phone.Tap("OkBtn");
