@@ -65,8 +65,8 @@ namespace BrivaRix.Tests.BrivaRix.Common.Stages
 
         /// <summary>
         /// After four hourly bonuses the bottom panel offers the super bonus: its wheel spins on the
-        /// server, and what it won is paid and comes to the lobby's balance; its paid re-spin shows
-        /// only once offered, with the server's price.
+        /// server, and what it won is paid and comes to the lobby's balance; each of its panels shows
+        /// only when due, the paid re-spin with the server's price.
         /// </summary>
         [Fact]
         public void TheSuperBonusWheelDueAfterFourHourlyBonusesPays()
@@ -83,14 +83,21 @@ namespace BrivaRix.Tests.BrivaRix.Common.Stages
                 var before = player.Coins;
 
                 phone.TapInBottomPanel("CollectButton");
+                // Each panel shows only when the wheel's screen says so: at first PLAY and X alone.
+                SceneObject wheel = null;
+                phone.WaitUntil(() => (wheel = Phone.Top()).FindById<SceneObject>("BigCircle") != null);
+                Func<string, bool> shows = id => Phone.Shown(wheel.FindById<SceneObject>(id));
+                Assert.Equal(new[] { true, true, false, false, false, false },
+                    new[] { "PlayBtn", "CloseBtn", "NoThanksBtn", "SpinNowBtn", "CollectBtn", "AgainBtn" }.Select(shows));
                 phone.Tap("PlayBtn");
-                // The paid re-spin shows only once it is offered, with its price.
-                Assert.Null(Phone.Text("SpineAgainBtnTxt"));
                 phone.Tap("CollectBtn");
-                // The first wheel's info, then the paid re-spin declined twice.
+                Assert.False(shows("PlayBtn"));
+                // The first wheel's info, then the paid re-spin, with its price, declined twice.
                 phone.Tap("OkBtn");
                 phone.WaitUntil(() => Phone.Text("SpineAgainBtnTxt") == string.Format("SPIN AGAIN FOR ${0}",
                     GameServer.LobbyMethods.Products(GameServerStandIn.World).Single(p => p.ProductId == "sbr_respin").Cost));
+                Assert.True(shows("NoThanksBtn"));
+                Assert.False(shows("CloseBtn"));
                 phone.Tap("NoThanksBtn");
                 phone.Tap("CloseBtn");
                 phone.WaitUntil(() => player.HourlyCounter == 0 && session.CurrentCoins == player.Coins);
