@@ -56,12 +56,12 @@ namespace BrivaRix.Android {
 		public DeviceType HardwareDeviceType {
 			get {
 				var manager = _activity.GetSystemService(Context.TelephonyService) as TelephonyManager;
-				// A device with no telephony radio is reported as Phone, any other as Pad; a
+				// A device with no telephony radio is reported as Pad, any other as Phone; a
 				// missing service also gives Pad.
-				if (manager != null && manager.PhoneType == PhoneType.None) {
-					return DeviceType.Phone;
+				if (manager == null || manager.PhoneType == PhoneType.None) {
+					return DeviceType.Pad;
 				}
-				return DeviceType.Pad;
+				return DeviceType.Phone;
 			}
 		}
 
