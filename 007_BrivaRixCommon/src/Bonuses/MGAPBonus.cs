@@ -242,8 +242,9 @@ namespace BrivaRix.Common.Bonuses
                 _featuresChecker = featuresChecker;
                 _requestFacade = requestFacade;
 
-                int.TryParse(_dynamicConfig.Get<string>("other:MGAPLoopTime"), out MGAPLoopTime);
-                int.TryParse(_dynamicConfig.Get<string>("other:MGAPLoopCount"), out MGAPLoopCount);
+                int loopTime, loopCount;
+                if (int.TryParse(_dynamicConfig.Get<string>("other:MGAPLoopTime"), out loopTime)) MGAPLoopTime = loopTime;
+                if (int.TryParse(_dynamicConfig.Get<string>("other:MGAPLoopCount"), out loopCount)) MGAPLoopCount = loopCount;
             }
 
             #endregion
