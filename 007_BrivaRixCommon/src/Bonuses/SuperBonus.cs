@@ -55,9 +55,8 @@ namespace BrivaRix.Common.Bonuses
 			if(!_recoverNeed)
 				await CheckSuperBonusRecovery();
 
-			// Kept as the base type so an exception can be attached; if the cast to T on return
-			// fails, the caller receives null instead of the error.
-			StageResultWithException result = new StageResultWithException();
+			// Created as T so an attached exception survives the cast to T on return.
+			StageResultWithException result = new T();
 
 			_stageFactory.SuperBonusSubStage();
 
