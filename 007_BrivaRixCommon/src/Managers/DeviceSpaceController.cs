@@ -39,6 +39,7 @@ namespace BrivaRix.Common.Managers
                 // cancelled.
                 while (!_deviceSpaceChecker.HasEnoughSpace(10485760L))
                 {
+                    cancellationToken.ThrowIfCancellationRequested();
                     await ShowNotEnoughSpacePopup(context, cancellationToken);
                 }
             }
@@ -57,9 +58,10 @@ namespace BrivaRix.Common.Managers
             }
 
             // With no explicit context and no current screen there is nowhere to show the popup,
-            // so this returns at once, and the loop above checks space again right away.
+            // so this yields the calling thread and returns, and the loop above then checks space again.
             if (context == null)
             {
+                await Task.Yield();
                 return;
             }
 
