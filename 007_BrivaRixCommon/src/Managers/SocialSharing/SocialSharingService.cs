@@ -167,13 +167,16 @@ namespace BrivaRix.Common.Managers.SocialSharing
             }
             catch (AppException ex)
             {
-                // Only AppException is logged here as a failed sharing. No event is raised for it.
+                // A failed sharing is logged here. No event is raised for it.
+                Log.ErrorException(String.Format("Sharing '{0}' failed", sharing), ex);
+            }
+            catch (Exception ex)
+            {
                 Log.ErrorException(String.Format("Sharing '{0}' failed", sharing), ex);
             }
             finally
             {
-                // The semaphore is released for every outcome, including exception types not
-                // caught above, so the next post can start.
+                // The semaphore is released for every outcome, so the next post can start.
                 _waitHandle.Release();
             }
         }
