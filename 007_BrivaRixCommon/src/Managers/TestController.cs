@@ -64,8 +64,8 @@ namespace BrivaRix.Common.Managers
                 // 1080x1920 both X < 270 and Y < 480.
                 if (touch.Location.X < _platform.DefaultGraphicsAdapter.CurrentDisplayMode.Width/4 && touch.Location.Y < _platform.DefaultGraphicsAdapter.CurrentDisplayMode.Height/4)
                 {
-                    // The field keeps the popup so SendLogs can show its result on top of it;
-                    // disposal happens after the modal closes.
+                    // The field keeps the popup so SendLogs can show its result on top of it; it
+                    // is cleared when the modal closes, before the disposal.
                     using (_servicePopup = await _screenFactory.ServicePopup())
                     {
                         _servicePopup.SetOptions(_debugDisplay.ShowRunningLog, PurchaseValidator.ConfirmPaymentShouldFail);
@@ -76,6 +76,7 @@ namespace BrivaRix.Common.Managers
                         _servicePopup.TimeMultiplicatorChanged += ServicePopupOnTimeMultiplicatorChanged;
                         _servicePopup.CurrentTimeMultiplicator = Static.Game.TimeMultiplicator;
                         var result = await _stageManager.CurrentStage.Screen.ShowModal(_servicePopup);
+                        _servicePopup = null;
                         if (result == ServicePopupResult.ResetApp)
                         {
                             ResetApp();
@@ -121,8 +122,8 @@ namespace BrivaRix.Common.Managers
                     .ToArray();
 
                 byte[][] logBytes = null;
-                // Reading repeats until every file reads without an IOException, so a file that is
-                // always locked keeps this loop running.
+                // Reading repeats until every file reads without an IOException; the files are
+                // opened with ReadWrite sharing, so the logger's own open handle doesn't lock them.
                 do
                 {
                     try
@@ -130,7 +131,7 @@ namespace BrivaRix.Common.Managers
                         logBytes = logFiles.Select(f =>
                             {
                                 var bytes = new byte[f.Length];
-                                using (var stream = File.OpenRead(f.FullName))
+                                using (var stream = new FileStream(f.FullName, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
                                 {
                                     // A single Read is assumed to fill the buffer sized from the
                                     // file length when listed.
@@ -151,6 +152,10 @@ namespace BrivaRix.Common.Managers
                 var logSender = new LogSender(URL);
                 response = await logSender.SendLogs(logBytes, description);
             }
+            catch (Exception e)
+            {
+                response = e.Message;
+            }
             finally
             {
                 // The overlay is removed even if collecting or sending throws.
@@ -162,7 +167,15 @@ namespace BrivaRix.Common.Managers
             // shown, about 360 characters.
             popup.WithText(response.SplitBy(120).Take(3).ToArray());
             popup.WithButtons("m'kay");
-            await _servicePopup.ShowModal(popup);
+            var servicePopup = _servicePopup;
+            if (servicePopup != null)
+            {
+                await servicePopup.ShowModal(popup);
+            }
+            else
+            {
+                await _stageManager.CurrentStage.Screen.ShowModal(popup);
+            }
         }
 
         private void ResetApp()
