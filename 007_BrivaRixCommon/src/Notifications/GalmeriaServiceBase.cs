@@ -116,6 +116,7 @@ namespace BrivaRix.Common.Notifications
             }
 
             _initializing = true;
+            NotificationsEnabled = _userSettings.NotificationsEnabled;
             foreach (var customField in _userSettings.GalmeriaCustomFields)
             {
                 if (_localCustomFields.ContainsKey(customField.Key))
@@ -180,6 +181,10 @@ namespace BrivaRix.Common.Notifications
         void IListener<InboxShowPendingRichEvent>.Handle(InboxShowPendingRichEvent message)
         {
             Refresh();
+            if (_serviceEnabled)
+            {
+                ShowPendingRichMessage();
+            }
         }
 
         void IListener<GameResumedEvent>.Handle(GameResumedEvent message)
@@ -260,7 +265,7 @@ namespace BrivaRix.Common.Notifications
                 AddTag("not_fb_connected");
             }
 
-            // Syncs run on pool threads and can overlap; nothing here locks _localTags.
+            // Syncs run on pool threads and can overlap; _localTags is locked while read or changed.
             Task.Run(() => SyncDeviceTags());
         }
 
@@ -274,15 +279,21 @@ namespace BrivaRix.Common.Notifications
 
         private void AddTag(string tag)
         {
-            if (_localTags.Contains(tag) == false)
+            lock (_localTags)
             {
-                _localTags.Add(tag);
+                if (_localTags.Contains(tag) == false)
+                {
+                    _localTags.Add(tag);
+                }
             }
         }
 
         private void RemoveTag(string tag)
         {
-            _localTags.Remove(tag);
+            lock (_localTags)
+            {
+                _localTags.Remove(tag);
+            }
         }
 
         private void SyncDeviceTags()
@@ -292,43 +303,49 @@ namespace BrivaRix.Common.Notifications
                 return;
             }
 
+            // The device calls block, so they run outside the lock; only the local tags' read and
+            // change are locked.
             var remoteTags = GetDeviceTags();
-            Log.Debug("SyncDeviceTags: Remote Tags = {0}", string.Join(", ", remoteTags));
-            Log.Debug("SyncDeviceTags: Local Tags = {0}", string.Join(", ", _localTags));
-
-            if (_firstTimeSyncHack)
+            string[] tagsToAdd, tagsToRemove;
+            lock (_localTags)
             {
-                _firstTimeSyncHack = false;
+                Log.Debug("SyncDeviceTags: Remote Tags = {0}", string.Join(", ", remoteTags));
+                Log.Debug("SyncDeviceTags: Local Tags = {0}", string.Join(", ", _localTags));
 
-                // Neither paid tag remotely defaults to not_paid; both remotely resolve to paid,
-                // since a sale outranks its absence.
-                if (!remoteTags.Contains("not_paid") && !remoteTags.Contains("paid"))
+                if (_firstTimeSyncHack)
                 {
-                    RemoveTag("paid");
-                    AddTag("not_paid");
-                }
-                else if (remoteTags.Contains("not_paid") && remoteTags.Contains("paid"))
-                {
-                    RemoveTag("not_paid");
-                    AddTag("paid");
-                }
-                else if (remoteTags.Contains("paid"))
-                {
-                    AddTag("paid");
-                }
-                else if (remoteTags.Contains("not_paid"))
-                {
-                    AddTag("not_paid");
+                    _firstTimeSyncHack = false;
+
+                    // Neither paid tag remotely defaults to not_paid; both remotely resolve to paid,
+                    // since a sale outranks its absence.
+                    if (!remoteTags.Contains("not_paid") && !remoteTags.Contains("paid"))
+                    {
+                        RemoveTag("paid");
+                        AddTag("not_paid");
+                    }
+                    else if (remoteTags.Contains("not_paid") && remoteTags.Contains("paid"))
+                    {
+                        RemoveTag("not_paid");
+                        AddTag("paid");
+                    }
+                    else if (remoteTags.Contains("paid"))
+                    {
+                        AddTag("paid");
+                    }
+                    else if (remoteTags.Contains("not_paid"))
+                    {
+                        AddTag("not_paid");
+                    }
+
+                    Log.Debug("SyncDeviceTags: After first time hack Local Tags = {0}", string.Join(", ", _localTags));
                 }
 
-                Log.Debug("SyncDeviceTags: After first time hack Local Tags = {0}", string.Join(", ", _localTags));
+                // Diff is by set difference: local-only tags are added, remote-only tags removed.
+                // Example: local {paid, fb_connected}, remote {not_paid} gives add {paid,
+                // fb_connected}, remove {not_paid}.
+                tagsToAdd = _localTags.Where(r => !remoteTags.Contains(r)).ToArray();
+                tagsToRemove = remoteTags.Where(r => !_localTags.Contains(r)).ToArray();
             }
-
-            // Diff is by set difference: local-only tags are added, remote-only tags removed.
-            // Example: local {paid, fb_connected}, remote {not_paid} gives add {paid,
-            // fb_connected}, remove {not_paid}.
-            var tagsToAdd = _localTags.Where(r => !remoteTags.Contains(r)).ToArray();
-            var tagsToRemove = remoteTags.Where(r => !_localTags.Contains(r)).ToArray();
             Log.Debug("SyncDeviceTags: Adding Tags = {0}, Removing Tags = {1}",
                 string.Join(", ", tagsToAdd),
                 string.Join(", ", tagsToRemove));
