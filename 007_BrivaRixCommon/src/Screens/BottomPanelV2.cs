@@ -312,6 +312,7 @@ namespace BrivaRix.Common.Screens {
 			if (_cancellationTokenSource.IsCancellationRequested) {
 				_cointAnimationObject.Dispose();
 				_cointAnimationObject = null;
+				_isCollecting = false;
 				return;
 			}
 			// The panel is raised above other scene content while coins fly, and the old order is
