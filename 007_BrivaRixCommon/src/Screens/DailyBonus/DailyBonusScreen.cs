@@ -412,12 +412,13 @@ namespace BrivaRix.Common.Screens.DailyBonus
         }
 
         /// <summary>
-        /// Each click builds a new controller that rotates the sectors together with the lug and
-        /// blinking sector. The start time is recorded for the minimum spin duration in
+        /// The click builds a controller that rotates the sectors together with the lug and
+        /// blinking sector; the button stops taking touches, so only one spin runs. The start time is recorded for the minimum spin duration in
         /// FinishWithSegment.
         /// </summary>
         private void OnSpinButtonClicked()
         {
+            _spinButton.IsTouchable = false;
             _rotationController = new RotationController(new SceneObjectRotateableAdapter(_sectors), new SceneObjectRotateableAdapter(_lug), new SceneObjectRotateableAdapter(_blinkingSector));
             _rotationController.CollidedWithLug += _rotationController_OnCollidedWithLug;
             _rotationController.Start();
