@@ -64,7 +64,6 @@ namespace BrivaRix.Common.Screens.DailyBonus
             _isDisposed = true;
 
             _tickEffect.Dispose();
-            _audioMgr.Dispose();
             _tickEffect.Dispose();
 
             foreach (SoundEffectInstance instance in _instancePool)
