@@ -48,11 +48,13 @@ namespace BrivaRix.Common.Screens
         {
             public SceneObject Container { get; private set; }
             public SceneObject Bar { get; private set; }
+            public SceneObject Icon { get; private set; }
 
-            public ProgressBarEntity(SceneObject container, SceneObject bar)
+            public ProgressBarEntity(SceneObject container, SceneObject bar, SceneObject icon)
             {
                 Container = container;
                 Bar = bar;
+                Icon = icon;
             }
         }
 
@@ -142,7 +144,7 @@ namespace BrivaRix.Common.Screens
                 GameIconOverlayFactory.SetProgress(bar, 0f);
             }
 
-            state.ProgressBars.Add(new ProgressBarEntity(container, bar));
+            state.ProgressBars.Add(new ProgressBarEntity(container, bar, icon));
         }
 
         private List<IconWithLocation> GetIcons(int gameSubTypeId)
@@ -391,16 +393,12 @@ namespace BrivaRix.Common.Screens
 
             var icons = GetIcons(gameSubTypeId);
             var iconWithLocation = icons.Find(i => i.Icon == icon);
-            // Assumes the icon's position in the icon list matches its position in ProgressBars.
-            // That only holds when every icon got a bar in creation order.
+            // Progress bars are matched by the icon they were created for, not by list position.
             var index = icons.IndexOf(iconWithLocation);
             icons.RemoveAt(index);
 
             var downloadingState = GetDownloadingState(gameSubTypeId);
-            if (index < downloadingState.ProgressBars.Count)
-            {
-                downloadingState.ProgressBars.RemoveAt(index);
-            }
+            downloadingState.ProgressBars.RemoveAll(p => p.Icon == icon);
             // Disposing the icon also disposes any overlays still attached to it.
             icon.Dispose();
         }
