@@ -18,6 +18,7 @@ namespace BrivaRix.Common.Screens
         private ObjectPool<Screen> _pool;
         private bool _initialized;
         private readonly List<Screen> _lastShown = new List<Screen>();
+        private readonly HashSet<Screen> _emptyShown = new HashSet<Screen>();
 
         public LoadingOverlayManager()
         {
@@ -92,19 +93,24 @@ namespace BrivaRix.Common.Screens
 		    }
 
 		    _lastShown.Add(screen);
+		    if (hideLoader)
+		    {
+		        _emptyShown.Add(screen);
+		    }
 
             return new DisposableSource(() =>
 			{
                 _game.ComponentManager.Remove(screen);
 				_pool.Return(screen);
                 _lastShown.Remove(screen);
+                _emptyShown.Remove(screen);
 
-                // After removal, the most recent remaining overlay is made visible again. If a
-                // handle is disposed out of order, that overlay was already visible.
+                // After removal, the most recent remaining overlay is made visible again, unless it
+                // is an empty overlay. If a handle is disposed out of order, that overlay was already visible.
                 var next = _lastShown.LastOrDefault();
                 if (next != null)
                 {
-                    next.SceneObject.Hidden = false;
+                    next.SceneObject.Hidden = _emptyShown.Contains(next);
                 }
 
 				Log.Trace("LoadingOverlay HIDE ({0})", contextLogItem);
