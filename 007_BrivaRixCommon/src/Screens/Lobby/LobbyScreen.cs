@@ -49,6 +49,7 @@ namespace BrivaRix.Common.Screens.Lobby
 		private GameSubType _featuredMachine;
 		private int _currentPage;
 		private readonly List<SceneObject> _gamesPages;
+		private readonly List<SceneObject> _goldenRoomPages = new List<SceneObject>();
 		private SceneResource _contestSceneResource;
 		private ContestItemLayout _contestsLayout;
 		private bool _contestsChanged;
@@ -218,6 +219,11 @@ namespace BrivaRix.Common.Screens.Lobby
 				_pagesLayout.Remove(gamesPage);
 			}
 			_gamesPages.Clear();
+			foreach (SceneObject goldenRoomPage in _goldenRoomPages)
+			{
+				_goldenRoomPagesLayout.Remove(goldenRoomPage);
+			}
+			_goldenRoomPages.Clear();
 			if (_icons != null)
 			{
 				foreach (var icon in _icons)
@@ -553,6 +559,7 @@ namespace BrivaRix.Common.Screens.Lobby
 			// A golden room page is always built, even when there are no golden games, so its
 			// slots fill with coming-soon icons.
 			var lastGoldenRoomPage = CreatePage(pageIndex++, true, "");
+			_goldenRoomPages.Add(lastGoldenRoomPage);
 			_goldenRoomPagesLayout.Add(lastGoldenRoomPage);
 
 			gameIndex = 0;
@@ -570,6 +577,7 @@ namespace BrivaRix.Common.Screens.Lobby
 			while (machineGoldenSceneGames.Count < machineGoldenGames.Length)
 			{
 				lastPage = CreatePage(pageIndex++, true, "");
+				_goldenRoomPages.Add(lastPage);
 				_goldenRoomPagesLayout.Add(lastPage);
 
 				gameIndex = 0;
@@ -987,7 +995,7 @@ namespace BrivaRix.Common.Screens.Lobby
 		/// </summary>
 		public void StartDownloading(int gameSubTypeId)
 		{
-			if (_featuredMachine == null)
+			if (!FeaturedMachineSupported)
 			{
 				return;
 			}
@@ -1041,7 +1049,7 @@ namespace BrivaRix.Common.Screens.Lobby
 
 		public void AddDownloadIconOverlay(int gameSubTypeId)
 		{
-			if (_featuredMachine != null && _featuredMachine.gameSubTypeId == gameSubTypeId &&
+			if (FeaturedMachineSupported && _featuredMachine.gameSubTypeId == gameSubTypeId &&
 				!_pluginsManager.IsLocked(_featuredMachine))
 			{
 				_featuredMachineOverlayFactory.AddOverlay(_featuredButton, GameIconOverlayFactory.Overlay.DownloadIcon);
@@ -1058,7 +1066,7 @@ namespace BrivaRix.Common.Screens.Lobby
 
 		public void RemoveDownloadIconOverlay(int gameSubTypeId)
 		{
-			if (_featuredMachine != null && _featuredMachine.gameSubTypeId == gameSubTypeId &&
+			if (FeaturedMachineSupported && _featuredMachine.gameSubTypeId == gameSubTypeId &&
 				!_pluginsManager.IsLocked(_featuredMachine))
 			{
 				_featuredMachineOverlayFactory.RemoveOverlay(_featuredButton, GameIconOverlayFactory.Overlay.DownloadIcon);
