@@ -10,12 +10,13 @@ namespace BrivaRix.Common.Screens.Plugin
 {
     /// <summary>
     /// Hosts an embedded plugin scene and freezes it while any dialog shown through this screen is
-    /// open, resuming it once that dialog closes.
+    /// open, resuming it once the last such dialog closes.
     /// </summary>
     public class PluginScreen : ViewContextImpl
     {
         private ContestPanel _contestPanel;
         private IPlugin _plugin;
+        private int _openDialogs;
         private readonly SceneObject _sceneObject;
         /// <summary>
         /// Called when neither the plugin nor the contest panel consumes the back button; if set,
@@ -75,6 +76,7 @@ namespace BrivaRix.Common.Screens.Plugin
         /// </summary>
         public override async Task ShowModalScreen(IScreen screen, Task closeTask)
         {
+            _openDialogs++;
             TryPause();
             try
             {
@@ -82,7 +84,7 @@ namespace BrivaRix.Common.Screens.Plugin
             }
             finally
             {
-                if (_plugin != null)
+                if (--_openDialogs == 0 && _plugin != null)
                     _plugin.Pause(false);
             }
         }
@@ -90,6 +92,7 @@ namespace BrivaRix.Common.Screens.Plugin
 
         public override async Task<T> ShowModal<T>(ISceneObjectHolder sceneObjectHolder, Task<T> closeTask, Action addedCallback = null, float fade = 0.35f, Mode mode = ScreenDefaults.Mode)
         {
+            _openDialogs++;
             TryPause();
             try
             {
@@ -97,7 +100,7 @@ namespace BrivaRix.Common.Screens.Plugin
             }
             finally
             {
-                if (_plugin != null)
+                if (--_openDialogs == 0 && _plugin != null)
                     _plugin.Pause(false);
             }
         }
@@ -105,6 +108,7 @@ namespace BrivaRix.Common.Screens.Plugin
 
         public override async Task<T> ShowNormal<T>(ISceneObjectHolder sceneObjectHolder, Task<T> closeTask, Action addedCallback = null, float fade = 0.35f, Mode mode = ScreenDefaults.Mode)
         {
+            _openDialogs++;
             TryPause();
             try
             {
@@ -112,7 +116,7 @@ namespace BrivaRix.Common.Screens.Plugin
             }
             finally
             {
-                if (_plugin != null)
+                if (--_openDialogs == 0 && _plugin != null)
                     _plugin.Pause(false);
             }
         }
