@@ -57,10 +57,10 @@ namespace BrivaRix.Common.Screens.Popups
 				state = _page.StateMachine.FindStateById<State>((FastString)(winAmount > 0 ? "win" : "lose"));
 			}
 
-			if (winAmount == 0)
+			if (winAmount == 0 && _share_checkbox != null)
 			{
-				// With no win there is nothing to share, so sharing is forced off; this step
-				// assumes the checkbox exists.
+				// With no win there is nothing to share, so sharing is forced off when the
+				// checkbox exists.
 				_share_checkbox.Down = false;
 			}
 
@@ -70,7 +70,7 @@ namespace BrivaRix.Common.Screens.Popups
 			// 10 spins shows "10".
 			SetText(_totalwin_text, winAmount > 0 ? winAmount.ToCommaSeparatedString() : totalFreeSpins.ToString());
 			// Each Init call adds another handler, so calling Init twice closes twice on one tap.
-			_back_button.TouchUp += (o, touch, arg3) => DoClose(_share_checkbox.Down);
+			_back_button.TouchUp += (o, touch, arg3) => DoClose(_share_checkbox != null && _share_checkbox.Down);
 			if (_page != null && state != null)
 			{
 				_page.StateMachine.PostEvent(new ParamEvent<FastString>(state.Id));
