@@ -315,6 +315,7 @@ namespace BrivaRix.Common.Screens.Popups.Gift {
                 return;
             }
 
+            _multiplierText.Text = text;
             _trLabel.PostStateMachineEvent(TotalRewardStatusToStateConverter.ToStateString(currentStatus));
         }
 
@@ -325,10 +326,15 @@ namespace BrivaRix.Common.Screens.Popups.Gift {
                     _slider.Dispose();
                 }
 
-                // Assumes ShowCouponsList has already run; the binding and table exist only after
-                // a list was shown.
-                _binding.Release();
-                _giftList.Release();
+                // The binding and table exist only after a list was shown, so each is released
+                // only when set.
+                if (_binding != null) {
+                    _binding.Release();
+                }
+
+                if (_giftList != null) {
+                    _giftList.Release();
+                }
                 // Events are set to null so subscribers are no longer referenced after disposal.
                 CollectClicked = null;
                 InviteFriendsClicked = null;
