@@ -233,13 +233,16 @@ namespace BrivaRix.Common.Screens.Popups
 			base.Dispose(disposing);
 			if (disposing)
 			{
-				this._httpContentManager.Dispose();
+				if (this._httpContentManager != null)
+				{
+					this._httpContentManager.Dispose();
+				}
 			}
 		}
 
         /// <summary>
         /// This constructor leaves the HTTP content manager, countdown and feature checker unset.
-        /// Initialize, Update and Dispose use those fields.
+        /// Initialize and Update use those fields; Dispose skips the unset content manager.
         /// </summary>
         public PersonalOfferPopup(IContentManager popupContentManager)
             : base(popupContentManager, "scenePersonalOffer.object")
