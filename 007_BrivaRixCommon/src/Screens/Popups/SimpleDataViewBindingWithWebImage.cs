@@ -149,6 +149,8 @@ namespace BrivaRix.Common.Screens.Popups
                 if (stream == null)
                     return null;
 
+                using (stream)
+                {
                 cancellationToken.ThrowIfCancellationRequested();
 
                 var imageProvider = Static.Game.Platform.ContentProviderFactory.GetImageProvider();
@@ -178,6 +180,7 @@ namespace BrivaRix.Common.Screens.Popups
                 }
 
                 return loadedData;
+                }
             }
             catch
             {
