@@ -5,6 +5,7 @@ using Evtero.Content;
 using Evtero.Events;
 using Evtero.SceneV2.Widgets;
 using BrivaRix.Common.Managers.TotalReward;
+using System.Threading;
 using System.Threading.Tasks;
 using BrivaRix.Common.Utils;
 
@@ -66,13 +67,16 @@ namespace BrivaRix.Common.Screens.Popups.TotalRewardSocial
 
         /// <summary>
         /// Hides the light, waits 250 ms for the layout to settle, then moves it so its world
-        /// position matches leftButtonPosition. The continuation runs on a thread-pool thread, not
-        /// the UI thread.
+        /// position matches leftButtonPosition. The continuation runs on the calling thread's
+        /// synchronization context when one is present.
         /// </summary>
         public void DirtyHackToMoveLightExactlyToLeftButton(Vector2D leftButtonPosition)
         {
             _light.Hidden = true;
 
+            var scheduler = SynchronizationContext.Current != null
+                ? TaskScheduler.FromCurrentSynchronizationContext()
+                : TaskScheduler.Current;
             Task.Delay(250).ContinueWith(obj =>
             {
                 // World parameters are recalculated first, so the offset uses the current position
@@ -83,7 +87,7 @@ namespace BrivaRix.Common.Screens.Popups.TotalRewardSocial
                 _light.Model.Position +=(leftButtonPosition - _light.Model.WorldPosition);
 
                 _light.Hidden = false;
-            });
+            }, scheduler);
         }
 
 
