@@ -69,7 +69,7 @@ namespace BrivaRix.Common.Screens.Popups.TotalRewardSocial
 
         /// <summary>
         /// Hides the light, waits 350 ms, then moves it onto leftButtonPosition and shows it again.
-        /// The continuation runs on a thread-pool thread.
+        /// The continuation runs on the calling thread's synchronization context.
         /// </summary>
         public void DirtyHackToMoveLightExactlyToLeftButton(Vector2D leftButtonPosition)
         {
@@ -83,7 +83,7 @@ namespace BrivaRix.Common.Screens.Popups.TotalRewardSocial
                 _light.Model.Position += (leftButtonPosition - _light.Model.WorldPosition);
 
                 _light.Hidden = false;
-            });
+            }, TaskScheduler.FromCurrentSynchronizationContext());
         }
 
 
