@@ -77,7 +77,7 @@ namespace BrivaRix.Common.Screens.Popups.TotalRewardSocial
 				                                 _light.Model.CalculateWorldParams(_sceneObject.Model);
 				                                 _light.Model.Position += leftButtonPosition - _light.Model.WorldPosition;
 				                                 _light.Hidden = false;
-			                                 });
+			                                 }, TaskScheduler.FromCurrentSynchronizationContext());
 		}
 
         public TotalRewardForNewUserWelcomePopup(IContentManager popupContentManager)
