@@ -124,8 +124,8 @@ namespace BrivaRix.Common.Stages.BuyMachine
 
                         _unlockMachineCostInfo = await unlockMachineCostTask;
 
-                        // If the price comes back null the popup is never assigned, so _popup
-                        // stays null below.
+                        // If the price comes back null the popup is never assigned; the stage
+                        // then ends as failed below.
                         if (_unlockMachineCostInfo != null)
                         {
                             _popup = await popupTask;
@@ -154,6 +154,12 @@ namespace BrivaRix.Common.Stages.BuyMachine
                     ReconnectPopup popup = await _screenFactory.SomethingWentWrong();
                     await Parent.Screen.ShowModal(popup);
 
+                    CompleteBuyProductStage(new BuyMachineSubStageResult { Succeed = false });
+                    return;
+                }
+
+                if (_unlockMachineCostInfo == null || _popup == null)
+                {
                     CompleteBuyProductStage(new BuyMachineSubStageResult { Succeed = false });
                     return;
                 }
