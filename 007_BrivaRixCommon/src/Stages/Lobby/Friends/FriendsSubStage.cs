@@ -130,10 +130,10 @@ namespace BrivaRix.Common.Stages.Lobby.Friends
             catch (SocialNetworkException ex)
             {
                 CompleteStageWithException(ex);
+                return;
             }
 
-            // Reached after cancellation or normal close, and also after a SocialNetworkException,
-            // in which case CompleteStage runs a second time following CompleteStageWithException.
+            // Reached after cancellation or normal close.
             CompleteStage(new StageResultWithException());
         }
 
