@@ -116,11 +116,11 @@ namespace BrivaRix.Common.Stages.MGAP
                 _mgapResponse = await SendCollectRequest();
                 StartWinAnimation();
             }
-            catch (MGAPCollectException)
+            catch (MGAPCollectException e)
             {
-                // Invalid prize values propagate instead of quietly closing the stage like other
-                // failures.
-                throw;
+                // Invalid prize values close the stage with the exception attached, instead of
+                // quietly like other failures.
+                CompleteStage(new StageResultWithException(e));
             }
             catch (Exception)
             {
