@@ -186,7 +186,7 @@ namespace BrivaRix.Common.Stages.PersonalOffers
                 var popup = await ScreenFactory.OfferIsNotValidRightNow();
                 await Parent.Screen.ShowModal(popup);
 
-                CompleteStage();
+                _isBuying = false;
                 return;
             }
 
@@ -251,7 +251,7 @@ namespace BrivaRix.Common.Stages.PersonalOffers
                     await Parent.Screen.ShowModal(popup);
                 }
 
-                CompleteStage();
+                _isBuying = false;
                 return;
             }
 
