@@ -1134,6 +1134,7 @@ namespace BrivaRix.Common.Stages.Plugin
 
         protected async void ShowRunningOutOfCoinsPopup(Awaiter awaiter)
         {
+            bool held = false;
             try
             {
                 OutOfCoinsPopupResult popupResult;
@@ -1144,17 +1145,20 @@ namespace BrivaRix.Common.Stages.Plugin
                 using (Static.OverlayManager.ShowGlobalOverlay(""))
                 {
                     awaiter.AddRef();
+                    held = true;
 
                     eventResult = await _applicationEventsAggregator.RaiseEvent(ApplicationEventType.RunOutOfMoney);
 
                     if (eventResult.HasFlag(EventResultFlags.PerosonalOfferDisplayed))
                     {
+                        held = false;
                         awaiter.Release();
                         return;
                     }
 
                     var popup = await _screenFactory.OutOfCoinsPopup();
                     popupResult = await Screen.ShowModal(popup);
+                    held = false;
                     awaiter.Release();
                 }
 
@@ -1168,10 +1172,18 @@ namespace BrivaRix.Common.Stages.Plugin
             catch (OperationCanceledException)
             {
             }
+            finally
+            {
+                if (held)
+                {
+                    awaiter.Release();
+                }
+            }
         }
 
         protected async void ShowInsufficientFundsPopup(Awaiter awaiter, Action betAction)
         {
+            bool held = false;
             try
             {
                 InsufficientFundsPopupResult popupResult;
@@ -1180,17 +1192,20 @@ namespace BrivaRix.Common.Stages.Plugin
                 using (Static.OverlayManager.ShowGlobalOverlay(""))
                 {
                     awaiter.AddRef();
+                    held = true;
 
                     eventResult = await _applicationEventsAggregator.RaiseEvent(ApplicationEventType.RunOutOfCoins);
 
                     if (eventResult.HasFlag(EventResultFlags.PerosonalOfferDisplayed))
                     {
+                        held = false;
                         awaiter.Release();
                         return;
                     }
 
                     var popup = await _screenFactory.InsufficientFundsPopup();
                     popupResult = await Screen.ShowModal(popup);
+                    held = false;
                     awaiter.Release();
                 }
 
@@ -1208,6 +1223,13 @@ namespace BrivaRix.Common.Stages.Plugin
             }
             catch (OperationCanceledException)
             {
+            }
+            finally
+            {
+                if (held)
+                {
+                    awaiter.Release();
+                }
             }
         }
 
