@@ -89,7 +89,6 @@ namespace BrivaRix.Common.Stages.Slot.SlotListeners
         {
             // Marks that the gift arrived inside a running free game.
             ResponseWrapper.CurrentSpinsState = SpinsState.GiftInFreeGame;
-            SlotEventModel.Aggregator.SendMessage<PopupIsOpened>();
             GiftsFreeSpinsGained(awaiter,
                 new GiftsFreeSpinsEventArgs(ResponseWrapper.CountFreeSpinsStarted, false));
             awaiter.Release();
