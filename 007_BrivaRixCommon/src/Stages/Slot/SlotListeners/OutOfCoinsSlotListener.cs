@@ -61,21 +61,25 @@ namespace BrivaRix.Common.Stages.Slot.SlotListeners
                 using (Static.OverlayManager.ShowGlobalOverlay(""))
                 {
                     awaiter.AddRef();
-                    var response = await _applicationEventsAggregator.RaiseEvent(ApplicationEventType.RunOutOfMoney);
-                    // A displayed personal offer replaces this popup. The hold is released at once
-                    // and nothing else is shown.
-                    if (response.HasFlag(EventResultFlags.PerosonalOfferDisplayed))
+                    try
+                    {
+                        var response = await _applicationEventsAggregator.RaiseEvent(ApplicationEventType.RunOutOfMoney);
+                        // A displayed personal offer replaces this popup. The hold is released at once
+                        // and nothing else is shown.
+                        if (response.HasFlag(EventResultFlags.PerosonalOfferDisplayed))
+                        {
+                            return;
+                        }
+
+                        var popup = await _screenFactory.OutOfCoinsPopup();
+                        // The default token means the listener's cancellation token does not close
+                        // this popup. 0.35f is passed through to ShowModal as given.
+                        result = await _screen.ShowModal(popup, default(CancellationToken), 0.35f);
+                    }
+                    finally
                     {
                         awaiter.Release();
-                        return;
                     }
-
-                    var popup = await _screenFactory.OutOfCoinsPopup();
-                    // The default token means the listener's cancellation token does not close
-                    // this popup. 0.35f is passed through to ShowModal as given.
-                    result = await _screen.ShowModal(popup, default(CancellationToken), 0.35f);
-
-                    awaiter.Release();
                 }
                 // Any other result just ends without further action.
                 if (result == OutOfCoinsPopupResult.BuyCoins)
@@ -96,18 +100,23 @@ namespace BrivaRix.Common.Stages.Slot.SlotListeners
                 using (Static.OverlayManager.ShowGlobalOverlay(""))
                 {
                     awaiter.AddRef();
-                    // The event type here is RunOutOfCoins, while the running-low path raises
-                    // RunOutOfMoney.
-                    var response = await _applicationEventsAggregator.RaiseEvent(ApplicationEventType.RunOutOfCoins);
-                    if (response.HasFlag(EventResultFlags.PerosonalOfferDisplayed))
+                    try
+                    {
+                        // The event type here is RunOutOfCoins, while the running-low path raises
+                        // RunOutOfMoney.
+                        var response = await _applicationEventsAggregator.RaiseEvent(ApplicationEventType.RunOutOfCoins);
+                        if (response.HasFlag(EventResultFlags.PerosonalOfferDisplayed))
+                        {
+                            return;
+                        }
+                        var popup = await _screenFactory.InsufficientFundsPopup();
+                        // As above, the listener's cancellation token does not close this popup.
+                        result = await _screen.ShowModal(popup, default(CancellationToken), 0.35f);
+                    }
+                    finally
                     {
                         awaiter.Release();
-                        return;
                     }
-                    var popup = await _screenFactory.InsufficientFundsPopup();
-                    // As above, the listener's cancellation token does not close this popup.
-                    result = await _screen.ShowModal(popup, default(CancellationToken), 0.35f);
-                    awaiter.Release();
                 }
                 switch (result)
                 {
