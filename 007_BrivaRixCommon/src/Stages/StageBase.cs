@@ -39,7 +39,7 @@ namespace BrivaRix.Common.Stages
     public void Unload()
     {
       if (_currentSubStage != null)
-        _currentSubStage.OnUnload();
+        _currentSubStage.Unload();
 
       _cancellationTokenSource.Cancel();
 
@@ -90,10 +90,10 @@ namespace BrivaRix.Common.Stages
       finally
       {
         subStage.Unload();
-      }
 
-      // Not reached when Run throws, so _currentSubStage keeps pointing at the unloaded sub-stage.
-      _currentSubStage = null;
+        // Cleared even when Run throws, so nothing is forwarded to the unloaded sub-stage.
+        _currentSubStage = null;
+      }
 
       return result;
     }
