@@ -426,6 +426,11 @@ namespace BrivaRix.Common.Widgets
                 max.Y = Math.Max(max.Y, childPos.Y + sceneObject.Model.Size.Height);
             }
 
+            if (_container.Components.All.Count == 0)
+            {
+                min = Vector2D.Zero;
+            }
+
             int deltaX = (int)(max.X - min.X);
             int deltaY = (int)(max.Y - min.Y);
             Size newContainerSize = new Size(deltaX, deltaY);
