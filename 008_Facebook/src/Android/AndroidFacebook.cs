@@ -618,7 +618,7 @@ namespace Facebook.Android
                 _requestDialogSource.TrySetException(ex);
             }
             else
-                _requestDialogSource.SetResult(Unit.Nothing);
+                _requestDialogSource.TrySetResult(Unit.Nothing);
         }
         
         public override Task<FacebookFriend[]> GetFriends()
