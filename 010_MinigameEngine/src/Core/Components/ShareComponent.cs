@@ -45,7 +45,8 @@ namespace MinigameEngine.Core.Components
             set
             {
                 _enable = value;
-                _shareCheckbox.IsTouchable = value;
+                if (_shareCheckbox != null)
+                    _shareCheckbox.IsTouchable = value;
             }
         }
 
@@ -56,7 +57,8 @@ namespace MinigameEngine.Core.Components
             {
                 // Sets both the flag and the checkbox's pressed state so they stay in step.
                 IsShare = msg.IsShare;
-                _shareCheckbox.Down = msg.IsShare;
+                if (_shareCheckbox != null)
+                    _shareCheckbox.Down = msg.IsShare;
             }
         }
         public void Start()
