@@ -87,6 +87,7 @@ namespace MinigameEngine.Core
             Scene = roundScene;
             CenterScene(roundScene);
             _loadingAwaiter = new ManualResetEventSlim();
+            IsStarted = false;
             ProceedMessage(message);
             // Released by SetLoadAwaiter, from OnExecuteEnded or from a null message.
             _loadingAwaiter.Wait();
@@ -98,8 +99,8 @@ namespace MinigameEngine.Core
             {
                 buttonsComponent.OnTouch += OnUserTouch;
             }
-            // Components start disabled; Start enables them.
-            EnableComponents(false);
+            // Components start disabled unless the round already started; Start enables them.
+            EnableComponents(IsStarted);
         }
 
         public void Unload()
@@ -143,8 +144,8 @@ namespace MinigameEngine.Core
         /// </summary>
         private void OnExecuteEnded(object sender, ExecuteArgs e)
         {
-            SetLoadAwaiter();
             StartCore(_roundMessage);
+            SetLoadAwaiter();
             // The end of the InitRound execute raises no event. FinishAnimation raises OnEnded.
             // Any other execute raises OnFihished with the stored message.
             if (e.Element.Equals(MessageResult.InitRound.ToString()))
@@ -351,7 +352,7 @@ namespace MinigameEngine.Core
         /// </summary>
         private void StartCore(IRoundMessage message)
         {
-            if (message.Result == MessageResult.None && !message.IsRestore)
+            if (message != null && message.Result == MessageResult.None && !message.IsRestore)
             {
                 Start();
             }
