@@ -124,9 +124,10 @@ namespace MinigameEngine.Infrastructure.Executor.Container
                     {
                         var value = values.GetValueByIndex(i);
                         var element = elements[i];
-                        var battleEntityComponentPropertySetAndValue = GetPropertySet(scene, element, context.EvalAsString(property.Key), value);
+                        var propertyName = context.EvalAsString(property.Key);
+                        var battleEntityComponentPropertySetAndValue = GetPropertySet(scene, element, propertyName, value);
                         executers.Add(new PropertyChangeOnceExecute(
-                            battleEntityComponentPropertySetAndValue.Item1, battleEntityComponentPropertySetAndValue.Item2, property.Key, true));
+                            battleEntityComponentPropertySetAndValue.Item1, battleEntityComponentPropertySetAndValue.Item2, propertyName, true));
                     }
                 }
             }
