@@ -32,7 +32,8 @@ namespace MinigameEngine.Infrastructure.Executor.Container
 
         public override void Load(XElement element)
         {
-            // base.Load is not called here, so only the action name is read from XML.
+            // Base settings are read first, then the action name.
+            base.Load(element);
             ActionName = element.GetAttributeAsString(ActionNameAttribute);
         }
 
