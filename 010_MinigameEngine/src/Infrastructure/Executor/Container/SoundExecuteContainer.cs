@@ -55,6 +55,10 @@ namespace MinigameEngine.Infrastructure.Executor.Container
             var element = base.Save();
 
             element.AddAtrribute(SoundNameAttribute, this.SoundName);
+            if (this.SharedArea != null)
+            {
+                element.AddAtrribute(SharedAreaAttribute, this.SharedArea);
+            }
 
             return element;
         }
