@@ -104,6 +104,11 @@ namespace MinigameEngine.Infrastructure.Executor.Extensions
                     return false;
                 }
 
+                if (!list.Any())
+                {
+                    return true;
+                }
+
                 current = list.Single();
             }
 
