@@ -137,13 +137,25 @@ namespace MinigameEngine.Infrastructure.Executor
             // may still be running then. If this executor never raises Done, later groups and the
             // end event never run.
             IOnceExecute firstOutput = current.First();
+            bool started = false;
+            bool donePending = false;
             firstOutput.Done += delegate
             {
+                if (!started)
+                {
+                    donePending = true;
+                    return;
+                }
                 ExecuteComplex(sequenceStates.Skip(1), argument);
             };
             // Start runs after subscribing because several executors raise Done synchronously
             // inside Start.
             ExecuteParallel(current);
+            started = true;
+            if (donePending)
+            {
+                ExecuteComplex(sequenceStates.Skip(1), argument);
+            }
         }
 
         private void InvokeEndEvent(object argument)
