@@ -47,8 +47,11 @@ namespace Evtero.ActiveObject
         private void AddForExecute(WorkItem item)
         {
             // The worker thread starts with the first queued item, not in the constructor.
-            if (!thread.IsAlive)
-                thread.Start();
+            lock (syncObject)
+            {
+                if (!thread.IsAlive)
+                    thread.Start();
+            }
             queue.Enqueue(item);
             // The pulse is sent under the lock after the enqueue. A worker between its empty check
             // and Wait therefore cannot miss it.
@@ -128,6 +131,15 @@ namespace Evtero.ActiveObject
                     // run.
                     if (thread.IsAlive)
                         thread.Join();
+                    WorkItem rest;
+                    while (queue.TryDequeue(out rest))
+                    {
+                        if (rest != null && rest.syncObj != null)
+                        {
+                            rest.syncObj.Post();
+                            rest.syncObj.Release();
+                        }
+                    }
                 }
                 isDisposed = true;
 
