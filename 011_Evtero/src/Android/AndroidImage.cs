@@ -44,7 +44,7 @@ namespace Evtero.Android
 					st.Seek(0, SeekOrigin.Begin);
 
 					Bitmap orignal = BitmapFactory.DecodeStream(st, null, options);
-					bitmap = Bitmap.CreateScaledBitmap(orignal, option.OutWidth, option.OutHeight, false);
+					bitmap = orignal == null ? null : Bitmap.CreateScaledBitmap(orignal, option.OutWidth, option.OutHeight, false);
 					// CreateScaledBitmap can return the same bitmap when the size already matches,
 					// so the source is freed only when it is a distinct object.
 					if (bitmap != orignal)
