@@ -123,6 +123,8 @@ namespace Evtero.Graphics
                 // 8 = 68.
                 var lineHeight  = _context._glyphMap.LineHeight*count + _context._lineSpacing*(count - 1);
 
+                _verticalJustifyOffset = 0.0f;
+
                 if (_verticalJustify)
                 {
                     if (count > 1)
