@@ -15,8 +15,8 @@ namespace Evtero.Internal.NativeBindings.ZLib
 		public IntPtr next_out;
 		public uint avail_out;
 		public uint total_out;
-		[MarshalAs(UnmanagedType.LPStr)]
-		public string msg;
+		private IntPtr msgPtr;
+		public string msg { get { return msgPtr == IntPtr.Zero ? null : Marshal.PtrToStringAnsi(msgPtr); } }
 		private IntPtr state;
 		private IntPtr zalloc;
 		private IntPtr zfree;
