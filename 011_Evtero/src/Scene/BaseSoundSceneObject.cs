@@ -43,9 +43,8 @@ namespace Evtero.Scene
             map.Register<BaseSoundSceneObject>("Play", (o) => o.Play());
             map.Register<BaseSoundSceneObject>("Stop", (o) => o.Stop());
 
-            // Passes the static methodMap rather than the map argument, so base actions land in
-            // the shared map for this type.
-            base.RegisterMethods(methodMap);
+            // Passes the map argument on, so base actions land in the same map for this type.
+            base.RegisterMethods(map);
         }
 
 
