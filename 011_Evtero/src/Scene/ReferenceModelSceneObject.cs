@@ -10,10 +10,11 @@ namespace Evtero.Scene
 		private readonly ModelCollection _customModels;
 
 		/// <summary>
-		/// Update uses _customModels, which only the two-argument constructor creates.
+		/// Update uses _customModels, which both constructors create.
 		/// </summary>
 		public ReferenceModelSceneObject()
 		{
+			_customModels = new ModelCollection();
 		}
 
 		public ReferenceModelSceneObject (Game game, IContentManager contentManager) : base(game, contentManager)
