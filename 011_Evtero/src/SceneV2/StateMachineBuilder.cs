@@ -189,10 +189,15 @@ namespace Evtero.SceneV2
 			int count = statesWithTransitions.Count;
 			for (int j = 0; j < count; j++)
 			{
-				var r = statesWithTransitions[j];
-				// BuildStateTransitions also walks child states, and nested states were added to
-				// this list too, so nested transitions can be built more than once.
-				BuildStateTransitions(sresources, r as StateResource, sm, so, sc);
+				var r = statesWithTransitions[j] as StateResource;
+				// Nested states were added to this list too, so only each state's own transitions
+				// are built here.
+				if (r == null) continue;
+				State s = sresources[r] as State;
+				for (int k = 0, count2 = r.Transitions.Count; k < count2; k++)
+				{
+					BuildTransition(s, r.Transitions[k], sm, so, sc);
+				}
 			}
 
 			// Setting initial child state of STM 
@@ -431,6 +436,7 @@ namespace Evtero.SceneV2
 				for (int i = 0, count = transitions.Length; i < count; i++)
 				{
 					var t = transitions[i];
+					if (t == null) continue;
 					t.Id = resource.Id;
 					t.Animation = ca;
 					sourceState.AddTransition(t);
