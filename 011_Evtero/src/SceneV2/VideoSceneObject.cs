@@ -35,8 +35,8 @@ namespace Evtero.SceneV2
 			map.Register<VideoSceneObject>("Play", o => { o.VideoPlayer.Start(0); });
 			map.Register<VideoSceneObject>("Stop", o => {o.VideoPlayer.Stop();});
 
-			// Passes the static methodMap rather than the map argument to the base class.
-			base.RegisterMethods(methodMap);
+			// Passes the map argument to the base class.
+			base.RegisterMethods(map);
 		}
 
 		protected override void RegisterProperties(PropertyMap map)
