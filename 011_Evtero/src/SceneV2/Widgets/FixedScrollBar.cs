@@ -56,8 +56,8 @@ namespace Evtero.SceneV2.Widgets
             // Travel range is the track length minus the margin and the slider's own length.
             distance = barSize - Margin - scrollSize;
             // Maps content offset to slider offset. If the content is no larger than the viewport,
-            // the divisor is zero or negative.
-            factor = distance / (contantSize - viewSize);
+            // the slider stays at its start.
+            factor = contantSize > viewSize ? distance / (contantSize - viewSize) : 0;
         }
 
         public override void UpdatePosition(Vector2D contentPosition)
@@ -71,12 +71,12 @@ namespace Evtero.SceneV2.Widgets
 
             if (isHorizontal)
             {
-                // The upper bound is the travel distance itself, not startPos plus distance.
-                x = MathHelper.Clamp(x, startPos.X , distance);
+                // The upper bound is startPos plus the travel distance.
+                x = MathHelper.Clamp(x, startPos.X , startPos.X + distance);
             } 
             else 
             {
-                y = MathHelper.Clamp(y, startPos.Y, distance);
+                y = MathHelper.Clamp(y, startPos.Y, startPos.Y + distance);
             }
             Model.Position = new Vector2D(x, y);
         }
