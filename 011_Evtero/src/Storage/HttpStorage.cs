@@ -15,6 +15,7 @@ namespace Evtero.Storage {
       Timeout = timeout;
       RootDirectory = string.Empty;
       _client = new HttpClient();
+      _client.Timeout = System.Threading.Timeout.InfiniteTimeSpan;
     }
 
     public string RootDirectory { get; set; }
@@ -28,10 +29,11 @@ namespace Evtero.Storage {
         var uri = CreateUri(assetPath);
         // The timeout is read again on every call, so changing Timeout affects later requests made
         // through this client.
-        _client.Timeout = TimeSpan.FromSeconds(Timeout);
         // The response is buffered fully into memory so the caller gets a seekable stream that
         // stays valid after the network stream is closed.
-        using(var memoryStream = _client.GetStreamAsync(uri).Result) {
+        using(var cts = new System.Threading.CancellationTokenSource(TimeSpan.FromSeconds(Timeout)))
+        using(var response = _client.GetAsync(uri, HttpCompletionOption.ResponseHeadersRead, cts.Token).Result)
+        using(var memoryStream = response.EnsureSuccessStatusCode().Content.ReadAsStreamAsync().Result) {
           var stream = new MemoryStream();
           memoryStream.CopyTo(stream);
           stream.Position = 0;
@@ -48,7 +50,8 @@ namespace Evtero.Storage {
       try {
         // A HEAD request checks existence without downloading the body; any non-2xx status or
         // error counts as missing.
-        using(var response = _client.SendAsync(new HttpRequestMessage(HttpMethod.Head, uri)).Result) {
+        using(var cts = new System.Threading.CancellationTokenSource(TimeSpan.FromSeconds(Timeout)))
+        using(var response = _client.SendAsync(new HttpRequestMessage(HttpMethod.Head, uri), cts.Token).Result) {
           return response.IsSuccessStatusCode;
         }
       }
