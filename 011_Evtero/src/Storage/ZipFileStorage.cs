@@ -37,7 +37,7 @@ namespace Evtero.Storage {
     /// <returns>Newly created sub storage.</returns>
     /// <param name="directory">Directory to create the sub storage at.</param>
     public IFileStorage CreateSubStorage(string directory) {
-      return new ZipFileStorage(zipFile, Path.Combine(RootDirectory, directory));
+      return new ZipFileStorage(zipFile, Path.Combine(RootDirectory ?? "", directory));
     }
 
     /// <summary>
@@ -50,9 +50,9 @@ namespace Evtero.Storage {
       var seperators = new char[]{ Path.DirectorySeparatorChar, Path.AltDirectorySeparatorChar };
       // With a trailing separator the root splits into one extra empty part: "img/" gives 2 parts
       // and "" gives 1.
-      int splitCount = RootDirectory.Split(seperators).Length;
+      int splitCount = (RootDirectory ?? "").Split(seperators).Length;
       foreach(var entry in zipFile.GetEntries()) {
-        if(entry.Path.StartsWith(RootDirectory)) {
+        if(entry.Path.StartsWith(RootDirectory ?? "")) {
           string[] strsplit = entry.Path.Split(seperators);
           // A file directly under the root has the same part count, e.g. "img/a.png" gives 2. A
           // directory entry ends in a separator, so it has one more part, e.g. "img/sub/" gives 3.
