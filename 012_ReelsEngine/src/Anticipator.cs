@@ -78,8 +78,9 @@ namespace ReelsEngine
         /// </summary>
         public float AnimationDuration(int reelNumber, int iconPosition, int iconIndex, int animationNumber)
         {
-            // Unlike Start and Stop, a null list or a null entry is not guarded here.
-            if (reelNumber < _anticipators.Count)
+            // Like Start and Stop, a null list or a null entry is guarded here.
+            if (_anticipators != null && reelNumber < _anticipators.Count &&
+                    _anticipators[reelNumber] != null)
             {
                 Evtero.Actions.AbstractIntervalAction action;
 
