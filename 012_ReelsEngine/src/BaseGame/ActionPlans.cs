@@ -598,11 +598,11 @@ namespace ReelsEngine.BaseGame
 								var result = animationData[0].IconsBatch.FindAll((p) => { return p.Reel == wild; });
 								foreach (IconIndex iconIndex in result)
 								{
-									int viewReelCount = viewReels[iconIndex.Line].Count;
+									int viewReelCount = viewReels[iconIndex.Reel].Count;
 									// Counts how many identical wild icons run down from this
 									// position, so the activator can pick the position for a
 									// stacked wild.
-									var checkWildEn = viewReels[iconIndex.Line].GetRange(iconIndex.Line, viewReelCount - iconIndex.Line).TakeWhile(p => p == wild).ToList();
+									var checkWildEn = viewReels[iconIndex.Reel].GetRange(iconIndex.Line, viewReelCount - iconIndex.Line).TakeWhile(p => p == iconIndex.DrawableIndex).ToList();
 									var countWild = checkWildEn.Count();
 									var wildPosition = wildEnumerator.GetIconPosition(iconIndex.Line, countWild);
 									var wildIndex = wildEnumerator.GetIconIndex(iconIndex.DrawableIndex, iconIndex.Reel, viewReels);
@@ -671,7 +671,7 @@ namespace ReelsEngine.BaseGame
 							if (animationData[i].Wilds.Count > 0 && wildActivator != null)
 							{
 								var icon = animationData[i].IconsBatch.FindAll(p =>
-									wildIcons.Any(wild => wild.IconIndex == iconIndex.DrawableIndex))
+									wildIcons.Any(wild => wild.IconIndex == p.DrawableIndex))
 									.FirstOrDefault();
 								if (icon != null)
 									animationDuration = wildActivator.AnimationDuration(
