@@ -581,8 +581,8 @@ namespace ReelsEngine.BaseGame
                 {
                     OnReSpinInResponse();
                     // When the server count has reached the configured maximum, a new re-spin
-                    // series starts; otherwise this is the final re-spin.
-                    ReelsStates.GoTo(GameLogic, currentResponse.ReSpinCount >= _maxReSpinsQuantity ? ReelsStates.StartReSpin : ReelsStates.LastReSpin);
+                    // series starts; a count of 1 means the final re-spin, otherwise the series continues.
+                    ReelsStates.GoTo(GameLogic, currentResponse.ReSpinCount >= _maxReSpinsQuantity ? ReelsStates.StartReSpin : (currentResponse.ReSpinCount == 1 ? ReelsStates.LastReSpin : ReelsStates.ReSpin));
                 }
                 else if (previousResponse != null && previousResponse.ReSpinCount > 0 && currentResponse.ReSpinCount == 0)
                 {
