@@ -35,10 +35,10 @@ namespace ReelsEngine.BaseGame.ReelNetAPI
             var tIn = typeof(Tin);
             var tOut = typeof(Tout);
 
-            // Input hash goes in the high 32 bits, output hash in the low 32. The int is
-            // sign-extended when cast to ulong, so a negative output hash sets all high bits and
-            // hides the input hash; pairs can then share a key.
-            var hash = (ulong)tIn.GetHashCode() << 32 | (ulong)tOut.GetHashCode();
+            // Input hash goes in the high 32 bits, output hash in the low 32. The output hash is
+            // cast through uint so it is zero-extended and leaves the input hash in the high
+            // bits intact.
+            var hash = (ulong)tIn.GetHashCode() << 32 | (ulong)(uint)tOut.GetHashCode();
 
             return hash;
         }
