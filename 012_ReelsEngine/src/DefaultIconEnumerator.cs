@@ -107,7 +107,7 @@ namespace ReelsEngine
 		public void SetMappedWinIndex(int reel, int line, uint enumerationId)
 		{
 			if (mappedWinIndex[reel] == null)
-				mappedWinIndex[reel] = new uint[lineCount];
+				mappedWinIndex[reel] = Enumerable.Repeat(uint.MaxValue, lineCount).ToArray();
 			
 			mappedWinIndex[reel][line] = enumerationId;
 		}
