@@ -105,7 +105,7 @@ namespace ReelsEngine
                 foreach (FastString animName in animationNames) {
                     CollectActions(refModel, animName);
                 }
-                animIcons.Add(index - 1, refModel);
+                animIcons[index - 1] = refModel;
             }
 
             if (_longIcons.Any(longIcon => longIcon.IconIndex == (index - 1))) {
