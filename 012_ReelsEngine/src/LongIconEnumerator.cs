@@ -100,7 +100,7 @@ namespace ReelsEngine
 			reelMask[reel] |= 1 << line;
 
 			if (mappedWinIndex[reel] == null)
-				mappedWinIndex[reel] = new uint[lineCount];
+				mappedWinIndex[reel] = Enumerable.Repeat(uint.MaxValue, lineCount).ToArray();
 			mappedWinIndex[reel][line] = enumerationId;
 			// A long-icon piece at a win id gives way to a non-long icon; the loop clears the
 			// lower ids whose values rise by one, the rest of that icon.
@@ -182,7 +182,7 @@ namespace ReelsEngine
 			int tmpInt;
 			for (var i = 0; i < iconDescr.Length && equalLongIcon != false; i++)
 			{
-				if (TryGetWinIcon(reelIndex, window[i].Key, out tmpInt) == -1)
+				if (TryGetWinIcon(reelIndex, window[window.Count - 1 - i].Key, out tmpInt) == -1)
 				{
 					currVal = window[window.Count - 1 - i];
 					window[window.Count - 1 - i] = new KeyValuePair<uint, int>(currVal.Key, iconDescr.IconIndex);
