@@ -156,7 +156,7 @@ namespace ReelsEngine
 
 		public int GetInitial(int reelIndex, uint enumerationIndex)
 		{
-			var index = (int)enumerationIndex % _initialReels.Length;
+			var index = (int)(enumerationIndex % _initialReels.Length);
 			return _initialReels[index][reelIndex];
 		}
 
