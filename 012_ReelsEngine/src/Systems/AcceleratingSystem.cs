@@ -145,6 +145,7 @@ namespace ReelsEngine.Systems
                 }
                 else
                 {
+                    entities[i].Set(velocityIndex, accel.EndValue);
                     entities[i].RemoveComponent(ComponentNames.AccelerationInterpolate);
 
                     if (EntityAccelerated != null)
