@@ -38,7 +38,7 @@ namespace BrivaRix.Common.Screens.Popups
 			_totalwin_text.Text = winAmount.ToCommaSeparatedString();
 			// The result is the checkbox state read at tap time, so the user can still change it
 			// before tapping.
-			_back_button.TouchUp += (o, touch, arg3) => DoClose(_share_checkbox.Down);
+			_back_button.TouchUp += (o, touch, arg3) => DoClose(_share_checkbox != null && _share_checkbox.Down);
 		}
 
 		protected override void InitializeComponents()
