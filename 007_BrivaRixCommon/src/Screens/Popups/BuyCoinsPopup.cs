@@ -462,7 +462,7 @@ namespace BrivaRix.Common.Screens.Popups
 		protected override void Dispose(bool disposing)
 		{
 			base.Dispose(disposing);
-			if (disposing)
+			if (disposing && _httpContentManager != null)
 			{
 				_httpContentManager.ResourceLoadFailed -= OnHttpContentManagerResourceLoadFailed;
 				_httpContentManager.Dispose();
@@ -475,8 +475,8 @@ namespace BrivaRix.Common.Screens.Popups
 		}
 
 		/// <summary>
-		/// This overload leaves _httpContentManager and _featureChecker null. Initialize and
-		/// Dispose use both of them.
+		/// This overload leaves _httpContentManager and _featureChecker null. Initialize uses both
+		/// of them; Dispose skips the unset content manager.
 		/// </summary>
 		public BuyCoinsPopup(Evtero.Content.IContentManager popupContentManager) : 
 				base(popupContentManager, "sceneBuyCoins.object")
