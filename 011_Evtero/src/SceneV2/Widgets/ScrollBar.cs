@@ -64,7 +64,7 @@ namespace Evtero.SceneV2.Widgets
             // Travel is the track minus the margin and the computed slider length, so a longer
             // slider moves less.
             distance = barSize - Margin - tmp;
-            factor = distance / (contantSize - viewSize);
+            factor = contantSize > viewSize ? distance / (contantSize - viewSize) : 0;
 
             // Only the length along the scroll direction changes; the fractional part is
             // truncated.
@@ -79,13 +79,12 @@ namespace Evtero.SceneV2.Widgets
             var y = isHorizontal ? Model.Position.Y : -contentPosition.Y * factor + startPos.Y;
             if (isHorizontal)
             {
-                // Clamps between the resting point and the travel distance, matching
-                // FixedScrollBar.
-                x = MathHelper.Clamp(x, startPos.X , distance);
+                // The upper bound is startPos plus the travel distance, as in FixedScrollBar.
+                x = MathHelper.Clamp(x, startPos.X , startPos.X + distance);
             } 
             else 
             {
-                y = MathHelper.Clamp(y, startPos.Y, distance);
+                y = MathHelper.Clamp(y, startPos.Y, startPos.Y + distance);
             }
             Model.Position = new Vector2D(x, y);
         }
