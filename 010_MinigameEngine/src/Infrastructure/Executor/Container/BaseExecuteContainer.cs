@@ -52,12 +52,13 @@ namespace MinigameEngine.Infrastructure.Executor.Container
         }
 
         /// <summary>
-        /// Writes the type, which ExecuteParser reads back to pick the container; the flags are
-        /// not written.
+        /// Writes the type, which ExecuteParser reads back to pick the container, and the loop
+        /// flag; IsInitial is not written, ExecuteParser sets it on load.
         /// </summary>
         public virtual XElement Save()
         {
-            return new XElement(ActionElement, new XAttribute(TypeAttribute, Type));
+            return new XElement(ActionElement, new XAttribute(TypeAttribute, Type),
+                Loop ? new XAttribute(LoopAttribute, true) : null);
         }
     }
 }

@@ -146,14 +146,15 @@ namespace MinigameEngine.Infrastructure.Executor.Container
             return executers;
         }
 
-        /// <summary>
-        /// Only event id and property names and values are written; loop, iterations, fromState and
-        /// dataFormat are not, so they are lost on a save and reload.
-        /// </summary>
         public override XElement Save()
         {
             var xElement = base.Save();
             xElement.AddAtrribute(EventIdAttribute, EventId);
+            xElement.AddAtrribute(FromStateAttribute, FromState);
+            if (IterationCount != 1)
+            {
+                xElement.AddAtrribute(IterationsAttribute, IterationCount);
+            }
             var propertyMap = new XElement(PropertyCollectionElement);
 
             foreach (var property in Properties)
@@ -161,6 +162,7 @@ namespace MinigameEngine.Infrastructure.Executor.Container
                 var propertyElement = new XElement(PropertyElement);
                 propertyElement.AddAtrribute(NameAttribute, property.Key);
                 propertyElement.AddAtrribute(ValueAttribute, property.Value.Value);
+                propertyElement.AddAtrribute(DataFormatAttribute, property.Value.DataFormat);
                 propertyMap.Add(propertyElement);
             }
             if (propertyMap.HasElements)
