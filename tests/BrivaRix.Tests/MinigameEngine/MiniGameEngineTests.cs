@@ -52,6 +52,32 @@ namespace BrivaRix.Tests.MinigameEngine
   </Rounds>
 </MiniGame>";
 
+        // Two rounds on one scene, as a machine's picks often are: the first ends by setting two
+        // labels together, which the second round then shows.
+        const string SharedSceneConfig = @"
+<MiniGame name='Chests'>
+  <Rounds>
+    <Round name='FirstPick' type='Scene' scene='chests'>
+      <Components>
+        <Component type='ButtonSet' sendValue='Index'><Template value='chest{0}' count='3'/></Component>
+      </Components>
+      <Execute>
+        <linkedState Name='FinishAnimation'>
+          <paralleldata>
+            <action type='ComponentAction' elementId='win'><properties><property name='Text' value='1'/></properties></action>
+            <action type='ComponentAction' elementId='round'><properties><property name='Text' value='2'/></properties></action>
+          </paralleldata>
+        </linkedState>
+      </Execute>
+    </Round>
+    <Round name='SecondPick' type='Scene' scene='chests'>
+      <Components>
+        <Component type='ButtonSet' sendValue='Index'><Template value='chest{0}' count='3'/></Component>
+      </Components>
+    </Round>
+  </Rounds>
+</MiniGame>";
+
         readonly GameThread thread = new GameThread();
         readonly Game game;
         readonly SceneObject root;
@@ -184,6 +210,27 @@ namespace BrivaRix.Tests.MinigameEngine
             Tap(cards.FindById<Button>("card1"));
             Assert.True(ended);
             Assert.False(asked);
+        }
+
+        /// <summary>
+        /// The server sends the player on to the next round on the same scene: the first round's
+        /// finish sets both its labels, and the next round shows them.
+        /// </summary>
+        [Fact]
+        public void ARoundsFinishSetsEveryLabelOfItsGroupOnTheSceneTheNextRoundShares()
+        {
+            resources.Scenes["chests"] = () => chests = Scene("chests", 3, "chest",
+                new TextSceneObject(game, null) { Id = "win" }, new TextSceneObject(game, null) { Id = "round" });
+            var engine = Started(SharedSceneConfig);
+            bool loaded = false;
+            engine.OnRoundLoaded += (s, e) => loaded = true;
+
+            engine.ProceedMessage(new NextRoundMessage(1, new RoundMessage()));
+            FramesUntil(() => loaded);
+            Assert.Equal(1, engine.CurrentRoundIndex);
+            Assert.Contains(chests, root.Components.All);
+            Assert.Equal("1", chests.FindById<TextSceneObject>("win").Text);
+            Assert.Equal("2", chests.FindById<TextSceneObject>("round").Text);
         }
     }
 }

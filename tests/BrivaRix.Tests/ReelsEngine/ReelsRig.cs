@@ -53,7 +53,7 @@ namespace BrivaRix.Tests.ReelsEngine
         readonly Texture2D white;
         TimeSpan total;
 
-        public unsafe ReelsRig(GLTestView view, IGameConfig config, StartGameResponse start)
+        public unsafe ReelsRig(GLTestView view, IGameConfig config, StartGameResponse start, int maxReSpins = 0)
         {
             this.view = view;
             SynchronizationContext.SetSynchronizationContext(context);
@@ -125,7 +125,7 @@ namespace BrivaRix.Tests.ReelsEngine
             foreach (var state in Environment.GameLogic.StateMachine.Children)
                 state.Entered += () => States.Add(state.Id.ToString());
 
-            Slot = new BaseReelsGame(config);
+            Slot = new BaseReelsGame(config, maxReSpins);
             Slot.DoSpinRequestAsync = () =>
             {
                 Requests++;

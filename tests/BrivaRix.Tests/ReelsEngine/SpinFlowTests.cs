@@ -72,6 +72,35 @@ namespace BrivaRix.Tests.ReelsEngine
             Assert.Equal(10, freeSpins.TotalFreeSpins);
         }
 
+        /// <summary>
+        /// A spin wins a series of three re-spins, which play one after another as the server counts
+        /// them down (3, 2, 1, then 0 left); only the final one is told as the last, and only once.
+        /// </summary>
+        [Fact]
+        public void OnlyTheFinalReSpinOfASeriesOfThreeIsToldAsTheLast()
+        {
+            var told = view.Invoke(() =>
+            {
+                using (var rig = new ReelsRig(view, Config(), Start(), maxReSpins: 3))
+                {
+                    foreach (var left in new[] { 3, 2, 1, 0 })
+                        rig.Responses.Enqueue(new SpinResponse { ViewReels = Start().SpinResponse.ViewReels, WinLines = new List<Line>(), ReSpinCount = left });
+                    var last = new List<int>();
+                    rig.Slot.ReSpinStart += e => e.Awaiter.Release();
+                    rig.Slot.LastReSpin += e =>
+                    {
+                        last.Add(e.ReSpinsAmount);
+                        e.Awaiter.Release();
+                    };
+                    rig.Slot.DoSpin();
+                    rig.RunUntil(() => rig.Requests == 4 && rig.States.Last() == "Idle");
+                    return last;
+                }
+            });
+
+            Assert.Equal(new[] { 1 }, told);
+        }
+
         /// <summary>The start's symbols and the strips ([position][reel]) come from the server, the config having none.</summary>
         static StartGameResponse Start()
         {
