@@ -44,7 +44,7 @@ namespace BrivaRix.Tests.BrivaRix.Common.Stages
         }
 
         /// <summary>The back key pressed and let go, as the system sends it to the activity.</summary>
-        static void Back(Phone phone)
+        internal static void Back(Phone phone)
         {
             phone.Activity.DispatchKeyEvent(new KeyEvent(KeyEventActions.Down, Keycode.Back) { Flags = KeyEventFlags.FromSystem });
             phone.Activity.DispatchKeyEvent(new KeyEvent(KeyEventActions.Up, Keycode.Back) { Flags = KeyEventFlags.FromSystem });

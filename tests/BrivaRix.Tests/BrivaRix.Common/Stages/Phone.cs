@@ -207,20 +207,21 @@ namespace BrivaRix.Tests.BrivaRix.Common.Stages
         /// Waits until the object found holds a touchable button of the id shown on the screen
         /// (a list may hold one of that id beyond the screen's edge too), and touches its middle.
         /// </summary>
-        public void Tap(Func<SceneObject> within, string id, bool hold = false)
+        public void Tap(Func<SceneObject> within, string id, bool hold = false, int taps = 1)
         {
             Tap(() =>
             {
                 var found = within();
                 return found != null ? found.FindAllById<SceneObject>(id).FirstOrDefault(button => Middle(button) != null) : null;
-            }, hold);
+            }, hold, taps);
         }
 
         /// <summary>
         /// Waits until the object found is a touchable button, shown on the screen and standing
-        /// still, and touches its middle; a hold is a long touch there.
+        /// still, and touches its middle; a hold is a long touch there, and more taps than one
+        /// follow each other at once, as a hasty finger's.
         /// </summary>
-        public void Tap(Func<SceneObject> find, bool hold = false)
+        public void Tap(Func<SceneObject> find, bool hold = false, int taps = 1)
         {
             Vector2D? middle = null;
             WaitUntil(() =>
@@ -237,8 +238,11 @@ namespace BrivaRix.Tests.BrivaRix.Common.Stages
                 LongTouch(middle.Value);
                 return;
             }
-            Activity.OnTouchEvent(MotionEvent.Obtain(0, 0, MotionEventActions.Down, middle.Value.X, middle.Value.Y, MetaState.None));
-            Activity.OnTouchEvent(MotionEvent.Obtain(0, 10, MotionEventActions.Up, middle.Value.X, middle.Value.Y, MetaState.None));
+            for (var tap = 0; tap < taps; tap++)
+            {
+                Activity.OnTouchEvent(MotionEvent.Obtain(0, 0, MotionEventActions.Down, middle.Value.X, middle.Value.Y, MetaState.None));
+                Activity.OnTouchEvent(MotionEvent.Obtain(0, 10, MotionEventActions.Up, middle.Value.X, middle.Value.Y, MetaState.None));
+            }
         }
 
         /// <summary>The screen's top object: the popup shown, else the stage's screen.</summary>

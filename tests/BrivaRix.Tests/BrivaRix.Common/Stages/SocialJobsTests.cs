@@ -395,6 +395,38 @@ namespace BrivaRix.Tests.BrivaRix.Common.Stages
         }
 
         /// <summary>
+        /// The server ends Ann's session while her friends list is open; sending coins meets it,
+        /// she is told, and the program logs her in again to a new lobby. There, with nothing
+        /// open, the back key ends the game: the old lobby's friends list took nothing with it.
+        /// </summary>
+        [Fact]
+        public void ASessionLostWithTheFriendsListOpenLeavesTheBackKeyToTheNewLobby()
+        {
+            Ann();
+            Bob();
+            using (var phone = new Phone())
+            {
+                var lobby = Lobby(phone, "FacebookBtn", false);
+                var session = phone.Resolve<GameSession>();
+
+                phone.TapInBottomPanel("RightBtn");
+                // Bob's row is listed before the server ends the session.
+                phone.WaitUntil(() => Phone.Top().FindById<SceneObject>("FreeCoinsBtn") != null);
+                world.Sessions[session.SessionInfo.sessionId].Error = -1102;
+                phone.Tap("FreeCoinsBtn");
+                phone.Tap("OkBtn");
+                phone.WaitUntil(() => phone.Stages.CurrentStage is LobbyStage next && next != lobby);
+                // The new lobby's in-app message; then the lobby, with nothing open, is on top.
+                phone.Tap("CloseBtn");
+                phone.WaitUntil(() => phone.Resolve<PersonalOffersService>().ActiveGameOffer != null && Phone.Top().FindById<SceneObject>("BuyBtn") != null);
+                Assert.False(phone.Activity.IsFinishing);
+
+                DeviceJobsTests.Back(phone);
+                phone.WaitUntil(() => phone.Activity.IsFinishing);
+            }
+        }
+
+        /// <summary>
         /// J18: a guest opens the game with the link of a shared post; the lobby asks it to
         /// connect to Facebook for the gift, and once connected collects the post's coupon.
         /// </summary>

@@ -44,6 +44,29 @@ namespace BrivaRix.Tests.BrivaRix.Common.Stages
         }
 
         /// <summary>
+        /// A guest taps the daily bonus wheel's spin button twice in haste: the wheel spins once,
+        /// its win is collected, and the lobby's balance is the server's.
+        /// </summary>
+        [Fact]
+        public void TwoHastyTapsOnTheDailyBonusWheelSpinItOnce()
+        {
+            using (var phone = new Phone())
+            {
+                phone.LogIn();
+                var session = phone.Resolve<GameSession>();
+                var player = GameServerStandIn.World.Users[session.SessionInfo.userDbId];
+                var before = player.Coins;
+
+                phone.Tap("CollectBtn");
+                phone.Tap(Phone.Top, "SpinButton", taps: 2);
+                phone.Tap("CollectCheckbox");
+                phone.WaitUntil(() => session.CurrentCoins > before);
+
+                Assert.Equal(player.Coins, session.CurrentCoins);
+            }
+        }
+
+        /// <summary>
         /// The server ends the session while the lobby runs; the lobby's next call meets it, the
         /// player is told, and the program goes back through the pre-lobby, which logs the same
         /// guest in again (a new session), to a new lobby.
