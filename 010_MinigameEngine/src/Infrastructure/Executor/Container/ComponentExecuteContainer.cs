@@ -124,9 +124,10 @@ namespace MinigameEngine.Infrastructure.Executor.Container
                     {
                         var value = values.GetValueByIndex(i);
                         var element = elements[i];
-                        var battleEntityComponentPropertySetAndValue = GetPropertySet(scene, element, context.EvalAsString(property.Key), value);
+                        var propertyName = context.EvalAsString(property.Key);
+                        var battleEntityComponentPropertySetAndValue = GetPropertySet(scene, element, propertyName, value);
                         executers.Add(new PropertyChangeOnceExecute(
-                            battleEntityComponentPropertySetAndValue.Item1, battleEntityComponentPropertySetAndValue.Item2, property.Key, true));
+                            battleEntityComponentPropertySetAndValue.Item1, battleEntityComponentPropertySetAndValue.Item2, propertyName, true));
                     }
                 }
             }
@@ -145,14 +146,15 @@ namespace MinigameEngine.Infrastructure.Executor.Container
             return executers;
         }
 
-        /// <summary>
-        /// Only event id and property names and values are written; loop, iterations, fromState and
-        /// dataFormat are not, so they are lost on a save and reload.
-        /// </summary>
         public override XElement Save()
         {
             var xElement = base.Save();
             xElement.AddAtrribute(EventIdAttribute, EventId);
+            xElement.AddAtrribute(FromStateAttribute, FromState);
+            if (IterationCount != 1)
+            {
+                xElement.AddAtrribute(IterationsAttribute, IterationCount);
+            }
             var propertyMap = new XElement(PropertyCollectionElement);
 
             foreach (var property in Properties)
@@ -160,6 +162,7 @@ namespace MinigameEngine.Infrastructure.Executor.Container
                 var propertyElement = new XElement(PropertyElement);
                 propertyElement.AddAtrribute(NameAttribute, property.Key);
                 propertyElement.AddAtrribute(ValueAttribute, property.Value.Value);
+                propertyElement.AddAtrribute(DataFormatAttribute, property.Value.DataFormat);
                 propertyMap.Add(propertyElement);
             }
             if (propertyMap.HasElements)
