@@ -175,9 +175,9 @@ namespace BrivaRix.Common
             return await Get(() => new TryAgainPopup(_resourceManager.GetPopupContentManager()), false);            
         }
 
-        public async Task<AreYouSurePopup> AreYouSure(double maxWin, double sbrPriсe)
+        public async Task<AreYouSurePopup> AreYouSure(double maxWin, double sbrPrice)
         {
-            return await Get(() => new AreYouSurePopup(_resourceManager.GetPopupContentManager(), maxWin, sbrPriсe), false);
+            return await Get(() => new AreYouSurePopup(_resourceManager.GetPopupContentManager(), maxWin, sbrPrice), false);
         }
 
         public async Task<GenericPopup> GetGenericPopup()

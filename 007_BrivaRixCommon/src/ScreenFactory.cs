@@ -130,13 +130,13 @@ namespace BrivaRix.Common
             return await Get(() => new ReconnectPopup(_resourceManager.GetPopupContentManager()), true, true);
         }
 
-        public async Task<AreYouSurePopup> CreateAreYouSurePopup(double maxWin, double sbrPriсe)
+        public async Task<AreYouSurePopup> CreateAreYouSurePopup(double maxWin, double sbrPrice)
         {
-            // maxWin and sbrPriсe reach the popup only through its constructor. With caching on,
+            // maxWin and sbrPrice reach the popup only through its constructor. With caching on,
             // the values used are those from whenever the instance was built. The parameter name
             // has a non-Latin letter, so callers that use named arguments must spell it the same
             // way.
-            return await Get(() => new AreYouSurePopup(_resourceManager.GetPopupContentManager(), maxWin, sbrPriсe), false,true);
+            return await Get(() => new AreYouSurePopup(_resourceManager.GetPopupContentManager(), maxWin, sbrPrice), false,true);
         }
 
         public async Task<TryAgainPopup> CreateTryAgainPopup()

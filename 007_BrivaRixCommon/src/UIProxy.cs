@@ -208,7 +208,7 @@ namespace BrivaRix.Common
         void PreLoadLobbyScreen();
 
         void ReleaseDailyBonusScreen();
-        Task<AreYouSurePopup> CreateAreYouSurePopup(double maxWin, double sbrPriсe);
+        Task<AreYouSurePopup> CreateAreYouSurePopup(double maxWin, double sbrPrice);
         Task<TryAgainPopup> CreateTryAgainPopup();
         Task<Paytable> Paytable(IContentManager contentManager);
         void Initialize();

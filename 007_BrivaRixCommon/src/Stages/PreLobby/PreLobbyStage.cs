@@ -36,7 +36,7 @@ namespace BrivaRix.Common.Stages.PreLobby
         private readonly DynamicConfig _dynamicConfig;
         private readonly UserSettings _userSettings;
         private readonly ILateInitializer _initializer;
-        private readonly GiftManager _gitManager;
+        private readonly GiftManager _giftManager;
         private readonly PersonalOffersTriggersScheduler _personalOffersTriggersScheduler;
         private readonly PersonalOffersService _personalOffersService;
         private readonly GlobalClientSettings _globalClientSettings;
@@ -54,7 +54,7 @@ namespace BrivaRix.Common.Stages.PreLobby
             DynamicConfig dynamicConfig,
             UserSettings userSettings,
             ILateInitializer initializer,
-            GiftManager gitManager,
+            GiftManager giftManager,
             PersonalOffersTriggersScheduler personalOffersTriggersScheduler,
             PersonalOffersService personalOffersService,
             GlobalClientSettings globalClientSettings)
@@ -69,7 +69,7 @@ namespace BrivaRix.Common.Stages.PreLobby
             _dynamicConfig = dynamicConfig;
             _userSettings = userSettings;
             _initializer = initializer;
-            _gitManager = gitManager;
+            _giftManager = giftManager;
             _personalOffersTriggersScheduler = personalOffersTriggersScheduler;
             _personalOffersService = personalOffersService;
             _globalClientSettings = globalClientSettings;
@@ -103,7 +103,7 @@ namespace BrivaRix.Common.Stages.PreLobby
 
             _personalOffersTriggersScheduler.Reset();
             _personalOffersService.Reset();
-            _gitManager.ResetFriends();
+            _giftManager.ResetFriends();
 
             _loginScreen = _screenFactory.LoginScreen();
             _componentManager.Add(_loginScreen);

@@ -15,21 +15,21 @@ namespace BrivaRix.Common.Screens.Popups.SuperBonus
     public sealed class AreYouSurePopup : Popup<bool>
     {
         private readonly double _maxWin;
-        private readonly double _sbrPriсe;
+        private readonly double _sbrPrice;
         private Button _spinNowButton;
         private TextSceneObject _coinsAmountText;
         private TextSceneObject _forOnlyText;
         private SceneObject _caesarCoin;
 
         /// <summary>
-        /// maxWin fills the coins text and sbrPriсe fills the format placeholder in the "for only"
+        /// maxWin fills the coins text and sbrPrice fills the format placeholder in the "for only"
         /// text.
         /// </summary>
-        public AreYouSurePopup(IContentManager popupContentManager, double maxWin, double sbrPriсe)
+        public AreYouSurePopup(IContentManager popupContentManager, double maxWin, double sbrPrice)
             : base(popupContentManager, "sceneSuperBonusAreYouSure.object")
         {
             _maxWin = maxWin;
-            _sbrPriсe = sbrPriсe;
+            _sbrPrice = sbrPrice;
         }
 
         protected override void OnInitialized()
@@ -48,7 +48,7 @@ namespace BrivaRix.Common.Screens.Popups.SuperBonus
 
             // The scene's own text is the format string, so this must run only once per instance;
             // a second pass would find no placeholder left.
-            _forOnlyText.Text = string.Format(_forOnlyText.Text, _sbrPriсe);
+            _forOnlyText.Text = string.Format(_forOnlyText.Text, _sbrPrice);
             closeButton.Clicked += _closeBtn_Clicked;
             _spinNowButton.Clicked += _spinNowButton_Clicked;
         }
