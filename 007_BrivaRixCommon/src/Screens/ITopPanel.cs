@@ -30,10 +30,9 @@ namespace BrivaRix.Common.Screens
 
         void EnableLeftButtonGlowEffect(bool enable);
         /// <summary>
-        /// Must be called with the current game session before the panel is used; the name is
-        /// spelled Inititalize.
+        /// Must be called with the current game session before the panel is used.
         /// </summary>
-        void Inititalize(GameSession gameSession);
+        void Initialize(GameSession gameSession);
         /// <summary>
         /// Returns whether the panel handled the back press.
         /// </summary>

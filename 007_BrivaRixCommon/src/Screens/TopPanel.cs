@@ -231,7 +231,7 @@ namespace BrivaRix.Common.Screens
         {
             _navigationStackService = navigationStackService;
             // The countdown reads the session's offer end time on each update, so _gameSession
-            // must be set through Inititalize before UpdateSaleTime is called. The format shows
+            // must be set through Initialize before UpdateSaleTime is called. The format shows
             // hours, minutes and seconds, e.g. 01:05:09.
             _saleCountdown = new Countdown(() => _gameSession.PersonalOfferEndTime - DateTime.Now,
                 t => { _saleTimeText.Text = string.Format("{0:hh\\:mm\\:ss}", t); }, () => { _saleTimeText.Text = string.Empty; });
@@ -636,7 +636,7 @@ namespace BrivaRix.Common.Screens
         /// any update that reads session data. Panels are closed so nothing stays open with data
         /// from a previous session.
         /// </summary>
-        public void Inititalize(GameSession gameSession)
+        public void Initialize(GameSession gameSession)
         {
             _gameSession = gameSession;
             ClosePanels();

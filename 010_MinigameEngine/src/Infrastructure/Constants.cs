@@ -18,10 +18,6 @@ namespace MinigameEngine.Infrastructure
 
         public const string CurrentSelectedIndexKey = "currentSelectedIndex";
         public const string AllSelectedIndexKey = "allSelectedIndex";
-        /// <summary>
-        /// The member name is spelled "Idex", but its value is "notSelectedIndex"; the value is
-        /// what lookups match on.
-        /// </summary>
-        public const string NotSelectedIdexKey = "notSelectedIndex";
+        public const string NotSelectedIndexKey = "notSelectedIndex";
     }
 }

@@ -17,9 +17,6 @@ namespace BrivaRix.Common.Managers.SocialSharing
         /// Returns false when the sharing could not be started.
         /// </summary>
         bool TryShare(SharingBase sharing, IViewContext viewContext);
-        /// <summary>
-        /// Despite its name this returns bool, not a Task, so callers cannot await it.
-        /// </summary>
-        bool SendSharingsAsync(IViewContext viewContext);
+        bool SendSharings(IViewContext viewContext);
     }
 }

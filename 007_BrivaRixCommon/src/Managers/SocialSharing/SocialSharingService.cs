@@ -78,7 +78,7 @@ namespace BrivaRix.Common.Managers.SocialSharing
         #endregion
 
         #region Implementation of ISocialSharingService
-        public bool SendSharingsAsync(IViewContext viewContext)
+        public bool SendSharings(IViewContext viewContext)
         {
             // Not logged in to the social network (a guest too) nothing is started, but a sharing
             // set by TryShare stays in _lastSharing. The next call made while logged in will post it.
@@ -97,7 +97,7 @@ namespace BrivaRix.Common.Managers.SocialSharing
         {
             Log.Info(String.Format("'{0}' added to sharing queue", sharing));
             _lastSharing = sharing;
-            return SendSharingsAsync(viewContext);
+            return SendSharings(viewContext);
         }
         #endregion
 

@@ -65,10 +65,7 @@ namespace BrivaRix.Common.Screens.Lobby
 
         void ScrollToContests(bool withAnimation);
 
-        /// <summary>
-        /// The name is spelled Sctoll as it stands.
-        /// </summary>
-        void SctollToGames();
+        void ScrollToGames();
 
         void SetFeaturedMachine(SpriteSceneObject sprite);
 

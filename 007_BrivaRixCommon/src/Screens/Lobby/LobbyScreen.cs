@@ -357,7 +357,7 @@ namespace BrivaRix.Common.Screens.Lobby
 			float contestScroll = _contestsLayout.Model.Size.Width - _scroll.Model.Size.Width;
 			_scroll.ScrollTo(contestScroll, withAnimation);
 		}
-		public void SctollToGames()
+		public void ScrollToGames()
 		{
 			ScrollOffset = 0;
 		}

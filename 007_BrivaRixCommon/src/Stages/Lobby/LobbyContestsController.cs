@@ -105,7 +105,7 @@ namespace BrivaRix.Common.Stages.Lobby
                 // Waits for the lobby to go idle so the popup does not interrupt other
                 // transitions; cancellation here throws and is swallowed by the caller.
                 await _lobbyScreen.WaitForIdle(CancellationToken);
-                _lobbyScreen.SctollToGames();
+                _lobbyScreen.ScrollToGames();
                 _lobbyScreen.BlinkContestButton(true);
                 await _lobbyScreen.ShowModal(welcome, CancellationToken);
                 _lobbyScreen.BlinkContestButton(false);

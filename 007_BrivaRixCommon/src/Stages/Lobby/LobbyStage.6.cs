@@ -76,7 +76,7 @@ namespace BrivaRix.Common.Stages.Lobby
 
 					Slots.Common.Analytics.Analytics.Instance.LobbyIsShownAndReady();
 
-					_socialSharingService.SendSharingsAsync(Screen);
+					_socialSharingService.SendSharings(Screen);
 
 					await InitializePersonalOffers().WithCancellation(CancellationToken);
 					await _applicationEventsAggregator.RaiseEvent(ApplicationEventType.Login);

@@ -172,7 +172,7 @@ namespace BrivaRix.Common.Stages.Panels
 		{
 			_eventAggregator.AddListener(this);
 
-			_topPanel.Inititalize(_gameSession);
+			_topPanel.Initialize(_gameSession);
 			_topPanel.EnableLeftButtonGlowEffect(
 				_featuresChecker.IsEnabled(FeaturesChecker.FeatureType.TrButtonAnimation));
 

@@ -378,7 +378,7 @@ namespace BrivaRix.Common.Stages.Plugin
                 RunPlugin(plugin);
 
                 _contestController.Run();
-                _socialSharingService.SendSharingsAsync(Screen);
+                _socialSharingService.SendSharings(Screen);
                 _socialNetworkRewardController.CollectRewardsWithPopup(GameSession.UserBonusInfo, Screen, CancellationToken);
 
                 await CheckForRunMysteryGift();

@@ -284,7 +284,7 @@ namespace BrivaRix.Common.Stages.Slot
                 _currentSlot.FixFreeSpinIndicatorPosition(freeSpinsIndicatorOffset);
                 _contestController.Run();
 
-                _socialSharingService.SendSharingsAsync(Screen);
+                _socialSharingService.SendSharings(Screen);
                 _socialNetworkRewardController.CollectRewardsWithPopup(GameSession.UserBonusInfo, Screen, CancellationToken);
                 Analytics.Instance.ScreenShown(_pluginsFactory.GetSlotName(CurrentGame.gameSubTypeId));
                 _topPanelController.IsPanelVisible = true;

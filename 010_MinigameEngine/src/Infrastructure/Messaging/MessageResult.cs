@@ -6,11 +6,7 @@ namespace MinigameEngine.Infrastructure.Messaging
     public enum MessageResult
     {
         StartAnimation,
-        /// <summary>
-        /// The member name is spelled "Aniamtion"; code that refers to it by name must use that
-        /// spelling.
-        /// </summary>
-        FinishAniamtion,
+        FinishAnimation,
         Any,
         None,
         Win,

@@ -18,14 +18,13 @@ namespace MinigameEngine.Infrastructure.Executor.Container
         protected override IEnumerable<IOnceExecute> GetExecutorCore(SceneObject scene, List<string> elements,
             MessageContext context)
         {
-            // This flag is true when no start value is given, despite its name; the counter then
-            // begins at 0 and is built with the end value only.
-            var hasStartValue = string.IsNullOrEmpty(StartValue);
-            var start = hasStartValue ? 0 : System.Convert.ToInt32(context.Eval(StartValue));
+            // With no start value given, the counter begins at 0 and is built with the end value only.
+            var noStartValue = string.IsNullOrEmpty(StartValue);
+            var start = noStartValue ? 0 : System.Convert.ToInt32(context.Eval(StartValue));
             var end = System.Convert.ToInt32(context.Eval(EndValue));
             // With an explicit start the count runs only upward: start 5 to end 3 produces no
             // executor. Without a start it always runs.
-            if (start < end || hasStartValue)
+            if (start < end || noStartValue)
             {
                 var labels = new List<BaseTextLabel>();
                 foreach (var elementId in elements)
@@ -34,7 +33,7 @@ namespace MinigameEngine.Infrastructure.Executor.Container
                     // skipped.
                     labels.AddRange(scene.FindAllByUniqueId(elementId).OfType<BaseTextLabel>());
                 }
-                CounterDigitAction action = hasStartValue
+                CounterDigitAction action = noStartValue
                     ? new CounterDigitAction(labels, end, (float) ActionDuration)
                     : new CounterDigitAction(labels, start, end, (float) ActionDuration);
 
