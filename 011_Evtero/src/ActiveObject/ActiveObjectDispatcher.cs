@@ -6,7 +6,7 @@ namespace Evtero.ActiveObject
 {
     /// <summary>
     /// Диспетчер, реализация IAODispatcher.
-    /// Private construnctor, только по средством IAODispatcherFactory`а
+    /// Private construnctor, только по средством IAODispatcherCreator`а
     /// </summary>
     public class ActiveObjectDispatcher : IActiveObjectDispatcher, IDisposable
     {

@@ -13,12 +13,12 @@ namespace ReelsEngine.BaseGame
     {
         //simple states.
         public static FastString Idle = "Idle";
+        public static FastString MakeRequest = "MakeRequest";
+        public static FastString Stopping = "Stopping";
         /// <summary>
         /// The state value is the FastString text; NextProcess matches on "OnSlotStop", not on its
         /// field name.
         /// </summary>
-        public static FastString MakeRequest = "MakeRequest";
-        public static FastString Stopping = "Stopping";
         public static FastString NextProcess = "OnSlotStop";
         public static FastString Stop = "Stop";
 
