@@ -35,7 +35,7 @@ namespace GameServer
         /// </summary>
         public static long Open(World world, User user, string productId)
         {
-            var id = (long)world.NewTransaction();
+            long id = world.NewTransaction();
             Transactions.GetOrCreateValue(world)[id] = new Transaction { User = user, ProductId = productId };
             return id;
         }

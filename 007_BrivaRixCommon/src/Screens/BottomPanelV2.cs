@@ -189,7 +189,7 @@ namespace BrivaRix.Common.Screens {
 
 		protected override void OnInitialized() {
 			base.OnInitialized();
-			_soundManager.PreloadSound("Bonus.ogg");
+			_soundManager.PreloadSound(BONUS_SOUND_NAME);
 			_soundManager.Load();
 			_soundManager.Subscribe(_rightBtn);
 			_rightBtn.Clicked += ConnectBtnOnClicked;
@@ -328,7 +328,7 @@ namespace BrivaRix.Common.Screens {
 				UpdateBonusState();
 				_isCollecting = false;
 			});
-			_soundManager.PlaySound("Bonus.ogg");
+			_soundManager.PlaySound(BONUS_SOUND_NAME);
 			_collectButton.IsTouchable = false;
 			_bonusAnimation.PostStateMachineEvent(BonusAnimationState.AllHide);
 			_coinShown = false;

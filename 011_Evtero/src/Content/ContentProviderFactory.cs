@@ -224,8 +224,7 @@ namespace Evtero.Content
         {
             // The base factory has no video decoder and always returns null; platform factories
             // override this.
-            Evtero.Video.IVideoDecoder videoDecoder = null;
-            return videoDecoder;
+            return null;
         }
 
         public virtual ITTFProvider GetTTFProvider(Stream ms)

@@ -340,9 +340,9 @@ namespace BrivaRix.Common.Stages.Plugin
             // A rank refresh is pulled forward only when points changed or less than a minute is
             // left. It is moved up to one second from now only if the next scheduled tick is more
             // than one second away, so it never postpones a tick.
-            if (pointsChanged || _ttf < 60000d)
+            if (pointsChanged || _ttf < RunningContestRedundantUpdateThreshold)
             {
-                if (this._currentContestUpdateTimer != null && this._currentContestUpdateTimer.Left > 1000d)
+                if (this._currentContestUpdateTimer != null && this._currentContestUpdateTimer.Left > RunningContestUpdateDelay)
                 {
                     this._currentContestUpdateTimer.ResetTo(RunningContestUpdateDelay);
                 }

@@ -6,6 +6,7 @@ using Evtero.Input;
 using Evtero.Scene;
 using Evtero.SceneV2.Widgets;
 using MinigameEngine.Core;
+using MinigameEngine.Infrastructure;
 using MinigameEngine.Core.Messaging;
 using MinigameEngine.Infrastructure.Enums;
 using MinigameEngine.Infrastructure.Messaging;
@@ -100,16 +101,16 @@ namespace MinigameEngine.Core.Components
                 // any selection restored from the message.
                 SelectionEventArgs selection = message.SelectionArgs;
                 ApplyGameSelection(selection);
-                message.SetValue(GetComponentKey("allId"), _info.AllId);
-                message.SetValue(GetComponentKey("allIndex"), _info.AllIndex);
-                message.SetValue(GetComponentKey("currentSelectedId"), _info.CurrentSelectedId);
-                message.SetValue(GetComponentKey("currentSelectedIndex"), _info.CurrentSelectedIndex);
-                message.SetValue(GetComponentKey("allSelectedId"), _info.AllSelectedId);
-                message.SetValue(GetComponentKey("allSelectedIndex"), _info.AllSelectedIndex);
-                message.SetValue(GetComponentKey("notSelectedId"), _info.NotSelectedId);
-                message.SetValue(GetComponentKey("notSelectedIndex"), _info.NotSelectedIndex);
+                message.SetValue(GetComponentKey(Constants.AllIdKey), _info.AllId);
+                message.SetValue(GetComponentKey(Constants.AllIndexKey), _info.AllIndex);
+                message.SetValue(GetComponentKey(Constants.CurrentSelectedIdKey), _info.CurrentSelectedId);
+                message.SetValue(GetComponentKey(Constants.CurrentSelectedIndexKey), _info.CurrentSelectedIndex);
+                message.SetValue(GetComponentKey(Constants.AllSelectedIdKey), _info.AllSelectedId);
+                message.SetValue(GetComponentKey(Constants.AllSelectedIndexKey), _info.AllSelectedIndex);
+                message.SetValue(GetComponentKey(Constants.NotSelectedIdKey), _info.NotSelectedId);
+                message.SetValue(GetComponentKey(Constants.NotSelectedIndexKey), _info.NotSelectedIndex);
 
-                message.SetValue(GetComponentKey("SelectionInfo"), _info);
+                message.SetValue(GetComponentKey(Constants.SelectionInfo), _info);
                 if (selection != null)
                 {
                     // Runs after the values have been written into the message.

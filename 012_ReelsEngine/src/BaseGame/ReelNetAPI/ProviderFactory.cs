@@ -38,9 +38,7 @@ namespace ReelsEngine.BaseGame.ReelNetAPI
             // Input hash goes in the high 32 bits, output hash in the low 32. The output hash is
             // cast through uint so it is zero-extended and leaves the input hash in the high
             // bits intact.
-            var hash = (ulong)tIn.GetHashCode() << 32 | (ulong)(uint)tOut.GetHashCode();
-
-            return hash;
+            return (ulong)tIn.GetHashCode() << 32 | (ulong)(uint)tOut.GetHashCode();
         }
     }
 }
