@@ -15,7 +15,7 @@ using Xunit;
 namespace BrivaRix.Tests.BrivaRix.Common
 {
     /// <summary>
-    /// Personal offers as the game joins them (J12): the offers service over the lobby service with
+    /// Personal offers as the game joins them: the offers service over the lobby service with
     /// a guest logged in to the game server stand-in, and the offer bought through the store and
     /// the server as the offer's sub-stage buys it.
     /// </summary>

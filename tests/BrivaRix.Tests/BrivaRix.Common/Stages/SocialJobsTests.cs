@@ -101,7 +101,7 @@ namespace BrivaRix.Tests.BrivaRix.Common.Stages
         }
 
         /// <summary>
-        /// J9: Bob's gift of coins is collected and given back from the gifts popup, then the
+        /// Bob's gift of coins is collected and given back from the gifts popup, then the
         /// compensation bonus the server holds for Ann; both reach her balance, here and there.
         /// </summary>
         [Fact]
@@ -167,7 +167,7 @@ namespace BrivaRix.Tests.BrivaRix.Common.Stages
         }
 
         /// <summary>
-        /// J10: the running contest Ann plays in stands in the lobby with its prize pool, its
+        /// The running contest Ann plays in stands in the lobby with its prize pool, its
         /// players and its time left, and the friends popup's leaderboard lists the best players.
         /// </summary>
         [Fact]
@@ -202,7 +202,7 @@ namespace BrivaRix.Tests.BrivaRix.Common.Stages
         }
 
         /// <summary>
-        /// J14: a guest restores an older account with the token it was sent, logs in as that
+        /// A guest restores an older account with the token it was sent, logs in as that
         /// player, connects to Facebook from the settings and logs out from them.
         /// </summary>
         [Fact]
@@ -295,7 +295,7 @@ namespace BrivaRix.Tests.BrivaRix.Common.Stages
         }
 
         /// <summary>
-        /// J16: a guest opens the gifts and is asked to be social; connected to Facebook, the new
+        /// A guest opens the gifts and is asked to be social; connected to Facebook, the new
         /// player gets the Facebook reward and shares the daily bonus won on the wheel (a wall post
         /// whose link carries a coupon for the first five who follow it).
         /// </summary>
@@ -371,7 +371,7 @@ namespace BrivaRix.Tests.BrivaRix.Common.Stages
         }
 
         /// <summary>
-        /// J17: Ann sends coins to Bob from her friends list and invites a friend not yet in the
+        /// Ann sends coins to Bob from her friends list and invites a friend not yet in the
         /// game through the friends picker.
         /// </summary>
         [Fact]
@@ -427,7 +427,7 @@ namespace BrivaRix.Tests.BrivaRix.Common.Stages
         }
 
         /// <summary>
-        /// J18: a guest opens the game with the link of a shared post; the lobby asks it to
+        /// A guest opens the game with the link of a shared post; the lobby asks it to
         /// connect to Facebook for the gift, and once connected collects the post's coupon.
         /// </summary>
         [Fact]
