@@ -139,9 +139,9 @@ namespace ReelsEngine
             if (sound != null) {
                 // Only the first component is checked. A sound object whose first component is not
                 // a BaseSoundSceneObject is not registered.
-                BaseSoundSceneObject bss = (sound.Components.All[0] as BaseSoundSceneObject);
-                if (bss != null) {
-                    sounds.Add(index - 1, bss);
+                BaseSoundSceneObject soundObject = (sound.Components.All[0] as BaseSoundSceneObject);
+                if (soundObject != null) {
+                    sounds.Add(index - 1, soundObject);
                 }
             }
         }

@@ -104,10 +104,10 @@ namespace BrivaRix.Android.Notifications
 				notification.Defaults |= NotificationDefaults.Vibrate;
 			}
 
-			var mNM = (NotificationManager)context.GetSystemService(Context.NotificationService);
+			var notificationManager = (NotificationManager)context.GetSystemService(Context.NotificationService);
 			// The id is narrowed to int, and a later push with the same id replaces this
 			// notification.
-			mNM.Notify((int)id, notification);
+			notificationManager.Notify((int)id, notification);
 		}
 	}
 }

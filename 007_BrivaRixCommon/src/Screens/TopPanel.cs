@@ -696,23 +696,23 @@ namespace BrivaRix.Common.Screens
             {
                 // Widths are read from text already set, so UpdateInfoPanel must run before this
                 // method for the sizes to match the current values.
-                var widthes = new[] { _xP.TextLineRenderer.TextSize.Width, _levelupBonus.TextLineRenderer.TextSize.Width, _dailyBonus.TextLineRenderer.TextSize.Width, _freeCoins.TextLineRenderer.TextSize.Width };
-                var maxW = widthes.Max();
+                var widths = new[] { _xP.TextLineRenderer.TextSize.Width, _levelupBonus.TextLineRenderer.TextSize.Width, _dailyBonus.TextLineRenderer.TextSize.Width, _freeCoins.TextLineRenderer.TextSize.Width };
+                var maxW = widths.Max();
                 // The layout thresholds below are in a 1136-wide reference space; text widths are
                 // measured against 854, so they are scaled up first. Example: a widest label of 90
                 // becomes about 119.7, which is past 110, so the panel is Medium rather than
                 // Little.
-                var scX = 1136 / 854.0;
-                var maxWtouse = maxW * scX;
+                var scale = 1136 / 854.0;
+                var scaledMaxWidth = maxW * scale;
                 // Little has no double-XP variant, so with double XP active the panel is at least
                 // Medium even for short texts, leaving room for the countdown line.
-                if (maxWtouse < 110 && !_doubleXpActivated)
+                if (scaledMaxWidth < 110 && !_doubleXpActivated)
                 {
                     _info.PostStateMachineEvent(InfoState.Little);
                 }
                 else
                 {
-                    if (maxWtouse < 160)
+                    if (scaledMaxWidth < 160)
                     {
                         if (_doubleXpActivated)
                         {

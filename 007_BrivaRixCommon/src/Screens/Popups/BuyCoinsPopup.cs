@@ -147,10 +147,10 @@ namespace BrivaRix.Common.Screens.Popups
 
 			if (_paymentPage.localizedImageUrlXml != null)
 			{
-				var xmllib = XDocument.Parse(_paymentPage.localizedImageUrlXml);
+				var urlXml = XDocument.Parse(_paymentPage.localizedImageUrlXml);
 				// XPathSelectElement returns null when there is no such element, so XML without it
 				// fails here with a null reference.
-				this._backgroundUrl = xmllib.XPathSelectElement("//small").Value;
+				this._backgroundUrl = urlXml.XPathSelectElement("//small").Value;
 			}
 
 			// When the page has no localized XML, _backgroundUrl keeps its value from an earlier
@@ -163,8 +163,8 @@ namespace BrivaRix.Common.Screens.Popups
 
 			if (_paymentPage.commonImageUrlXml != null)
 			{
-				var xmllib = XDocument.Parse(_paymentPage.commonImageUrlXml);
-				this._radioUrl = xmllib.XPathSelectElement("//radioUrl").Value;
+				var urlXml = XDocument.Parse(_paymentPage.commonImageUrlXml);
+				this._radioUrl = urlXml.XPathSelectElement("//radioUrl").Value;
 			}
 
 			var radioButton = new SpriteSceneObject(SceneObject.Game, _httpContentManager, _radioUrl);

@@ -28,8 +28,8 @@ namespace BrivaRix.Common.Screens.Contests.Running
         {
             base.InitializeComponents();
 
-            var forbar = _sceneObject.FindById<SceneObject>("Progress");
-            _progress = new ContestProgress(forbar.Model);
+            var progressObject = _sceneObject.FindById<SceneObject>("Progress");
+            _progress = new ContestProgress(progressObject.Model);
             _sprite = _sceneObject.FindById<SceneObject>("ForIcon");
             _coins = _sceneObject.FindById<TextSceneObject>("CoinsText");
             _place = _sceneObject.FindById<TextSceneObject>("PlaceText");
