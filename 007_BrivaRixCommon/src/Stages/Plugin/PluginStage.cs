@@ -1134,7 +1134,6 @@ namespace BrivaRix.Common.Stages.Plugin
 
         protected async void ShowRunningOutOfCoinsPopup(Awaiter awaiter)
         {
-            bool held = false;
             try
             {
                 OutOfCoinsPopupResult popupResult;
@@ -1145,21 +1144,22 @@ namespace BrivaRix.Common.Stages.Plugin
                 using (Static.OverlayManager.ShowGlobalOverlay(""))
                 {
                     awaiter.AddRef();
-                    held = true;
-
-                    eventResult = await _applicationEventsAggregator.RaiseEvent(ApplicationEventType.RunOutOfMoney);
-
-                    if (eventResult.HasFlag(EventResultFlags.PerosonalOfferDisplayed))
+                    try
                     {
-                        held = false;
-                        awaiter.Release();
-                        return;
-                    }
+                        eventResult = await _applicationEventsAggregator.RaiseEvent(ApplicationEventType.RunOutOfMoney);
 
-                    var popup = await _screenFactory.OutOfCoinsPopup();
-                    popupResult = await Screen.ShowModal(popup);
-                    held = false;
-                    awaiter.Release();
+                        if (eventResult.HasFlag(EventResultFlags.PerosonalOfferDisplayed))
+                        {
+                            return;
+                        }
+
+                        var popup = await _screenFactory.OutOfCoinsPopup();
+                        popupResult = await Screen.ShowModal(popup);
+                    }
+                    finally
+                    {
+                        awaiter.Release();
+                    }
                 }
 
                 switch (popupResult)
@@ -1172,18 +1172,10 @@ namespace BrivaRix.Common.Stages.Plugin
             catch (OperationCanceledException)
             {
             }
-            finally
-            {
-                if (held)
-                {
-                    awaiter.Release();
-                }
-            }
         }
 
         protected async void ShowInsufficientFundsPopup(Awaiter awaiter, Action betAction)
         {
-            bool held = false;
             try
             {
                 InsufficientFundsPopupResult popupResult;
@@ -1192,21 +1184,22 @@ namespace BrivaRix.Common.Stages.Plugin
                 using (Static.OverlayManager.ShowGlobalOverlay(""))
                 {
                     awaiter.AddRef();
-                    held = true;
-
-                    eventResult = await _applicationEventsAggregator.RaiseEvent(ApplicationEventType.RunOutOfCoins);
-
-                    if (eventResult.HasFlag(EventResultFlags.PerosonalOfferDisplayed))
+                    try
                     {
-                        held = false;
-                        awaiter.Release();
-                        return;
-                    }
+                        eventResult = await _applicationEventsAggregator.RaiseEvent(ApplicationEventType.RunOutOfCoins);
 
-                    var popup = await _screenFactory.InsufficientFundsPopup();
-                    popupResult = await Screen.ShowModal(popup);
-                    held = false;
-                    awaiter.Release();
+                        if (eventResult.HasFlag(EventResultFlags.PerosonalOfferDisplayed))
+                        {
+                            return;
+                        }
+
+                        var popup = await _screenFactory.InsufficientFundsPopup();
+                        popupResult = await Screen.ShowModal(popup);
+                    }
+                    finally
+                    {
+                        awaiter.Release();
+                    }
                 }
 
                 switch (popupResult)
@@ -1223,13 +1216,6 @@ namespace BrivaRix.Common.Stages.Plugin
             }
             catch (OperationCanceledException)
             {
-            }
-            finally
-            {
-                if (held)
-                {
-                    awaiter.Release();
-                }
             }
         }
 
