@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using System.Xml.Linq;
 using MinigameEngine.Infrastructure.Configuration;
+using MinigameEngine.Infrastructure.Enums;
 
 namespace MinigameEngine.Core.Configuration
 {
@@ -31,7 +32,12 @@ namespace MinigameEngine.Core.Configuration
                                           new XAttribute(MiniGameConfigurationConstrants.CommonNameAttributeKey, roundConfiguration.Name),
                                           new XAttribute(MiniGameConfigurationConstrants.RoundType, roundConfiguration.Type),
                                           new XAttribute(MiniGameConfigurationConstrants.RoundScene, roundConfiguration.Scene),
-                                          new XAttribute(MiniGameConfigurationConstrants.RoundSceneAlign, roundConfiguration.SceneAlign));
+                                          new XAttribute(MiniGameConfigurationConstrants.RoundSceneAlign, roundConfiguration.SceneAlign),
+                                          new XAttribute(MiniGameConfigurationConstrants.Jump, roundConfiguration.Jump),
+                                          new XAttribute(MiniGameConfigurationConstrants.DimPercent, roundConfiguration.DimPercent),
+                                          roundConfiguration.Returns != RoundReturn.None
+                                              ? new XAttribute(MiniGameConfigurationConstrants.RoundReturns, roundConfiguration.Returns.ToString().Replace(", ", "|"))
+                                              : null);
                 var xComponents = new XElement(MiniGameConfigurationConstrants.RoundComponents);
 
                 foreach (var component in roundConfiguration.Components)
@@ -44,21 +50,32 @@ namespace MinigameEngine.Core.Configuration
                                              new XAttribute(MiniGameConfigurationConstrants.ComponentTemplateCount, component.PlaceHolder.Count),
                                              new XAttribute(MiniGameConfigurationConstrants.ComponentTemplateSourceScene, component.PlaceHolder.SourceScene))
                                         : null;
-                    // Template must be set on every component. Its SourceScene is left out when
+                    // Template is optional, as the reader reads it. Its SourceScene is left out when
                     // null, because null content is ignored by XElement.
-                    var xTemplate = new XElement(MiniGameConfigurationConstrants.ComponentTemplate,
+                    var xTemplate = component.Template != null
+                                        ? new XElement(MiniGameConfigurationConstrants.ComponentTemplate,
                                                             new XAttribute(MiniGameConfigurationConstrants.ComponentTemplateValue, component.Template.Value),
                                                             new XAttribute(MiniGameConfigurationConstrants.ComponentTemplateCount, component.Template.Count),
                                                             component.Template.SourceScene != null ?
-                                                                new XAttribute(MiniGameConfigurationConstrants.ComponentTemplateSourceScene, component.Template.SourceScene) : null);
+                                                                new XAttribute(MiniGameConfigurationConstrants.ComponentTemplateSourceScene, component.Template.SourceScene) : null)
+                                        : null;
+                    // SetAttributeValue leaves out the Creation values that are null.
+                    var xCreation = component.Creation != null ? new XElement(MiniGameConfigurationConstrants.ComponentCreate) : null;
+                    if (xCreation != null)
+                    {
+                        xCreation.SetAttributeValue(MiniGameConfigurationConstrants.ComponentTemplateSourceScene, component.Creation.SourceScene);
+                        xCreation.SetAttributeValue(MiniGameConfigurationConstrants.ComponentSourceId, component.Creation.SourceId);
+                        xCreation.SetAttributeValue(MiniGameConfigurationConstrants.ComponentCreateTemplate, component.Creation.TemplateId);
+                    }
 
                     var xComponent = new XElement(MiniGameConfigurationConstrants.RoundComponent,
                                              new XAttribute(MiniGameConfigurationConstrants.ComponentType, component.Type),
                                              new XAttribute(MiniGameConfigurationConstrants.ComoponentBehaviour, component.Behaviour),
                                              new XAttribute(MiniGameConfigurationConstrants.SendValue, component.SendValue),
-                                             component.Interval > 0 ? new XAttribute(MiniGameConfigurationConstrants.ComponentInterval, component.Interval) : null);
+                                             component.Interval > 0 ? new XAttribute(MiniGameConfigurationConstrants.ComponentInterval, component.Interval) : null,
+                                             component.Name != null ? new XAttribute(MiniGameConfigurationConstrants.CommonNameAttributeKey, component.Name) : null);
 
-                    xComponent.Add(xTemplate);
+                    xComponent.Add(xTemplate, xCreation);
                     if (xPlaceHolder != null)
                         xComponent.Add(xPlaceHolder);
 
@@ -66,12 +83,16 @@ namespace MinigameEngine.Core.Configuration
                 }
 
                 xRound.Add(xComponents);
-                // A null ExecuteSection adds nothing. An element that already has a parent is
-                // copied rather than moved.
-                xRound.Add(roundConfiguration.ExecuteSection);
+                // A null ExecuteSection or ParametersSection adds nothing. An element that already
+                // has a parent is copied rather than moved.
+                xRound.Add(roundConfiguration.ExecuteSection, roundConfiguration.ParametersSection);
                 rounds.Add(xRound);
             }
             miniGame.Add(rounds);
+            if (configuration.TemplateConfiguration != null)
+                miniGame.Add(new XElement(MiniGameConfigurationConstrants.TemplatesNodeName,
+                                          configuration.TemplateConfiguration.TemplateExecution,
+                                          configuration.TemplateConfiguration.TemplateParameters));
 
             miniGame.Save(stream);
         }
