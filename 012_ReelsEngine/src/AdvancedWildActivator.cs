@@ -103,12 +103,14 @@ namespace ReelsEngine
 
 				var wild = this._wilds[reelNum][wildIndex];
 				if (wild != null) {
-					// A wild that is not yet initialized is attached to the holder on first use.
-					if (!wild.IsInitialized) {
+					// A wild that is not yet initialized is attached to the holder on first use. Only
+					// an activator given a holder and a symbol size places its wilds; built without
+					// them, its wilds stay where their scene has them.
+					if (!wild.IsInitialized && _animIconHolder != null) {
 						_animIconHolder.AddChild(wild);
 					}
 
-					if (animationNum != AdvancedWildActivator.CycleAnimation) {
+					if (animationNum != AdvancedWildActivator.CycleAnimation && _animIconHolder != null) {
 						// Example: with a symbol height of 150 and iconPosition 2, the wild moves
 						// to Y 300. X is kept.
 						var posY = _symbolSize.Y * iconPosition;

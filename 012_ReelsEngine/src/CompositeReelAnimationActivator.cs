@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 
 namespace ReelsEngine
@@ -46,11 +47,11 @@ namespace ReelsEngine
 
         public float AnimationDuration(int reelNumber, int iconPosition, int iconIndex, int animationNumber)
         {
-            // The result is the sum across activators, not the longest, e.g. 0.5 and 1.2 give 1.7.
-            // It is 0 when the list is empty.
+            // Start runs the activators together, so the result is the longest, e.g. 0.5 and 1.2
+            // give 1.2. It is 0 when the list is empty.
             float duration = 0;
             foreach (IReelAnimationActivator activator in _wrapedActivators) {
-                duration += activator.AnimationDuration(reelNumber, iconPosition, iconIndex, animationNumber);
+                duration = Math.Max(duration, activator.AnimationDuration(reelNumber, iconPosition, iconIndex, animationNumber));
             }
 
             return duration;
