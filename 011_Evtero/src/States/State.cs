@@ -159,9 +159,8 @@ namespace Evtero.States
 
 		public T FindTransitionById<T>(FastString id)  where T: class
 		{			
-			// Casting the List to T gives null unless T is a list type; this overload does not
-			// pick out a single transition.
-			return FindTransitionById(id) as T;
+			// The first of this state's transitions with that id that is a T, or null.
+			return FindTransitionById(id).Find(t => t is T) as T;
 		}
 		
 		public List<AbstractState> ActiveStates

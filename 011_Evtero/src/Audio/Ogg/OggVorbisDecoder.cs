@@ -55,7 +55,7 @@ namespace Evtero.Audio.Ogg {
 			vorbisFile = Marshal.AllocHGlobal (Marshal.SizeOf (typeof(NativeOggVorbisFile)));
 
 			// Native code gets only this key, never the stream; the key stays mapped until
-			// Dispose(true) removes it.
+			// Dispose or the finalizer removes it.
 			ownStreamKey = map.AllocKey (stream);
 			int err;
 			if ((err = OggVorbisFile.NativeOpenCallbacks (ownStreamKey, vorbisFile, IntPtr.Zero, 0, callbacks)) != 0)
@@ -177,12 +177,10 @@ namespace Evtero.Audio.Ogg {
 		protected virtual void Dispose(bool disposing)
 		{
 			if (!disposed) {
-				// Cleared before its memory is freed.
+				// Cleared before its memory is freed; the finalizer frees both as Dispose does.
 				OggVorbisFile.NativeClear (vorbisFile);
-				if (disposing) {
-					map.Remove (ownStreamKey);
-					Marshal.FreeHGlobal (vorbisFile);
-				}
+				map.Remove (ownStreamKey);
+				Marshal.FreeHGlobal (vorbisFile);
 				disposed = true;
 			}
 		}
