@@ -208,7 +208,9 @@ namespace BrivaRix.Common.Stages.Plugin
             if (!this._contestsManager.IsLimitedByLevel 
                 && this._contestPanel.CurrentState == ContestPanel.State.LevelLimitation)
             {
-                this._contestPanel.SwitchToState(ContestPanel.State.Running);
+                this._contestPanel.SwitchToState(this._runningContest != null
+                    ? ContestPanel.State.Running
+                    : ContestPanel.State.ReadySocialNetwork);
             }
         }
 
@@ -265,6 +267,10 @@ namespace BrivaRix.Common.Stages.Plugin
 
             // The contest list timer is replaced by the running contest timer, whose zero first
             // delay makes the first fetch immediate.
+            if (this._contestsUpdateTimer != null)
+            {
+                this._contestsUpdateTimer.Elapsed -= UpdateContests;
+            }
             this._contestsUpdateTimer = null;
             this._currentContestUpdateTimer = new GameTimer(0f, RunningContestUpdateInterval, Static.Game);
             this._currentContestUpdateTimer.Elapsed += UpdateRunningContest;

@@ -53,6 +53,7 @@ namespace BrivaRix.Common.Screens.Contests.Rank
         private NinePatchSceneObject _rankBg;
         private int _rankBgSize;
         private ContestRankItemData _model;
+        private Action<ContestRankItemData> _openedChangedHandler;
 
         public Size ImageSize
         {
@@ -114,15 +115,19 @@ namespace BrivaRix.Common.Screens.Contests.Rank
 
         public void SetData(ContestRankItemData data, SpriteFrameSheet avatar)
         {
+            // The row shown before no longer drives this item.
+            if (_model != null)
+                _model.OpenedChanged -= _openedChangedHandler;
             _model = data;
             // The item's current state is written to the newly bound data.
             _model.IsOpened = _state == State.Opened;
 
             {
                 // The weak handler lets the data raise OpenedChanged without keeping this item
-                // alive; the unsubscribe delegate removes it.
+                // alive; the unsubscribe delegate removes it, as the next SetData does.
                 var weakEventHandler = new WeakEventHandler<ContestRankItemData, ContestRankItem, ContestRankItemData>(_model, this, OnOpenedChanged, (itemData, action) => itemData.OpenedChanged -= action);
-                _model.OpenedChanged += (Action<ContestRankItemData>)weakEventHandler;
+                _openedChangedHandler = weakEventHandler;
+                _model.OpenedChanged += _openedChangedHandler;
             }
 
             _name.Text = data.Name;
