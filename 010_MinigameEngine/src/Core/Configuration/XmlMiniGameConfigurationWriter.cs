@@ -59,14 +59,16 @@ namespace MinigameEngine.Core.Configuration
                                                             component.Template.SourceScene != null ?
                                                                 new XAttribute(MiniGameConfigurationConstrants.ComponentTemplateSourceScene, component.Template.SourceScene) : null)
                                         : null;
-                    // SetAttributeValue leaves out the Creation values that are null.
-                    var xCreation = component.Creation != null ? new XElement(MiniGameConfigurationConstrants.ComponentCreate) : null;
-                    if (xCreation != null)
-                    {
-                        xCreation.SetAttributeValue(MiniGameConfigurationConstrants.ComponentTemplateSourceScene, component.Creation.SourceScene);
-                        xCreation.SetAttributeValue(MiniGameConfigurationConstrants.ComponentSourceId, component.Creation.SourceId);
-                        xCreation.SetAttributeValue(MiniGameConfigurationConstrants.ComponentCreateTemplate, component.Creation.TemplateId);
-                    }
+                    // Creation is optional too; its values that are null are left out.
+                    var xCreation = component.Creation != null
+                                        ? new XElement(MiniGameConfigurationConstrants.ComponentCreate,
+                                                            component.Creation.SourceScene != null ?
+                                                                new XAttribute(MiniGameConfigurationConstrants.ComponentTemplateSourceScene, component.Creation.SourceScene) : null,
+                                                            component.Creation.SourceId != null ?
+                                                                new XAttribute(MiniGameConfigurationConstrants.ComponentSourceId, component.Creation.SourceId) : null,
+                                                            component.Creation.TemplateId != null ?
+                                                                new XAttribute(MiniGameConfigurationConstrants.ComponentCreateTemplate, component.Creation.TemplateId) : null)
+                                        : null;
 
                     var xComponent = new XElement(MiniGameConfigurationConstrants.RoundComponent,
                                              new XAttribute(MiniGameConfigurationConstrants.ComponentType, component.Type),
